@@ -1,0 +1,1080 @@
+using System;
+using CSShell;
+using MTPDevices;
+using MTPUtils;
+using MTPHelperLibrary;
+
+namespace MTPDevices
+{
+    public partial class CCellphone : TestModule
+    {
+        /// <summary>
+        /// Runs one object-property test case chosen by name. It uses the same return rule as the
+        /// other dispatchers: 1 on Pass or on an unknown name, and 0 only when a known check does
+        /// not pass. The list of names here is separate from the performance and event lists, so a
+        /// name is recognised only by the dispatcher that holds its label.
+        /// </summary>
+        public int RunObjectPropertyTestCase(string szTestCase, TestShell Shell, TestCaseInfo test, bool bHCTEnable)
+        {
+            // The HCT flag is stored on the instance before dispatch so the property check reads
+            // the value passed on this call.
+            m_bHCTEnable = bHCTEnable;
+            // The name is upper-cased before matching, so the lookup ignores case. Labels with
+            // underscores, such as CORRUPT_UNPLAYABLEOBJPROPERTY, must keep the underscore in the
+            // name callers send. A null name throws here.
+            switch (szTestCase.ToUpper())
+            {
+                case "STORAGEIDOBJPROPERTY":
+                    {
+                        #region "StorageIDObjProperty"
+                        // Only an exact TestResult.Pass keeps the 1 return. Any other result jumps
+                        // to the shared 0 return.
+                        if (TestResult.Pass == StorageIDObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            // Jumping here skips "return 1". Every property case depends on this
+                            // jump to report a failure, so a new case that only breaks would turn
+                            // every failure into a pass.
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "OBJECTFORMATOBJPROPERTY":
+                    {
+                        #region "ObjectFormatObjProperty"
+                        if (TestResult.Pass == ObjectFormatObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "PROTECTIONSTATUSOBJPROPERTY":
+                    {
+                        #region "ProtectionStatusObjProperty"
+                        if (TestResult.Pass == ProtectionStatusObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "OBJECTSIZEOBJPROPERTY":
+                    {
+                        #region "ObjectSizeObjProperty"
+                        if (TestResult.Pass == ObjectSizeObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "ASSOCIATIONTYPEOBJPROPERTY":
+                    {
+                        #region "AssociationTypeObjProperty"
+                        if (TestResult.Pass == AssociationTypeObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "ASSOCIATIONDESCOBJPROPERTY":
+                    {
+                        #region "AssociationDescObjProperty"
+                        if (TestResult.Pass == AssociationDescObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "OBJECTFILENAMEOBJPROPERTY":
+                    {
+                        #region "ObjectFileNameObjProperty"
+                        if (TestResult.Pass == ObjectFileNameObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "DATECREATEDOBJPROPERTY":
+                    {
+                        #region "DateCreatedObjProperty"
+                        if (TestResult.Pass == DateCreatedObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "DATEMODIFIEDOBJPROPERTY":
+                    {
+                        #region "DateModifiedObjProperty"
+                        if (TestResult.Pass == DateModifiedObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "KEYWORDSOBJPROPERTY":
+                    {
+                        #region "KeywordsObjProperty"
+                        if (TestResult.Pass == KeywordsObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "PARENTOBJPROPERTY":
+                    {
+                        #region "ParentObjProperty"
+                        if (TestResult.Pass == ParentObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "PERSISUNIOBJIDOBJPROPERTY":
+                    {
+                        #region "PersisUniObjIdObjProperty"
+                        if (TestResult.Pass == PersisUniObjIdObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SYNCIDOBJPROPERTY":
+                    {
+                        #region "SyncIDObjProperty"
+                        if (TestResult.Pass == SyncIDObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "PROPERTYBAGOBJPROPERTY":
+                    {
+                        #region "PropertyBagObjProperty"
+                        if (TestResult.Pass == PropertyBagObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "NAMEOBJPROPERTY":
+                    {
+                        #region "NameObjProperty"
+                        if (TestResult.Pass == NameObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "CREATEDBYOBJPROPERTY":
+                    {
+                        #region "CreatedByObjProperty"
+                        if (TestResult.Pass == CreatedByObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "ARTISTOBJPROPERTY":
+                    {
+                        #region "ArtistObjProperty"
+                        if (TestResult.Pass == ArtistObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "DATEAUTHOREDOBJPROPERTY":
+                    {
+                        #region "DateAuthoredObjProperty"
+                        if (TestResult.Pass == DateAuthoredObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "DESCRIPTIONOBJPROPERTY":
+                    {
+                        #region "DescriptionObjProperty"
+                        if (TestResult.Pass == DescriptionObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "URLREFERENCEOBJPROPERTY":
+                    {
+                        #region "URLReferenceObjProperty"
+                        if (TestResult.Pass == URLReferenceObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "LANGUAGELOCALEOBJPROPERTY":
+                    {
+                        #region "LanguageLocaleObjProperty"
+                        if (TestResult.Pass == LanguageLocaleObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "COPYRIGHTINFORMATIONOBJPROPERTY":
+                    {
+                        #region "CopyrightInformationObjProperty"
+                        if (TestResult.Pass == CopyrightInformationObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SOURCEOBJPROPERTY":
+                    {
+                        #region "SourceObjProperty"
+                        if (TestResult.Pass == SourceObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "ORIGINLOCATIONOBJPROPERTY":
+                    {
+                        #region "OriginLocationObjProperty"
+                        if (TestResult.Pass == OriginLocationObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "DATEADDEDOBJPROPERTY":
+                    {
+                        #region "DateAddedObjProperty"
+                        if (TestResult.Pass == DateAddedObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "REPSAMPLEFORMATOBJPROPERTY":
+                    {
+                        #region "RepSampleFormatObjProperty"
+                        if (TestResult.Pass == RepSampleFormatObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "REPSAMPLESIZEOBJPROPERTY":
+                    {
+                        #region "RepSampleSizeObjProperty"
+                        if (TestResult.Pass == RepSampleSizeObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "REPSAMPLEHEIGHTOBJPROPERTY":
+                    {
+                        #region "RepSampleHeightObjProperty"
+                        if (TestResult.Pass == RepSampleHeightObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "REPSAMPLEWIDTHOBJPROPERTY":
+                    {
+                        #region "RepSampleWidthObjProperty"
+                        if (TestResult.Pass == RepSampleWidthObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "REPSAMPLEDURATIONOBJPROPERTY":
+                    {
+                        #region "RepSampleDurationObjProperty"
+                        if (TestResult.Pass == RepSampleDurationObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "REPSAMPLEDATAOBJPROPERTY":
+                    {
+                        #region "RepSampleDataObjProperty"
+                        if (TestResult.Pass == RepSampleDataObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "WIDTHOBJPROPERTY":
+                    {
+                        #region "WidthObjProperty"
+                        if (TestResult.Pass == WidthObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "HEIGHTOBJPROPERTY":
+                    {
+                        #region "HeightObjProperty"
+                        if (TestResult.Pass == HeightObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "DURATIONOBJPROPERTY":
+                    {
+                        #region "DurationObjProperty"
+                        if (TestResult.Pass == DurationObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "TRACKOBJPROPERTY":
+                    {
+                        #region "TrackObjProperty"
+                        if (TestResult.Pass == TrackObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GENREOBJPROPERTY":
+                    {
+                        #region "GenreObjProperty"
+                        if (TestResult.Pass == GenreObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "CREDITSOBJPROPERTY":
+                    {
+                        #region "CreditsObjProperty"
+                        if (TestResult.Pass == CreditsObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "LYRICSOBJPROPERTY":
+                    {
+                        #region "LyricsObjProperty"
+                        if (TestResult.Pass == LyricsObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SUBSCRIPTIONCONIDOBJPROPERTY":
+                    {
+                        #region "SubscriptionConIDObjProperty"
+                        if (TestResult.Pass == SubscriptionConIDObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "PRODUCEDBYOBJPROPERTY":
+                    {
+                        #region "ProducedByObjProperty"
+                        if (TestResult.Pass == ProducedByObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "USECOUNTOBJPROPERTY":
+                    {
+                        #region "UseCountObjProperty"
+                        if (TestResult.Pass == UseCountObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SKIPCOUNTOBJPROPERTY":
+                    {
+                        #region "SkipCountObjProperty"
+                        if (TestResult.Pass == SkipCountObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "LASTACCESSEDOBJPROPERTY":
+                    {
+                        #region "LastAccessedObjProperty"
+                        if (TestResult.Pass == LastAccessedObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "PARENTALRATINGOBJPROPERTY":
+                    {
+                        #region "ParentalRatingObjProperty"
+                        if (TestResult.Pass == ParentalRatingObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "ISCROPPEDOBJPROPERTY":
+                    {
+                        #region "IsCroppedObjProperty"
+                        if (TestResult.Pass == IsCroppedObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "ISCOLOURCORROBJPROPERTY":
+                    {
+                        #region "IsColourCorrObjProperty"
+                        if (TestResult.Pass == IsColourCorrObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "USERRATINGOBJPROPERTY":
+                    {
+                        #region "UserRatingObjProperty"
+                        if (TestResult.Pass == UserRatingObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "NONCONSUMABLEOBJPROPERTY":
+                    {
+                        #region "NonConsumableObjProperty"
+                        if (TestResult.Pass == NonConsumableObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                // This is the only label with an underscore. Upper-casing does not remove it, so a
+                // caller name without the underscore reaches the default branch and is treated as
+                // unsupported.
+                case "CORRUPT_UNPLAYABLEOBJPROPERTY":
+                    {
+                        #region "Corrupt_UnplayableObjProperty"
+                        if (TestResult.Pass == Corrupt_UnplayableObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "METAGENREOBJPROPERTY":
+                    {
+                        #region "MetaGenreObjProperty"
+                        if (TestResult.Pass == MetaGenreObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "COMPOSEROBJPROPERTY":
+                    {
+                        #region "ComposerObjProperty"
+                        if (TestResult.Pass == ComposerObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "EFFECTIVERATINGOBJPROPERTY":
+                    {
+                        #region "EffectiveRatingObjProperty"
+                        if (TestResult.Pass == EffectiveRatingObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SUBTITLEOBJPROPERTY":
+                    {
+                        #region "SubtitleObjProperty"
+                        if (TestResult.Pass == SubtitleObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "ORIGINALRELEASEDATEOBJPROPERTY":
+                    {
+                        #region "OriginalReleaseDateObjProperty"
+                        if (TestResult.Pass == OriginalReleaseDateObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "ALBUMNAMEOBJPROPERTY":
+                    {
+                        #region "AlbumNameObjProperty"
+                        if (TestResult.Pass == AlbumNameObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "ALBUMARTISTOBJPROPERTY":
+                    {
+                        #region "AlbumArtistObjProperty"
+                        if (TestResult.Pass == AlbumArtistObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "MOODOBJPROPERTY":
+                    {
+                        #region "MoodObjProperty"
+                        if (TestResult.Pass == MoodObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "DRMSTATUSOBJPROPERTY":
+                    {
+                        #region "DRMStatusObjProperty"
+                        if (TestResult.Pass == DRMStatusObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SUBDESCRIPTIONOBJPROPERTY":
+                    {
+                        #region "SubDescriptionObjProperty"
+                        if (TestResult.Pass == SubDescriptionObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "TOTALBITRATEOBJPROPERTY":
+                    {
+                        #region "TotalBitRateObjProperty"
+                        if (TestResult.Pass == TotalBitRateObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "BITRATETYPEOBJPROPERTY":
+                    {
+                        #region "BitrateTypeObjProperty"
+                        if (TestResult.Pass == BitrateTypeObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SAMPLERATEOBJPROPERTY":
+                    {
+                        #region "SampleRateObjProperty"
+                        if (TestResult.Pass == SampleRateObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "NUMBEROFCHANNELSOBJPROPERTY":
+                    {
+                        #region "NumberOfChannelsObjProperty"
+                        if (TestResult.Pass == NumberOfChannelsObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "AUDIOBITDEPTHOBJPROPERTY":
+                    {
+                        #region "AudioBitDepthObjProperty"
+                        if (TestResult.Pass == AudioBitDepthObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SCANTYPEOBJPROPERTY":
+                    {
+                        #region "ScanTypeObjProperty"
+                        if (TestResult.Pass == ScanTypeObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "AUDIOWAVECODECOBJPROPERTY":
+                    {
+                        #region "AudioWAVECodecObjProperty"
+                        if (TestResult.Pass == AudioWAVECodecObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "AUDIOBITRATEOBJPROPERTY":
+                    {
+                        #region "AudioBitRateObjProperty"
+                        if (TestResult.Pass == AudioBitRateObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "VIDEOFOURCCCODECOBJPROPERTY":
+                    {
+                        #region "VideoFourCCCodecObjProperty"
+                        if (TestResult.Pass == VideoFourCCCodecObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "VIDEOBITRATEOBJPROPERTY":
+                    {
+                        #region "VideoBitRateObjProperty"
+                        if (TestResult.Pass == VideoBitRateObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                // The label must hold the full upper-cased name exactly. A shortened or reworded
+                // form of this long name is not matched and would return 1 as unsupported.
+                case "FRAMESPERTHOUSANDSECONDSOBJPROPERTY":
+                    {
+                        #region "FramesPerThousandSecondsObjProperty"
+                        if (TestResult.Pass == FramesPerThousandSecondsObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "KEYFRAMEDISTANCEOBJPROPERTY":
+                    {
+                        #region "KeyFrameDistanceObjProperty"
+                        if (TestResult.Pass == KeyFrameDistanceObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "BUFFERSIZEOBJPROPERTY":
+                    {
+                        #region "BufferSizeObjProperty"
+                        if (TestResult.Pass == BufferSizeObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "ENCODINGQUALITYOBJPROPERTY":
+                    {
+                        #region "EncodingQualityObjProperty"
+                        if (TestResult.Pass == EncodingQualityObjProperty(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+               
+                // Property names that are not listed are logged with the caller's spelling and
+                // return 1. Missing coverage therefore shows up only in the log, never as a failed
+                // result.
+                default:
+                    {
+                        Shell.Log(0, "\n" + szTestCase +
+                            " is not supported by Cellphone\n");
+                        break;
+                    }
+            }
+            // Both a pass and an unknown name return 1 here.
+            return 1;
+
+        // This label is reached only from a failing known property case. The return just above
+        // keeps normal flow from falling into it.
+        TESTCASE_NOTFOUND:
+            return 0;
+        }
+
+    }
+}

@@ -1,0 +1,585 @@
+using System;
+using MTPDevices;
+using MTPUtils;
+using MTPHelperLibrary;
+using CSShell;
+
+namespace MTPDevices
+{
+    public partial class CCellphone : TestModule
+    {
+        /// <summary>
+        /// Runs one performance test case chosen by name and returns 1 or 0. It returns 1 when the
+        /// named check passes. It also returns 1 when the name matches no case, so an unknown name
+        /// is logged but never reported as a failure. It returns 0 only when a known check runs and
+        /// its result is anything other than TestResult.Pass.
+        /// </summary>
+        public int RunPerformenceTestCase(string szTestCase,TestShell Shell,TestCaseInfo test,bool bHCTEnable)
+        {
+            // The HCT flag is stored on the instance before dispatch so the chosen check can read
+            // it from the field. Because it stays set after this method returns, later calls on
+            // the same instance see the most recent value until some caller overwrites it.
+            m_bHCTEnable = bHCTEnable;
+            // The name is upper-cased before matching, so the lookup ignores case. For example,
+            // "openSessionPerfOperation" reaches the OPENSESSIONPERFOPERATION case. Every case
+            // label must therefore be written in upper case or it can never match. A null
+            // szTestCase throws here, before the default branch can log it.
+            switch (szTestCase.ToUpper())
+            {
+                // Every case below follows the same rule. A Pass result leaves the empty branch
+                // and breaks to return 1. Any other result jumps to TESTCASE_NOTFOUND and returns
+                // 0. Despite the label's name, that jump means a known test ran and did not pass,
+                // not that the test was missing.
+                case "CLOSESESSIONPERFOPERATION":
+                    {
+                        #region "CloseSessionPerfOperation"
+                        // The constant is on the left of the comparison, so only an exact
+                        // TestResult.Pass counts as success. Every other TestResult value is
+                        // reported as a failure.
+                        if (TestResult.Pass == CloseSessionPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            // The goto skips the break and the shared "return 1", which makes 0
+                            // the failure return for this switch. Any new case must jump here on
+                            // failure, or a failing check would be reported as passing.
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "COPYOBJECTPERFOPERATION":
+                    {
+                        #region "CopyObjectPerfOperation"
+                        if (TestResult.Pass == CopyObjectPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "DELETEOBJECTPERFOPERATION":
+                    {
+                        #region "DeleteObjectPerfOperation"
+                        if (TestResult.Pass == DeleteObjectPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "FORMATSTOREPERFOPERATION":
+                    {
+                        #region "FormatStorePerfOperation"
+                        if (TestResult.Pass == FormatStorePerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETDEVICEINFOPERFOPERATION":
+                    {
+                        #region "GetDeviceInfoPerfOperation"
+                        if (TestResult.Pass == GetDeviceInfoPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETDEVPROPDESCPERFOPERATION":
+                    {
+                        #region "GetDevPropDescPerfOperation"
+                        if (TestResult.Pass == GetDevPropDescPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETDEVPROPVALUEPERFOPERATION":
+                    {
+                        #region "GetDevPropValuePerfOperation"
+                        if (TestResult.Pass == GetDevPropValuePerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETNUMOBJECTSPERFOPERATION":
+                    {
+                        #region "GetNumObjectsPerfOperation"
+                        if (TestResult.Pass == GetNumObjectsPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETOBJECTHANDLESPERFOPERATION":
+                    {
+                        #region "GetObjectHandlesPerfOperation"
+                        if (TestResult.Pass == GetObjectHandlesPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETOBJECTINFOPERFOPERATION":
+                    {
+                        #region "GetObjectInfoPerfOperation"
+                        if (TestResult.Pass == GetObjectInfoPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETOBJECTPERFOPERATION":
+                    {
+                        #region "GetObjectPerfOperation"
+                        if (TestResult.Pass == GetObjectPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETPARTIALOBJECTPERFOPERATION":
+                    {
+                        #region "GetPartialObjectPerfOperation"
+                        if (TestResult.Pass == GetPartialObjectPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETSTORAGEIDSPERFOPERATION":
+                    {
+                        #region "GetStorageIDsPerfOperation"
+                        if (TestResult.Pass == GetStorageIDsPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETSTORAGEINFOPERFOPERATION":
+                    {
+                        #region "GetStorageInfoPerfOperation"
+                        if (TestResult.Pass == GetStorageInfoPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETTHUMBPERFOPERATION":
+                    {
+                        #region "GetThumbPerfOperation"
+                        if (TestResult.Pass == GetThumbPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "INITIATECAPTUREPERFOPERATION":
+                    {
+                        #region "InitiateCapturePerfOperation"
+                        if (TestResult.Pass == InitiateCapturePerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "INITIATEOPENCAPTUREPERFOPERATION":
+                    {
+                        #region "InitiateOpenCapturePerfOperation"
+                        if (TestResult.Pass == InitiateOpenCapturePerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "MOVEOBJECTPERFOPERATION":
+                    {
+                        #region "MoveObjectPerfOperation"
+                        if (TestResult.Pass == MoveObjectPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "OPENSESSIONPERFOPERATION":
+                    {
+                        #region "OpenSessionPerfOperation"
+                        if (TestResult.Pass == OpenSessionPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "RESETDEVICEPERFOPERATION":
+                    {
+                        #region "ResetDevicePerfOperation"
+                        if (TestResult.Pass == ResetDevicePerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "RESETDEVPROPVALUEPERFOPERATION":
+                    {
+                        #region "ResetDevPropValuePerfOperation"
+                        if (TestResult.Pass == ResetDevPropValuePerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SELFTESTPERFOPERATION":
+                    {
+                        #region "SelfTestPerfOperation"
+                        if (TestResult.Pass == SelfTestPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SENDOBJECTINFOPERFOPERATION":
+                    {
+                        #region "SendObjectInfoPerfOperation"
+                        if (TestResult.Pass == SendObjectInfoPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SENDOBJECTPERFOPERATION":
+                    {
+                        #region "SendObjectPerfOperation"
+                        if (TestResult.Pass == SendObjectPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SETDEVPROPVALUEPERFOPERATION":
+                    {
+                        #region "SetDevPropValuePerfOperation"
+                        if (TestResult.Pass == SetDevPropValuePerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SETOBJECTPROTECTIONPERFOPERATION":
+                    {
+                        #region "SetObjectProtectionPerfOperation"
+                        if (TestResult.Pass == SetObjectProtectionPerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "TERMINATEOPENCAPTUREPERFOPERATION":
+                    {
+                        #region "TerminateOpenCapturePerfOperation"
+                        if (TestResult.Pass == TerminateOpenCapturePerfOperation(Shell, test))
+                        {
+                            
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                // The property-related performance cases from here on use the same Pass, else goto
+                // TESTCASE_NOTFOUND pattern as the cases above. Adding a case only needs the
+                // upper-case label and a call to the matching check.
+                case "GETOBJECTPROPSSUPPPERFOPERATION":
+                    {
+                        #region "GetObjectPropsSuppPerfOperation"
+                        if (TestResult.Pass == GetObjectPropsSuppPerfOperation(Shell, test))
+                        {
+
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETOBJECTPROPDESCPERFOPERATION":
+                    {
+                        #region "GetObjectPropDescPerfOperation"
+                        if (TestResult.Pass == GetObjectPropDescPerfOperation(Shell, test))
+                        {
+
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETOBJECTPROPVALUEPERFOPERATION":
+                    {
+                        #region "GetObjectPropValuePerfOperation"
+                        if (TestResult.Pass == GetObjectPropValuePerfOperation(Shell, test))
+                        {
+
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SETOBJECTPROPVALUEPERFOPERATION":
+                    {
+                        #region "SetObjectPropValuePerfOperation"
+                        if (TestResult.Pass == SetObjectPropValuePerfOperation(Shell, test))
+                        {
+
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETOBJECTPROPLISTPERFOPERATION":
+                    {
+                        #region "GetObjectPropListPerfOperation"
+                        if (TestResult.Pass == GetObjectPropListPerfOperation(Shell, test))
+                        {
+
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SETOBJECTPROPLISTPERFOPERATION":
+                    {
+                        #region "SetObjectPropListPerfOperation"
+                        if (TestResult.Pass == SetObjectPropListPerfOperation(Shell, test))
+                        {
+
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SENDOBJECTPROPLISTPERFOPERATION":
+                    {
+                        #region "SendObjectPropListPerfOperation"
+                        if (TestResult.Pass == SendObjectPropListPerfOperation(Shell, test))
+                        {
+
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETOBJECTREFERENCESPERFOPERATION":
+                    {
+                        #region "GetObjectReferencesPerfOperation"
+                        if (TestResult.Pass == GetObjectReferencesPerfOperation(Shell, test))
+                        {
+
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "SETOBJECTREFERENCESPERFOPERATION":
+                    {
+                        #region "SetObjectReferencesPerfOperation"
+                        if (TestResult.Pass == SetObjectReferencesPerfOperation(Shell, test))
+                        {
+
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+                case "GETINTERDEPENDENTPROPDESCPERFOPERATION":
+                    {
+                        #region "GetInterdependentPropDescPerfOperation"
+                        if (TestResult.Pass == GetInterdependentPropDescPerfOperation(Shell, test))
+                        {
+
+                        }
+                        else
+                        {
+                            goto TESTCASE_NOTFOUND;
+                        }
+                        #endregion
+                        break;
+                    }
+              
+                // Names with no case are logged with the caller's original spelling, not the
+                // upper-cased form. The method then breaks to return 1, so unsupported names are
+                // reported like passes rather than failures.
+                default:
+                    {
+                        // The message is written at log level 0 and wrapped in newlines so it
+                        // stands on its own line in the shell output.
+                        Shell.Log(0, "\n" + szTestCase +
+                            " is not supported by Cellphone\n");
+                        break;
+                    }
+            }
+            // Both a passing check and an unknown name reach this return. Callers cannot tell them
+            // apart from the return value; only the log line tells them apart.
+            return 1;
+
+        // This label is reached only through a goto from a case whose check did not pass. Normal
+        // flow never falls into it, because the return just above always exits first.
+        TESTCASE_NOTFOUND:
+            return 0;
+        }
+
+    }
+
+}
