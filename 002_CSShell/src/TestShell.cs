@@ -1118,6 +1118,13 @@ namespace CSShell
             }
         }
 
+        /// <summary>
+        /// Log levels that the MTP tests name through the shell instance.
+        /// </summary>
+        public readonly uint INFO = (uint)LogLevel.Info;
+        public readonly uint LOGERR = (uint)LogLevel.Error;
+        public readonly uint LOG_NESTING_LEVEL0 = 0;
+
         private uint m_Level = 0;
         public uint Level
         {

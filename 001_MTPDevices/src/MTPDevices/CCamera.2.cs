@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using CSShell;
-using Utilities;
 using MTPDevices;
 
 namespace MTPDevices

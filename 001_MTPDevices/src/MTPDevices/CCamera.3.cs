@@ -66,9 +66,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: StorageID Object Property\n\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		public TestResult ObjectFormatObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -79,9 +79,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: ObjectFormat Object Property\n\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		public TestResult ProtectionStatusObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -90,9 +90,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: ProtectionStatus Object Property\n\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		public TestResult ObjectSizeObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -103,9 +103,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: ObjectSize Object Property\n\n");
 			
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		public TestResult AssociationTypeObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -114,9 +114,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: AssociationType Object Property\n\n");
 			
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		public TestResult AssociationDescObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -126,9 +126,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: AssociationDesc Object Property\n\n");
 			
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		public TestResult ObjectFileNameObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -138,9 +138,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: ObjectFileName Object Property\n\n");
 			
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult DateCreatedObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -153,9 +153,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: DateCreated Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		
@@ -166,9 +166,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: DateModified Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult KeywordsObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -177,9 +177,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Keywords Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		public TestResult ParentObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -189,9 +189,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Parent Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		public TestResult PersisUniObjIdObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -202,9 +202,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: PersisUniObjId Object Property\n");
 				
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult SyncIDObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -214,9 +214,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: SyncID Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult PropertyBagObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -225,9 +225,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: PropertyBag Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult NameObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -236,9 +236,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Name Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		public TestResult CreatedByObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -247,9 +247,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: CreatedBy Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult ArtistObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -258,9 +258,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Artist Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult DateAuthoredObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -269,9 +269,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: DateAuthored Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		public TestResult DescriptionObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -280,9 +280,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Description Object Property\n");		
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult URLReferenceObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -291,9 +291,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: URLReference Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult LanguageLocaleObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -302,9 +302,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Language-Locale Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult CopyrightInformationObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -313,9 +313,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: CopyrightInformation Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		public TestResult SourceObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -324,9 +324,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Source Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult OriginLocationObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -335,9 +335,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: OriginLocation Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult DateAddedObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -346,9 +346,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: DateAdded Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult RepSampleFormatObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -359,9 +359,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: RepSampleFormat Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult RepSampleSizeObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -370,9 +370,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: RepSampleSize Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult RepSampleHeightObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -381,9 +381,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: RepSampleHeight Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult RepSampleWidthObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -392,9 +392,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: RepSampleWidth Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult RepSampleDurationObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -403,9 +403,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: RepSampleDuration Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult RepSampleDataObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -415,9 +415,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: RepSampleData Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult WidthObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -428,9 +428,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Width Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult HeightObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -439,9 +439,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Height Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult DurationObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -450,9 +450,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Duration Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult TrackObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -462,9 +462,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Track Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult GenreObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -473,9 +473,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Genre Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult CreditsObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -484,9 +484,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Credits Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult LyricsObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -495,9 +495,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Lyrics Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult SubscriptionConIDObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -506,9 +506,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Subscription ContentID Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult ProducedByObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -517,9 +517,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Produced By Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult UseCountObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -530,9 +530,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: UseCount Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 
 		public TestResult SkipCountObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -541,9 +541,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: SkipCount Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult LastAccessedObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -552,9 +552,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: LastAccessed Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult ParentalRatingObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -564,9 +564,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: ParentalRating Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult IsCroppedObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -577,9 +577,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: IsCropped Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult IsColourCorrObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -588,9 +588,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: IsColourCorrected Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult UserRatingObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -601,9 +601,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Rating Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult NonConsumableObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -614,9 +614,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: NonConsumable Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult Corrupt_UnplayableObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -627,9 +627,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Corrupt/Unplayable Object Property\n");
 				
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult MetaGenreObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -639,9 +639,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: MetaGenre Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult ComposerObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -650,9 +650,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Composer Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult EffectiveRatingObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -661,9 +661,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: EffectiveRating Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult SubtitleObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -672,9 +672,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: Subtitle Object Property\n");
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 		
 		public TestResult OriginalReleaseDateObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
@@ -683,9 +683,9 @@ namespace MTPDevices
 			Shell.Log("\nDeviceUnderTest: OriginalReleaseDate Object Property\n");	
 
 			if (nRes == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 				
-			return TestResult.Fail;
+			return TestResult.Failed;
 		}
 	}
 }

@@ -23,9 +23,9 @@ namespace MTPDevices
             // Only zero counts as success. A nonzero code is not told apart by value here; it is
             // reported as a plain fail.
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult AlbumArtistObjProperty(TestShell Shell, TestCaseInfo test)
@@ -33,9 +33,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_AlbumArtist, MtpLib.MTP_DATATYPE.MTP_DATATYPE_STR);
             Shell.Log("\nDeviceUnderTest: AlbumArtist Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -44,9 +44,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_Mood, MtpLib.MTP_DATATYPE.MTP_DATATYPE_STR);
             Shell.Log("\nDeviceUnderTest: Mood Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -58,9 +58,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_DRMStatus, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: DRMStatus Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -72,9 +72,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_SubDescription, MtpLib.MTP_DATATYPE.MTP_DATATYPE_AUINT16);
             Shell.Log("\nDeviceUnderTest: SubDescription Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -86,9 +86,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_TotalBitRate, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: TotalBitRate Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult BitrateTypeObjProperty(TestShell Shell, TestCaseInfo test)
@@ -96,9 +96,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_BitrateType, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: BitrateType Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -110,9 +110,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_SampleRate, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: SampleRate Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -121,9 +121,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_NumberOfChannels, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: NumberOfChannels Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -134,9 +134,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_AudioBitDepth, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: AudioBitDepth Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -145,9 +145,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_ScanType, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: ScanType Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -160,9 +160,9 @@ namespace MTPDevices
             // This log text names the data type rather than the property.
             Shell.Log("\nDeviceUnderTest: MTP_DATATYPE_UINT32 Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -171,9 +171,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_AudioBitRate, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: AudioBitRate Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult VideoFourCCCodecObjProperty(TestShell Shell, TestCaseInfo test)
@@ -181,9 +181,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_VideoFourCCCodec, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: VideoFourCCCodec Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -192,9 +192,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_VideoBitRate, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: VideoBitRate Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -206,9 +206,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_FramesPerThousandSeconds, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: FramesPerThousandSeconds Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult KeyFrameDistanceObjProperty(TestShell Shell, TestCaseInfo test)
@@ -216,9 +216,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_KeyFrameDistance, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: KeyFrameDistance Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult BufferSizeObjProperty(TestShell Shell, TestCaseInfo test)
@@ -226,9 +226,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_BufferSize, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: BufferSize Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult EncodingQualityObjProperty(TestShell Shell, TestCaseInfo test)
@@ -236,9 +236,9 @@ namespace MTPDevices
             int ret = MTPTestObjProperties.RunTestCase(szDevFileName, MtpLib.MTP_OBJECTPROPCODE.MTP_OBJECTPROP_EncodingQuality, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: EncodingQuality Object Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -253,9 +253,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_TheBatteryLevelMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT8);
             Shell.Log("\nDeviceUnderTest: Battery Level Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -267,9 +267,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_BurstIntervalMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: Burst Interval Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult BurstNumberPropertyTest(TestShell Shell, TestCaseInfo test)
@@ -277,9 +277,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_BurstNumberMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: Burst Number Property\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -292,9 +292,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_CaptureDelayMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: Capture Delay Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Compression setting, contrast, digital zoom and sharpness are all checked as UINT8.
@@ -304,9 +304,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_CompressionSettingMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT8);
             Shell.Log("\nDeviceUnderTest: Compression Setting Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -315,9 +315,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_ContrastMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT8);
             Shell.Log("\nDeviceUnderTest: Contrast Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -328,9 +328,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_DateTimeMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_STR);
             Shell.Log("\nDeviceUnderTest: DateTime Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -339,9 +339,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_ExposureProgramModeMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: ExposureProgramMode Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -350,9 +350,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_DigitalZoomMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT8);
             Shell.Log("\nDeviceUnderTest: Digital Zoom Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult EffectModePropertyTest(TestShell Shell, TestCaseInfo test)
@@ -360,9 +360,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_EffectModeMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: Effect Mode Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -374,9 +374,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_ExposureCompensationMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_INT16);
             Shell.Log("\nDeviceUnderTest: Exposure Compensation Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult ExposureIndexPropertyTest(TestShell Shell, TestCaseInfo test)
@@ -384,9 +384,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_ExposureIndexMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: Exposure Index Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult ExposureMeteringModePropertyTest(TestShell Shell, TestCaseInfo test)
@@ -394,9 +394,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_ExposureMeteringModeMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: Exposure Metering Mode Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -408,9 +408,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_ExposureTimeMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: Exposure Time Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         
         /// <summary>
@@ -422,9 +422,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_TimelapseNumberMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: Time lapse Number Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult FlashModePropertyTest(TestShell Shell, TestCaseInfo test)
@@ -432,9 +432,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_FlashModeMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: Flash Mode Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult FNumberPropertyTest(TestShell Shell, TestCaseInfo test)
@@ -442,9 +442,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_FNumberMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: FNumber Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -455,9 +455,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_ImageSizeMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_STR);
             Shell.Log("\nDeviceUnderTest: Image Size Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult FocusModePropertyTest(TestShell Shell, TestCaseInfo test)
@@ -465,9 +465,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_FocusModeMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: Focus Mode Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult FocalLengthPropertyTest(TestShell Shell, TestCaseInfo test)
@@ -475,18 +475,18 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_FocalLengthMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: Focal Length Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         public TestResult FocusDistancePropertyTest(TestShell Shell, TestCaseInfo test)
         {
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_FocusDistanceMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: Focus Distance Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult FocusMeteringModePropertyTest(TestShell Shell, TestCaseInfo test)
@@ -494,9 +494,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_FocusMeteringModeMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: Focus Metering Mode Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult FunctionalModePropertyTest(TestShell Shell, TestCaseInfo test)
@@ -504,9 +504,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_FunctionalModeMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: Functional Mode Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult TimelapseIntervalPropertyTest(TestShell Shell, TestCaseInfo test)
@@ -514,9 +514,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_TimelapseIntervalMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nDeviceUnderTest: Time Lapse Interval Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult StillCaptureModePropertyTest(TestShell Shell, TestCaseInfo test)
@@ -524,9 +524,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_StillCaptureModeMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: Still Capture Mode Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult SharpnessPropertyTest(TestShell Shell, TestCaseInfo test)
@@ -534,9 +534,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_SharpnessMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT8);
             Shell.Log("\nDeviceUnderTest: Sharpness Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -547,9 +547,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_RGBGainMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_STR);
             Shell.Log("\nDeviceUnderTest: RGB Gain Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult WhiteBalancePropertyTest(TestShell Shell, TestCaseInfo test)
@@ -557,9 +557,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_WhiteBalanceMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nDeviceUnderTest: White Balance Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult UploadURLPropertyTest(TestShell Shell, TestCaseInfo test)
@@ -567,9 +567,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_UploadUrlMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_STR);
             Shell.Log("\nDeviceUnderTest: Upload URL Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult ArtistPropertyTest(TestShell Shell, TestCaseInfo test)
@@ -577,9 +577,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_ArtistMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_STR);
             Shell.Log("\nDeviceUnderTest: Artist Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult CopyrightInfoPropertyTest(TestShell Shell, TestCaseInfo test)
@@ -587,9 +587,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_CopyrightInfoMSFT, MtpLib.MTP_DATATYPE.MTP_DATATYPE_STR);
             Shell.Log("\nDeviceUnderTest: Copyright Info Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -602,9 +602,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_SynchronizationPartnerWMDRAPI, MtpLib.MTP_DATATYPE.MTP_DATATYPE_STR);
             Shell.Log("\nDeviceUnderTest: Synchronization Partner Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult DeviceFriendlyNamePropertyTest(TestShell Shell, TestCaseInfo test)
@@ -612,9 +612,9 @@ namespace MTPDevices
             int ret = MTPTestDevProperties.RunTestCase(szDevFileName, MtpLib.MTP_DEVICEPROPCODE.MTP_DEVICEPROP_DeviceFriendlyNameWMDRAPI, MtpLib.MTP_DATATYPE.MTP_DATATYPE_STR);
             Shell.Log("\nDeviceUnderTest: Device Friendly Name Property Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
      
         /// <summary>
@@ -632,9 +632,9 @@ namespace MTPDevices
             // A return of 0 from the event runner is the only pass. Every other value fails the
             // test.
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult CaptureCompleteEventAuto(TestShell Shell, TestCaseInfo test)
@@ -644,9 +644,9 @@ namespace MTPDevices
             int ret = MTPTestEvents.RunTestCase(szDevFileName, 0,false, MtpLib.MTP_EVENTCODE.MTP_EVENT_CaptureComplete);
             Shell.Log("\nDeviceUnderTest: Capture Complete Event Automated Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult DeviceInfoChagedEventAuto(TestShell Shell, TestCaseInfo test)
@@ -654,9 +654,9 @@ namespace MTPDevices
             int ret = MTPTestEvents.RunTestCase(szDevFileName, 0,false, MtpLib.MTP_EVENTCODE.MTP_EVENT_DeviceInfoChanged);
             Shell.Log("\nDeviceUnderTest: Device Info Chaged Event Automated Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult DevicePropChangedEventAuto(TestShell Shell, TestCaseInfo test)
@@ -664,9 +664,9 @@ namespace MTPDevices
             int ret = MTPTestEvents.RunTestCase(szDevFileName, 0,false, MtpLib.MTP_EVENTCODE.MTP_EVENT_DevicePropChanged);
             Shell.Log("\nDeviceUnderTest: Device Prop Changed Event Automated Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult ObjectAddedEventAuto(TestShell Shell, TestCaseInfo test)
@@ -674,9 +674,9 @@ namespace MTPDevices
             int ret = MTPTestEvents.RunTestCase(szDevFileName, 0,false, MtpLib.MTP_EVENTCODE.MTP_EVENT_ObjectAdded);
             Shell.Log("\nDeviceUnderTest: Object Added Event Automated Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult ObjectInfoChangedEventAuto(TestShell Shell, TestCaseInfo test)
@@ -684,9 +684,9 @@ namespace MTPDevices
             int ret = MTPTestEvents.RunTestCase(szDevFileName, 0,false, MtpLib.MTP_EVENTCODE.MTP_EVENT_ObjectInfoChanged);
             Shell.Log("\nDeviceUnderTest: Object Info Changed Event Automated Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult StorageInfoChangedEventAuto(TestShell Shell, TestCaseInfo test)
@@ -694,9 +694,9 @@ namespace MTPDevices
             int ret = MTPTestEvents.RunTestCase(szDevFileName, 0,false, MtpLib.MTP_EVENTCODE.MTP_EVENT_StorageInfoChanged);
             Shell.Log("\nDeviceUnderTest: Storage Info Changed Event Automated Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -711,9 +711,9 @@ namespace MTPDevices
             int ret = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MtpLib.MTP_EVENTCODE.MTP_EVENT_DeviceInfoChanged);
             Shell.Log("\nDeviceUnderTest: Device Info Chaged Event Manual Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -725,9 +725,9 @@ namespace MTPDevices
             int ret = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MtpLib.MTP_EVENTCODE.MTP_EVENT_DevicePropChanged);
             Shell.Log("\nDeviceUnderTest: Device Prop Changed Event Manual Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -739,9 +739,9 @@ namespace MTPDevices
             int ret = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MtpLib.MTP_EVENTCODE.MTP_EVENT_ObjectAdded);
             Shell.Log("\nDeviceUnderTest: Object Added Event Manual Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -753,9 +753,9 @@ namespace MTPDevices
             int ret = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MtpLib.MTP_EVENTCODE.MTP_EVENT_ObjectInfoChanged);
             Shell.Log("\nDeviceUnderTest: Object Info Changed Event Manual Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -767,9 +767,9 @@ namespace MTPDevices
             int ret = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MtpLib.MTP_EVENTCODE.MTP_EVENT_ObjectRemoved);
             Shell.Log("\nDeviceUnderTest: Object Removed Event Manual Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -780,9 +780,9 @@ namespace MTPDevices
             int ret = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MtpLib.MTP_EVENTCODE.MTP_EVENT_StoreAdded);
             Shell.Log("\nDeviceUnderTest: Store Added Event Manual Test\n");
             if (ret == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 }

@@ -30,7 +30,7 @@ namespace MTPDevices
 
             // Only an exact zero counts as a pass. Any other value, negative or positive, becomes
             // Fail, and the particular code is not logged here.
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
 
         }
 
@@ -56,7 +56,7 @@ namespace MTPDevices
 
             // Returning Fail for any nonzero result makes harness errors and device errors look
             // the same to the shell. The numeric code is not kept once this line runs.
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult CopyObjectOperation(TestShell Shell, TestCaseInfo test)
@@ -67,7 +67,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Copy Object Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult DeleteObjectOperation(TestShell Shell, TestCaseInfo test)
@@ -78,7 +78,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Delete Object Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Format Store Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetDeviceInfoOperation(TestShell Shell, TestCaseInfo test)
@@ -104,7 +104,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Device Info Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Dev Prop Desc Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -133,7 +133,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Dev Prop Value Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetNumObjectsOperation(TestShell Shell, TestCaseInfo test)
@@ -144,7 +144,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Num Objects Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -159,7 +159,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Obj Handles Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectInfoOperation(TestShell Shell, TestCaseInfo test)
@@ -172,7 +172,7 @@ namespace MTPDevices
             // log text must match it.
             Shell.Log("\nDeviceUnderTest: Get Object Info  Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectOperation(TestShell Shell, TestCaseInfo test)
@@ -184,7 +184,7 @@ namespace MTPDevices
             // The double space before "Operation" is written into the log as shown.
             Shell.Log("\nDeviceUnderTest: Get Object  Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetPartialObjectOperation(TestShell Shell, TestCaseInfo test)
@@ -195,7 +195,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Partial Object Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetStorageIDsOperation(TestShell Shell, TestCaseInfo test)
@@ -206,7 +206,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Storage IDs Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetStorageInfoOperation(TestShell Shell, TestCaseInfo test)
@@ -217,7 +217,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Storage Info Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetThumbOperation(TestShell Shell, TestCaseInfo test)
@@ -228,7 +228,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Thumb Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Initiate Capture Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult InitiateOpenCaptureOperation(TestShell Shell, TestCaseInfo test)
@@ -254,7 +254,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Initiate Open Capture Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult MoveObjectOperation(TestShell Shell, TestCaseInfo test)
@@ -265,7 +265,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Move Object Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -280,7 +280,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Open Session Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Power Down Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Reset Device Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -324,7 +324,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Reset Dev Prop Value Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SelfTestOperation(TestShell Shell, TestCaseInfo test)
@@ -337,7 +337,7 @@ namespace MTPDevices
             // neighbours. Searches of the log by the common suffix will not match it.
             Shell.Log("\nDeviceUnderTest: Self Test  Operation \n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -354,7 +354,7 @@ namespace MTPDevices
             // must include it.
             Shell.Log("\nDeviceUnderTest: Send Object Info  Operation Test \n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -369,7 +369,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Send Object Operation Test \n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -383,7 +383,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Set Dev Prop Value Operation Test \n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetObjectProtectionOperation(TestShell Shell, TestCaseInfo test)
@@ -394,7 +394,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Set Object Protection Operation Test \n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -411,7 +411,7 @@ namespace MTPDevices
             // spelling.
             Shell.Log("\nDeviceUnderTest: Terminate Open Caputre Operation Test \n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -426,7 +426,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Object Props Supported Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -440,7 +440,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Object Prop Desc Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectPropValueOperation(TestShell Shell, TestCaseInfo test)
@@ -451,7 +451,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Object Prop Value Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetObjectPropValueOperation(TestShell Shell, TestCaseInfo test)
@@ -462,7 +462,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Set Object Prop Value Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectPropListOperation(TestShell Shell, TestCaseInfo test)
@@ -473,7 +473,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Object Prop List Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetObjectPropListOperation(TestShell Shell, TestCaseInfo test)
@@ -484,7 +484,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Set Object Prop List Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -499,7 +499,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Send Object Prop List Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectReferencesOperation(TestShell Shell, TestCaseInfo test)
@@ -510,7 +510,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Object References Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetObjectReferencesOperation(TestShell Shell, TestCaseInfo test)
@@ -521,7 +521,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Set Object References Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -536,7 +536,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Interdependent Prop Desc Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
         #endregion
 
@@ -563,7 +563,7 @@ namespace MTPDevices
 
             // Pass here means only that the timing run returned zero. Any threshold on the
             // measured time is applied inside the harness, not in this method.
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult CopyObjectPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -574,7 +574,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Copy Object Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult DeleteObjectPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -585,7 +585,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Delete Object Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -599,7 +599,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Format Store Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetDeviceInfoPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -610,7 +610,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Device Info Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetDevPropDescPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -621,7 +621,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Dev Prop Desc Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetDevPropValuePerfOperation(TestShell Shell, TestCaseInfo test)
@@ -632,7 +632,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Dev Prop Value Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetNumObjectsPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -643,7 +643,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Num Objects Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -657,7 +657,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Obj Handles Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectInfoPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -668,7 +668,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Object Info Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -679,7 +679,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Object Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetPartialObjectPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -690,7 +690,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Partial Object Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetStorageIDsPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -701,7 +701,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Storage IDs Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetStorageInfoPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -712,7 +712,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Storage Info Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetThumbPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -723,7 +723,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Thumb Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult InitiateCapturePerfOperation(TestShell Shell, TestCaseInfo test)
@@ -734,7 +734,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Initiate Capture Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult InitiateOpenCapturePerfOperation(TestShell Shell, TestCaseInfo test)
@@ -745,7 +745,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Initiate Open Capture Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult MoveObjectPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -756,7 +756,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Move Object Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult OpenSessionPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -767,7 +767,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Open Session Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -782,7 +782,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Reset Device Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult ResetDevPropValuePerfOperation(TestShell Shell, TestCaseInfo test)
@@ -793,7 +793,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Reset Dev Prop Value Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SelfTestPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -806,7 +806,7 @@ namespace MTPDevices
             // "Operation Test".
             Shell.Log("\nDeviceUnderTest: Self Test Perf Operation \n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SendObjectInfoPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -817,7 +817,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Send Object Info Perf Operation Test \n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SendObjectPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -828,7 +828,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Send Object Perf Operation Test \n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetDevPropValuePerfOperation(TestShell Shell, TestCaseInfo test)
@@ -839,7 +839,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Set Dev Prop Value Perf Operation Test \n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetObjectProtectionPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -850,7 +850,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Set Object Protection Perf Operation Test \n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult TerminateOpenCapturePerfOperation(TestShell Shell, TestCaseInfo test)
@@ -863,7 +863,7 @@ namespace MTPDevices
             // wording. Searches of the log must use this spelling.
             Shell.Log("\nDeviceUnderTest: Terminate Open Caputre Perf Operation Test \n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -877,7 +877,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Object Props Supported Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectPropDescPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -888,7 +888,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Object Prop Desc Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectPropValuePerfOperation(TestShell Shell, TestCaseInfo test)
@@ -899,7 +899,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Object Prop Value Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetObjectPropValuePerfOperation(TestShell Shell, TestCaseInfo test)
@@ -910,7 +910,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Set Object Prop Value Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -925,7 +925,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: Get Object Prop List Perf Operation Test\n");
 
-            return (nRet == 0) ? TestResult.Pass : TestResult.Fail;
+            return (nRet == 0) ? TestResult.Passed : TestResult.Failed;
         }
         #endregion
         #endregion

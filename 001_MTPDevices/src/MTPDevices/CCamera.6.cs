@@ -34,7 +34,7 @@ namespace MTPDevices
                 "Set Object Prop List Perf Operation Test\n");
             // Only a return value of exactly 0 counts as a pass. Any other value, positive or
             // negative, maps to Fail.
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SendObjectPropListPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -43,7 +43,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "Send Object Prop List Perf Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectReferencesPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -52,7 +52,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Object References Perf Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetObjectReferencesPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -61,7 +61,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "Set Object References Perf Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetInterdependentPropDescPerfOperation(TestShell Shell, TestCaseInfo test)
@@ -70,7 +70,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Interdependent Prop Desc Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         #endregion
 
@@ -83,7 +83,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "PullScenario1 Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult PullScenario2(TestShell Shell, TestCaseInfo test)
@@ -93,7 +93,7 @@ namespace MTPDevices
             Shell.Log("\nDeviceUnderTest: " +
                 "PullScenario2 Test\n");
 
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult PullScenario3(TestShell Shell, TestCaseInfo test)
@@ -103,7 +103,7 @@ namespace MTPDevices
             Shell.Log("\nDeviceUnderTest: " +
                 "PullScenario3 Test\n");
 
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult PullScenario4(TestShell Shell, TestCaseInfo test)
@@ -112,7 +112,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "PullScenario4 Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult PushScenario1(TestShell Shell, TestCaseInfo test)
@@ -124,7 +124,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "PushScenario1 Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         public TestResult PushScenario2(TestShell Shell, TestCaseInfo test)
         {
@@ -134,7 +134,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "PushScenario2 Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         #endregion
 
@@ -152,7 +152,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "USB Get Device Status Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult USBDataTransferRateTest(TestShell Shell, TestCaseInfo test)
@@ -161,7 +161,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "USB Data Transfer Rate Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult USBCancelRequestTest(TestShell Shell, TestCaseInfo test)
@@ -170,7 +170,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "USB Cancel Request Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult USBCancelRecoveryTest(TestShell Shell, TestCaseInfo test)
@@ -179,7 +179,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "USB Cancel Recovery Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         #endregion
 
@@ -195,7 +195,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "MTP Object Convention Misc Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult MTPStorageConventionMiscTest(TestShell Shell, TestCaseInfo test)
@@ -206,7 +206,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "MTP Storage Convention Misc Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace MTPDevices
 
             Shell.Log("\nDeviceUnderTest: " +
                 "MTP Thumb Verification Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         #endregion
 
@@ -233,7 +233,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_CloseSession);
             Shell.Log("\nDeviceUnderTest: " +
                 "Close Session Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult CopyObjectNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -241,7 +241,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_CopyObject);
             Shell.Log("\nDeviceUnderTest: " +
                 "Copy Object Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult DeleteObjectNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -249,7 +249,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_DeleteObject);
             Shell.Log("\nDeviceUnderTest: " +
                 "Delete Object Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         
         public TestResult FormatStoreNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -257,7 +257,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_FormatStore);
             Shell.Log("\nDeviceUnderTest: " +
                 "Format Store Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetDevPropDescNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -265,7 +265,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetDevicePropDesc);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Dev Prop Desc Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetDevPropValueNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -273,7 +273,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetDevicePropValue);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Dev Prop Value Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetNumObjectsNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -281,7 +281,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetNumObjects);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Num Objects  Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectHandlesNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -289,7 +289,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetObjectHandles);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Obj Handles Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectInfoNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -297,7 +297,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetObjectInfo);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Object Info  Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -305,7 +305,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetObject);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Object  Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetPartialObjectNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -313,7 +313,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetPartialObject);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Partial Object Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetStorageIDsNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -321,7 +321,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetStorageIDs);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Storage IDs Neg Auto  Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetStorageInfoNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -329,7 +329,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetStorageInfo);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Storage Info Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetThumbNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -337,7 +337,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetThumb);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Thumb Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult InitiateCaptureNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -345,7 +345,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_InitiateCapture);
             Shell.Log("\nDeviceUnderTest: " +
                 "Initiate Capture Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult InitiateOpenCaptureNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -353,7 +353,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_InitiateOpenCapture);
             Shell.Log("\nDeviceUnderTest: " +
                 "Initiate Open Capture Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult MoveObjectNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -361,7 +361,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_MoveObject);
             Shell.Log("\nDeviceUnderTest: " +
                 "Move Object Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         /// <summary>
@@ -373,7 +373,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_OpenSession);
             Shell.Log("\nDeviceUnderTest: " +
                 "Open Session Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         
         public TestResult ResetDevPropValueNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -381,7 +381,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_ResetDevicePropValue);
             Shell.Log("\nDeviceUnderTest: " +
                 "Reset Dev Prop Value Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SelfTestNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -389,7 +389,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SelfTest);
             Shell.Log("\nDeviceUnderTest: " +
                 "Self Test  Neg Auto Operation \n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SendObjectInfoNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -397,7 +397,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SendObjectInfo);
             Shell.Log("\nDeviceUnderTest: " +
                 "Send Object Info  Neg Auto Operation Test \n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SendObjectNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -405,7 +405,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SendObject);
             Shell.Log("\nDeviceUnderTest: " +
                 "Send Object Neg Auto Operation Test \n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetDevPropValueNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -413,7 +413,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SetDevicePropValue);
             Shell.Log("\nDeviceUnderTest: " +
                 "Set Dev Prop Value Neg Auto Operation Test \n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetObjectProtectionNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -421,7 +421,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SetObjectProtection);
             Shell.Log("\nDeviceUnderTest: " +
                 "Set Object Protection Neg Auto Operation Test \n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult TerminateOpenCaptureNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -429,7 +429,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_TerminateOpenCapture);
             Shell.Log("\nDeviceUnderTest: " +
                 "Terminate Open Caputre Neg Auto Operation Test \n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
        
         public TestResult GetObjectPropsSupportedNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -437,7 +437,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetObjectPropsSupported);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Object Props Supported Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectPropDescNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -445,7 +445,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetObjectPropDesc);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Object Prop Desc Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectPropValueNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -453,7 +453,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetObjectPropValue);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Object Prop Value Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetObjectPropValueNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -461,7 +461,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SetObjectPropValue);
             Shell.Log("\nDeviceUnderTest: " +
                 "Set Object Prop Value Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectPropListNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -469,7 +469,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetObjectPropList);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Object Prop List Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetObjectPropListNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -477,7 +477,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SetObjectPropList);
             Shell.Log("\nDeviceUnderTest: " +
                 "Set Object Prop List Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SendObjectPropListNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -485,7 +485,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SendObjectPropList);
             Shell.Log("\nDeviceUnderTest: " +
                 "Send Object Prop List Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetObjectReferencesNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -493,7 +493,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetObjectReferences);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Object References Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SetObjectReferencesNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -501,7 +501,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SetObjectReferences);
             Shell.Log("\nDeviceUnderTest: " +
                 "Set Object References Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetInterdependentPropDescNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -509,7 +509,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetInterdependentPropDesc);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Interdependent Prop Desc Neg Auto Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult DeleteObjectNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -519,7 +519,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_DeleteObject);
             Shell.Log("\nDeviceUnderTest: " +
                 "Delete Object Neg Manu Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         
         public TestResult GetNumObjectsNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -527,7 +527,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetNumObjects);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Num Objects Neg Manu Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
        
         public TestResult GetObjectHandlesNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -535,7 +535,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetObjectHandles);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Object Handles Neg Manu Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         
         public TestResult GetObjectInfoNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -543,7 +543,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetObjectInfo);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Object Info Neg Manu Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
        
         public TestResult GetObjectNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -551,7 +551,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetObject);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Object Neg Manu Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetPartialObjectNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -559,7 +559,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetPartialObject);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Partial Object Neg Manu Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult GetStorageInfoNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -567,7 +567,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetStorageInfo);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Storage Info Neg Manu Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         
         public TestResult GetThumbNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -575,7 +575,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GetThumb);
             Shell.Log("\nDeviceUnderTest: " +
                 "Get Thumb Neg Manu Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         
         /// <summary>
@@ -586,7 +586,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_InitiateCapture);
             Shell.Log("\nDeviceUnderTest: " +
                 "Initiate Capture Neg Manu Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult InitiateOpenCaptureNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -594,7 +594,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_InitiateOpenCapture);
             Shell.Log("\nDeviceUnderTest: " +
                 "Initiate Open Capture Neg Manu Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult MoveObjectNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -602,7 +602,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_MoveObject);
             Shell.Log("\nDeviceUnderTest: " +
                 "Move Object Neg Manu Operation Test\n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         
         public TestResult SendObjectInfoNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -610,7 +610,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SendObjectInfo);
             Shell.Log("\nDeviceUnderTest: " +
                 "Send Object Info Neg Manu Operation Test \n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
 
         public TestResult SendObjectNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -618,7 +618,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SendObject);
             Shell.Log("\nDeviceUnderTest: " +
                 "Send Object Neg Manu Operation Test \n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         
         public TestResult SetObjectProtectionNegManuOperation(TestShell Shell, TestCaseInfo test)
@@ -626,7 +626,7 @@ namespace MTPDevices
             int iResult = MTPTestOperations.RunTestCase(szDevFileName, true, 1, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SetObjectProtection);
             Shell.Log("\nDeviceUnderTest: " +
                 "Set Object Protection Neg Manu Operation Test \n");
-            return iResult == 0 ? TestResult.Pass : TestResult.Fail;
+            return iResult == 0 ? TestResult.Passed : TestResult.Failed;
         }
         #endregion
         

@@ -23,9 +23,9 @@ namespace MTPDevices
             // Inverted check: only an exact zero from RunTestCase gives Fail. Every other value,
             // negative ones included, gives Pass.
             if (nRet != 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -41,9 +41,9 @@ namespace MTPDevices
             Shell.Log("\nDeviceUnderTest: Initiate Capture Neg StoreFull Operation Test\n");
             // A nonzero result gives Pass and exactly zero gives Fail.
             if (nRet != 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -58,9 +58,9 @@ namespace MTPDevices
             Shell.Log("\nDeviceUnderTest: Initiate Open Capture Neg StoreFull Operation Test\n");
             // A nonzero result gives Pass and zero gives Fail.
             if (nRet != 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -75,9 +75,9 @@ namespace MTPDevices
             Shell.Log("\nDeviceUnderTest: Send Object Info Neg StoreFull Operation Test \n");
             // A nonzero result gives Pass and zero gives Fail.
             if (nRet != 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -92,9 +92,9 @@ namespace MTPDevices
             Shell.Log("\nDeviceUnderTest: Send Object Neg StoreFull Operation Test \n");
             // A nonzero result gives Pass and zero gives Fail.
             if (nRet != 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Runs one device-property test picked by name and turns its TestResult into an int: 1 for
@@ -120,37 +120,37 @@ namespace MTPDevices
                 // result gives 0. A new case must keep that mapping so both dispatchers report
                 // results the same way.
                 case "BATTERYLEVELPROPERTY":
-                    if (TestResult.Pass == BatteryLevelProperty(Shell, test))
+                    if (TestResult.Passed == BatteryLevelProperty(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "BURSTINTERVALPROPERTY":
-                    if (TestResult.Pass == BurstIntervalPropertyTest(Shell, test))
+                    if (TestResult.Passed == BurstIntervalPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "BURSTNUMBERPROPERTY":
-                    if (TestResult.Pass == BurstNumberPropertyTest(Shell, test))
+                    if (TestResult.Passed == BurstNumberPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "CAPTUREDELAYPROPERTYTEST":
-                    if (TestResult.Pass == CaptureDelayPropertyTest(Shell, test))
+                    if (TestResult.Passed == CaptureDelayPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "COMPRESSIONSETTINGPROPERTY":
-                    if (TestResult.Pass == CompressionSettingPropertyTest(Shell, test))
+                    if (TestResult.Passed == CompressionSettingPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "CONTRASTPROPERTY":
-                    if (TestResult.Pass == ContrastPropertyTest(Shell, test))
+                    if (TestResult.Passed == ContrastPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
@@ -158,73 +158,73 @@ namespace MTPDevices
                 // This label calls ContrastPropertyTest, the same method as the CONTRASTPROPERTY
                 // case above. Its result decides nRet here.
                 case "DATETIMEPROPERTYTEST":
-                    if (TestResult.Pass == ContrastPropertyTest(Shell, test))
+                    if (TestResult.Passed == ContrastPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "DIGITALZOOMPROPERTYTEST":
-                    if (TestResult.Pass == DigitalZoomPropertyTest(Shell, test))
+                    if (TestResult.Passed == DigitalZoomPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "EFFECTMODEPROPERTYTEST":
-                    if (TestResult.Pass == EffectModePropertyTest(Shell, test))
+                    if (TestResult.Passed == EffectModePropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "EXPOSUREPROGRAMMODEPROPERTYTEST":
-                    if (TestResult.Pass == ExposureProgramModePropertyTest(Shell, test))
+                    if (TestResult.Passed == ExposureProgramModePropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "EXPOSURECOMPENSATIONPROPERTYTEST":
-                    if (TestResult.Pass == ExposureCompensationPropertyTest(Shell, test))
+                    if (TestResult.Passed == ExposureCompensationPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "EXPOSUREINDEXPROPERTYTEST":
-                    if (TestResult.Pass == ExposureIndexPropertyTest(Shell, test))
+                    if (TestResult.Passed == ExposureIndexPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "EXPOSUREMETERINGMODEPROPERTYTEST":
-                    if (TestResult.Pass == ExposureMeteringModePropertyTest(Shell, test))
+                    if (TestResult.Passed == ExposureMeteringModePropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "EXPOSURETIMEPROPERTYTEST":
-                    if (TestResult.Pass == ExposureTimePropertyTest(Shell, test))
+                    if (TestResult.Passed == ExposureTimePropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "FOCUSMODEPROPERTYTEST":
-                    if (TestResult.Pass == FocusModePropertyTest(Shell, test))
+                    if (TestResult.Passed == FocusModePropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "FLASHMODEPROPERTYTEST":
-                    if (TestResult.Pass == FlashModePropertyTest(Shell, test))
+                    if (TestResult.Passed == FlashModePropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "FNUMBERPROPERTYTEST":
-                    if (TestResult.Pass == FNumberPropertyTest(Shell, test))
+                    if (TestResult.Passed == FNumberPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "IMAGESIZEPROPERTYTEST":
-                    if (TestResult.Pass == ImageSizePropertyTest(Shell, test))
+                    if (TestResult.Passed == ImageSizePropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
@@ -232,55 +232,55 @@ namespace MTPDevices
                 // The label and the method name are spelled as shown. The incoming name must match
                 // this label once it is upper-cased.
                 case "TIMELAPSENUMBERPROPERTTEST":
-                    if (TestResult.Pass == TimelapseNumberPropertTest(Shell, test))
+                    if (TestResult.Passed == TimelapseNumberPropertTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "FOCALLENGTHPROPERTYTEST":
-                    if (TestResult.Pass == FocalLengthPropertyTest(Shell, test))
+                    if (TestResult.Passed == FocalLengthPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "FOCUSDISTANCEPROPERTYTEST":
-                    if (TestResult.Pass == FocusDistancePropertyTest(Shell, test))
+                    if (TestResult.Passed == FocusDistancePropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "FOCUSMETERINGMODEPROPERTYTEST":
-                    if (TestResult.Pass == FocusMeteringModePropertyTest(Shell, test))
+                    if (TestResult.Passed == FocusMeteringModePropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "FUNCTIONALMODEPROPERTYTEST":
-                    if (TestResult.Pass == FunctionalModePropertyTest(Shell, test))
+                    if (TestResult.Passed == FunctionalModePropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "TIMELAPSEINTERVALPROPERTYTEST":
-                    if (TestResult.Pass == TimelapseIntervalPropertyTest(Shell, test))
+                    if (TestResult.Passed == TimelapseIntervalPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "STILLCAPTUREMODEPROPERTYTEST":
-                    if (TestResult.Pass == StillCaptureModePropertyTest(Shell, test))
+                    if (TestResult.Passed == StillCaptureModePropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SHARPNESSPROPERTYTEST":
-                    if (TestResult.Pass == SharpnessPropertyTest(Shell, test))
+                    if (TestResult.Passed == SharpnessPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "RGBGAINPROPERTYTEST":
-                    if (TestResult.Pass == RGBGainPropertyTest(Shell, test))
+                    if (TestResult.Passed == RGBGainPropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
@@ -314,226 +314,226 @@ namespace MTPDevices
             var szTestcase = szTestCase.ToUpper();
             switch (szTestcase)
             {
-                // Each case turns only an exact TestResult.Pass into 1. Keep this mapping for any
+                // Each case turns only an exact TestResult.Passed into 1. Keep this mapping for any
                 // case added later.
                 case "CLOSESESSIONOPERATION":
-                    if (TestResult.Pass == CloseSessionOperation(Shell, test))
+                    if (TestResult.Passed == CloseSessionOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "COPYOBJECTOPERATION":
-                    if (TestResult.Pass == CopyObjectOperation(Shell, test))
+                    if (TestResult.Passed == CopyObjectOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "DELETEOBJECTOPERATION":
-                    if (TestResult.Pass == DeleteObjectOperation(Shell, test))
+                    if (TestResult.Passed == DeleteObjectOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "FORMATSTOREOPERATION":
-                    if (TestResult.Pass == FormatStoreOperation(Shell, test))
+                    if (TestResult.Passed == FormatStoreOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETDEVICEINFOOPERATION":
-                    if (TestResult.Pass == GetDeviceInfoOperation(Shell, test))
+                    if (TestResult.Passed == GetDeviceInfoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETDEVPROPDESCOPERATION":
-                    if (TestResult.Pass == GetDevPropDescOperation(Shell, test))
+                    if (TestResult.Passed == GetDevPropDescOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETDEVPROPVALUEOPERATION":
-                    if (TestResult.Pass == GetDevPropValueOperation(Shell, test))
+                    if (TestResult.Passed == GetDevPropValueOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETNUMOBJECTSOPERATION":
-                    if (TestResult.Pass == GetNumObjectsOperation(Shell, test))
+                    if (TestResult.Passed == GetNumObjectsOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTHANDLESOPERATION":
-                    if (TestResult.Pass == GetObjectHandlesOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectHandlesOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTINFOOPERATION":
-                    if (TestResult.Pass == GetObjectInfoOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectInfoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTOPERATION":
-                    if (TestResult.Pass == GetObjectOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETPARTIALOBJECTOPERATION":
-                    if (TestResult.Pass == GetPartialObjectOperation(Shell, test))
+                    if (TestResult.Passed == GetPartialObjectOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETSTORAGEIDSOPERATION":
-                    if (TestResult.Pass == GetStorageIDsOperation(Shell, test))
+                    if (TestResult.Passed == GetStorageIDsOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETSTORAGEINFOOPERATION":
-                    if (TestResult.Pass == GetStorageInfoOperation(Shell, test))
+                    if (TestResult.Passed == GetStorageInfoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETTHUMBOPERATION":
-                    if (TestResult.Pass == GetThumbOperation(Shell, test))
+                    if (TestResult.Passed == GetThumbOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "INITIATECAPTUREOPERATION":
-                    if (TestResult.Pass == InitiateCaptureOperation(Shell, test))
+                    if (TestResult.Passed == InitiateCaptureOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "INITIATEOPENCAPTUREOPERATION":
-                    if (TestResult.Pass == InitiateOpenCaptureOperation(Shell, test))
+                    if (TestResult.Passed == InitiateOpenCaptureOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "MOVEOBJECTOPERATION":
-                    if (TestResult.Pass == MoveObjectOperation(Shell, test))
+                    if (TestResult.Passed == MoveObjectOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "OPENSESSIONOPERATION":
-                    if (TestResult.Pass == OpenSessionOperation(Shell, test))
+                    if (TestResult.Passed == OpenSessionOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "POWERDOWNOPERATION":
-                    if (TestResult.Pass == PowerDownOperation(Shell, test))
+                    if (TestResult.Passed == PowerDownOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "RESETDEVICEOPERATION":
-                    if (TestResult.Pass == ResetDeviceOperation(Shell, test))
+                    if (TestResult.Passed == ResetDeviceOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "RESETDEVPROPVALUEOPERATION":
-                    if (TestResult.Pass == ResetDevPropValueOperation(Shell, test))
+                    if (TestResult.Passed == ResetDevPropValueOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SELFTESTOPERATION":
-                    if (TestResult.Pass == SelfTestOperation(Shell, test))
+                    if (TestResult.Passed == SelfTestOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SENDOBJECTINFOOPERATION":
-                    if (TestResult.Pass == SendObjectInfoOperation(Shell, test))
+                    if (TestResult.Passed == SendObjectInfoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SENDOBJECTOPERATION":
-                    if (TestResult.Pass == SendObjectOperation(Shell, test))
+                    if (TestResult.Passed == SendObjectOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SETDEVPROPVALUEOPERATION":
-                    if (TestResult.Pass == SetDevPropValueOperation(Shell, test))
+                    if (TestResult.Passed == SetDevPropValueOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SETOBJECTPROTECTIONOPERATION":
-                    if (TestResult.Pass == SetObjectProtectionOperation(Shell, test))
+                    if (TestResult.Passed == SetObjectProtectionOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "TERMINATEOPENCAPTUREOPERATION":
-                    if (TestResult.Pass == TerminateOpenCaptureOperation(Shell, test))
+                    if (TestResult.Passed == TerminateOpenCaptureOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTPROPSSUPPOPERATION":
-                    if (TestResult.Pass == GetObjectPropsSuppOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectPropsSuppOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTPROPDESCOPERATION":
-                    if (TestResult.Pass == GetObjectPropDescOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectPropDescOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTPROPVALUEOPERATION":
-                    if (TestResult.Pass == GetObjectPropValueOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectPropValueOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SETOBJECTPROPVALUEOPERATION":
-                    if (TestResult.Pass == SetObjectPropValueOperation(Shell, test))
+                    if (TestResult.Passed == SetObjectPropValueOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTPROPLISTOPERATION":
-                    if (TestResult.Pass == GetObjectPropListOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectPropListOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SETOBJECTPROPLISTOPERATION":
-                    if (TestResult.Pass == SetObjectPropListOperation(Shell, test))
+                    if (TestResult.Passed == SetObjectPropListOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SENDOBJECTPROPLISTOPERATION":
-                    if (TestResult.Pass == SendObjectPropListOperation(Shell, test))
+                    if (TestResult.Passed == SendObjectPropListOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTREFERENCESOPERATION":
-                    if (TestResult.Pass == GetObjectReferencesOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectReferencesOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SETOBJECTREFERENCESOPERATION":
-                    if (TestResult.Pass == SetObjectReferencesOperation(Shell, test))
+                    if (TestResult.Passed == SetObjectReferencesOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
@@ -542,7 +542,7 @@ namespace MTPDevices
                 // GetInterdependentPropDescOperation. The incoming name must match this shorter
                 // label.
                 case "GETINTERDEPENDENTPROPDESC":
-                    if (TestResult.Pass == GetInterdependentPropDescOperation(Shell, test))
+                    if (TestResult.Passed == GetInterdependentPropDescOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
@@ -550,211 +550,211 @@ namespace MTPDevices
                 // NegAuto cases begin here. Their labels keep the NEGAUTO infix, so a name without
                 // it reaches the positive case above or the default branch.
                 case "CLOSESESSIONNEGAUTOOPERATION":
-                    if (TestResult.Pass == CloseSessionNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == CloseSessionNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "COPYOBJECTNEGAUTOOPERATION":
-                    if (TestResult.Pass == CopyObjectNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == CopyObjectNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "DELETEOBJECTNEGAUTOOPERATION":
-                    if (TestResult.Pass == DeleteObjectNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == DeleteObjectNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "FORMATSTORENEGAUTOOPERATION":
-                    if (TestResult.Pass == FormatStoreNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == FormatStoreNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETDEVPROPDESCNEGAUTOOPERATION":
-                    if (TestResult.Pass == GetDevPropDescNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetDevPropDescNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETDEVPROPVALUENEGAUTOOPERATION":
-                    if (TestResult.Pass == GetDevPropValueNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetDevPropValueNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETNUMOBJECTSNEGAUTOOPERATION":
-                    if (TestResult.Pass == GetNumObjectsNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetNumObjectsNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTHANDLESNEGAUTOOPERATION":
-                    if (TestResult.Pass == GetObjectHandlesNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectHandlesNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTINFONEGAUTOOPERATION":
-                    if (TestResult.Pass == GetObjectInfoNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectInfoNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTNEGAUTOOPERATION":
-                    if (TestResult.Pass == GetObjectNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETPARTIALOBJECTNEGAUTOOPERATION":
-                    if (TestResult.Pass == GetPartialObjectNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetPartialObjectNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETSTORAGEIDSNEGAUTOOPERATION":
-                    if (TestResult.Pass == GetStorageIDsNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetStorageIDsNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETSTORAGEINFONEGAUTOOPERATION":
-                    if (TestResult.Pass == GetStorageInfoNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetStorageInfoNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETTHUMBNEGAUTOOPERATION":
-                    if (TestResult.Pass == GetThumbNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetThumbNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "INITIATECAPTURENEGAUTOOPERATION":
-                    if (TestResult.Pass == InitiateCaptureNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == InitiateCaptureNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "INITIATEOPENCAPTURENEGAUTOOPERATION":
-                    if (TestResult.Pass == InitiateOpenCaptureNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == InitiateOpenCaptureNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "MOVEOBJECTNEGAUTOOPERATION":
-                    if (TestResult.Pass == MoveObjectNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == MoveObjectNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "OPENSESSIONNEGAUTOOPERATION":
-                    if (TestResult.Pass == OpenSessionNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == OpenSessionNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "RESETDEVPROPVALUENEGAUTOOPERATION":
-                    if (TestResult.Pass == ResetDevPropValueNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == ResetDevPropValueNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SELFTESTNEGAUTOOPERATION":
-                    if (TestResult.Pass == SelfTestNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == SelfTestNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SENDOBJECTINFONEGAUTOOPERATION":
-                    if (TestResult.Pass == SendObjectInfoNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == SendObjectInfoNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SENDOBJECTNEGAUTOOPERATION":
-                    if (TestResult.Pass == SendObjectNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == SendObjectNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SETDEVPROPVALUENEGAUTOOPERATION":
-                    if (TestResult.Pass == SetDevPropValueNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == SetDevPropValueNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SETOBJECTPROTECTIONNEGAUTOOPERATION":
-                    if (TestResult.Pass == SetObjectProtectionNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == SetObjectProtectionNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "TERMINATEOPENCAPTURENEGAUTOOPERATION":
-                    if (TestResult.Pass == TerminateOpenCaptureNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == TerminateOpenCaptureNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTPROPSSUPPORTEDNEGAUTOOPERATION":
-                    if (TestResult.Pass == GetObjectPropsSupportedNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectPropsSupportedNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTPROPVALUENEGAUTOOPERATION":
-                    if (TestResult.Pass == GetObjectPropValueNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectPropValueNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SETOBJECTPROPVALUENEGAUTOOPERATION":
-                    if (TestResult.Pass == SetObjectPropValueNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == SetObjectPropValueNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTPROPDESCNEGAUTOOPERATION":
-                    if (TestResult.Pass == GetObjectPropDescNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectPropDescNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTPROPLISTNEGAUTOOPERATION":
-                    if (TestResult.Pass == GetObjectPropListNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectPropListNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SETOBJECTPROPLISTNEGAUTOOPERATION":
-                    if (TestResult.Pass == SetObjectPropListNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == SetObjectPropListNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SENDOBJECTPROPLISTNEGAUTOOPERATION":
-                    if (TestResult.Pass == SendObjectPropListNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == SendObjectPropListNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTREFERENCESNEGAUTOOPERATION":
-                    if (TestResult.Pass == GetObjectReferencesNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectReferencesNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SETOBJECTREFERENCESNEGAUTOOPERATION":
-                    if (TestResult.Pass == SetObjectReferencesNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == SetObjectReferencesNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETINTERDEPENDENTPROPDESCNEGAUTOOPERATION":
-                    if (TestResult.Pass == GetInterdependentPropDescNegAutoOperation(Shell, test))
+                    if (TestResult.Passed == GetInterdependentPropDescNegAutoOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
@@ -762,85 +762,85 @@ namespace MTPDevices
                 // NegManu cases begin here. Only the operations listed below have a NEGMANU entry.
                 // Any other NEGMANU name falls through to the default log and returns 1.
                 case "DELETEOBJECTNEGMANUOPERATION":
-                    if (TestResult.Pass == DeleteObjectNegManuOperation(Shell, test))
+                    if (TestResult.Passed == DeleteObjectNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETNUMOBJECTSNEGMANUOPERATION":
-                    if (TestResult.Pass == GetNumObjectsNegManuOperation(Shell, test))
+                    if (TestResult.Passed == GetNumObjectsNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTHANDLESNEGMANUOPERATION":
-                    if (TestResult.Pass == GetObjectHandlesNegManuOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectHandlesNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTINFONEGMANUOPERATION":
-                    if (TestResult.Pass == GetObjectInfoNegManuOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectInfoNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETOBJECTNEGMANUOPERATION":
-                    if (TestResult.Pass == GetObjectNegManuOperation(Shell, test))
+                    if (TestResult.Passed == GetObjectNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETPARTIALOBJECTNEGMANUOPERATION":
-                    if (TestResult.Pass == GetPartialObjectNegManuOperation(Shell, test))
+                    if (TestResult.Passed == GetPartialObjectNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETSTORAGEINFONEGMANUOPERATION":
-                    if (TestResult.Pass == GetStorageInfoNegManuOperation(Shell, test))
+                    if (TestResult.Passed == GetStorageInfoNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "GETTHUMBNEGMANUOPERATION":
-                    if (TestResult.Pass == GetThumbNegManuOperation(Shell, test))
+                    if (TestResult.Passed == GetThumbNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "INITIATECAPTURENEGMANUOPERATION":
-                    if (TestResult.Pass == InitiateCaptureNegManuOperation(Shell, test))
+                    if (TestResult.Passed == InitiateCaptureNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "INITIATEOPENCAPTURENEGMANUOPERATION":
-                    if (TestResult.Pass == InitiateOpenCaptureNegManuOperation(Shell, test))
+                    if (TestResult.Passed == InitiateOpenCaptureNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "MOVEOBJECTNEGMANUOPERATION":
-                    if (TestResult.Pass == MoveObjectNegManuOperation(Shell, test))
+                    if (TestResult.Passed == MoveObjectNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SENDOBJECTINFONEGMANUOPERATION":
-                    if (TestResult.Pass == SendObjectInfoNegManuOperation(Shell, test))
+                    if (TestResult.Passed == SendObjectInfoNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SENDOBJECTNEGMANUOPERATION":
-                    if (TestResult.Pass == SendObjectNegManuOperation(Shell, test))
+                    if (TestResult.Passed == SendObjectNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SETOBJECTPROTECTIONNEGMANUOPERATION":
-                    if (TestResult.Pass == SetObjectProtectionNegManuOperation(Shell, test))
+                    if (TestResult.Passed == SetObjectProtectionNegManuOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
@@ -849,31 +849,31 @@ namespace MTPDevices
                 // result. That Pass becomes 1 here, so a nonzero run ends as 1 and a zero run ends
                 // as 0.
                 case "COPYOBJECTNEGSTOREFULLOPERATION":
-                    if (TestResult.Pass == CopyObjectNegStoreFullOperation(Shell, test))
+                    if (TestResult.Passed == CopyObjectNegStoreFullOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "INITIATECAPTURENEGSTOREFULLOPERATION":
-                    if (TestResult.Pass == InitiateCaptureNegStoreFullOperation(Shell, test))
+                    if (TestResult.Passed == InitiateCaptureNegStoreFullOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "INITIATEOPENCAPTURENEGSTOREFULLOPERATION":
-                    if (TestResult.Pass == InitiateOpenCaptureNegStoreFullOperation(Shell, test))
+                    if (TestResult.Passed == InitiateOpenCaptureNegStoreFullOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SENDOBJECTINFONEGSTOREFULLOPERATION":
-                    if (TestResult.Pass == SendObjectInfoNegStoreFullOperation(Shell, test))
+                    if (TestResult.Passed == SendObjectInfoNegStoreFullOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;
                     break;
                 case "SENDOBJECTNEGSTOREFULLOPERATION":
-                    if (TestResult.Pass == SendObjectNegStoreFullOperation(Shell, test))
+                    if (TestResult.Passed == SendObjectNegStoreFullOperation(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;

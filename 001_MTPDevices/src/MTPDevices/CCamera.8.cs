@@ -14,7 +14,7 @@ namespace MTPDevices
         public int RunEventTestCase(string szTestCase, TestShell Shell, TestCaseInfo test, bool bHCTEnable)
         {
             // The result starts at 1 (pass) and drops to 0 only when a check returns something
-            // other than TestResult.PASS. Any other result value, not just a fail, therefore
+            // other than TestResult.Passed. Any other result value, not just a fail, therefore
             // counts as 0.
             int retVal = 1;
             // The flag is stored on the instance before the check runs, because the check methods
@@ -31,14 +31,14 @@ namespace MTPDevices
                     // Every case follows the same pattern: one check is called, and only a result
                     // other than PASS changes retVal. Adding a case means copying this shape and
                     // keeping the break, since C# does not allow fall-through.
-                    if (TestResult.PASS != StoreFullEventAuto(Shell, test))
+                    if (TestResult.Passed != StoreFullEventAuto(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "CAPTURECOMPLETEEVENTAUTO":
-                    if (TestResult.PASS != CaptureCompleteEventAuto(Shell, test))
+                    if (TestResult.Passed != CaptureCompleteEventAuto(Shell, test))
                     {
                         retVal = 0;
                     }
@@ -47,84 +47,84 @@ namespace MTPDevices
                 // The case label and the method share the same spelling, so renaming either one
                 // alone breaks the match.
                 case "DEVICEINFOCHAGEDEVENTAUTO":
-                    if (TestResult.PASS != DeviceInfoChagedEventAuto(Shell, test))
+                    if (TestResult.Passed != DeviceInfoChagedEventAuto(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "DEVICEPROPCHANGEDEVENTAUTO":
-                    if (TestResult.PASS != DevicePropChangedEventAuto(Shell, test))
+                    if (TestResult.Passed != DevicePropChangedEventAuto(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "OBJECTADDEDEVENTAUTO":
-                    if (TestResult.PASS != ObjectAddedEventAuto(Shell, test))
+                    if (TestResult.Passed != ObjectAddedEventAuto(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "OBJECTINFOCHANGEDEVENTAUTO":
-                    if (TestResult.PASS != ObjectInfoChangedEventAuto(Shell, test))
+                    if (TestResult.Passed != ObjectInfoChangedEventAuto(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "STORAGEINFOCHANGEDEVENTAUTO":
-                    if (TestResult.PASS != StorageInfoChangedEventAuto(Shell, test))
+                    if (TestResult.Passed != StorageInfoChangedEventAuto(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "DEVICEINFOCHAGEDEVENTMANUAL":
-                    if (TestResult.PASS != DeviceInfoChagedEventManual(Shell, test))
+                    if (TestResult.Passed != DeviceInfoChagedEventManual(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "DEVICEPROPCHANGEDEVENTMANUAL":
-                    if (TestResult.PASS != DevicePropChangedEventManual(Shell, test))
+                    if (TestResult.Passed != DevicePropChangedEventManual(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "OBJECTADDEDEVENTMANUAL":
-                    if (TestResult.PASS != ObjectAddedEventManual(Shell, test))
+                    if (TestResult.Passed != ObjectAddedEventManual(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "OBJECTINFOCHANGEDEVENTMANUAL":
-                    if (TestResult.PASS != ObjectInfoChangedEventManual(Shell, test))
+                    if (TestResult.Passed != ObjectInfoChangedEventManual(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "OBJECTREMOVEDEVENTMANUAL":
-                    if (TestResult.PASS != ObjectRemovedEventManual(Shell, test))
+                    if (TestResult.Passed != ObjectRemovedEventManual(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "STOREADDEDEVENTMANUAL":
-                    if (TestResult.PASS != StoreAddedEventManual(Shell, test))
+                    if (TestResult.Passed != StoreAddedEventManual(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "STOREREMOVEDEVENTMANUAL":
-                    if (TestResult.PASS != StoreRemovedEventManual(Shell, test))
+                    if (TestResult.Passed != StoreRemovedEventManual(Shell, test))
                     {
                         retVal = 0;
                     }
@@ -156,336 +156,336 @@ namespace MTPDevices
             switch (szTestCase.ToUpper())
             {
                 case "STORAGEIDOBJPROPERTY":
-                    if (TestResult.PASS != StorageIDObjProperty(Shell, test))
+                    if (TestResult.Passed != StorageIDObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "OBJECTFORMATOBJPROPERTY":
-                    if (TestResult.PASS != ObjectFormatObjProperty(Shell, test))
+                    if (TestResult.Passed != ObjectFormatObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "PROTECTIONSTATUSOBJPROPERTY":
-                    if (TestResult.PASS != ProtectionStatusObjProperty(Shell, test))
+                    if (TestResult.Passed != ProtectionStatusObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "OBJECTSIZEOBJPROPERTY":
-                    if (TestResult.PASS != ObjectSizeObjProperty(Shell, test))
+                    if (TestResult.Passed != ObjectSizeObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "ASSOCIATIONTYPEOBJPROPERTY":
-                    if (TestResult.PASS != AssociationTypeObjProperty(Shell, test))
+                    if (TestResult.Passed != AssociationTypeObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "ASSOCIATIONDESCOBJPROPERTY":
-                    if (TestResult.PASS != AssociationDescObjProperty(Shell, test))
+                    if (TestResult.Passed != AssociationDescObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "OBJECTFILENAMEOBJPROPERTY":
-                    if (TestResult.PASS != ObjectFileNameObjProperty(Shell, test))
+                    if (TestResult.Passed != ObjectFileNameObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "DATECREATEDOBJPROPERTY":
-                    if (TestResult.PASS != DateCreatedObjProperty(Shell, test))
+                    if (TestResult.Passed != DateCreatedObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "DATEMODIFIEDOBJPROPERTY":
-                    if (TestResult.PASS != DateModifiedObjProperty(Shell, test))
+                    if (TestResult.Passed != DateModifiedObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "KEYWORDSOBJPROPERTY":
-                    if (TestResult.PASS != KeywordsObjProperty(Shell, test))
+                    if (TestResult.Passed != KeywordsObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "PARENTOBJPROPERTY":
-                    if (TestResult.PASS != ParentObjProperty(Shell, test))
+                    if (TestResult.Passed != ParentObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "PERSISUNIOBJIDOBJPROPERTY":
-                    if (TestResult.PASS != PersisUniObjIdObjProperty(Shell, test))
+                    if (TestResult.Passed != PersisUniObjIdObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SYNCIDOBJPROPERTY":
-                    if (TestResult.PASS != SyncIDObjProperty(Shell, test))
+                    if (TestResult.Passed != SyncIDObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "PROPERTYBAGOBJPROPERTY":
-                    if (TestResult.PASS != PropertyBagObjProperty(Shell, test))
+                    if (TestResult.Passed != PropertyBagObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "NAMEOBJPROPERTY":
-                    if (TestResult.PASS != NameObjProperty(Shell, test))
+                    if (TestResult.Passed != NameObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "CREATEDBYOBJPROPERTY":
-                    if (TestResult.PASS != CreatedByObjProperty(Shell, test))
+                    if (TestResult.Passed != CreatedByObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "ARTISTOBJPROPERTY":
-                    if (TestResult.PASS != ArtistObjProperty(Shell, test))
+                    if (TestResult.Passed != ArtistObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "DATEAUTHOREDOBJPROPERTY":
-                    if (TestResult.PASS != DateAuthoredObjProperty(Shell, test))
+                    if (TestResult.Passed != DateAuthoredObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "DESCRIPTIONOBJPROPERTY":
-                    if (TestResult.PASS != DescriptionObjProperty(Shell, test))
+                    if (TestResult.Passed != DescriptionObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "URLREFERENCEOBJPROPERTY":
-                    if (TestResult.PASS != URLReferenceObjProperty(Shell, test))
+                    if (TestResult.Passed != URLReferenceObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "LANGUAGELOCALEOBJPROPERTY":
-                    if (TestResult.PASS != LanguageLocaleObjProperty(Shell, test))
+                    if (TestResult.Passed != LanguageLocaleObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "COPYRIGHTINFORMATIONOBJPROPERTY":
-                    if (TestResult.PASS != CopyrightInformationObjProperty(Shell, test))
+                    if (TestResult.Passed != CopyrightInformationObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SOURCEOBJPROPERTY":
-                    if (TestResult.PASS != SourceObjProperty(Shell, test))
+                    if (TestResult.Passed != SourceObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "ORIGINLOCATIONOBJPROPERTY":
-                    if (TestResult.PASS != OriginLocationObjProperty(Shell, test))
+                    if (TestResult.Passed != OriginLocationObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "DATEADDEDOBJPROPERTY":
-                    if (TestResult.PASS != DateAddedObjProperty(Shell, test))
+                    if (TestResult.Passed != DateAddedObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "REPSAMPLEFORMATOBJPROPERTY":
-                    if (TestResult.PASS != RepSampleFormatObjProperty(Shell, test))
+                    if (TestResult.Passed != RepSampleFormatObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "REPSAMPLESIZEOBJPROPERTY":
-                    if (TestResult.PASS != RepSampleSizeObjProperty(Shell, test))
+                    if (TestResult.Passed != RepSampleSizeObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "REPSAMPLEHEIGHTOBJPROPERTY":
-                    if (TestResult.PASS != RepSampleHeightObjProperty(Shell, test))
+                    if (TestResult.Passed != RepSampleHeightObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "REPSAMPLEWIDTHOBJPROPERTY":
-                    if (TestResult.PASS != RepSampleWidthObjProperty(Shell, test))
+                    if (TestResult.Passed != RepSampleWidthObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "REPSAMPLEDURATIONOBJPROPERTY":
-                    if (TestResult.PASS != RepSampleDurationObjProperty(Shell, test))
+                    if (TestResult.Passed != RepSampleDurationObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "REPSAMPLEDATAOBJPROPERTY":
-                    if (TestResult.PASS != RepSampleDataObjProperty(Shell, test))
+                    if (TestResult.Passed != RepSampleDataObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "WIDTHOBJPROPERTY":
-                    if (TestResult.PASS != WidthObjProperty(Shell, test))
+                    if (TestResult.Passed != WidthObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "HEIGHTOBJPROPERTY":
-                    if (TestResult.PASS != HeightObjProperty(Shell, test))
+                    if (TestResult.Passed != HeightObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "DURATIONOBJPROPERTY":
-                    if (TestResult.PASS != DurationObjProperty(Shell, test))
+                    if (TestResult.Passed != DurationObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "TRACKOBJPROPERTY":
-                    if (TestResult.PASS != TrackObjProperty(Shell, test))
+                    if (TestResult.Passed != TrackObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GENREOBJPROPERTY":
-                    if (TestResult.PASS != GenreObjProperty(Shell, test))
+                    if (TestResult.Passed != GenreObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "CREDITSOBJPROPERTY":
-                    if (TestResult.PASS != CreditsObjProperty(Shell, test))
+                    if (TestResult.Passed != CreditsObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "LYRICSOBJPROPERTY":
-                    if (TestResult.PASS != LyricsObjProperty(Shell, test))
+                    if (TestResult.Passed != LyricsObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SUBSCRIPTIONCONIDOBJPROPERTY":
-                    if (TestResult.PASS != SubscriptionConIDObjProperty(Shell, test))
+                    if (TestResult.Passed != SubscriptionConIDObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "PRODUCEDBYOBJPROPERTY":
-                    if (TestResult.PASS != ProducedByObjProperty(Shell, test))
+                    if (TestResult.Passed != ProducedByObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "USECOUNTOBJPROPERTY":
-                    if (TestResult.PASS != UseCountObjProperty(Shell, test))
+                    if (TestResult.Passed != UseCountObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SKIPCOUNTOBJPROPERTY":
-                    if (TestResult.PASS != SkipCountObjProperty(Shell, test))
+                    if (TestResult.Passed != SkipCountObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "LASTACCESSEDOBJPROPERTY":
-                    if (TestResult.PASS != LastAccessedObjProperty(Shell, test))
+                    if (TestResult.Passed != LastAccessedObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "PARENTALRATINGOBJPROPERTY":
-                    if (TestResult.PASS != ParentalRatingObjProperty(Shell, test))
+                    if (TestResult.Passed != ParentalRatingObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "ISCROPPEDOBJPROPERTY":
-                    if (TestResult.PASS != IsCroppedObjProperty(Shell, test))
+                    if (TestResult.Passed != IsCroppedObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "ISCOLOURCORROBJPROPERTY":
-                    if (TestResult.PASS != IsColourCorrObjProperty(Shell, test))
+                    if (TestResult.Passed != IsColourCorrObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "USERRATINGOBJPROPERTY":
-                    if (TestResult.PASS != UserRatingObjProperty(Shell, test))
+                    if (TestResult.Passed != UserRatingObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "NONCONSUMABLEOBJPROPERTY":
-                    if (TestResult.PASS != NonConsumableObjProperty(Shell, test))
+                    if (TestResult.Passed != NonConsumableObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
@@ -494,175 +494,175 @@ namespace MTPDevices
                 // The underscore is part of the name, so a test list entry without it falls
                 // through to the default branch and is reported as passed.
                 case "CORRUPT_UNPLAYABLEOBJPROPERTY":
-                    if (TestResult.PASS != Corrupt_UnplayableObjProperty(Shell, test))
+                    if (TestResult.Passed != Corrupt_UnplayableObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "METAGENREOBJPROPERTY":
-                    if (TestResult.PASS != MetaGenreObjProperty(Shell, test))
+                    if (TestResult.Passed != MetaGenreObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "COMPOSEROBJPROPERTY":
-                    if (TestResult.PASS != ComposerObjProperty(Shell, test))
+                    if (TestResult.Passed != ComposerObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "EFFECTIVERATINGOBJPROPERTY":
-                    if (TestResult.PASS != EffectiveRatingObjProperty(Shell, test))
+                    if (TestResult.Passed != EffectiveRatingObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SUBTITLEOBJPROPERTY":
-                    if (TestResult.PASS != SubtitleObjProperty(Shell, test))
+                    if (TestResult.Passed != SubtitleObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "ORIGINALRELEASEDATEOBJPROPERTY":
-                    if (TestResult.PASS != OriginalReleaseDateObjProperty(Shell, test))
+                    if (TestResult.Passed != OriginalReleaseDateObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "ALBUMNAMEOBJPROPERTY":
-                    if (TestResult.PASS != AlbumNameObjProperty(Shell, test))
+                    if (TestResult.Passed != AlbumNameObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "ALBUMARTISTOBJPROPERTY":
-                    if (TestResult.PASS != AlbumArtistObjProperty(Shell, test))
+                    if (TestResult.Passed != AlbumArtistObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "MOODOBJPROPERTY":
-                    if (TestResult.PASS != MoodObjProperty(Shell, test))
+                    if (TestResult.Passed != MoodObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "DRMSTATUSOBJPROPERTY":
-                    if (TestResult.PASS != DRMStatusObjProperty(Shell, test))
+                    if (TestResult.Passed != DRMStatusObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SUBDESCRIPTIONOBJPROPERTY":
-                    if (TestResult.PASS != SubDescriptionObjProperty(Shell, test))
+                    if (TestResult.Passed != SubDescriptionObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "TOTALBITRATEOBJPROPERTY":
-                    if (TestResult.PASS != TotalBitRateObjProperty(Shell, test))
+                    if (TestResult.Passed != TotalBitRateObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "BITRATETYPEOBJPROPERTY":
-                    if (TestResult.PASS != BitrateTypeObjProperty(Shell, test))
+                    if (TestResult.Passed != BitrateTypeObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SAMPLERATEOBJPROPERTY":
-                    if (TestResult.PASS != SampleRateObjProperty(Shell, test))
+                    if (TestResult.Passed != SampleRateObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "NUMBEROFCHANNELSOBJPROPERTY":
-                    if (TestResult.PASS != NumberOfChannelsObjProperty(Shell, test))
+                    if (TestResult.Passed != NumberOfChannelsObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "AUDIOBITDEPTHOBJPROPERTY":
-                    if (TestResult.PASS != AudioBitDepthObjProperty(Shell, test))
+                    if (TestResult.Passed != AudioBitDepthObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SCANTYPEOBJPROPERTY":
-                    if (TestResult.PASS != ScanTypeObjProperty(Shell, test))
+                    if (TestResult.Passed != ScanTypeObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "AUDIOWAVECODECOBJPROPERTY":
-                    if (TestResult.PASS != AudioWAVECodecObjProperty(Shell, test))
+                    if (TestResult.Passed != AudioWAVECodecObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "AUDIOBITRATEOBJPROPERTY":
-                    if (TestResult.PASS != AudioBitRateObjProperty(Shell, test))
+                    if (TestResult.Passed != AudioBitRateObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "VIDEOFOURCCCODECOBJPROPERTY":
-                    if (TestResult.PASS != VideoFourCCCodecObjProperty(Shell, test))
+                    if (TestResult.Passed != VideoFourCCCodecObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "VIDEOBITRATEOBJPROPERTY":
-                    if (TestResult.PASS != VideoBitRateObjProperty(Shell, test))
+                    if (TestResult.Passed != VideoBitRateObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "FRAMESPERTHOUSANDSECONDSOBJPROPERTY":
-                    if (TestResult.PASS != FramesPerThousandSecondsObjProperty(Shell, test))
+                    if (TestResult.Passed != FramesPerThousandSecondsObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "KEYFRAMEDISTANCEOBJPROPERTY":
-                    if (TestResult.PASS != KeyFrameDistanceObjProperty(Shell, test))
+                    if (TestResult.Passed != KeyFrameDistanceObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "BUFFERSIZEOBJPROPERTY":
-                    if (TestResult.PASS != BufferSizeObjProperty(Shell, test))
+                    if (TestResult.Passed != BufferSizeObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "ENCODINGQUALITYOBJPROPERTY":
-                    if (TestResult.PASS != EncodingQualityObjProperty(Shell, test))
+                    if (TestResult.Passed != EncodingQualityObjProperty(Shell, test))
                     {
                         retVal = 0;
                     }
@@ -692,259 +692,259 @@ namespace MTPDevices
             switch (szTestCase.ToUpper())
             {
                 case "CLOSESESSIONPERFOPERATION":
-                    if (TestResult.PASS != CloseSessionPerfOperation(Shell, test))
+                    if (TestResult.Passed != CloseSessionPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "COPYOBJECTPERFOPERATION":
-                    if (TestResult.PASS != CopyObjectPerfOperation(Shell, test))
+                    if (TestResult.Passed != CopyObjectPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "DELETEOBJECTPERFOPERATION":
-                    if (TestResult.PASS != DeleteObjectPerfOperation(Shell, test))
+                    if (TestResult.Passed != DeleteObjectPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "FORMATSTOREPERFOPERATION":
-                    if (TestResult.PASS != FormatStorePerfOperation(Shell, test))
+                    if (TestResult.Passed != FormatStorePerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETDEVICEINFOPERFOPERATION":
-                    if (TestResult.PASS != GetDeviceInfoPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetDeviceInfoPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETDEVPROPDESCPERFOPERATION":
-                    if (TestResult.PASS != GetDevPropDescPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetDevPropDescPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETDEVPROPVALUEPERFOPERATION":
-                    if (TestResult.PASS != GetDevPropValuePerfOperation(Shell, test))
+                    if (TestResult.Passed != GetDevPropValuePerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETNUMOBJECTSPERFOPERATION":
-                    if (TestResult.PASS != GetNumObjectsPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetNumObjectsPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETOBJECTHANDLESPERFOPERATION":
-                    if (TestResult.PASS != GetObjectHandlesPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetObjectHandlesPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETOBJECTINFOPERFOPERATION":
-                    if (TestResult.PASS != GetObjectInfoPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetObjectInfoPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETOBJECTPERFOPERATION":
-                    if (TestResult.PASS != GetObjectPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetObjectPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETPARTIALOBJECTPERFOPERATION":
-                    if (TestResult.PASS != GetPartialObjectPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetPartialObjectPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETSTORAGEIDSPERFOPERATION":
-                    if (TestResult.PASS != GetStorageIDsPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetStorageIDsPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETSTORAGEINFOPERFOPERATION":
-                    if (TestResult.PASS != GetStorageInfoPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetStorageInfoPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETTHUMBPERFOPERATION":
-                    if (TestResult.PASS != GetThumbPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetThumbPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "INITIATECAPTUREPERFOPERATION":
-                    if (TestResult.PASS != InitiateCapturePerfOperation(Shell, test))
+                    if (TestResult.Passed != InitiateCapturePerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "INITIATEOPENCAPTUREPERFOPERATION":
-                    if (TestResult.PASS != InitiateOpenCapturePerfOperation(Shell, test))
+                    if (TestResult.Passed != InitiateOpenCapturePerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "MOVEOBJECTPERFOPERATION":
-                    if (TestResult.PASS != MoveObjectPerfOperation(Shell, test))
+                    if (TestResult.Passed != MoveObjectPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "OPENSESSIONPERFOPERATION":
-                    if (TestResult.PASS != OpenSessionPerfOperation(Shell, test))
+                    if (TestResult.Passed != OpenSessionPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "RESETDEVICEPERFOPERATION":
-                    if (TestResult.PASS != ResetDevicePerfOperation(Shell, test))
+                    if (TestResult.Passed != ResetDevicePerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "RESETDEVPROPVALUEPERFOPERATION":
-                    if (TestResult.PASS != ResetDevPropValuePerfOperation(Shell, test))
+                    if (TestResult.Passed != ResetDevPropValuePerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SELFTESTPERFOPERATION":
-                    if (TestResult.PASS != SelfTestPerfOperation(Shell, test))
+                    if (TestResult.Passed != SelfTestPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SENDOBJECTINFOPERFOPERATION":
-                    if (TestResult.PASS != SendObjectInfoPerfOperation(Shell, test))
+                    if (TestResult.Passed != SendObjectInfoPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SENDOBJECTPERFOPERATION":
-                    if (TestResult.PASS != SendObjectPerfOperation(Shell, test))
+                    if (TestResult.Passed != SendObjectPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SETDEVPROPVALUEPERFOPERATION":
-                    if (TestResult.PASS != SetDevPropValuePerfOperation(Shell, test))
+                    if (TestResult.Passed != SetDevPropValuePerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SETOBJECTPROTECTIONPERFOPERATION":
-                    if (TestResult.PASS != SetObjectProtectionPerfOperation(Shell, test))
+                    if (TestResult.Passed != SetObjectProtectionPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "TERMINATEOPENCAPTUREPERFOPERATION":
-                    if (TestResult.PASS != TerminateOpenCapturePerfOperation(Shell, test))
+                    if (TestResult.Passed != TerminateOpenCapturePerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETOBJECTPROPSSUPPPERFOPERATION":
-                    if (TestResult.PASS != GetObjectPropsSuppPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetObjectPropsSuppPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETOBJECTPROPDESCPERFOPERATION":
-                    if (TestResult.PASS != GetObjectPropDescPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetObjectPropDescPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETOBJECTPROPVALUEPERFOPERATION":
-                    if (TestResult.PASS != GetObjectPropValuePerfOperation(Shell, test))
+                    if (TestResult.Passed != GetObjectPropValuePerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SETOBJECTPROPVALUEPERFOPERATION":
-                    if (TestResult.PASS != SetObjectPropValuePerfOperation(Shell, test))
+                    if (TestResult.Passed != SetObjectPropValuePerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETOBJECTPROPLISTPERFOPERATION":
-                    if (TestResult.PASS != GetObjectPropListPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetObjectPropListPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SETOBJECTPROPLISTPERFOPERATION":
-                    if (TestResult.PASS != SetObjectPropListPerfOperation(Shell, test))
+                    if (TestResult.Passed != SetObjectPropListPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SENDOBJECTPROPLISTPERFOPERATION":
-                    if (TestResult.PASS != SendObjectPropListPerfOperation(Shell, test))
+                    if (TestResult.Passed != SendObjectPropListPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETOBJECTREFERENCESPERFOPERATION":
-                    if (TestResult.PASS != GetObjectReferencesPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetObjectReferencesPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "SETOBJECTREFERENCESPERFOPERATION":
-                    if (TestResult.PASS != SetObjectReferencesPerfOperation(Shell, test))
+                    if (TestResult.Passed != SetObjectReferencesPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "GETINTERDEPENDENTPROPDESCPERFOPERATION":
-                    if (TestResult.PASS != GetInterdependentPropDescPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetInterdependentPropDescPerfOperation(Shell, test))
                     {
                         retVal = 0;
                     }
@@ -974,42 +974,42 @@ namespace MTPDevices
             switch (szTestCase.ToUpper())
             {
                 case "PULLSCENARIO1":
-                    if (TestResult.PASS != PullScenario1(Shell, test))
+                    if (TestResult.Passed != PullScenario1(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "PULLSCENARIO2":
-                    if (TestResult.PASS != PullScenario2(Shell, test))
+                    if (TestResult.Passed != PullScenario2(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "PULLSCENARIO3":
-                    if (TestResult.PASS != PullScenario3(Shell, test))
+                    if (TestResult.Passed != PullScenario3(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "PULLSCENARIO4":
-                    if (TestResult.PASS != PullScenario4(Shell, test))
+                    if (TestResult.Passed != PullScenario4(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "PUSHSCENARIO1":
-                    if (TestResult.PASS != PushScenario1(Shell, test))
+                    if (TestResult.Passed != PushScenario1(Shell, test))
                     {
                         retVal = 0;
                     }
                     break;
 
                 case "PUSHSCENARIO2":
-                    if (TestResult.PASS != PushScenario2(Shell, test))
+                    if (TestResult.Passed != PushScenario2(Shell, test))
                     {
                         retVal = 0;
                     }

@@ -27,9 +27,9 @@ namespace MTPDevices
                 case "STOREFULLEVENTAUTO":
                     {
                         #region "StoreFullEventAuto"
-                        // Only an exact TestResult.Pass keeps the 1 return. Any other outcome goes
+                        // Only an exact TestResult.Passed keeps the 1 return. Any other outcome goes
                         // to the shared 0 return.
-                        if (TestResult.Pass == StoreFullEventAuto(Shell, test))
+                        if (TestResult.Passed == StoreFullEventAuto(Shell, test))
                         {
                             
                         }
@@ -45,7 +45,7 @@ namespace MTPDevices
                 case "CAPTURECOMPLETEEVENTAUTO":
                     {
                         #region "CaptureCompleteEventAuto"
-                        if (TestResult.Pass == CaptureCompleteEventAuto(Shell, test))
+                        if (TestResult.Passed == CaptureCompleteEventAuto(Shell, test))
                         {
                             
                         }
@@ -59,7 +59,7 @@ namespace MTPDevices
                 case "DEVICEINFOCHAGEDEVENTAUTO":
                     {
                         #region "DeviceInfoChagedEventAuto"
-                        if (TestResult.Pass == DeviceInfoChagedEventAuto(Shell, test))
+                        if (TestResult.Passed == DeviceInfoChagedEventAuto(Shell, test))
                         {
                             
                         }
@@ -73,7 +73,7 @@ namespace MTPDevices
                 case "DEVICEPROPCHANGEDEVENTAUTO":
                     {
                         #region "DevicePropChangedEventAuto"
-                        if (TestResult.Pass == DevicePropChangedEventAuto(Shell, test))
+                        if (TestResult.Passed == DevicePropChangedEventAuto(Shell, test))
                         {
                             
                         }
@@ -87,7 +87,7 @@ namespace MTPDevices
                 case "OBJECTADDEDEVENTAUTO":
                     {
                         #region "ObjectAddedEventAuto"
-                        if (TestResult.Pass == ObjectAddedEventAuto(Shell, test))
+                        if (TestResult.Passed == ObjectAddedEventAuto(Shell, test))
                         {
                             
                         }
@@ -101,7 +101,7 @@ namespace MTPDevices
                 case "OBJECTINFOCHANGEDEVENTAUTO":
                     {
                         #region "ObjectInfoChangedEventAuto"
-                        if (TestResult.Pass == ObjectInfoChangedEventAuto(Shell, test))
+                        if (TestResult.Passed == ObjectInfoChangedEventAuto(Shell, test))
                         {
                             
                         }
@@ -115,7 +115,7 @@ namespace MTPDevices
                 case "STORAGEINFOCHANGEDEVENTAUTO":
                     {
                         #region "StorageInfoChangedEventAuto"
-                        if (TestResult.Pass == StorageInfoChangedEventAuto(Shell, test))
+                        if (TestResult.Passed == StorageInfoChangedEventAuto(Shell, test))
                         {
                             
                         }
@@ -129,7 +129,7 @@ namespace MTPDevices
                 case "DEVICEINFOCHAGEDEVENTMANUAL":
                     {
                         #region "DeviceInfoChagedEventManual"
-                        if (TestResult.Pass == DeviceInfoChagedEventManual(Shell, test))
+                        if (TestResult.Passed == DeviceInfoChagedEventManual(Shell, test))
                         {
                             
                         }
@@ -143,7 +143,7 @@ namespace MTPDevices
                 case "DEVICEPROPCHANGEDEVENTMANUAL":
                     {
                         #region "DevicePropChangedEventManual"
-                        if (TestResult.Pass == DevicePropChangedEventManual(Shell, test))
+                        if (TestResult.Passed == DevicePropChangedEventManual(Shell, test))
                         {
                             
                         }
@@ -157,7 +157,7 @@ namespace MTPDevices
                 case "OBJECTADDEDEVENTMANUAL":
                     {
                         #region "ObjectAddedEventManual"
-                        if (TestResult.Pass == ObjectAddedEventManual(Shell, test))
+                        if (TestResult.Passed == ObjectAddedEventManual(Shell, test))
                         {
                             
                         }
@@ -171,7 +171,7 @@ namespace MTPDevices
                 case "OBJECTINFOCHANGEDEVENTMANUAL":
                     {
                         #region "ObjectInfoChangedEventManual"
-                        if (TestResult.Pass == ObjectInfoChangedEventManual(Shell, test))
+                        if (TestResult.Passed == ObjectInfoChangedEventManual(Shell, test))
                         {
                             
                         }
@@ -185,7 +185,7 @@ namespace MTPDevices
                 case "OBJECTREMOVEDEVENTMANUAL":
                     {
                         #region "ObjectRemovedEventManual"
-                        if (TestResult.Pass == ObjectRemovedEventManual(Shell, test))
+                        if (TestResult.Passed == ObjectRemovedEventManual(Shell, test))
                         {
                             
                         }
@@ -199,7 +199,7 @@ namespace MTPDevices
                 case "STOREADDEDEVENTMANUAL":
                     {
                         #region "StoreAddedEventManual"
-                        if (TestResult.Pass == StoreAddedEventManual(Shell, test))
+                        if (TestResult.Passed == StoreAddedEventManual(Shell, test))
                         {
                             
                         }
@@ -213,7 +213,7 @@ namespace MTPDevices
                 case "STOREREMOVEDEVENTMANUAL":
                     {
                         #region "StoreRemovedEventManual"
-                        if (TestResult.Pass == StoreRemovedEventManual(Shell, test))
+                        if (TestResult.Passed == StoreRemovedEventManual(Shell, test))
                         {
                             
                         }

@@ -2,10 +2,6 @@ namespace MTPDevices
 {
   using System.Windows.Forms;
   using CSShell;
-  using MTPTransportServices;
-  using MTPTransportProperties;
-  using MTPTimeouts;
-  using MTPAssociations;
   using MTPHelperLibrary;
   using MtpLib;
   using MTPUtils;

@@ -27,9 +27,9 @@ namespace MTPDevices
                 case "STORAGEIDOBJPROPERTY":
                     {
                         #region "StorageIDObjProperty"
-                        // Only an exact TestResult.Pass keeps the 1 return. Any other result jumps
+                        // Only an exact TestResult.Passed keeps the 1 return. Any other result jumps
                         // to the shared 0 return.
-                        if (TestResult.Pass == StorageIDObjProperty(Shell, test))
+                        if (TestResult.Passed == StorageIDObjProperty(Shell, test))
                         {
                             
                         }
@@ -46,7 +46,7 @@ namespace MTPDevices
                 case "OBJECTFORMATOBJPROPERTY":
                     {
                         #region "ObjectFormatObjProperty"
-                        if (TestResult.Pass == ObjectFormatObjProperty(Shell, test))
+                        if (TestResult.Passed == ObjectFormatObjProperty(Shell, test))
                         {
                             
                         }
@@ -60,7 +60,7 @@ namespace MTPDevices
                 case "PROTECTIONSTATUSOBJPROPERTY":
                     {
                         #region "ProtectionStatusObjProperty"
-                        if (TestResult.Pass == ProtectionStatusObjProperty(Shell, test))
+                        if (TestResult.Passed == ProtectionStatusObjProperty(Shell, test))
                         {
                             
                         }
@@ -74,7 +74,7 @@ namespace MTPDevices
                 case "OBJECTSIZEOBJPROPERTY":
                     {
                         #region "ObjectSizeObjProperty"
-                        if (TestResult.Pass == ObjectSizeObjProperty(Shell, test))
+                        if (TestResult.Passed == ObjectSizeObjProperty(Shell, test))
                         {
                             
                         }
@@ -88,7 +88,7 @@ namespace MTPDevices
                 case "ASSOCIATIONTYPEOBJPROPERTY":
                     {
                         #region "AssociationTypeObjProperty"
-                        if (TestResult.Pass == AssociationTypeObjProperty(Shell, test))
+                        if (TestResult.Passed == AssociationTypeObjProperty(Shell, test))
                         {
                             
                         }
@@ -102,7 +102,7 @@ namespace MTPDevices
                 case "ASSOCIATIONDESCOBJPROPERTY":
                     {
                         #region "AssociationDescObjProperty"
-                        if (TestResult.Pass == AssociationDescObjProperty(Shell, test))
+                        if (TestResult.Passed == AssociationDescObjProperty(Shell, test))
                         {
                             
                         }
@@ -116,7 +116,7 @@ namespace MTPDevices
                 case "OBJECTFILENAMEOBJPROPERTY":
                     {
                         #region "ObjectFileNameObjProperty"
-                        if (TestResult.Pass == ObjectFileNameObjProperty(Shell, test))
+                        if (TestResult.Passed == ObjectFileNameObjProperty(Shell, test))
                         {
                             
                         }
@@ -130,7 +130,7 @@ namespace MTPDevices
                 case "DATECREATEDOBJPROPERTY":
                     {
                         #region "DateCreatedObjProperty"
-                        if (TestResult.Pass == DateCreatedObjProperty(Shell, test))
+                        if (TestResult.Passed == DateCreatedObjProperty(Shell, test))
                         {
                             
                         }
@@ -144,7 +144,7 @@ namespace MTPDevices
                 case "DATEMODIFIEDOBJPROPERTY":
                     {
                         #region "DateModifiedObjProperty"
-                        if (TestResult.Pass == DateModifiedObjProperty(Shell, test))
+                        if (TestResult.Passed == DateModifiedObjProperty(Shell, test))
                         {
                             
                         }
@@ -158,7 +158,7 @@ namespace MTPDevices
                 case "KEYWORDSOBJPROPERTY":
                     {
                         #region "KeywordsObjProperty"
-                        if (TestResult.Pass == KeywordsObjProperty(Shell, test))
+                        if (TestResult.Passed == KeywordsObjProperty(Shell, test))
                         {
                             
                         }
@@ -172,7 +172,7 @@ namespace MTPDevices
                 case "PARENTOBJPROPERTY":
                     {
                         #region "ParentObjProperty"
-                        if (TestResult.Pass == ParentObjProperty(Shell, test))
+                        if (TestResult.Passed == ParentObjProperty(Shell, test))
                         {
                             
                         }
@@ -186,7 +186,7 @@ namespace MTPDevices
                 case "PERSISUNIOBJIDOBJPROPERTY":
                     {
                         #region "PersisUniObjIdObjProperty"
-                        if (TestResult.Pass == PersisUniObjIdObjProperty(Shell, test))
+                        if (TestResult.Passed == PersisUniObjIdObjProperty(Shell, test))
                         {
                             
                         }
@@ -200,7 +200,7 @@ namespace MTPDevices
                 case "SYNCIDOBJPROPERTY":
                     {
                         #region "SyncIDObjProperty"
-                        if (TestResult.Pass == SyncIDObjProperty(Shell, test))
+                        if (TestResult.Passed == SyncIDObjProperty(Shell, test))
                         {
                             
                         }
@@ -214,7 +214,7 @@ namespace MTPDevices
                 case "PROPERTYBAGOBJPROPERTY":
                     {
                         #region "PropertyBagObjProperty"
-                        if (TestResult.Pass == PropertyBagObjProperty(Shell, test))
+                        if (TestResult.Passed == PropertyBagObjProperty(Shell, test))
                         {
                             
                         }
@@ -228,7 +228,7 @@ namespace MTPDevices
                 case "NAMEOBJPROPERTY":
                     {
                         #region "NameObjProperty"
-                        if (TestResult.Pass == NameObjProperty(Shell, test))
+                        if (TestResult.Passed == NameObjProperty(Shell, test))
                         {
                             
                         }
@@ -242,7 +242,7 @@ namespace MTPDevices
                 case "CREATEDBYOBJPROPERTY":
                     {
                         #region "CreatedByObjProperty"
-                        if (TestResult.Pass == CreatedByObjProperty(Shell, test))
+                        if (TestResult.Passed == CreatedByObjProperty(Shell, test))
                         {
                             
                         }
@@ -256,7 +256,7 @@ namespace MTPDevices
                 case "ARTISTOBJPROPERTY":
                     {
                         #region "ArtistObjProperty"
-                        if (TestResult.Pass == ArtistObjProperty(Shell, test))
+                        if (TestResult.Passed == ArtistObjProperty(Shell, test))
                         {
                             
                         }
@@ -270,7 +270,7 @@ namespace MTPDevices
                 case "DATEAUTHOREDOBJPROPERTY":
                     {
                         #region "DateAuthoredObjProperty"
-                        if (TestResult.Pass == DateAuthoredObjProperty(Shell, test))
+                        if (TestResult.Passed == DateAuthoredObjProperty(Shell, test))
                         {
                             
                         }
@@ -284,7 +284,7 @@ namespace MTPDevices
                 case "DESCRIPTIONOBJPROPERTY":
                     {
                         #region "DescriptionObjProperty"
-                        if (TestResult.Pass == DescriptionObjProperty(Shell, test))
+                        if (TestResult.Passed == DescriptionObjProperty(Shell, test))
                         {
                             
                         }
@@ -298,7 +298,7 @@ namespace MTPDevices
                 case "URLREFERENCEOBJPROPERTY":
                     {
                         #region "URLReferenceObjProperty"
-                        if (TestResult.Pass == URLReferenceObjProperty(Shell, test))
+                        if (TestResult.Passed == URLReferenceObjProperty(Shell, test))
                         {
                             
                         }
@@ -312,7 +312,7 @@ namespace MTPDevices
                 case "LANGUAGELOCALEOBJPROPERTY":
                     {
                         #region "LanguageLocaleObjProperty"
-                        if (TestResult.Pass == LanguageLocaleObjProperty(Shell, test))
+                        if (TestResult.Passed == LanguageLocaleObjProperty(Shell, test))
                         {
                             
                         }
@@ -326,7 +326,7 @@ namespace MTPDevices
                 case "COPYRIGHTINFORMATIONOBJPROPERTY":
                     {
                         #region "CopyrightInformationObjProperty"
-                        if (TestResult.Pass == CopyrightInformationObjProperty(Shell, test))
+                        if (TestResult.Passed == CopyrightInformationObjProperty(Shell, test))
                         {
                             
                         }
@@ -340,7 +340,7 @@ namespace MTPDevices
                 case "SOURCEOBJPROPERTY":
                     {
                         #region "SourceObjProperty"
-                        if (TestResult.Pass == SourceObjProperty(Shell, test))
+                        if (TestResult.Passed == SourceObjProperty(Shell, test))
                         {
                             
                         }
@@ -354,7 +354,7 @@ namespace MTPDevices
                 case "ORIGINLOCATIONOBJPROPERTY":
                     {
                         #region "OriginLocationObjProperty"
-                        if (TestResult.Pass == OriginLocationObjProperty(Shell, test))
+                        if (TestResult.Passed == OriginLocationObjProperty(Shell, test))
                         {
                             
                         }
@@ -368,7 +368,7 @@ namespace MTPDevices
                 case "DATEADDEDOBJPROPERTY":
                     {
                         #region "DateAddedObjProperty"
-                        if (TestResult.Pass == DateAddedObjProperty(Shell, test))
+                        if (TestResult.Passed == DateAddedObjProperty(Shell, test))
                         {
                             
                         }
@@ -382,7 +382,7 @@ namespace MTPDevices
                 case "REPSAMPLEFORMATOBJPROPERTY":
                     {
                         #region "RepSampleFormatObjProperty"
-                        if (TestResult.Pass == RepSampleFormatObjProperty(Shell, test))
+                        if (TestResult.Passed == RepSampleFormatObjProperty(Shell, test))
                         {
                             
                         }
@@ -396,7 +396,7 @@ namespace MTPDevices
                 case "REPSAMPLESIZEOBJPROPERTY":
                     {
                         #region "RepSampleSizeObjProperty"
-                        if (TestResult.Pass == RepSampleSizeObjProperty(Shell, test))
+                        if (TestResult.Passed == RepSampleSizeObjProperty(Shell, test))
                         {
                             
                         }
@@ -410,7 +410,7 @@ namespace MTPDevices
                 case "REPSAMPLEHEIGHTOBJPROPERTY":
                     {
                         #region "RepSampleHeightObjProperty"
-                        if (TestResult.Pass == RepSampleHeightObjProperty(Shell, test))
+                        if (TestResult.Passed == RepSampleHeightObjProperty(Shell, test))
                         {
                             
                         }
@@ -424,7 +424,7 @@ namespace MTPDevices
                 case "REPSAMPLEWIDTHOBJPROPERTY":
                     {
                         #region "RepSampleWidthObjProperty"
-                        if (TestResult.Pass == RepSampleWidthObjProperty(Shell, test))
+                        if (TestResult.Passed == RepSampleWidthObjProperty(Shell, test))
                         {
                             
                         }
@@ -438,7 +438,7 @@ namespace MTPDevices
                 case "REPSAMPLEDURATIONOBJPROPERTY":
                     {
                         #region "RepSampleDurationObjProperty"
-                        if (TestResult.Pass == RepSampleDurationObjProperty(Shell, test))
+                        if (TestResult.Passed == RepSampleDurationObjProperty(Shell, test))
                         {
                             
                         }
@@ -452,7 +452,7 @@ namespace MTPDevices
                 case "REPSAMPLEDATAOBJPROPERTY":
                     {
                         #region "RepSampleDataObjProperty"
-                        if (TestResult.Pass == RepSampleDataObjProperty(Shell, test))
+                        if (TestResult.Passed == RepSampleDataObjProperty(Shell, test))
                         {
                             
                         }
@@ -466,7 +466,7 @@ namespace MTPDevices
                 case "WIDTHOBJPROPERTY":
                     {
                         #region "WidthObjProperty"
-                        if (TestResult.Pass == WidthObjProperty(Shell, test))
+                        if (TestResult.Passed == WidthObjProperty(Shell, test))
                         {
                             
                         }
@@ -480,7 +480,7 @@ namespace MTPDevices
                 case "HEIGHTOBJPROPERTY":
                     {
                         #region "HeightObjProperty"
-                        if (TestResult.Pass == HeightObjProperty(Shell, test))
+                        if (TestResult.Passed == HeightObjProperty(Shell, test))
                         {
                             
                         }
@@ -494,7 +494,7 @@ namespace MTPDevices
                 case "DURATIONOBJPROPERTY":
                     {
                         #region "DurationObjProperty"
-                        if (TestResult.Pass == DurationObjProperty(Shell, test))
+                        if (TestResult.Passed == DurationObjProperty(Shell, test))
                         {
                             
                         }
@@ -508,7 +508,7 @@ namespace MTPDevices
                 case "TRACKOBJPROPERTY":
                     {
                         #region "TrackObjProperty"
-                        if (TestResult.Pass == TrackObjProperty(Shell, test))
+                        if (TestResult.Passed == TrackObjProperty(Shell, test))
                         {
                             
                         }
@@ -522,7 +522,7 @@ namespace MTPDevices
                 case "GENREOBJPROPERTY":
                     {
                         #region "GenreObjProperty"
-                        if (TestResult.Pass == GenreObjProperty(Shell, test))
+                        if (TestResult.Passed == GenreObjProperty(Shell, test))
                         {
                             
                         }
@@ -536,7 +536,7 @@ namespace MTPDevices
                 case "CREDITSOBJPROPERTY":
                     {
                         #region "CreditsObjProperty"
-                        if (TestResult.Pass == CreditsObjProperty(Shell, test))
+                        if (TestResult.Passed == CreditsObjProperty(Shell, test))
                         {
                             
                         }
@@ -550,7 +550,7 @@ namespace MTPDevices
                 case "LYRICSOBJPROPERTY":
                     {
                         #region "LyricsObjProperty"
-                        if (TestResult.Pass == LyricsObjProperty(Shell, test))
+                        if (TestResult.Passed == LyricsObjProperty(Shell, test))
                         {
                             
                         }
@@ -564,7 +564,7 @@ namespace MTPDevices
                 case "SUBSCRIPTIONCONIDOBJPROPERTY":
                     {
                         #region "SubscriptionConIDObjProperty"
-                        if (TestResult.Pass == SubscriptionConIDObjProperty(Shell, test))
+                        if (TestResult.Passed == SubscriptionConIDObjProperty(Shell, test))
                         {
                             
                         }
@@ -578,7 +578,7 @@ namespace MTPDevices
                 case "PRODUCEDBYOBJPROPERTY":
                     {
                         #region "ProducedByObjProperty"
-                        if (TestResult.Pass == ProducedByObjProperty(Shell, test))
+                        if (TestResult.Passed == ProducedByObjProperty(Shell, test))
                         {
                             
                         }
@@ -592,7 +592,7 @@ namespace MTPDevices
                 case "USECOUNTOBJPROPERTY":
                     {
                         #region "UseCountObjProperty"
-                        if (TestResult.Pass == UseCountObjProperty(Shell, test))
+                        if (TestResult.Passed == UseCountObjProperty(Shell, test))
                         {
                             
                         }
@@ -606,7 +606,7 @@ namespace MTPDevices
                 case "SKIPCOUNTOBJPROPERTY":
                     {
                         #region "SkipCountObjProperty"
-                        if (TestResult.Pass == SkipCountObjProperty(Shell, test))
+                        if (TestResult.Passed == SkipCountObjProperty(Shell, test))
                         {
                             
                         }
@@ -620,7 +620,7 @@ namespace MTPDevices
                 case "LASTACCESSEDOBJPROPERTY":
                     {
                         #region "LastAccessedObjProperty"
-                        if (TestResult.Pass == LastAccessedObjProperty(Shell, test))
+                        if (TestResult.Passed == LastAccessedObjProperty(Shell, test))
                         {
                             
                         }
@@ -634,7 +634,7 @@ namespace MTPDevices
                 case "PARENTALRATINGOBJPROPERTY":
                     {
                         #region "ParentalRatingObjProperty"
-                        if (TestResult.Pass == ParentalRatingObjProperty(Shell, test))
+                        if (TestResult.Passed == ParentalRatingObjProperty(Shell, test))
                         {
                             
                         }
@@ -648,7 +648,7 @@ namespace MTPDevices
                 case "ISCROPPEDOBJPROPERTY":
                     {
                         #region "IsCroppedObjProperty"
-                        if (TestResult.Pass == IsCroppedObjProperty(Shell, test))
+                        if (TestResult.Passed == IsCroppedObjProperty(Shell, test))
                         {
                             
                         }
@@ -662,7 +662,7 @@ namespace MTPDevices
                 case "ISCOLOURCORROBJPROPERTY":
                     {
                         #region "IsColourCorrObjProperty"
-                        if (TestResult.Pass == IsColourCorrObjProperty(Shell, test))
+                        if (TestResult.Passed == IsColourCorrObjProperty(Shell, test))
                         {
                             
                         }
@@ -676,7 +676,7 @@ namespace MTPDevices
                 case "USERRATINGOBJPROPERTY":
                     {
                         #region "UserRatingObjProperty"
-                        if (TestResult.Pass == UserRatingObjProperty(Shell, test))
+                        if (TestResult.Passed == UserRatingObjProperty(Shell, test))
                         {
                             
                         }
@@ -690,7 +690,7 @@ namespace MTPDevices
                 case "NONCONSUMABLEOBJPROPERTY":
                     {
                         #region "NonConsumableObjProperty"
-                        if (TestResult.Pass == NonConsumableObjProperty(Shell, test))
+                        if (TestResult.Passed == NonConsumableObjProperty(Shell, test))
                         {
                             
                         }
@@ -707,7 +707,7 @@ namespace MTPDevices
                 case "CORRUPT_UNPLAYABLEOBJPROPERTY":
                     {
                         #region "Corrupt_UnplayableObjProperty"
-                        if (TestResult.Pass == Corrupt_UnplayableObjProperty(Shell, test))
+                        if (TestResult.Passed == Corrupt_UnplayableObjProperty(Shell, test))
                         {
                             
                         }
@@ -721,7 +721,7 @@ namespace MTPDevices
                 case "METAGENREOBJPROPERTY":
                     {
                         #region "MetaGenreObjProperty"
-                        if (TestResult.Pass == MetaGenreObjProperty(Shell, test))
+                        if (TestResult.Passed == MetaGenreObjProperty(Shell, test))
                         {
                             
                         }
@@ -735,7 +735,7 @@ namespace MTPDevices
                 case "COMPOSEROBJPROPERTY":
                     {
                         #region "ComposerObjProperty"
-                        if (TestResult.Pass == ComposerObjProperty(Shell, test))
+                        if (TestResult.Passed == ComposerObjProperty(Shell, test))
                         {
                             
                         }
@@ -749,7 +749,7 @@ namespace MTPDevices
                 case "EFFECTIVERATINGOBJPROPERTY":
                     {
                         #region "EffectiveRatingObjProperty"
-                        if (TestResult.Pass == EffectiveRatingObjProperty(Shell, test))
+                        if (TestResult.Passed == EffectiveRatingObjProperty(Shell, test))
                         {
                             
                         }
@@ -763,7 +763,7 @@ namespace MTPDevices
                 case "SUBTITLEOBJPROPERTY":
                     {
                         #region "SubtitleObjProperty"
-                        if (TestResult.Pass == SubtitleObjProperty(Shell, test))
+                        if (TestResult.Passed == SubtitleObjProperty(Shell, test))
                         {
                             
                         }
@@ -777,7 +777,7 @@ namespace MTPDevices
                 case "ORIGINALRELEASEDATEOBJPROPERTY":
                     {
                         #region "OriginalReleaseDateObjProperty"
-                        if (TestResult.Pass == OriginalReleaseDateObjProperty(Shell, test))
+                        if (TestResult.Passed == OriginalReleaseDateObjProperty(Shell, test))
                         {
                             
                         }
@@ -791,7 +791,7 @@ namespace MTPDevices
                 case "ALBUMNAMEOBJPROPERTY":
                     {
                         #region "AlbumNameObjProperty"
-                        if (TestResult.Pass == AlbumNameObjProperty(Shell, test))
+                        if (TestResult.Passed == AlbumNameObjProperty(Shell, test))
                         {
                             
                         }
@@ -805,7 +805,7 @@ namespace MTPDevices
                 case "ALBUMARTISTOBJPROPERTY":
                     {
                         #region "AlbumArtistObjProperty"
-                        if (TestResult.Pass == AlbumArtistObjProperty(Shell, test))
+                        if (TestResult.Passed == AlbumArtistObjProperty(Shell, test))
                         {
                             
                         }
@@ -819,7 +819,7 @@ namespace MTPDevices
                 case "MOODOBJPROPERTY":
                     {
                         #region "MoodObjProperty"
-                        if (TestResult.Pass == MoodObjProperty(Shell, test))
+                        if (TestResult.Passed == MoodObjProperty(Shell, test))
                         {
                             
                         }
@@ -833,7 +833,7 @@ namespace MTPDevices
                 case "DRMSTATUSOBJPROPERTY":
                     {
                         #region "DRMStatusObjProperty"
-                        if (TestResult.Pass == DRMStatusObjProperty(Shell, test))
+                        if (TestResult.Passed == DRMStatusObjProperty(Shell, test))
                         {
                             
                         }
@@ -847,7 +847,7 @@ namespace MTPDevices
                 case "SUBDESCRIPTIONOBJPROPERTY":
                     {
                         #region "SubDescriptionObjProperty"
-                        if (TestResult.Pass == SubDescriptionObjProperty(Shell, test))
+                        if (TestResult.Passed == SubDescriptionObjProperty(Shell, test))
                         {
                             
                         }
@@ -861,7 +861,7 @@ namespace MTPDevices
                 case "TOTALBITRATEOBJPROPERTY":
                     {
                         #region "TotalBitRateObjProperty"
-                        if (TestResult.Pass == TotalBitRateObjProperty(Shell, test))
+                        if (TestResult.Passed == TotalBitRateObjProperty(Shell, test))
                         {
                             
                         }
@@ -875,7 +875,7 @@ namespace MTPDevices
                 case "BITRATETYPEOBJPROPERTY":
                     {
                         #region "BitrateTypeObjProperty"
-                        if (TestResult.Pass == BitrateTypeObjProperty(Shell, test))
+                        if (TestResult.Passed == BitrateTypeObjProperty(Shell, test))
                         {
                             
                         }
@@ -889,7 +889,7 @@ namespace MTPDevices
                 case "SAMPLERATEOBJPROPERTY":
                     {
                         #region "SampleRateObjProperty"
-                        if (TestResult.Pass == SampleRateObjProperty(Shell, test))
+                        if (TestResult.Passed == SampleRateObjProperty(Shell, test))
                         {
                             
                         }
@@ -903,7 +903,7 @@ namespace MTPDevices
                 case "NUMBEROFCHANNELSOBJPROPERTY":
                     {
                         #region "NumberOfChannelsObjProperty"
-                        if (TestResult.Pass == NumberOfChannelsObjProperty(Shell, test))
+                        if (TestResult.Passed == NumberOfChannelsObjProperty(Shell, test))
                         {
                             
                         }
@@ -917,7 +917,7 @@ namespace MTPDevices
                 case "AUDIOBITDEPTHOBJPROPERTY":
                     {
                         #region "AudioBitDepthObjProperty"
-                        if (TestResult.Pass == AudioBitDepthObjProperty(Shell, test))
+                        if (TestResult.Passed == AudioBitDepthObjProperty(Shell, test))
                         {
                             
                         }
@@ -931,7 +931,7 @@ namespace MTPDevices
                 case "SCANTYPEOBJPROPERTY":
                     {
                         #region "ScanTypeObjProperty"
-                        if (TestResult.Pass == ScanTypeObjProperty(Shell, test))
+                        if (TestResult.Passed == ScanTypeObjProperty(Shell, test))
                         {
                             
                         }
@@ -945,7 +945,7 @@ namespace MTPDevices
                 case "AUDIOWAVECODECOBJPROPERTY":
                     {
                         #region "AudioWAVECodecObjProperty"
-                        if (TestResult.Pass == AudioWAVECodecObjProperty(Shell, test))
+                        if (TestResult.Passed == AudioWAVECodecObjProperty(Shell, test))
                         {
                             
                         }
@@ -959,7 +959,7 @@ namespace MTPDevices
                 case "AUDIOBITRATEOBJPROPERTY":
                     {
                         #region "AudioBitRateObjProperty"
-                        if (TestResult.Pass == AudioBitRateObjProperty(Shell, test))
+                        if (TestResult.Passed == AudioBitRateObjProperty(Shell, test))
                         {
                             
                         }
@@ -973,7 +973,7 @@ namespace MTPDevices
                 case "VIDEOFOURCCCODECOBJPROPERTY":
                     {
                         #region "VideoFourCCCodecObjProperty"
-                        if (TestResult.Pass == VideoFourCCCodecObjProperty(Shell, test))
+                        if (TestResult.Passed == VideoFourCCCodecObjProperty(Shell, test))
                         {
                             
                         }
@@ -987,7 +987,7 @@ namespace MTPDevices
                 case "VIDEOBITRATEOBJPROPERTY":
                     {
                         #region "VideoBitRateObjProperty"
-                        if (TestResult.Pass == VideoBitRateObjProperty(Shell, test))
+                        if (TestResult.Passed == VideoBitRateObjProperty(Shell, test))
                         {
                             
                         }
@@ -1003,7 +1003,7 @@ namespace MTPDevices
                 case "FRAMESPERTHOUSANDSECONDSOBJPROPERTY":
                     {
                         #region "FramesPerThousandSecondsObjProperty"
-                        if (TestResult.Pass == FramesPerThousandSecondsObjProperty(Shell, test))
+                        if (TestResult.Passed == FramesPerThousandSecondsObjProperty(Shell, test))
                         {
                             
                         }
@@ -1017,7 +1017,7 @@ namespace MTPDevices
                 case "KEYFRAMEDISTANCEOBJPROPERTY":
                     {
                         #region "KeyFrameDistanceObjProperty"
-                        if (TestResult.Pass == KeyFrameDistanceObjProperty(Shell, test))
+                        if (TestResult.Passed == KeyFrameDistanceObjProperty(Shell, test))
                         {
                             
                         }
@@ -1031,7 +1031,7 @@ namespace MTPDevices
                 case "BUFFERSIZEOBJPROPERTY":
                     {
                         #region "BufferSizeObjProperty"
-                        if (TestResult.Pass == BufferSizeObjProperty(Shell, test))
+                        if (TestResult.Passed == BufferSizeObjProperty(Shell, test))
                         {
                             
                         }
@@ -1045,7 +1045,7 @@ namespace MTPDevices
                 case "ENCODINGQUALITYOBJPROPERTY":
                     {
                         #region "EncodingQualityObjProperty"
-                        if (TestResult.Pass == EncodingQualityObjProperty(Shell, test))
+                        if (TestResult.Passed == EncodingQualityObjProperty(Shell, test))
                         {
                             
                         }

@@ -83,9 +83,9 @@ namespace MTPDevices
             // Only the exact value 0 counts as success. The return code is mapped straight to the
             // result, with no retry and no partial outcome.
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -99,9 +99,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone ObjectFormat Object Property\n\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -114,9 +114,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone ProtectionStatus Object Property\n\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -130,9 +130,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone ObjectSize Object Property\n\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -146,9 +146,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone AssociationType Object Property\n\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -162,9 +162,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone AssociationDesc Object Property\n\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -178,9 +178,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone ObjectFileName Object Property\n\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -196,9 +196,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone DateCreated Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -212,9 +212,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone DateModified Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -228,9 +228,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Keywords Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -243,9 +243,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Parent Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -264,9 +264,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone PersisUniObjId Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -280,9 +280,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone SyncID Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -298,9 +298,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone PropertyBag Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -313,9 +313,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Name Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -329,9 +329,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone CreatedBy Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -344,9 +344,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Artist Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -360,9 +360,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone DateAuthored Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -380,9 +380,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Description Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -396,9 +396,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone URLReference Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -414,9 +414,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Language-Locale Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -430,9 +430,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone CopyrightInformation Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -446,9 +446,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Source Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -461,9 +461,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone OriginLocation Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -477,9 +477,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone DateAdded Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -493,9 +493,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone RepSampleFormat Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -509,9 +509,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone RepSampleSize Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -525,9 +525,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone RepSampleHeight Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -541,9 +541,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone RepSampleWidth Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -557,9 +557,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone RepSampleDuration Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -577,9 +577,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone RepSampleData Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -593,9 +593,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Width Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -609,9 +609,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Height Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -625,9 +625,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Duration Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
         /// <summary>
@@ -643,9 +643,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Track Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -659,9 +659,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Genre Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -675,9 +675,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Credits Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -691,9 +691,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Lyrics Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -707,9 +707,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Subscription ContentID Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -723,9 +723,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Produced By Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -739,9 +739,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone UseCount Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -755,9 +755,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone SkipCount Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -770,9 +770,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone LastAccessed Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -786,9 +786,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone ParentalRating Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -802,9 +802,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone IsCropped Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -818,9 +818,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone IsColourCorrected Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -837,9 +837,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Rating Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -855,9 +855,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone NonConsumable Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -873,9 +873,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Corrupt/Unplayable Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -889,9 +889,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone MetaGenre Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -905,9 +905,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Composer Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -924,9 +924,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone EffectiveRating Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -940,9 +940,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone Subtitle Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -956,9 +956,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone OriginalReleaseDate Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -972,9 +972,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone AlbumName Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 
@@ -988,9 +988,9 @@ namespace MTPDevices
             Shell.Log("\nCellphone AlbumArtist Object Property\n");
 
             if (iRetVal == 0)
-                return TestResult.PASS;
+                return TestResult.Passed;
             else
-                return TestResult.FAIL;
+                return TestResult.Failed;
         }
 
 

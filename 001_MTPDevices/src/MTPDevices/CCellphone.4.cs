@@ -29,9 +29,9 @@ namespace MTPDevices
             // positive, maps to Fail, and the reason for the failure is not passed on to the test
             // runner.
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -42,9 +42,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone DRMStatus Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -56,9 +56,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_AUINT16);
             Shell.Log("\nCellphone SubDescription Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -70,9 +70,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone TotalBitRate Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -82,9 +82,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone BitrateType Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -94,9 +94,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone SampleRate Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -106,9 +106,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone NumberOfChannels Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -120,9 +120,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone AudioBitDepth Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult ScanTypeObjProperty(TestShell Shell, TestCaseInfo test)
@@ -131,9 +131,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone ScanType Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult AudioWAVECodecObjProperty(TestShell Shell, TestCaseInfo test)
@@ -142,9 +142,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone AudioWAVECodec Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult AudioBitRateObjProperty(TestShell Shell, TestCaseInfo test)
@@ -153,9 +153,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone AudioBitRate Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult VideoFourCCCodecObjProperty(TestShell Shell, TestCaseInfo test)
@@ -164,9 +164,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone VideoFourCCCodec Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult VideoBitRateObjProperty(TestShell Shell, TestCaseInfo test)
@@ -175,9 +175,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone VideoBitRate Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult FramesPerThousandSecondsObjProperty(TestShell Shell, TestCaseInfo test)
@@ -187,9 +187,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone FramesPerThousandSeconds Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult KeyFrameDistanceObjProperty(TestShell Shell, TestCaseInfo test)
@@ -198,9 +198,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone KeyFrameDistance Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -210,9 +210,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone BufferSize Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult EncodingQualityObjProperty(TestShell Shell, TestCaseInfo test)
@@ -221,9 +221,9 @@ namespace MTPDevices
                                                           MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone EncodingQuality Object Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         //===============================
@@ -238,9 +238,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT8);
             Shell.Log("\nCellphone Battery Level Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -251,9 +251,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone Burst Interval Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -263,9 +263,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone Burst Number Property\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -275,9 +275,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone Capture Delay Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -289,9 +289,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT8);
             Shell.Log("\nCellphone Compression Setting Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -301,9 +301,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT8);
             Shell.Log("\nCellphone Contrast Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -314,9 +314,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_Str);
             Shell.Log("\nCellphone DateTime Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -326,9 +326,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone ExposureProgramMode Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -338,9 +338,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT8);
             Shell.Log("\nCellphone Digital Zoom Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -350,9 +350,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone Effect Mode Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -365,9 +365,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_INT16);
             Shell.Log("\nCellphone Exposure Compensation Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -377,9 +377,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone Exposure Index Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -389,9 +389,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone Exposure Metering Mode Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -403,9 +403,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone Exposure Time Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -419,9 +419,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone Time lapse Number Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -431,9 +431,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone Flash Mode Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -443,9 +443,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone FNumber Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -456,9 +456,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_Str);
             Shell.Log("\nCellphone Image Size Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -468,9 +468,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone Focus Mode Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -481,9 +481,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone Focal Length Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -493,9 +493,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone Focus Distance Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -505,9 +505,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone Focus Metering Mode Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -517,9 +517,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone Functional Mode Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -530,9 +530,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nCellphone Time Lapse Interval Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -542,9 +542,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone Still Capture Mode Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -554,9 +554,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT8);
             Shell.Log("\nCellphone Sharpness Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -567,9 +567,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_Str);
             Shell.Log("\nCellphone RGB Gain Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -579,9 +579,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_UINT16);
             Shell.Log("\nCellphone White Balance Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult UploadURLPropertyTest(TestShell Shell, TestCaseInfo test)
@@ -591,9 +591,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_Str);
             Shell.Log("\nCellphone Upload URL Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         public TestResult ArtistPropertyTest(TestShell Shell, TestCaseInfo test)
@@ -602,9 +602,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_Str);
             Shell.Log("\nCellphone Artist Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -614,9 +614,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_Str);
             Shell.Log("\nCellphone Copyright Info Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -626,9 +626,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_Str);
             Shell.Log("\nCellphone Synchronization Partner Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -639,9 +639,9 @@ namespace MTPDevices
                                                                     MTP_DATATYPE.MTP_DATATYPE_Str);
             Shell.Log("\nCellphone Device Friendly Name Property Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         //=========================
@@ -658,9 +658,9 @@ namespace MTPDevices
             // file.
             Shell.Log("\nCellphone Store Full Event Automated Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -671,9 +671,9 @@ namespace MTPDevices
                                                  false, MTP_EVENTCODE.MTP_EVENTCODE_CaptureComplete);
             Shell.Log("\nCellphone Capture Complete Event Automated Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -688,9 +688,9 @@ namespace MTPDevices
                                                  false, MTP_EVENTCODE.MTP_EVENTCODE_DeviceInfoChanged);
             Shell.Log("\nCellphone Device Info Chaged Event Automated Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -700,9 +700,9 @@ namespace MTPDevices
                                                  false, MTP_EVENTCODE.MTP_EVENTCODE_DevicePropChanged);
             Shell.Log("\nCellphone Device Prop Changed Event Automated Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -712,9 +712,9 @@ namespace MTPDevices
                                                  false, MTP_EVENTCODE.MTP_EVENTCODE_ObjectAdded);
             Shell.Log("\nCellphone Object Added Event Automated Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -724,9 +724,9 @@ namespace MTPDevices
                                                  false, MTP_EVENTCODE.MTP_EVENTCODE_ObjectInfoChanged);
             Shell.Log("\nCellphone Object Info Changed Event Automated Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -737,9 +737,9 @@ namespace MTPDevices
                                                  false, MTP_EVENTCODE.MTP_EVENTCODE_StorageInfoChanged);
             Shell.Log("\nCellphone Storage Info Changed Event Automated Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         //========================
@@ -757,9 +757,9 @@ namespace MTPDevices
             // spelling.
             Shell.Log("\nCellphone Device Info Chaged Event Manual Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -769,9 +769,9 @@ namespace MTPDevices
                                                  m_bHCTEnable, MTP_EVENTCODE.MTP_EVENTCODE_DevicePropChanged);
             Shell.Log("\nCellphone Device Prop Changed Event Manual Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -781,9 +781,9 @@ namespace MTPDevices
                                                  m_bHCTEnable, MTP_EVENTCODE.MTP_EVENTCODE_ObjectAdded);
             Shell.Log("\nCellphone Object Added Event Manual Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -793,9 +793,9 @@ namespace MTPDevices
                                                  m_bHCTEnable, MTP_EVENTCODE.MTP_EVENTCODE_ObjectInfoChanged);
             Shell.Log("\nCellphone Object Info Changed Event Manual Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -807,9 +807,9 @@ namespace MTPDevices
                                                  m_bHCTEnable, MTP_EVENTCODE.MTP_EVENTCODE_ObjectRemoved);
             Shell.Log("\nCellphone Object Removed Event Manual Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -820,9 +820,9 @@ namespace MTPDevices
                                                  m_bHCTEnable, MTP_EVENTCODE.MTP_EVENTCODE_StoreAdded);
             Shell.Log("\nCellphone Store Added Event Manual Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -832,9 +832,9 @@ namespace MTPDevices
                                                  m_bHCTEnable, MTP_EVENTCODE.MTP_EVENTCODE_StoreRemoved);
             Shell.Log("\nCellphone Store Removed Event Manual Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
         //=========================
@@ -849,9 +849,9 @@ namespace MTPDevices
             int iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OPCODE_CloseSession);
             Shell.Log("\nCellphone Close Session Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -862,9 +862,9 @@ namespace MTPDevices
             int iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OPCODE_CopyObject);
             Shell.Log("\nCellphone Copy Object Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
 
 
@@ -875,9 +875,9 @@ namespace MTPDevices
             int iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OPCODE_DeleteObject);
             Shell.Log("\nCellphone Delete Object Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
     }
 }

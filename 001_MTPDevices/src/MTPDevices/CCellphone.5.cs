@@ -30,11 +30,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Format Store Operation Test\n");
 			if (ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -48,11 +48,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Device Info Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -63,11 +63,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Dev Prop Desc Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -78,11 +78,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Dev Prop Value Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -93,11 +93,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Num Objects Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -108,11 +108,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Obj Handles Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -123,11 +123,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object Info  Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -138,11 +138,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object  Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -153,11 +153,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Partial Object Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -168,11 +168,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Storage IDs Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -183,11 +183,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Storage Info Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -198,11 +198,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Thumb Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -213,11 +213,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Initiate Capture Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -228,11 +228,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Initiate Open Capture Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -243,11 +243,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Move Object Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -258,11 +258,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Open Session Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -273,11 +273,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Power Down Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -288,11 +288,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Reset Device Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -303,11 +303,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Reset Dev Prop Value Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -318,11 +318,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Self Test  Operation \n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -333,11 +333,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Send Object Info  Operation Test \n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -348,11 +348,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Send Object Operation Test \n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -363,11 +363,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Set Dev Prop Value Operation Test \n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -378,11 +378,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Set Object Protection Operation Test \n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -393,11 +393,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Terminate Open Caputre Operation Test \n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -408,11 +408,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object Props Supported Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -423,11 +423,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object Prop Desc Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -438,11 +438,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object Prop Value Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -453,11 +453,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Set Object Prop Value Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -468,11 +468,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object Prop List Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -483,11 +483,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Set Object Prop List Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -498,11 +498,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Send Object Prop List Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -513,11 +513,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object References Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -528,11 +528,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Set Object References Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -543,11 +543,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Interdependent Prop Desc Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -568,11 +568,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Close Session Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -583,11 +583,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Copy Object Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -598,11 +598,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Delete Object Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -613,11 +613,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Format Store Perf Operation Test\n");
 			if (ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -628,11 +628,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Device Info Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -643,11 +643,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Dev Prop Desc Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -658,11 +658,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Dev Prop Value Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -673,11 +673,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Num Objects Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -688,11 +688,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Obj Handles Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -703,11 +703,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object Info Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -718,11 +718,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -733,11 +733,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Partial Object Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -748,11 +748,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Storage IDs Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -763,11 +763,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Storage Info Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -778,11 +778,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Thumb Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -793,11 +793,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Initiate Capture Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -808,11 +808,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Initiate Open Capture Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -823,11 +823,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Move Object Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -838,11 +838,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Open Session Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -853,11 +853,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Reset Device Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -868,11 +868,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Reset Dev Prop Value Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -883,11 +883,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Self Test Perf Operation \n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -898,11 +898,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Send Object Info Perf Operation Test \n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -913,11 +913,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Send Object Perf Operation Test \n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -928,11 +928,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Set Dev Prop Value Perf Operation Test \n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -943,11 +943,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Set Object Protection Perf Operation Test \n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -958,11 +958,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Terminate Open Caputre Perf Operation Test \n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -973,11 +973,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object Props Supported Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -988,11 +988,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object Prop Desc Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -1003,11 +1003,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object Prop Value Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -1018,11 +1018,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Set Object Prop Value Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -1033,11 +1033,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object Prop List Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -1048,11 +1048,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Set Object Prop List Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -1063,11 +1063,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Send Object Prop List Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -1078,11 +1078,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Object References Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -1093,11 +1093,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Set Object References Perf Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -1112,11 +1112,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone Get Interdependent Prop Desc Operation Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -1135,11 +1135,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone PullScenario1 Test\n");
 			if (ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 
@@ -1150,11 +1150,11 @@ namespace MTPDevices
 			Shell.Log("\nCellphone PullScenario2 Test\n");
 			if(ret == 0)
 			{
-				return TestResult.TestPass;
+				return TestResult.Passed;
 			}
 			else
 			{
-				return TestResult.TestFail;
+				return TestResult.Failed;
 			}
 		}
 

@@ -24,9 +24,9 @@ namespace MTPDevices
 			n_Return = MTPTestScenarios.RunTestCase(szDevFileName,false,3);
 			Shell.Log ("\nCellphone PullScenario3 Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		
 		/// <summary>
@@ -40,9 +40,9 @@ namespace MTPDevices
 			n_Return = MTPTestScenarios.RunTestCase(szDevFileName,false,4);
 			Shell.Log ("\nCellphone PullScenario4 Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 
 		/// <summary>
@@ -58,9 +58,9 @@ namespace MTPDevices
 			n_Return = MTPTestScenarios.RunTestCase(szDevFileName,false,5);
 			Shell.Log ("\nCellphone PushScenario1 Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 
 		/// <summary>
@@ -73,9 +73,9 @@ namespace MTPDevices
 			n_Return = MTPTestScenarios.RunTestCase(szDevFileName,false,6);
 			Shell.Log ("\nCellphone PushScenario2 Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 
 		/// <summary>
@@ -92,9 +92,9 @@ namespace MTPDevices
 			n_Return = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBGetDeviceStatusTest\n");
 			Shell.Log ("\nCellphone USB Get Device Status Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 
 		/// <summary>
@@ -108,9 +108,9 @@ namespace MTPDevices
 			n_Return = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBDataTransferRateTest\n");
 			Shell.Log ("\nCellphone USB Data Transfer Rate Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 
 		/// <summary>
@@ -124,9 +124,9 @@ namespace MTPDevices
 			n_Return = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBCancelRequestTest\n");
 			Shell.Log ("\nCellphone USB Cancel Request Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 
 		/// <summary>
@@ -140,9 +140,9 @@ namespace MTPDevices
 			n_Return = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBCancelRecoveryTest\n");
 			Shell.Log ("\nCellphone USB Cancel Recovery Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 
 		/// <summary>
@@ -156,9 +156,9 @@ namespace MTPDevices
 			n_Return = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPOBJECTCONVENTIONMISC\n");
 			Shell.Log ("\nCellphone MTP Object Convention Misc Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		/// <summary>
 		/// The key here ends in "TEST", while the object convention key does not. Each key has to
@@ -171,9 +171,9 @@ namespace MTPDevices
 			n_Return = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPSTORAGECONVENTIONMISCTEST\n");
 			Shell.Log ("\nCellphone MTP Storage Convention Misc Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		/// <summary>
 		/// This is a miscellaneous case selected by the key "MTPTHUMBVERIFICATIONTEST\n".
@@ -185,9 +185,9 @@ namespace MTPDevices
 			n_Return = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPTHUMBVERIFICATIONTEST\n");
 			Shell.Log ("\nCellphone MTP Thumb Verification Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}		
 		/// <summary>
 		/// The negative operation cases all call MTPTestOperations.RunTestCase with true as the
@@ -203,9 +203,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_CLOSESESSION);
 			Shell.Log ("\nCellphone Close Session Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		/// <summary>
 		/// This is an Auto negative case (group 0) for the copy object opcode.
@@ -217,9 +217,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_COPYOBJECT);
 			Shell.Log ("\nCellphone Copy Object Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		/// <summary>
 		/// This is an Auto negative case (group 0) for the delete object opcode. The same opcode
@@ -232,9 +232,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_DELETEOBJECT);
 			Shell.Log ("\nCellphone Delete Object Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		
 		}
 		/// <summary>
@@ -247,9 +247,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0 ,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_FORMATSTORE);
 			Shell.Log ("\nCellphone Format Store Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 			
 		}
 		/// <summary>
@@ -262,9 +262,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETDEVPROPDESC);
 			Shell.Log ("\nCellphone Get Dev Prop Desc Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetDevPropValueNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -273,9 +273,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETDEVPROPVALUE);
 			Shell.Log ("\nCellphone Get Dev Prop Value Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		/// <summary>
 		/// This is an Auto negative case (group 0). The same opcode is also run under group 1
@@ -288,9 +288,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETNUMOBJECTS);
 			Shell.Log ("\nCellphone Get Num Objects  Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetObjectHandlesNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -299,9 +299,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETOBJECTHANDLES);
 			Shell.Log ("\nCellphone Get Obj Handles Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetObjectInfoNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -310,9 +310,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETOBJECTINFO);
 			Shell.Log ("\nCellphone Get Object Info  Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetObjectNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -321,9 +321,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETOBJECT);
 			Shell.Log ("\nCellphone Get Object  Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetPartialObjectNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -332,9 +332,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETPARTIALOBJECT);
 			Shell.Log ("\nCellphone Get Partial Object Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetStorageIDsNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -343,9 +343,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETSTORAGEIDS);
 			Shell.Log ("\nCellphone Get Storage IDs Neg Auto  Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetStorageInfoNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -354,9 +354,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETSTORAGEINFO);
 			Shell.Log ("\nCellphone Get Storage Info Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 
 		}
 		public TestResult GetThumbNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -366,9 +366,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETTHUMB);
 			Shell.Log ("\nCellphone Get Thumb Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult InitiateCaptureNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -377,9 +377,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_INITIATECAPTURE);
 			Shell.Log ("\nCellphone Initiate Capture Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult InitiateOpenCaptureNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -388,9 +388,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_INITIATEOPENCAPTURE);
 			Shell.Log ("\nCellphone Initiate Open Capture Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult MoveObjectNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -399,9 +399,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_MOVEOBJECT);
 			Shell.Log ("\nCellphone Move Object Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 
 		/// <summary>
@@ -414,9 +414,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_OPENSESSION);
 			Shell.Log ("\nCellphone Open Session Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult ResetDevPropValueNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -425,9 +425,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_RESETDEVPROPVALUE);
 			Shell.Log ("\nCellphone Reset Dev Prop Value Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult SelfTestNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -436,9 +436,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SELFTEST);
 			Shell.Log ("\nCellphone Self Test  Neg Auto Operation \n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 
 		}
 		public TestResult SendObjectInfoNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -448,9 +448,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SENDOBJECTINFO);
 			Shell.Log ("\nCellphone Send Object Info  Neg Auto Operation Test \n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult SendObjectNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -459,9 +459,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SENDOBJECT);
 			Shell.Log ("\nCellphone Send Object Neg Auto Operation Test \n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		
 		public TestResult SetDevPropValueNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -471,9 +471,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SETDEVPROPVALUE);
 			Shell.Log ("\nCellphone Set Dev Prop Value Neg Auto Operation Test \n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 
 		}
 		public TestResult SetObjectProtectionNegAutoOperation(TestShell Shell, TestCaseInfo test)
@@ -483,9 +483,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SETOBJECTPROTECTION);
 			Shell.Log ("\nCellphone Set Object Protection Neg Auto Operation Test \n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult TerminateOpenCaptureNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -494,9 +494,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_TERMINATEOPENCAPTURE);
 			Shell.Log ("\nCellphone Terminate Open Caputre Neg Auto Operation Test \n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 			
 			
 		}
@@ -510,9 +510,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GET_OBJECT_PROPS_SUPPORTED);
 			Shell.Log ("\nCellphone Get Object Props Supported Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetObjectPropDescNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -521,9 +521,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GET_OBJECT_PROP_DEFAULT_SETTING);
 			Shell.Log ("\nCellphone Get Object Prop Desc Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetObjectPropValueNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -532,9 +532,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GET_OBJECT_PROP_SETTING);
 			Shell.Log ("\nCellphone Get Object Prop Value Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult SetObjectPropValueNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -543,9 +543,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SET_OBJECT_PROP_SETTING);
 			Shell.Log ("\nCellphone Set Object Prop Value Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		/// <summary>
 		/// This is an Auto negative case (group 0) for the get object prop list opcode.
@@ -557,9 +557,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GET_OBJ_PROP_LIST);
 			Shell.Log ("\nCellphone Get Object Prop List Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult SetObjectPropListNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -568,9 +568,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SET_OBJ_PROP_LIST);
 			Shell.Log ("\nCellphone Set Object Prop List Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}		
 		public TestResult SendObjectPropListNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -579,9 +579,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SENDOBJECTPROPLIST);
 			Shell.Log ("\nCellphone Send Object Prop List Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}		
 		public TestResult GetObjectReferencesNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -590,9 +590,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETOBJECTREFERENCES);
 			Shell.Log ("\nCellphone Get Object References Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}		
 		public TestResult SetObjectReferencesNegAutoOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -601,9 +601,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SETOBJECTREFERENCES);
 			Shell.Log ("\nCellphone Set Object References Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}		
 		/// <summary>
 		/// This is the last Auto case. Everything after it, up to CopyObjectNegStoreFullOperation,
@@ -616,9 +616,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,0,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GET_INTERDEPENDENT_PROP_DESC);
 			Shell.Log ("\nCellphone Get Interdependent Prop Desc Neg Auto Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}		
 		/// <summary>
 		/// The Manu cases pass 1 as the third argument. The flags and the opcode are otherwise the
@@ -632,9 +632,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_DELETEOBJECT);
 			Shell.Log ("\nCellphone Delete Object Neg Manu Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetNumObjectsNegManuOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -643,9 +643,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETNUMOBJECTS);
 			Shell.Log ("\nCellphone Get Num Objects Neg Manu Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetObjectHandlesNegManuOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -654,9 +654,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETOBJECTHANDLES);
 			Shell.Log ("\nCellphone Get Object Handles Neg Manu Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetObjectInfoNegManuOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -665,9 +665,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETOBJECTINFO);
 			Shell.Log ("\nCellphone Get Object Info Neg Manu Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetObjectNegManuOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -676,9 +676,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETOBJECT);
 			Shell.Log ("\nCellphone Get Object Neg Manu Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetPartialObjectNegManuOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -687,9 +687,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETPARTIALOBJECT);
 			Shell.Log ("\nCellphone Get Partial Object Neg Manu Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetStorageInfoNegManuOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -698,9 +698,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETSTORAGEINFO);
 			Shell.Log ("\nCellphone Get Storage Info Neg Manu Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult GetThumbNegManuOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -709,9 +709,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_GETTHUMB);
 			Shell.Log ("\nCellphone Get Thumb Neg Manu Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult InitiateCaptureNegManuOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -720,9 +720,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_INITIATECAPTURE);
 			Shell.Log ("\nCellphone Initiate Capture Neg Manu Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult InitiateOpenCaptureNegManuOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -731,9 +731,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_INITIATEOPENCAPTURE);
 			Shell.Log ("\nCellphone Initiate Open Capture Neg Manu Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult MoveObjectNegManuOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -742,9 +742,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_MOVEOBJECT);
 			Shell.Log ("\nCellphone Move Object Neg Manu Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		/// <summary>
 		/// This is a Manu case (group 1) for the send object info opcode. The same opcode is also
@@ -757,9 +757,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SENDOBJECTINFO);
 			Shell.Log ("\nCellphone Send Object Info Neg Manu Operation Test \n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult SendObjectNegManuOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -768,9 +768,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SENDOBJECT);
 			Shell.Log ("\nCellphone Send Object Neg Manu Operation Test \n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult SetObjectProtectionNegManuOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -779,9 +779,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,1,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SETOBJECTPROTECTION);
 			Shell.Log ("\nCellphone Set Object Protection Neg Manu Operation Test \n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		/// <summary>
 		/// The StoreFull cases pass 2 as the third argument and cover only the copy, capture and
@@ -796,9 +796,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,2,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_COPYOBJECT);
 			Shell.Log ("\nCellphone Copy Object Neg StoreFull Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult InitiateCaptureNegStoreFullOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -807,9 +807,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,2,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_INITIATECAPTURE);
 			Shell.Log ("\nCellphone Initiate Capture Neg StoreFull Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		public TestResult InitiateOpenCaptureNegStoreFullOperation(TestShell Shell, TestCaseInfo test)
 		{
@@ -818,9 +818,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,2,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_INITIATEOPENCAPTURE);
 			Shell.Log ("\nCellphone Initiate Open Capture Neg StoreFull Operation Test\n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		/// <summary>
 		/// This is a StoreFull case (group 2) for the send object info opcode.
@@ -832,9 +832,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,2,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SENDOBJECTINFO);
 			Shell.Log ("\nCellphone Send Object Info Neg StoreFull Operation Test \n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		/// <summary>
 		/// This is the final StoreFull case and uses the send object opcode. Like every case in
@@ -847,9 +847,9 @@ namespace MTPDevices
 			n_Return = MTPTestOperations.RunTestCase(szDevFileName, true,2,m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SENDOBJECT);
 			Shell.Log ("\nCellphone Send Object Neg StoreFull Operation Test \n");
 			if (n_Return == 0)
-				return TestResult.Pass;
+				return TestResult.Passed;
 			else
-				return TestResult.Fail;
+				return TestResult.Failed;
 		}
 		#endregion
 	}

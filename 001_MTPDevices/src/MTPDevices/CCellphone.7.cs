@@ -27,115 +27,115 @@ namespace MTPDevices
             case "BATTERYLEVELPROPERTY":
                 // Any TestResult other than eTestPassed counts as a failure and gives 0. Each case
                 // follows this pattern.
-                if (TestResult.eTestPassed != BatteryLevelProperty(Shell, test))
+                if (TestResult.Passed != BatteryLevelProperty(Shell, test))
                     iResult = 0;
                 break;
             case "BURSTINTERVALPROPERTY":
-                if (TestResult.eTestPassed != BurstIntervalPropertyTest(Shell, test))
+                if (TestResult.Passed != BurstIntervalPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "BURSTNUMBERPROPERTY":
-                if (TestResult.eTestPassed != BurstNumberPropertyTest(Shell, test))
+                if (TestResult.Passed != BurstNumberPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "CAPTUREDELAYPROPERTYTEST":
-                if (TestResult.eTestPassed != CaptureDelayPropertyTest(Shell, test))
+                if (TestResult.Passed != CaptureDelayPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "COMPRESSIONSETTINGPROPERTY":
-                if (TestResult.eTestPassed != CompressionSettingPropertyTest(Shell, test))
+                if (TestResult.Passed != CompressionSettingPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "CONTRASTPROPERTY":
-                if (TestResult.eTestPassed != ContrastPropertyTest(Shell, test))
+                if (TestResult.Passed != ContrastPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "DATETIMEPROPERTYTEST":
                 // This label's string and the method it calls are the pair this dispatcher uses
                 // for this name. Changing either one changes which check runs for it.
-                if (TestResult.eTestPassed != ContrastPropertyTest(Shell, test))
+                if (TestResult.Passed != ContrastPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "DIGITALZOOMPROPERTYTEST":
-                if (TestResult.eTestPassed != DigitalZoomPropertyTest(Shell, test))
+                if (TestResult.Passed != DigitalZoomPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "EFFECTMODEPROPERTYTEST":
-                if (TestResult.eTestPassed != EffectModePropertyTest(Shell, test))
+                if (TestResult.Passed != EffectModePropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "EXPOSUREPROGRAMMODEPROPERTYTEST":
-                if (TestResult.eTestPassed != ExposureProgramModePropertyTest(Shell, test))
+                if (TestResult.Passed != ExposureProgramModePropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "EXPOSURECOMPENSATIONPROPERTYTEST":
-                if (TestResult.eTestPassed != ExposureCompensationPropertyTest(Shell, test))
+                if (TestResult.Passed != ExposureCompensationPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "EXPOSUREINDEXPROPERTYTEST":
-                if (TestResult.eTestPassed != ExposureIndexPropertyTest(Shell, test))
+                if (TestResult.Passed != ExposureIndexPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "EXPOSUREMETERINGMODEPROPERTYTEST":
-                if (TestResult.eTestPassed != ExposureMeteringModePropertyTest(Shell, test))
+                if (TestResult.Passed != ExposureMeteringModePropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "EXPOSURETIMEPROPERTYTEST":
-                if (TestResult.eTestPassed != ExposureTimePropertyTest(Shell, test))
+                if (TestResult.Passed != ExposureTimePropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "FOCUSMODEPROPERTYTEST":
-                if (TestResult.eTestPassed != FocusModePropertyTest(Shell, test))
+                if (TestResult.Passed != FocusModePropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "FLASHMODEPROPERTYTEST":
-                if (TestResult.eTestPassed != FlashModePropertyTest(Shell, test))
+                if (TestResult.Passed != FlashModePropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "FNUMBERPROPERTYTEST":
-                if (TestResult.eTestPassed != FNumberPropertyTest(Shell, test))
+                if (TestResult.Passed != FNumberPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "IMAGESIZEPROPERTYTEST":
-                if (TestResult.eTestPassed != ImageSizePropertyTest(Shell, test))
+                if (TestResult.Passed != ImageSizePropertyTest(Shell, test))
                     iResult = 0;
                 break;
             // The label has to match the incoming name letter for letter after upper-casing. Keep
             // it as it stands unless the callers' names change too.
             case "TIMELAPSENUMBERPROPERTTEST":
-                if (TestResult.eTestPassed != TimelapseNumberPropertTest(Shell, test))
+                if (TestResult.Passed != TimelapseNumberPropertTest(Shell, test))
                     iResult = 0;
                 break;
             case "FOCALLENGTHPROPERTYTEST":
-                if (TestResult.eTestPassed != FocalLengthPropertyTest(Shell, test))
+                if (TestResult.Passed != FocalLengthPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "FOCUSDISTANCEPROPERTYTEST":
-                if (TestResult.eTestPassed != FocusDistancePropertyTest(Shell, test))
+                if (TestResult.Passed != FocusDistancePropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "FOCUSMETERINGMODEPROPERTYTEST":
-                if (TestResult.eTestPassed != FocusMeteringModePropertyTest(Shell, test))
+                if (TestResult.Passed != FocusMeteringModePropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "FUNCTIONALMODEPROPERTYTEST":
-                if (TestResult.eTestPassed != FunctionalModePropertyTest(Shell, test))
+                if (TestResult.Passed != FunctionalModePropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "TIMELAPSEINTERVALPROPERTYTEST":
-                if (TestResult.eTestPassed != TimelapseIntervalPropertyTest(Shell, test))
+                if (TestResult.Passed != TimelapseIntervalPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "STILLCAPTUREMODEPROPERTYTEST":
-                if (TestResult.eTestPassed != StillCaptureModePropertyTest(Shell, test))
+                if (TestResult.Passed != StillCaptureModePropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "SHARPNESSPROPERTYTEST":
-                if (TestResult.eTestPassed != SharpnessPropertyTest(Shell, test))
+                if (TestResult.Passed != SharpnessPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "RGBGAINPROPERTYTEST":
-                if (TestResult.eTestPassed != RGBGainPropertyTest(Shell, test))
+                if (TestResult.Passed != RGBGainPropertyTest(Shell, test))
                     iResult = 0;
                 break;
             // An unknown name is logged and still returns 1, so a misspelled or unsupported test
@@ -166,379 +166,379 @@ namespace MTPDevices
             switch(szTestCase.ToUpper())
             {
             case "CLOSESESSIONOPERATION":
-                if (TestResult.eTestPassed != CloseSessionOperation(Shell, test))
+                if (TestResult.Passed != CloseSessionOperation(Shell, test))
                     iResult = 0;
                 break;
             case "COPYOBJECTOPERATION":
-                if (TestResult.eTestPassed != CopyObjectOperation(Shell, test))
+                if (TestResult.Passed != CopyObjectOperation(Shell, test))
                     iResult = 0;
                 break;
             case "DELETEOBJECTOPERATION":
-                if (TestResult.eTestPassed != DeleteObjectOperation(Shell, test))
+                if (TestResult.Passed != DeleteObjectOperation(Shell, test))
                     iResult = 0;
                 break;
             case "FORMATSTOREOPERATION":
-                if (TestResult.eTestPassed != FormatStoreOperation(Shell, test))
+                if (TestResult.Passed != FormatStoreOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETDEVICEINFOOPERATION":
-                if (TestResult.eTestPassed != GetDeviceInfoOperation(Shell, test))
+                if (TestResult.Passed != GetDeviceInfoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETDEVPROPDESCOPERATION":
-                if (TestResult.eTestPassed != GetDevPropDescOperation(Shell, test))
+                if (TestResult.Passed != GetDevPropDescOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETDEVPROPVALUEOPERATION":
-                if (TestResult.eTestPassed != GetDevPropValueOperation(Shell, test))
+                if (TestResult.Passed != GetDevPropValueOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETNUMOBJECTSOPERATION":
-                if (TestResult.eTestPassed != GetNumObjectsOperation(Shell, test))
+                if (TestResult.Passed != GetNumObjectsOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTHANDLESOPERATION":
-                if (TestResult.eTestPassed != GetObjectHandlesOperation(Shell, test))
+                if (TestResult.Passed != GetObjectHandlesOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTINFOOPERATION":
-                if (TestResult.eTestPassed != GetObjectInfoOperation(Shell, test))
+                if (TestResult.Passed != GetObjectInfoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTOPERATION":
-                if (TestResult.eTestPassed != GetObjectOperation(Shell, test))
+                if (TestResult.Passed != GetObjectOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETPARTIALOBJECTOPERATION":
-                if (TestResult.eTestPassed != GetPartialObjectOperation(Shell, test))
+                if (TestResult.Passed != GetPartialObjectOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETSTORAGEIDSOPERATION":
-                if (TestResult.eTestPassed != GetStorageIDsOperation(Shell, test))
+                if (TestResult.Passed != GetStorageIDsOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETSTORAGEINFOOPERATION":
-                if (TestResult.eTestPassed != GetStorageInfoOperation(Shell, test))
+                if (TestResult.Passed != GetStorageInfoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETTHUMBOPERATION":
-                if (TestResult.eTestPassed != GetThumbOperation(Shell, test))
+                if (TestResult.Passed != GetThumbOperation(Shell, test))
                     iResult = 0;
                 break;
             case "INITIATECAPTUREOPERATION":
-                if (TestResult.eTestPassed != InitiateCaptureOperation(Shell, test))
+                if (TestResult.Passed != InitiateCaptureOperation(Shell, test))
                     iResult = 0;
                 break;
             case "INITIATEOPENCAPTUREOPERATION":
-                if (TestResult.eTestPassed != InitiateOpenCaptureOperation(Shell, test))
+                if (TestResult.Passed != InitiateOpenCaptureOperation(Shell, test))
                     iResult = 0;
                 break;
             case "MOVEOBJECTOPERATION":
-                if (TestResult.eTestPassed != MoveObjectOperation(Shell, test))
+                if (TestResult.Passed != MoveObjectOperation(Shell, test))
                     iResult = 0;
                 break;
             case "OPENSESSIONOPERATION":
-                if (TestResult.eTestPassed != OpenSessionOperation(Shell, test))
+                if (TestResult.Passed != OpenSessionOperation(Shell, test))
                     iResult = 0;
                 break;
             case "POWERDOWNOPERATION":
-                if (TestResult.eTestPassed != PowerDownOperation(Shell, test))
+                if (TestResult.Passed != PowerDownOperation(Shell, test))
                     iResult = 0;
                 break;
             case "RESETDEVICEOPERATION":
-                if (TestResult.eTestPassed != ResetDeviceOperation(Shell, test))
+                if (TestResult.Passed != ResetDeviceOperation(Shell, test))
                     iResult = 0;
                 break;
             case "RESETDEVPROPVALUEOPERATION":
-                if (TestResult.eTestPassed != ResetDevPropValueOperation(Shell, test))
+                if (TestResult.Passed != ResetDevPropValueOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SELFTESTOPERATION":
-                if (TestResult.eTestPassed != SelfTestOperation(Shell, test))
+                if (TestResult.Passed != SelfTestOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SENDOBJECTINFOOPERATION":
-                if (TestResult.eTestPassed != SendObjectInfoOperation(Shell, test))
+                if (TestResult.Passed != SendObjectInfoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SENDOBJECTOPERATION":
-                if (TestResult.eTestPassed != SendObjectOperation(Shell, test))
+                if (TestResult.Passed != SendObjectOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SETDEVPROPVALUEOPERATION":
-                if (TestResult.eTestPassed != SetDevPropValueOperation(Shell, test))
+                if (TestResult.Passed != SetDevPropValueOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SETOBJECTPROTECTIONOPERATION":
-                if (TestResult.eTestPassed != SetObjectProtectionOperation(Shell, test))
+                if (TestResult.Passed != SetObjectProtectionOperation(Shell, test))
                     iResult = 0;
                 break;
             case "TERMINATEOPENCAPTUREOPERATION":
-                if (TestResult.eTestPassed != TerminateOpenCaptureOperation(Shell, test))
+                if (TestResult.Passed != TerminateOpenCaptureOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTPROPSSUPPOPERATION":
-                if (TestResult.eTestPassed != GetObjectPropsSuppOperation(Shell, test))
+                if (TestResult.Passed != GetObjectPropsSuppOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTPROPDESCOPERATION":
-                if (TestResult.eTestPassed != GetObjectPropDescOperation(Shell, test))
+                if (TestResult.Passed != GetObjectPropDescOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTPROPVALUEOPERATION":
-                if (TestResult.eTestPassed != GetObjectPropValueOperation(Shell, test))
+                if (TestResult.Passed != GetObjectPropValueOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SETOBJECTPROPVALUEOPERATION":
-                if (TestResult.eTestPassed != SetObjectPropValueOperation(Shell, test))
+                if (TestResult.Passed != SetObjectPropValueOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTPROPLISTOPERATION":
-                if (TestResult.eTestPassed != GetObjectPropListOperation(Shell, test))
+                if (TestResult.Passed != GetObjectPropListOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SETOBJECTPROPLISTOPERATION":
-                if (TestResult.eTestPassed != SetObjectPropListOperation(Shell, test))
+                if (TestResult.Passed != SetObjectPropListOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SENDOBJECTPROPLISTOPERATION":
-                if (TestResult.eTestPassed != SendObjectPropListOperation(Shell, test))
+                if (TestResult.Passed != SendObjectPropListOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTREFERENCESOPERATION":
-                if (TestResult.eTestPassed != GetObjectReferencesOperation(Shell, test))
+                if (TestResult.Passed != GetObjectReferencesOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SETOBJECTREFERENCESOPERATION":
-                if (TestResult.eTestPassed != SetObjectReferencesOperation(Shell, test))
+                if (TestResult.Passed != SetObjectReferencesOperation(Shell, test))
                     iResult = 0;
                 break;
             // This label does not end in OPERATION, unlike its neighbours, but the method name
             // does. Callers must send the name exactly as the label spells it, ignoring case.
             case "GETINTERDEPENDENTPROPDESC":
-                if (TestResult.eTestPassed != GetInterdependentPropDescOperation(Shell, test))
+                if (TestResult.Passed != GetInterdependentPropDescOperation(Shell, test))
                     iResult = 0;
                 break;
             // The labels from here to the default form further groups of operation checks. Each
             // one maps a single name to a single method, in the same pass/fail pattern as above.
             case "CLOSESESSIONNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != CloseSessionNegAutoOperation(Shell, test))
+                if (TestResult.Passed != CloseSessionNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "COPYOBJECTNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != CopyObjectNegAutoOperation(Shell, test))
+                if (TestResult.Passed != CopyObjectNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "DELETEOBJECTNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != DeleteObjectNegAutoOperation(Shell, test))
+                if (TestResult.Passed != DeleteObjectNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "FORMATSTORENEGAUTOOPERATION":
-                if (TestResult.eTestPassed != FormatStoreNegAutoOperation(Shell, test))
+                if (TestResult.Passed != FormatStoreNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETDEVPROPDESCNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetDevPropDescNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetDevPropDescNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETDEVPROPVALUENEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetDevPropValueNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetDevPropValueNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETNUMOBJECTSNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetNumObjectsNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetNumObjectsNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTHANDLESNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetObjectHandlesNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetObjectHandlesNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTINFONEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetObjectInfoNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetObjectInfoNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetObjectNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetObjectNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETPARTIALOBJECTNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetPartialObjectNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetPartialObjectNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETSTORAGEIDSNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetStorageIDsNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetStorageIDsNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETSTORAGEINFONEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetStorageInfoNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetStorageInfoNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETTHUMBNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetThumbNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetThumbNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "INITIATECAPTURENEGAUTOOPERATION":
-                if (TestResult.eTestPassed != InitiateCaptureNegAutoOperation(Shell, test))
+                if (TestResult.Passed != InitiateCaptureNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "INITIATEOPENCAPTURENEGAUTOOPERATION":
-                if (TestResult.eTestPassed != InitiateOpenCaptureNegAutoOperation(Shell, test))
+                if (TestResult.Passed != InitiateOpenCaptureNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "MOVEOBJECTNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != MoveObjectNegAutoOperation(Shell, test))
+                if (TestResult.Passed != MoveObjectNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "OPENSESSIONNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != OpenSessionNegAutoOperation(Shell, test))
+                if (TestResult.Passed != OpenSessionNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "RESETDEVPROPVALUENEGAUTOOPERATION":
-                if (TestResult.eTestPassed != ResetDevPropValueNegAutoOperation(Shell, test))
+                if (TestResult.Passed != ResetDevPropValueNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SELFTESTNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != SelfTestNegAutoOperation(Shell, test))
+                if (TestResult.Passed != SelfTestNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SENDOBJECTINFONEGAUTOOPERATION":
-                if (TestResult.eTestPassed != SendObjectInfoNegAutoOperation(Shell, test))
+                if (TestResult.Passed != SendObjectInfoNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SENDOBJECTNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != SendObjectNegAutoOperation(Shell, test))
+                if (TestResult.Passed != SendObjectNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SETDEVPROPVALUENEGAUTOOPERATION":
-                if (TestResult.eTestPassed != SetDevPropValueNegAutoOperation(Shell, test))
+                if (TestResult.Passed != SetDevPropValueNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SETOBJECTPROTECTIONNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != SetObjectProtectionNegAutoOperation(Shell, test))
+                if (TestResult.Passed != SetObjectProtectionNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "TERMINATEOPENCAPTURENEGAUTOOPERATION":
-                if (TestResult.eTestPassed != TerminateOpenCaptureNegAutoOperation(Shell, test))
+                if (TestResult.Passed != TerminateOpenCaptureNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             // The label spells out PROPSSUPPORTED, while the non-NEGAUTO case above uses
             // PROPSSUPP. The two names are not interchangeable.
             case "GETOBJECTPROPSSUPPORTEDNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetObjectPropsSupportedNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetObjectPropsSupportedNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTPROPVALUENEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetObjectPropValueNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetObjectPropValueNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SETOBJECTPROPVALUENEGAUTOOPERATION":
-                if (TestResult.eTestPassed != SetObjectPropValueNegAutoOperation(Shell, test))
+                if (TestResult.Passed != SetObjectPropValueNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTPROPDESCNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetObjectPropDescNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetObjectPropDescNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTPROPLISTNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetObjectPropListNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetObjectPropListNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SETOBJECTPROPLISTNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != SetObjectPropListNegAutoOperation(Shell, test))
+                if (TestResult.Passed != SetObjectPropListNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SENDOBJECTPROPLISTNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != SendObjectPropListNegAutoOperation(Shell, test))
+                if (TestResult.Passed != SendObjectPropListNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTREFERENCESNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetObjectReferencesNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetObjectReferencesNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SETOBJECTREFERENCESNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != SetObjectReferencesNegAutoOperation(Shell, test))
+                if (TestResult.Passed != SetObjectReferencesNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETINTERDEPENDENTPROPDESCNEGAUTOOPERATION":
-                if (TestResult.eTestPassed != GetInterdependentPropDescNegAutoOperation(Shell, test))
+                if (TestResult.Passed != GetInterdependentPropDescNegAutoOperation(Shell, test))
                     iResult = 0;
                 break;
             case "DELETEOBJECTNEGMANUOPERATION":
-                if (TestResult.eTestPassed != DeleteObjectNegManuOperation(Shell, test))
+                if (TestResult.Passed != DeleteObjectNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETNUMOBJECTSNEGMANUOPERATION":
-                if (TestResult.eTestPassed != GetNumObjectsNegManuOperation(Shell, test))
+                if (TestResult.Passed != GetNumObjectsNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTHANDLESNEGMANUOPERATION":
-                if (TestResult.eTestPassed != GetObjectHandlesNegManuOperation(Shell, test))
+                if (TestResult.Passed != GetObjectHandlesNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTINFONEGMANUOPERATION":
-                if (TestResult.eTestPassed != GetObjectInfoNegManuOperation(Shell, test))
+                if (TestResult.Passed != GetObjectInfoNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETOBJECTNEGMANUOPERATION":
-                if (TestResult.eTestPassed != GetObjectNegManuOperation(Shell, test))
+                if (TestResult.Passed != GetObjectNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETPARTIALOBJECTNEGMANUOPERATION":
-                if (TestResult.eTestPassed != GetPartialObjectNegManuOperation(Shell, test))
+                if (TestResult.Passed != GetPartialObjectNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETSTORAGEINFONEGMANUOPERATION":
-                if (TestResult.eTestPassed != GetStorageInfoNegManuOperation(Shell, test))
+                if (TestResult.Passed != GetStorageInfoNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "GETTHUMBNEGMANUOPERATION":
-                if (TestResult.eTestPassed != GetThumbNegManuOperation(Shell, test))
+                if (TestResult.Passed != GetThumbNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "INITIATECAPTURENEGMANUOPERATION":
-                if (TestResult.eTestPassed != InitiateCaptureNegManuOperation(Shell, test))
+                if (TestResult.Passed != InitiateCaptureNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "INITIATEOPENCAPTURENEGMANUOPERATION":
-                if (TestResult.eTestPassed != InitiateOpenCaptureNegManuOperation(Shell, test))
+                if (TestResult.Passed != InitiateOpenCaptureNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "MOVEOBJECTNEGMANUOPERATION":
-                if (TestResult.eTestPassed != MoveObjectNegManuOperation(Shell, test))
+                if (TestResult.Passed != MoveObjectNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SENDOBJECTINFONEGMANUOPERATION":
-                if (TestResult.eTestPassed != SendObjectInfoNegManuOperation(Shell, test))
+                if (TestResult.Passed != SendObjectInfoNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SENDOBJECTNEGMANUOPERATION":
-                if (TestResult.eTestPassed != SendObjectNegManuOperation(Shell, test))
+                if (TestResult.Passed != SendObjectNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SETOBJECTPROTECTIONNEGMANUOPERATION":
-                if (TestResult.eTestPassed != SetObjectProtectionNegManuOperation(Shell, test))
+                if (TestResult.Passed != SetObjectProtectionNegManuOperation(Shell, test))
                     iResult = 0;
                 break;
             // These STOREFULL cases dispatch exactly like the others. Whatever state they need on
             // the device is left to the called method.
             case "COPYOBJECTNEGSTOREFULLOPERATION":
-                if (TestResult.eTestPassed != CopyObjectNegStoreFullOperation(Shell, test))
+                if (TestResult.Passed != CopyObjectNegStoreFullOperation(Shell, test))
                     iResult = 0;
                 break;
             case "INITIATECAPTURENEGSTOREFULLOPERATION":
-                if (TestResult.eTestPassed != InitiateCaptureNegStoreFullOperation(Shell, test))
+                if (TestResult.Passed != InitiateCaptureNegStoreFullOperation(Shell, test))
                     iResult = 0;
                 break;
             case "INITIATEOPENCAPTURENEGSTOREFULLOPERATION":
-                if (TestResult.eTestPassed != InitiateOpenCaptureNegStoreFullOperation(Shell, test))
+                if (TestResult.Passed != InitiateOpenCaptureNegStoreFullOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SENDOBJECTINFONEGSTOREFULLOPERATION":
-                if (TestResult.eTestPassed != SendObjectInfoNegStoreFullOperation(Shell, test))
+                if (TestResult.Passed != SendObjectInfoNegStoreFullOperation(Shell, test))
                     iResult = 0;
                 break;
             case "SENDOBJECTNEGSTOREFULLOPERATION":
-                if (TestResult.eTestPassed != SendObjectNegStoreFullOperation(Shell, test))
+                if (TestResult.Passed != SendObjectNegStoreFullOperation(Shell, test))
                     iResult = 0;
                 break;
             // An unknown operation name is logged and returns 1, the same as in the other
@@ -568,27 +568,27 @@ namespace MTPDevices
             // Each numbered scenario name maps to exactly one method. Adding a scenario needs both
             // a new label and a new method.
             case "PULLSCENARIO1":
-                if (TestResult.eTestPassed != PullScenario1(Shell, test))
+                if (TestResult.Passed != PullScenario1(Shell, test))
                     iResult = 0;
                 break;
             case "PULLSCENARIO2":
-                if (TestResult.eTestPassed != PullScenario2(Shell, test))
+                if (TestResult.Passed != PullScenario2(Shell, test))
                     iResult = 0;
                 break;
             case "PULLSCENARIO3":
-                if (TestResult.eTestPassed != PullScenario3(Shell, test))
+                if (TestResult.Passed != PullScenario3(Shell, test))
                     iResult = 0;
                 break;
             case "PULLSCENARIO4":
-                if (TestResult.eTestPassed != PullScenario4(Shell, test))
+                if (TestResult.Passed != PullScenario4(Shell, test))
                     iResult = 0;
                 break;
             case "PUSHSCENARIO1":
-                if (TestResult.eTestPassed != PushScenario1(Shell, test))
+                if (TestResult.Passed != PushScenario1(Shell, test))
                     iResult = 0;
                 break;
             case "PUSHSCENARIO2":
-                if (TestResult.eTestPassed != PushScenario2(Shell, test))
+                if (TestResult.Passed != PushScenario2(Shell, test))
                     iResult = 0;
                 break;
             // An unknown scenario name is only logged, and the method still returns 1.

@@ -12,7 +12,7 @@ namespace MTPDevices
         /// Runs one performance test case chosen by name and returns 1 or 0. It returns 1 when the
         /// named check passes. It also returns 1 when the name matches no case, so an unknown name
         /// is logged but never reported as a failure. It returns 0 only when a known check runs and
-        /// its result is anything other than TestResult.Pass.
+        /// its result is anything other than TestResult.Passed.
         /// </summary>
         public int RunPerformenceTestCase(string szTestCase,TestShell Shell,TestCaseInfo test,bool bHCTEnable)
         {
@@ -34,9 +34,9 @@ namespace MTPDevices
                     {
                         #region "CloseSessionPerfOperation"
                         // The constant is on the left of the comparison, so only an exact
-                        // TestResult.Pass counts as success. Every other TestResult value is
+                        // TestResult.Passed counts as success. Every other TestResult value is
                         // reported as a failure.
-                        if (TestResult.Pass == CloseSessionPerfOperation(Shell, test))
+                        if (TestResult.Passed == CloseSessionPerfOperation(Shell, test))
                         {
                             
                         }
@@ -53,7 +53,7 @@ namespace MTPDevices
                 case "COPYOBJECTPERFOPERATION":
                     {
                         #region "CopyObjectPerfOperation"
-                        if (TestResult.Pass == CopyObjectPerfOperation(Shell, test))
+                        if (TestResult.Passed == CopyObjectPerfOperation(Shell, test))
                         {
                             
                         }
@@ -67,7 +67,7 @@ namespace MTPDevices
                 case "DELETEOBJECTPERFOPERATION":
                     {
                         #region "DeleteObjectPerfOperation"
-                        if (TestResult.Pass == DeleteObjectPerfOperation(Shell, test))
+                        if (TestResult.Passed == DeleteObjectPerfOperation(Shell, test))
                         {
                             
                         }
@@ -81,7 +81,7 @@ namespace MTPDevices
                 case "FORMATSTOREPERFOPERATION":
                     {
                         #region "FormatStorePerfOperation"
-                        if (TestResult.Pass == FormatStorePerfOperation(Shell, test))
+                        if (TestResult.Passed == FormatStorePerfOperation(Shell, test))
                         {
                             
                         }
@@ -95,7 +95,7 @@ namespace MTPDevices
                 case "GETDEVICEINFOPERFOPERATION":
                     {
                         #region "GetDeviceInfoPerfOperation"
-                        if (TestResult.Pass == GetDeviceInfoPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetDeviceInfoPerfOperation(Shell, test))
                         {
                             
                         }
@@ -109,7 +109,7 @@ namespace MTPDevices
                 case "GETDEVPROPDESCPERFOPERATION":
                     {
                         #region "GetDevPropDescPerfOperation"
-                        if (TestResult.Pass == GetDevPropDescPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetDevPropDescPerfOperation(Shell, test))
                         {
                             
                         }
@@ -123,7 +123,7 @@ namespace MTPDevices
                 case "GETDEVPROPVALUEPERFOPERATION":
                     {
                         #region "GetDevPropValuePerfOperation"
-                        if (TestResult.Pass == GetDevPropValuePerfOperation(Shell, test))
+                        if (TestResult.Passed == GetDevPropValuePerfOperation(Shell, test))
                         {
                             
                         }
@@ -137,7 +137,7 @@ namespace MTPDevices
                 case "GETNUMOBJECTSPERFOPERATION":
                     {
                         #region "GetNumObjectsPerfOperation"
-                        if (TestResult.Pass == GetNumObjectsPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetNumObjectsPerfOperation(Shell, test))
                         {
                             
                         }
@@ -151,7 +151,7 @@ namespace MTPDevices
                 case "GETOBJECTHANDLESPERFOPERATION":
                     {
                         #region "GetObjectHandlesPerfOperation"
-                        if (TestResult.Pass == GetObjectHandlesPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetObjectHandlesPerfOperation(Shell, test))
                         {
                             
                         }
@@ -165,7 +165,7 @@ namespace MTPDevices
                 case "GETOBJECTINFOPERFOPERATION":
                     {
                         #region "GetObjectInfoPerfOperation"
-                        if (TestResult.Pass == GetObjectInfoPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetObjectInfoPerfOperation(Shell, test))
                         {
                             
                         }
@@ -179,7 +179,7 @@ namespace MTPDevices
                 case "GETOBJECTPERFOPERATION":
                     {
                         #region "GetObjectPerfOperation"
-                        if (TestResult.Pass == GetObjectPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetObjectPerfOperation(Shell, test))
                         {
                             
                         }
@@ -193,7 +193,7 @@ namespace MTPDevices
                 case "GETPARTIALOBJECTPERFOPERATION":
                     {
                         #region "GetPartialObjectPerfOperation"
-                        if (TestResult.Pass == GetPartialObjectPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetPartialObjectPerfOperation(Shell, test))
                         {
                             
                         }
@@ -207,7 +207,7 @@ namespace MTPDevices
                 case "GETSTORAGEIDSPERFOPERATION":
                     {
                         #region "GetStorageIDsPerfOperation"
-                        if (TestResult.Pass == GetStorageIDsPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetStorageIDsPerfOperation(Shell, test))
                         {
                             
                         }
@@ -221,7 +221,7 @@ namespace MTPDevices
                 case "GETSTORAGEINFOPERFOPERATION":
                     {
                         #region "GetStorageInfoPerfOperation"
-                        if (TestResult.Pass == GetStorageInfoPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetStorageInfoPerfOperation(Shell, test))
                         {
                             
                         }
@@ -235,7 +235,7 @@ namespace MTPDevices
                 case "GETTHUMBPERFOPERATION":
                     {
                         #region "GetThumbPerfOperation"
-                        if (TestResult.Pass == GetThumbPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetThumbPerfOperation(Shell, test))
                         {
                             
                         }
@@ -249,7 +249,7 @@ namespace MTPDevices
                 case "INITIATECAPTUREPERFOPERATION":
                     {
                         #region "InitiateCapturePerfOperation"
-                        if (TestResult.Pass == InitiateCapturePerfOperation(Shell, test))
+                        if (TestResult.Passed == InitiateCapturePerfOperation(Shell, test))
                         {
                             
                         }
@@ -263,7 +263,7 @@ namespace MTPDevices
                 case "INITIATEOPENCAPTUREPERFOPERATION":
                     {
                         #region "InitiateOpenCapturePerfOperation"
-                        if (TestResult.Pass == InitiateOpenCapturePerfOperation(Shell, test))
+                        if (TestResult.Passed == InitiateOpenCapturePerfOperation(Shell, test))
                         {
                             
                         }
@@ -277,7 +277,7 @@ namespace MTPDevices
                 case "MOVEOBJECTPERFOPERATION":
                     {
                         #region "MoveObjectPerfOperation"
-                        if (TestResult.Pass == MoveObjectPerfOperation(Shell, test))
+                        if (TestResult.Passed == MoveObjectPerfOperation(Shell, test))
                         {
                             
                         }
@@ -291,7 +291,7 @@ namespace MTPDevices
                 case "OPENSESSIONPERFOPERATION":
                     {
                         #region "OpenSessionPerfOperation"
-                        if (TestResult.Pass == OpenSessionPerfOperation(Shell, test))
+                        if (TestResult.Passed == OpenSessionPerfOperation(Shell, test))
                         {
                             
                         }
@@ -305,7 +305,7 @@ namespace MTPDevices
                 case "RESETDEVICEPERFOPERATION":
                     {
                         #region "ResetDevicePerfOperation"
-                        if (TestResult.Pass == ResetDevicePerfOperation(Shell, test))
+                        if (TestResult.Passed == ResetDevicePerfOperation(Shell, test))
                         {
                             
                         }
@@ -319,7 +319,7 @@ namespace MTPDevices
                 case "RESETDEVPROPVALUEPERFOPERATION":
                     {
                         #region "ResetDevPropValuePerfOperation"
-                        if (TestResult.Pass == ResetDevPropValuePerfOperation(Shell, test))
+                        if (TestResult.Passed == ResetDevPropValuePerfOperation(Shell, test))
                         {
                             
                         }
@@ -333,7 +333,7 @@ namespace MTPDevices
                 case "SELFTESTPERFOPERATION":
                     {
                         #region "SelfTestPerfOperation"
-                        if (TestResult.Pass == SelfTestPerfOperation(Shell, test))
+                        if (TestResult.Passed == SelfTestPerfOperation(Shell, test))
                         {
                             
                         }
@@ -347,7 +347,7 @@ namespace MTPDevices
                 case "SENDOBJECTINFOPERFOPERATION":
                     {
                         #region "SendObjectInfoPerfOperation"
-                        if (TestResult.Pass == SendObjectInfoPerfOperation(Shell, test))
+                        if (TestResult.Passed == SendObjectInfoPerfOperation(Shell, test))
                         {
                             
                         }
@@ -361,7 +361,7 @@ namespace MTPDevices
                 case "SENDOBJECTPERFOPERATION":
                     {
                         #region "SendObjectPerfOperation"
-                        if (TestResult.Pass == SendObjectPerfOperation(Shell, test))
+                        if (TestResult.Passed == SendObjectPerfOperation(Shell, test))
                         {
                             
                         }
@@ -375,7 +375,7 @@ namespace MTPDevices
                 case "SETDEVPROPVALUEPERFOPERATION":
                     {
                         #region "SetDevPropValuePerfOperation"
-                        if (TestResult.Pass == SetDevPropValuePerfOperation(Shell, test))
+                        if (TestResult.Passed == SetDevPropValuePerfOperation(Shell, test))
                         {
                             
                         }
@@ -389,7 +389,7 @@ namespace MTPDevices
                 case "SETOBJECTPROTECTIONPERFOPERATION":
                     {
                         #region "SetObjectProtectionPerfOperation"
-                        if (TestResult.Pass == SetObjectProtectionPerfOperation(Shell, test))
+                        if (TestResult.Passed == SetObjectProtectionPerfOperation(Shell, test))
                         {
                             
                         }
@@ -403,7 +403,7 @@ namespace MTPDevices
                 case "TERMINATEOPENCAPTUREPERFOPERATION":
                     {
                         #region "TerminateOpenCapturePerfOperation"
-                        if (TestResult.Pass == TerminateOpenCapturePerfOperation(Shell, test))
+                        if (TestResult.Passed == TerminateOpenCapturePerfOperation(Shell, test))
                         {
                             
                         }
@@ -420,7 +420,7 @@ namespace MTPDevices
                 case "GETOBJECTPROPSSUPPPERFOPERATION":
                     {
                         #region "GetObjectPropsSuppPerfOperation"
-                        if (TestResult.Pass == GetObjectPropsSuppPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetObjectPropsSuppPerfOperation(Shell, test))
                         {
 
                         }
@@ -434,7 +434,7 @@ namespace MTPDevices
                 case "GETOBJECTPROPDESCPERFOPERATION":
                     {
                         #region "GetObjectPropDescPerfOperation"
-                        if (TestResult.Pass == GetObjectPropDescPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetObjectPropDescPerfOperation(Shell, test))
                         {
 
                         }
@@ -448,7 +448,7 @@ namespace MTPDevices
                 case "GETOBJECTPROPVALUEPERFOPERATION":
                     {
                         #region "GetObjectPropValuePerfOperation"
-                        if (TestResult.Pass == GetObjectPropValuePerfOperation(Shell, test))
+                        if (TestResult.Passed == GetObjectPropValuePerfOperation(Shell, test))
                         {
 
                         }
@@ -462,7 +462,7 @@ namespace MTPDevices
                 case "SETOBJECTPROPVALUEPERFOPERATION":
                     {
                         #region "SetObjectPropValuePerfOperation"
-                        if (TestResult.Pass == SetObjectPropValuePerfOperation(Shell, test))
+                        if (TestResult.Passed == SetObjectPropValuePerfOperation(Shell, test))
                         {
 
                         }
@@ -476,7 +476,7 @@ namespace MTPDevices
                 case "GETOBJECTPROPLISTPERFOPERATION":
                     {
                         #region "GetObjectPropListPerfOperation"
-                        if (TestResult.Pass == GetObjectPropListPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetObjectPropListPerfOperation(Shell, test))
                         {
 
                         }
@@ -490,7 +490,7 @@ namespace MTPDevices
                 case "SETOBJECTPROPLISTPERFOPERATION":
                     {
                         #region "SetObjectPropListPerfOperation"
-                        if (TestResult.Pass == SetObjectPropListPerfOperation(Shell, test))
+                        if (TestResult.Passed == SetObjectPropListPerfOperation(Shell, test))
                         {
 
                         }
@@ -504,7 +504,7 @@ namespace MTPDevices
                 case "SENDOBJECTPROPLISTPERFOPERATION":
                     {
                         #region "SendObjectPropListPerfOperation"
-                        if (TestResult.Pass == SendObjectPropListPerfOperation(Shell, test))
+                        if (TestResult.Passed == SendObjectPropListPerfOperation(Shell, test))
                         {
 
                         }
@@ -518,7 +518,7 @@ namespace MTPDevices
                 case "GETOBJECTREFERENCESPERFOPERATION":
                     {
                         #region "GetObjectReferencesPerfOperation"
-                        if (TestResult.Pass == GetObjectReferencesPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetObjectReferencesPerfOperation(Shell, test))
                         {
 
                         }
@@ -532,7 +532,7 @@ namespace MTPDevices
                 case "SETOBJECTREFERENCESPERFOPERATION":
                     {
                         #region "SetObjectReferencesPerfOperation"
-                        if (TestResult.Pass == SetObjectReferencesPerfOperation(Shell, test))
+                        if (TestResult.Passed == SetObjectReferencesPerfOperation(Shell, test))
                         {
 
                         }
@@ -546,7 +546,7 @@ namespace MTPDevices
                 case "GETINTERDEPENDENTPROPDESCPERFOPERATION":
                     {
                         #region "GetInterdependentPropDescPerfOperation"
-                        if (TestResult.Pass == GetInterdependentPropDescPerfOperation(Shell, test))
+                        if (TestResult.Passed == GetInterdependentPropDescPerfOperation(Shell, test))
                         {
 
                         }

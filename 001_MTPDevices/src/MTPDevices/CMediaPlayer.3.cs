@@ -131,9 +131,9 @@ namespace MTPDevices
             // Only a zero count passes. For example, a count of 1 or 3 gives Fail, so a single
             // mismatched object fails the whole property.
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -149,9 +149,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer ObjectFormat Object Property\n\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -164,9 +164,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer ProtectionStatus Object Property\n\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -181,9 +181,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer ObjectSize Object Property\n\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -196,9 +196,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer AssociationType Object Property\n\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -211,9 +211,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer AssociationDesc Object Property\n\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -228,9 +228,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer ObjectFileName Object Property\n\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -247,9 +247,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer DateCreated Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -262,9 +262,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer DateModified Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -277,9 +277,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Keywords Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -292,9 +292,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Parent Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -309,9 +309,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer PersisUniObjId Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -324,9 +324,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer SyncID Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -339,9 +339,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer PropertyBag Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -354,9 +354,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Name Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -369,9 +369,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer CreatedBy Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -384,9 +384,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Artist Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -399,9 +399,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer DateAuthored Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -416,9 +416,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Description Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -432,9 +432,9 @@ namespace MTPDevices
             // behaviour is the same as in the other methods.
             Shell.Log("\nMediaPlayer URLReference Object Property\n");
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -449,9 +449,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Language-Locale Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -464,9 +464,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer CopyrightInformation Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -479,9 +479,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Source Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -494,9 +494,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer OriginLocation Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -509,9 +509,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer DateAdded Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -524,9 +524,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer RepSampleFormat Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -539,9 +539,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer RepSampleSize Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -554,9 +554,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer RepSampleHeight Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -569,9 +569,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer RepSampleWidth Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -584,9 +584,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer RepSampleDuration Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -599,9 +599,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer RepSampleData Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -614,9 +614,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Width Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -629,9 +629,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Height Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -644,9 +644,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Duration Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -659,9 +659,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Track Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -674,9 +674,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Genre Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -689,9 +689,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Credits Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -704,9 +704,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Lyrics Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -719,9 +719,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Subscription ContentID Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -734,9 +734,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Produced By Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -749,9 +749,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer UseCount Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -764,9 +764,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer SkipCount Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -779,9 +779,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer LastAccessed Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -794,9 +794,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer ParentalRating Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -809,9 +809,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer IsCropped Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -824,9 +824,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer IsColourCorrected Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -841,9 +841,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Rating Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -856,9 +856,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer NonConsumable Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -871,9 +871,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Corrupt/Unplayable Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -886,9 +886,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer MetaGenre Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -901,9 +901,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Composer Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -916,9 +916,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer EffectiveRating Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -931,9 +931,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer Subtitle Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -946,9 +946,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer OriginalReleaseDate Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
         //***********************************
@@ -961,9 +961,9 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer AlbumName Object Property\n");
 
             if (FailCount != 0)
-                return TestResult.Fail;
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
     }
     #endregion

@@ -26,7 +26,7 @@ namespace MTPDevices
             Shell.Log("\nMediaPlayer AlbumArtist Object Property\n");
             // Only an exact S_OK counts as a pass. Any other value, including other success-style
             // codes, is reported as Fail.
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult MoodObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -35,7 +35,7 @@ namespace MTPDevices
             // Mood is run with the string data type, the same as AlbumArtist.
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_AUDIO_MOOD, MTP_DATATYPE.DT_STR);
             Shell.Log("\nMediaPlayer Mood Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult DRMStatusObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -44,7 +44,7 @@ namespace MTPDevices
             // DRM status is run with a 32-bit unsigned data type.
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_DRM_STATUS, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer DRMStatus Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult SubDescriptionObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -54,7 +54,7 @@ namespace MTPDevices
             // unsigned data type.
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_SUB_DESCRIPTION, MTP_DATATYPE.DT_UINT128);
             Shell.Log("\nMediaPlayer SubDescription Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
 
@@ -65,7 +65,7 @@ namespace MTPDevices
             // it, uses 32-bit.
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_TOTAL_BITRATE, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer TotalBitRate Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult BitrateTypeObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -73,7 +73,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_BITRATE_TYPE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer BitrateType Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult SampleRateObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -81,7 +81,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_SAMPLE_RATE, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer SampleRate Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult NumberOfChannelsObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -89,7 +89,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_NUMBER_OF_CHANNELS, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer NumberOfChannels Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult AudioBitDepthObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -97,7 +97,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_AUDIO_BIT_DEPTH, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer AudioBitDepth Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult ScanTypeObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -105,7 +105,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_SCANTYPE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer ScanType Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         /// <summary>
@@ -117,7 +117,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_AUDIO_WAVE_CODEC, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer MTP_DATATYPE_UINT32 Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult AudioBitRateObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -125,7 +125,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_AUDIO_BITRATE, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer AudioBitRate Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult VideoFourCCCodecObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -133,7 +133,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_VIDEO_FOURCC_CODEC, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer VideoFourCCCodec Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult VideoBitRateObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -141,7 +141,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_VIDEO_BITRATE, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer VideoBitRate Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         /// <summary>
@@ -152,7 +152,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_FRAMES_PER_THOUSAND_SECONDS, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer FramesPerThousandSeconds Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult KeyFrameDistanceObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -160,7 +160,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_KEYFRAME_DISTANCE, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer KeyFrameDistance Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult BufferSizeObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -168,7 +168,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_BUFFER_SIZE, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer BufferSize Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult EncodingQualityObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -176,7 +176,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_ENCODING_QUALITY, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer EncodingQuality Object Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
 
@@ -192,7 +192,7 @@ namespace MTPDevices
             // runners are not interchangeable.
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_BATTERY_LEVEL, MTP_DATATYPE.DT_UINT16);
             Shell.Log("\nMediaPlayer Battery Level Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -204,7 +204,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_BURST_INTERVAL, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer Burst Interval Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -213,7 +213,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_BURST_NUMBER, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer Burst Number Property\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -224,7 +224,7 @@ namespace MTPDevices
             // properties next to it.
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_CAPTURE_DELAY, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer Capture Delay Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult CompressionSettingPropertyTest(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -232,7 +232,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_COMPRESSION_SETTING, MTP_DATATYPE.DT_UINT16);
             Shell.Log("\nMediaPlayer Compression Setting Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult ContrastPropertyTest(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -240,7 +240,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_CONTRAST, MTP_DATATYPE.DT_UINT16);
             Shell.Log("\nMediaPlayer Contrast Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -252,7 +252,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_DATE_TIME, MTP_DATATYPE.DT_STR);
             Shell.Log("\nMediaPlayer DateTime Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -261,7 +261,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_EXPOSURE_PROGRAM_MODE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer ExposureProgramMode Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -270,7 +270,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_DIGITAL_ZOOM, MTP_DATATYPE.DT_UINT16);
             Shell.Log("\nMediaPlayer Digital Zoom Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -279,7 +279,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_EFFECT_MODE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer Effect Mode Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult ExposureCompensationPropertyTest(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -289,7 +289,7 @@ namespace MTPDevices
             // data type.
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_EXPOSURE_COMPENSATION, MTP_DATATYPE.DT_INT32);
             Shell.Log("\nMediaPlayer Exposure Compensation Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -298,7 +298,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_EXPOSURE_INDEX, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer Exposure Index Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -307,7 +307,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_EXPOSURE_METERING_MODE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer Exposure Metering Mode Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -316,7 +316,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_EXPOSURE_TIME, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer Exposure Time Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -325,7 +325,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_TIMELAPSE_NUMBER, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer Time lapse Number Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -334,7 +334,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_FLASH_MODE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer Flash Mode Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -343,7 +343,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_F_NUMBER, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer FNumber Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -355,7 +355,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_IMAGE_SIZE, MTP_DATATYPE.DT_STR);
             Shell.Log("\nMediaPlayer Image Size Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -364,7 +364,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_FOCUS_MODE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer Focus Mode Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -373,7 +373,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_FOCAL_LENGTH, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer Focal Length Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -382,7 +382,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_FOCUS_DISTANCE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer Focus Distance Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -391,7 +391,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_FOCUS_METERING_MODE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer Focus Metering Mode Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -400,7 +400,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_FUNCTIONAL_MODE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer Functional Mode Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -409,7 +409,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_TIMELAPSE_INTERVAL, MTP_DATATYPE.DT_UINT64);
             Shell.Log("\nMediaPlayer Time Lapse Interval Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -418,7 +418,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_STILL_CAPTURE_MODE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer Still Capture Mode Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -427,7 +427,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_SHARPNESS, MTP_DATATYPE.DT_UINT16);
             Shell.Log("\nMediaPlayer Sharpness Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -439,7 +439,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_RGB_GAIN, MTP_DATATYPE.DT_STR);
             Shell.Log("\nMediaPlayer RGB Gain Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -448,7 +448,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_WHITE_BALANCE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer White Balance Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_UPLOAD_URL, MTP_DATATYPE.DT_STR);
             Shell.Log("\nMediaPlayer Upload URL Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -469,7 +469,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_ARTIST, MTP_DATATYPE.DT_STR);
             Shell.Log("\nMediaPlayer Artist Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -478,7 +478,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_COPYRIGHT_INFO, MTP_DATATYPE.DT_STR);
             Shell.Log("\nMediaPlayer Copyright Info Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -490,7 +490,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_SYNCHRONIZATION_PARTNER, MTP_DATATYPE.DT_STR);
             Shell.Log("\nMediaPlayer Synchronization Partner Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         /// <summary>
@@ -501,7 +501,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_DEVICE_FRIENDLY_NAME, MTP_DATATYPE.DT_STR);
             Shell.Log("\nMediaPlayer Device Friendly Name Property Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         //////   Events        
@@ -515,7 +515,7 @@ namespace MTPDevices
             // for the same event code.
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 0, false, MTP_EVENTCODE.EC_MTP_STORE_FULL);
             Shell.Log("\nMediaPlayer Store Full Event Automated Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -528,7 +528,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 0, false, MTP_EVENTCODE.EC_MTP_CAPTURE_COMPLETE);
             Shell.Log("\nMediaPlayer Capture Complete Event Automated Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -541,7 +541,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 0, false, MTP_EVENTCODE.EC_MTP_DEVICE_INFO_CHANGED);
             Shell.Log("\nMediaPlayer Device Info Chaged Event Automated Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -554,7 +554,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 0, false, MTP_EVENTCODE.EC_MTP_DEVICE_PROP_CHANGED);
             Shell.Log("\nMediaPlayer Device Prop Changed Event Automated Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
         /// <summary>
@@ -566,7 +566,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 0, false, MTP_EVENTCODE.EC_MTP_OBJECT_ADDED);
             Shell.Log("\nMediaPlayer Object Added Event Automated Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -579,7 +579,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 0, false, MTP_EVENTCODE.EC_MTP_OBJECT_INFO_CHANGED);
             Shell.Log("\nMediaPlayer Object Info Changed Event Automated Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -592,7 +592,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 0, false, MTP_EVENTCODE.EC_MTP_STORAGE_INFO_CHANGED);
             Shell.Log("\nMediaPlayer Storage Info Changed Event Automated Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -608,7 +608,7 @@ namespace MTPDevices
             // run time.
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MTP_EVENTCODE.EC_MTP_DEVICE_INFO_CHANGED);
             Shell.Log("\nMediaPlayer Device Info Chaged Event Manual Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -617,7 +617,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MTP_EVENTCODE.EC_MTP_DEVICE_PROP_CHANGED);
             Shell.Log("\nMediaPlayer Device Prop Changed Event Manual Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         public CSShell.TestResult ObjectAddedEventManual(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
@@ -625,7 +625,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MTP_EVENTCODE.EC_MTP_OBJECT_ADDED);
             Shell.Log("\nMediaPlayer Object Added Event Manual Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -634,7 +634,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MTP_EVENTCODE.EC_MTP_OBJECT_INFO_CHANGED);
             Shell.Log("\nMediaPlayer Object Info Changed Event Manual Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
         }
 
@@ -647,7 +647,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MTP_EVENTCODE.EC_MTP_OBJECT_REMOVED);
             Shell.Log("\nMediaPlayer Object Removed Event Manual Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         /// <summary>
@@ -658,7 +658,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MTP_EVENTCODE.EC_MTP_STORE_ADDED);
             Shell.Log("\nMediaPlayer Store Added Event Manual Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         /// <summary>
@@ -669,7 +669,7 @@ namespace MTPDevices
             int dwRes;
             dwRes = MTPTestEvents.RunTestCase(szDevFileName, 1, m_bHCTEnable, MTP_EVENTCODE.EC_MTP_STORE_REMOVED);
             Shell.Log("\nMediaPlayer Store Removed Event Manual Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
         //////   Operations
@@ -682,7 +682,7 @@ namespace MTPDevices
             // than copy them blindly.
             dwRes = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_MTP_CLOSE_SESSION);
             Shell.Log("\nMediaPlayer Close Session Operation Test\n");
-            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Pass : CSShell.TestResult.Fail;
+            return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
 
     }

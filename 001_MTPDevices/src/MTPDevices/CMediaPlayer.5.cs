@@ -32,9 +32,9 @@ namespace MTPDevices
             // Zero is the only pass value. Any other return, negative or positive, is reported as
             // a fail, with no code or detail passed to the shell.
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Delete Object Operation Test
@@ -50,9 +50,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_DeleteObject);
             Shell.Log("\nMediaPlayer Delete Object Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Format Store Operation Test
@@ -68,9 +68,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_FormatStore);
             Shell.Log("\nMediaPlayer Format Store Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Device Info Operation Test
@@ -86,9 +86,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetDeviceInfo);
             Shell.Log("\nMediaPlayer Get Device Info Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Dev Prop Desc Operation Test
@@ -104,9 +104,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetDevicePropDesc);
             Shell.Log("\nMediaPlayer Get Dev Prop Desc Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Dev Prop Value Operation Test
@@ -122,9 +122,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetDevicePropValue);
             Shell.Log("\nMediaPlayer Get Dev Prop Value Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Num Objects Operation Test
@@ -140,9 +140,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetNumObjects);
             Shell.Log("\nMediaPlayer Get Num Objects Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Handles Operation Test
@@ -158,9 +158,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetObjectHandles);
             Shell.Log("\nMediaPlayer Get Obj Handles Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Info Operation Test
@@ -175,9 +175,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetObjectInfo);
             Shell.Log("\nMediaPlayer Get Object Info  Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Operation Test
@@ -192,9 +192,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetObject);
             Shell.Log("\nMediaPlayer Get Object  Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Partial Object Operation Test
@@ -210,9 +210,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetPartialObject);
             Shell.Log("\nMediaPlayer Get Partial Object Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Storage IDs Operation Test
@@ -228,9 +228,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetStorageIDs);
             Shell.Log("\nMediaPlayer Get Storage IDs Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Storage Info Operation Test
@@ -245,9 +245,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetStorageInfo);
             Shell.Log("\nMediaPlayer Get Storage Info Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Thumb Operation Test
@@ -263,9 +263,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetThumb);
             Shell.Log("\nMediaPlayer Get Thumb Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Initiate Capture Operation Test
@@ -281,9 +281,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_InitiateCapture);
             Shell.Log("\nMediaPlayer Initiate Capture Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Initiate Open Capture Operation Test
@@ -299,9 +299,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_InitiateOpenCapture);
             Shell.Log("\nMediaPlayer Initiate Open Capture Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Move Object Operation Test
@@ -317,9 +317,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_MoveObject);
             Shell.Log("\nMediaPlayer Move Object Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Open Session Operation Test
@@ -334,9 +334,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_OpenSession);
             Shell.Log("\nMediaPlayer Open Session Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Power Down Operation Test
@@ -352,9 +352,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_PowerDown);
             Shell.Log("\nMediaPlayer Power Down Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Reset Device Operation Test
@@ -370,9 +370,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_ResetDevice);
             Shell.Log("\nMediaPlayer Reset Device Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Reset Dev Prop Value Operation Test
@@ -388,9 +388,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_ResetDevicePropValue);
             Shell.Log("\nMediaPlayer Reset Dev Prop Value Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Self Test Operation Test
@@ -406,9 +406,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_SelfTest);
             Shell.Log("\nMediaPlayer Self Test  Operation \n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Send Object Info Operation Test
@@ -423,9 +423,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_SendObjectInfo);
             Shell.Log("\nMediaPlayer Send Object Info  Operation Test \n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Send Object Operation Test
@@ -441,9 +441,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_SendObject);
             Shell.Log("\nMediaPlayer Send Object Operation Test \n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Set Dev Prop Value Operation Test
@@ -459,9 +459,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_SetDevicePropValue);
             Shell.Log("\nMediaPlayer Set Dev Prop Value Operation Test \n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Set Object Protection Operation Test
@@ -477,9 +477,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_SetObjectProtection);
             Shell.Log("\nMediaPlayer Set Object Protection Operation Test \n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// TerminateOpenCapture Operation Test
@@ -494,9 +494,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_TerminateOpenCapture);
             Shell.Log("\nMediaPlayer Terminate Open Caputre Operation Test \n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Props Supported Operation Test
@@ -512,9 +512,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetObjectPropsSupported);
             Shell.Log("\nMediaPlayer Get Object Props Supported Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Prop Desc Operation Test
@@ -529,9 +529,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetObjectPropDesc);
             Shell.Log("\nMediaPlayer Get Object Prop Desc Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Prop Value Operation Test
@@ -546,9 +546,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetObjectPropValue);
             Shell.Log("\nMediaPlayer Get Object Prop Value Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Set Object Prop Value Operation Test
@@ -564,9 +564,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_SetObjectPropValue);
             Shell.Log("\nMediaPlayer Set Object Prop Value Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Prop List Operation Test
@@ -581,9 +581,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetObjectPropList);
             Shell.Log("\nMediaPlayer Get Object Prop List Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Set Object Prop List Operation Test
@@ -598,9 +598,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_SetObjectPropList);
             Shell.Log("\nMediaPlayer Set Object Prop List Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Send Object Prop List Operation Test
@@ -616,9 +616,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_SendObjectPropList);
             Shell.Log("\nMediaPlayer Send Object Prop List Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object References Operation Test
@@ -634,9 +634,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetObjectReferences);
             Shell.Log("\nMediaPlayer Get Object References Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Set Object References Operation Test
@@ -651,9 +651,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_SetObjectReferences);
             Shell.Log("\nMediaPlayer Set Object References Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Interdependent PropDesc Operation Test
@@ -669,9 +669,9 @@ namespace MTPDevices
             iRetVal = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.MTP_OC_GetInterdependendPropDesc);
             Shell.Log("\nMediaPlayer Get Interdependent Prop Desc Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Close Session Performance Test
@@ -691,9 +691,9 @@ namespace MTPDevices
             // As with the functional cases, only a return of zero passes. The timing figures
             // themselves are not examined here.
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Copy  Object Operation Performance Test
@@ -709,9 +709,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_CopyObject);
             Shell.Log("\nMediaPlayer Copy Object Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Delete Object Operation Performance Test
@@ -727,9 +727,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_DeleteObject);
             Shell.Log("\nMediaPlayer Delete Object Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Format Store Operation Performance Test
@@ -745,9 +745,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_FormatStore);
             Shell.Log("\nMediaPlayer Format Store Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Device Info Operation Performance Test
@@ -762,9 +762,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetDeviceInfo);
             Shell.Log("\nMediaPlayer Get Device Info Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Dev Prop Desc Operation Performance Test
@@ -779,9 +779,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetDevicePropDesc);
             Shell.Log("\nMediaPlayer Get Dev Prop Desc Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Dev Prop Value Operation Performance Test
@@ -796,9 +796,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetDevicePropValue);
             Shell.Log("\nMediaPlayer Get Dev Prop Value Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Num Objects Operation Performance Test
@@ -813,9 +813,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetNumObjects);
             Shell.Log("\nMediaPlayer Get Num Objects Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Handles Operation Performance Test
@@ -831,9 +831,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetObjectHandles);
             Shell.Log("\nMediaPlayer Get Obj Handles Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Info Operation Performance Test
@@ -848,9 +848,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetObjectInfo);
             Shell.Log("\nMediaPlayer Get Object Info Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Operation Performance Test
@@ -866,9 +866,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetObject);
             Shell.Log("\nMediaPlayer Get Object Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Partial Object Operation Performance Test
@@ -883,9 +883,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetPartialObject);
             Shell.Log("\nMediaPlayer Get Partial Object Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Storage IDs Operation Performance Test
@@ -900,9 +900,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetStorageIDs);
             Shell.Log("\nMediaPlayer Get Storage IDs Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Storage Info Operation Performance Test
@@ -917,9 +917,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetStorageInfo);
             Shell.Log("\nMediaPlayer Get Storage Info Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Thumb Operation Performance Test
@@ -934,9 +934,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetThumb);
             Shell.Log("\nMediaPlayer Get Thumb Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Initiate Capture Operation Performance Test
@@ -951,9 +951,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_InitiateCapture);
             Shell.Log("\nMediaPlayer Initiate Capture Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Initiate Open Capture Operation Performance Test
@@ -968,9 +968,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_InitiateOpenCapture);
             Shell.Log("\nMediaPlayer Initiate Open Capture Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Move Object Operation Performance Test
@@ -986,9 +986,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_MoveObject);
             Shell.Log("\nMediaPlayer Move Object Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Open Session Operation Performance Test
@@ -1003,9 +1003,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_OpenSession);
             Shell.Log("\nMediaPlayer Open Session Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Reset Device Operation Performance Test
@@ -1021,9 +1021,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_ResetDevice);
             Shell.Log("\nMediaPlayer Reset Device Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Reset Dev Prop Value Operation Performance Test
@@ -1038,9 +1038,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_ResetDevicePropValue);
             Shell.Log("\nMediaPlayer Reset Dev Prop Value Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Self Test Operation Performance Test
@@ -1056,9 +1056,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_SelfTest);
             Shell.Log("\nMediaPlayer Self Test Perf Operation \n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Send Object Info Operation Performance Test
@@ -1073,9 +1073,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_SendObjectInfo);
             Shell.Log("\nMediaPlayer Send Object Info Perf Operation Test \n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Send Object Operation Performance Test
@@ -1091,9 +1091,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_SendObject);
             Shell.Log("\nMediaPlayer Send Object Perf Operation Test \n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Set Dev Prop Value Operation Performance Test
@@ -1109,9 +1109,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_SetDevicePropValue);
             Shell.Log("\nMediaPlayer Set Dev Prop Value Perf Operation Test \n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Set Object Protection Operation Performance Test
@@ -1126,9 +1126,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_SetObjectProtection);
             Shell.Log("\nMediaPlayer Set Object Protection Perf Operation Test \n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// TerminateOpenCapture Operation Performance Test
@@ -1143,9 +1143,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_TerminateOpenCapture);
             Shell.Log("\nMediaPlayer Terminate Open Caputre Perf Operation Test \n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Props Supported Operation Performance Test
@@ -1160,9 +1160,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetObjectPropsSupported);
             Shell.Log("\nMediaPlayer Get Object Props Supported Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Prop Desc Operation Peformance  Test
@@ -1177,9 +1177,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetObjectPropDesc);
             Shell.Log("\nMediaPlayer Get Object Prop Desc Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Prop Value Operation Performance Test
@@ -1194,9 +1194,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetObjectPropValue);
             Shell.Log("\nMediaPlayer Get Object Prop Value Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Set Object Prop Value Operation Performance Test
@@ -1212,9 +1212,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_SetObjectPropValue);
             Shell.Log("\nMediaPlayer Set Object Prop Value Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Get Object Prop List Operation Performance Test
@@ -1229,9 +1229,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetObjectPropList);
             Shell.Log("\nMediaPlayer Get Object Prop List Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Set Object Prop List Operation Performance Test
@@ -1246,9 +1246,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_SetObjectPropList);
             Shell.Log("\nMediaPlayer Set Object Prop List Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
         /// <summary>
         /// Send Object Prop List Operation Performance Test
@@ -1263,9 +1263,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_SendObjectPropList);
             Shell.Log("\nMediaPlayer Send Object Prop List Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
 
         }
         /// <summary>
@@ -1281,9 +1281,9 @@ namespace MTPDevices
             iRetVal = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.MTP_OC_GetObjectReferences);
             Shell.Log("\nMediaPlayer Get Object References Perf Operation Test\n");
             if (iRetVal == 0)
-                return TestResult.Pass;
+                return TestResult.Passed;
             else
-                return TestResult.Fail;
+                return TestResult.Failed;
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using CSShell;
 using MTPUtils;
-using MTP;
 using System.CodeDom;
 using MTPTestMod;
 using MtpLib;
@@ -23,20 +22,20 @@ namespace MTPDevices
         /// </summary>
         public TestResult SendObjectNegStoreFullOperation(TestShell Shell, TestCaseInfo test)
         {
-            // RunTestCase receives the device file name and the PULLSCENARIO2 value along with the
+            // RunTestCase receives the device file name and the STOREFULL mode along with the
             // SENDOBJECT opcode, so this case is driven by that setup. m_bHCTEnable is whatever
             // the most recent Run*TestCase call stored, so that call must come first.
-            int iStatus = MTPTestOperations.RunTestCase(szDevFileName, true, PULLSCENARIO2, m_bHCTEnable, MtpLib.MTP_OPCODE.MTP_OPCODE_SENDOBJECT);
+            int iStatus = MTPTestOperations.RunTestCase(szDevFileName, true, STOREFULL, m_bHCTEnable, MtpLib.MTP_OPCODE.MTP_OPCODE_SENDOBJECT);
 
             // The log line is written after the test has run, so it appears in the log whether the
             // case passed or failed.
             Shell.Log("\nMediaPlayer Send Object Neg StoreFull Operation Test \n");
             // Only an explicit FAIL status is reported as Fail. Any other value RunTestCase
             // returns, including ones besides SUCCESS, is reported as Pass.
-            if (iStatus == (int)TESTPROCEDURERESULT.FAIL)
-                return TestResult.Fail;
+            if (iStatus == (int)TestResult.Failed)
+                return TestResult.Failed;
             else
-                return TestResult.Pass;
+                return TestResult.Passed;
         }
 
 
@@ -52,12 +51,12 @@ namespace MTPDevices
 
 
         /// <summary>
-        /// Runs one named device-property case and returns a TESTPROCEDURERESULT value as an int. A
+        /// Runs one named device-property case and returns a TestResult value as an int. A
         /// null name throws on ToUpper before any test runs.
         /// </summary>
         public int RunDevicePropertyTestCase(string szTestCase, TestShell Shell, TestCaseInfo test, bool bHCTEnable)
         {
-            int iStatus = (int)TESTPROCEDURERESULT.SUCCESS;
+            int iStatus = (int)TestResult.Passed;
 
             
             // The flag is saved to the field before the switch because the property tests read it
@@ -71,117 +70,117 @@ namespace MTPDevices
                 case "BATTERYLEVELPROPERTY":
                     // Any result other than Pass, such as Fail or a skipped or aborted value, is
                     // recorded as FAIL.
-                    if (TestResult.Pass != BatteryLevelProperty(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != BatteryLevelProperty(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "BURSTINTERVALPROPERTY":
-                    if (TestResult.Pass != BurstIntervalPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != BurstIntervalPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "BURSTNUMBERPROPERTY":
-                    if (TestResult.Pass != BurstNumberPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != BurstNumberPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "CAPTUREDELAYPROPERTYTEST":
-                    if (TestResult.Pass != CaptureDelayPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != CaptureDelayPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "COMPRESSIONSETTINGPROPERTY":
-                    if (TestResult.Pass != CompressionSettingPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != CompressionSettingPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "CONTRASTPROPERTY":
-                    if (TestResult.Pass != ContrastPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != ContrastPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 // Each key maps to a method call given here. Check this line when changing
                 // property test routing, because the key name and the method name are not the
                 // same.
                 case "DATETIMEPROPERTYTEST":
-                    if (TestResult.Pass != ContrastPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != ContrastPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "DIGITALZOOMPROPERTYTEST":
-                    if (TestResult.Pass != DigitalZoomPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != DigitalZoomPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "EFFECTMODEPROPERTYTEST":
-                    if (TestResult.Pass != EffectModePropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != EffectModePropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "EXPOSUREPROGRAMMODEPROPERTYTEST":
-                    if (TestResult.Pass != ExposureProgramModePropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != ExposureProgramModePropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "EXPOSURECOMPENSATIONPROPERTYTEST":
-                    if (TestResult.Pass != ExposureCompensationPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != ExposureCompensationPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "EXPOSUREINDEXPROPERTYTEST":
-                    if (TestResult.Pass != ExposureIndexPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != ExposureIndexPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "EXPOSUREMETERINGMODEPROPERTYTEST":
-                    if (TestResult.Pass != ExposureMeteringModePropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != ExposureMeteringModePropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "EXPOSURETIMEPROPERTYTEST":
-                    if (TestResult.Pass != ExposureTimePropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != ExposureTimePropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "FOCUSMODEPROPERTYTEST":
-                    if (TestResult.Pass != FocusModePropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != FocusModePropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "FLASHMODEPROPERTYTEST":
-                    if (TestResult.Pass != FlashModePropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != FlashModePropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "FNUMBERPROPERTYTEST":
-                    if (TestResult.Pass != FNumberPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != FNumberPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "IMAGESIZEPROPERTYTEST":
-                    if (TestResult.Pass != ImageSizePropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != ImageSizePropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 // The key is spelled exactly as the harness must send it, and the method name
                 // carries the same spelling.
                 case "TIMELAPSENUMBERPROPERTTEST":
-                    if (TestResult.Pass != TimelapseNumberPropertTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != TimelapseNumberPropertTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "FOCALLENGTHPROPERTYTEST":
-                    if (TestResult.Pass != FocalLengthPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != FocalLengthPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "FOCUSDISTANCEPROPERTYTEST":
-                    if (TestResult.Pass != FocusDistancePropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != FocusDistancePropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "FOCUSMETERINGMODEPROPERTYTEST":
-                    if (TestResult.Pass != FocusMeteringModePropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != FocusMeteringModePropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "FUNCTIONALMODEPROPERTYTEST":
-                    if (TestResult.Pass != FunctionalModePropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != FunctionalModePropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "TIMELAPSEINTERVALPROPERTYTEST":
-                    if (TestResult.Pass != TimelapseIntervalPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != TimelapseIntervalPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "STILLCAPTUREMODEPROPERTYTEST":
-                    if (TestResult.Pass != StillCaptureModePropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != StillCaptureModePropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "SHARPNESSPROPERTYTEST":
-                    if (TestResult.Pass != SharpnessPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != SharpnessPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "RGBGAINPROPERTYTEST":
-                    if (TestResult.Pass != RGBGainPropertyTest(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != RGBGainPropertyTest(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
 
                 // An unsupported property name is logged and the method still returns SUCCESS. A
@@ -201,7 +200,7 @@ namespace MTPDevices
         /// </summary>
         public int RunOperationTestCase(string szTestCase, TestShell Shell, TestCaseInfo test, bool bHCTEnable)
         {
-            int iStatus = (int)TESTPROCEDURERESULT.SUCCESS;
+            int iStatus = (int)TestResult.Passed;
 
            
             // Stored before dispatch so that helpers such as SendObjectNegStoreFullOperation pass
@@ -214,382 +213,382 @@ namespace MTPDevices
             {
 
             case "CLOSESESSIONOPERATION":
-                if (TestResult.Pass != CloseSessionOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != CloseSessionOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "COPYOBJECTOPERATION":
-                if (TestResult.Pass != CopyObjectOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != CopyObjectOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "DELETEOBJECTOPERATION":
-                if (TestResult.Pass != DeleteObjectOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != DeleteObjectOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "FORMATSTOREOPERATION":
-                if (TestResult.Pass != FormatStoreOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != FormatStoreOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETDEVICEINFOOPERATION":
-                if (TestResult.Pass != GetDeviceInfoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetDeviceInfoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETDEVPROPDESCOPERATION":
-                if (TestResult.Pass != GetDevPropDescOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetDevPropDescOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETDEVPROPVALUEOPERATION":
-                if (TestResult.Pass != GetDevPropValueOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetDevPropValueOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETNUMOBJECTSOPERATION":
-                if (TestResult.Pass != GetNumObjectsOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetNumObjectsOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTHANDLESOPERATION":
-                if (TestResult.Pass != GetObjectHandlesOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectHandlesOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTINFOOPERATION":
-                if (TestResult.Pass != GetObjectInfoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectInfoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTOPERATION":
-                if (TestResult.Pass != GetObjectOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETPARTIALOBJECTOPERATION":
-                if (TestResult.Pass != GetPartialObjectOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetPartialObjectOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETSTORAGEIDSOPERATION":
-                if (TestResult.Pass != GetStorageIDsOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetStorageIDsOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETSTORAGEINFOOPERATION":
-                if (TestResult.Pass != GetStorageInfoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetStorageInfoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETTHUMBOPERATION":
-                if (TestResult.Pass != GetThumbOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetThumbOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "INITIATECAPTUREOPERATION":
-                if (TestResult.Pass != InitiateCaptureOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != InitiateCaptureOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "INITIATEOPENCAPTUREOPERATION":
-                if (TestResult.Pass != InitiateOpenCaptureOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != InitiateOpenCaptureOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "MOVEOBJECTOPERATION":
-                if (TestResult.Pass != MoveObjectOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != MoveObjectOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "OPENSESSIONOPERATION":
-                if (TestResult.Pass != OpenSessionOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != OpenSessionOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "POWERDOWNOPERATION":
-                if (TestResult.Pass != PowerDownOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != PowerDownOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "RESETDEVICEOPERATION":
-                if (TestResult.Pass != ResetDeviceOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != ResetDeviceOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "RESETDEVPROPVALUEOPERATION":
-                if (TestResult.Pass != ResetDevPropValueOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != ResetDevPropValueOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SELFTESTOPERATION":
-                if (TestResult.Pass != SelfTestOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SelfTestOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SENDOBJECTINFOOPERATION":
-                if (TestResult.Pass != SendObjectInfoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SendObjectInfoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SENDOBJECTOPERATION":
-                if (TestResult.Pass != SendObjectOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SendObjectOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SETDEVPROPVALUEOPERATION":
-                if (TestResult.Pass != SetDevPropValueOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SetDevPropValueOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SETOBJECTPROTECTIONOPERATION":
-                if (TestResult.Pass != SetObjectProtectionOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SetObjectProtectionOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "TERMINATEOPENCAPTUREOPERATION":
-                if (TestResult.Pass != TerminateOpenCaptureOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != TerminateOpenCaptureOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTPROPSSUPPOPERATION":
-                if (TestResult.Pass != GetObjectPropsSuppOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectPropsSuppOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTPROPDESCOPERATION":
-                if (TestResult.Pass != GetObjectPropDescOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectPropDescOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTPROPVALUEOPERATION":
-                if (TestResult.Pass != GetObjectPropValueOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectPropValueOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SETOBJECTPROPVALUEOPERATION":
-                if (TestResult.Pass != SetObjectPropValueOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SetObjectPropValueOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTPROPLISTOPERATION":
-                if (TestResult.Pass != GetObjectPropListOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectPropListOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SETOBJECTPROPLISTOPERATION":
-                if (TestResult.Pass != SetObjectPropListOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SetObjectPropListOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SENDOBJECTPROPLISTOPERATION":
-                if (TestResult.Pass != SendObjectPropListOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SendObjectPropListOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTREFERENCESOPERATION":
-                if (TestResult.Pass != GetObjectReferencesOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectReferencesOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SETOBJECTREFERENCESOPERATION":
-                if (TestResult.Pass != SetObjectReferencesOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SetObjectReferencesOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             // This key has no "OPERATION" suffix, even though it dispatches to
             // GetInterdependentPropDescOperation. A name with the suffix added falls through to
             // the default branch.
             case "GETINTERDEPENDENTPROPDESC":
-                if (TestResult.Pass != GetInterdependentPropDescOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetInterdependentPropDescOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
            case "CLOSESESSIONNEGAUTOOPERATION":
-                if (TestResult.Pass != CloseSessionNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != CloseSessionNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "COPYOBJECTNEGAUTOOPERATION":
-                if (TestResult.Pass != CopyObjectNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != CopyObjectNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "DELETEOBJECTNEGAUTOOPERATION":
-                if (TestResult.Pass != DeleteObjectNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != DeleteObjectNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "FORMATSTORENEGAUTOOPERATION":
-                if (TestResult.Pass != FormatStoreNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != FormatStoreNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETDEVPROPDESCNEGAUTOOPERATION":
-                if (TestResult.Pass != GetDevPropDescNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetDevPropDescNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETDEVPROPVALUENEGAUTOOPERATION":
-                if (TestResult.Pass != GetDevPropValueNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetDevPropValueNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETNUMOBJECTSNEGAUTOOPERATION":
-                if (TestResult.Pass != GetNumObjectsNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetNumObjectsNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTHANDLESNEGAUTOOPERATION":
-                if (TestResult.Pass != GetObjectHandlesNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectHandlesNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTINFONEGAUTOOPERATION":
-                if (TestResult.Pass != GetObjectInfoNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectInfoNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTNEGAUTOOPERATION":
-                if (TestResult.Pass != GetObjectNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETPARTIALOBJECTNEGAUTOOPERATION":
-                if (TestResult.Pass != GetPartialObjectNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetPartialObjectNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETSTORAGEIDSNEGAUTOOPERATION":
-                if (TestResult.Pass != GetStorageIDsNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetStorageIDsNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETSTORAGEINFONEGAUTOOPERATION":
-                if (TestResult.Pass != GetStorageInfoNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetStorageInfoNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETTHUMBNEGAUTOOPERATION":
-                if (TestResult.Pass != GetThumbNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetThumbNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "INITIATECAPTURENEGAUTOOPERATION":
-                if (TestResult.Pass != InitiateCaptureNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != InitiateCaptureNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "INITIATEOPENCAPTURENEGAUTOOPERATION":
-                if (TestResult.Pass != InitiateOpenCaptureNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != InitiateOpenCaptureNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "MOVEOBJECTNEGAUTOOPERATION":
-                if (TestResult.Pass != MoveObjectNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != MoveObjectNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "OPENSESSIONNEGAUTOOPERATION":
-                if (TestResult.Pass != OpenSessionNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != OpenSessionNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "RESETDEVPROPVALUENEGAUTOOPERATION":
-                if (TestResult.Pass != ResetDevPropValueNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != ResetDevPropValueNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SELFTESTNEGAUTOOPERATION":
-                if (TestResult.Pass != SelfTestNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SelfTestNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SENDOBJECTINFONEGAUTOOPERATION":
-                if (TestResult.Pass != SendObjectInfoNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SendObjectInfoNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SENDOBJECTNEGAUTOOPERATION":
-                if (TestResult.Pass != SendObjectNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SendObjectNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SETDEVPROPVALUENEGAUTOOPERATION":
-                if (TestResult.Pass != SetDevPropValueNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SetDevPropValueNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SETOBJECTPROTECTIONNEGAUTOOPERATION":
-                if (TestResult.Pass != SetObjectProtectionNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SetObjectProtectionNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "TERMINATEOPENCAPTURENEGAUTOOPERATION":
-                if (TestResult.Pass != TerminateOpenCaptureNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != TerminateOpenCaptureNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             // The auto-negative key spells out "PROPSSUPPORTED", while the positive case above
             // uses "PROPSSUPP". Each one matches only its own spelling.
             case "GETOBJECTPROPSSUPPORTEDNEGAUTOOPERATION":
-                if (TestResult.Pass != GetObjectPropsSupportedNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectPropsSupportedNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTPROPVALUENEGAUTOOPERATION":
-                if (TestResult.Pass != GetObjectPropValueNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectPropValueNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SETOBJECTPROPVALUENEGAUTOOPERATION":
-                if (TestResult.Pass != SetObjectPropValueNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SetObjectPropValueNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTPROPDESCNEGAUTOOPERATION":
-                if (TestResult.Pass != GetObjectPropDescNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectPropDescNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTPROPLISTNEGAUTOOPERATION":
-                if (TestResult.Pass != GetObjectPropListNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectPropListNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SETOBJECTPROPLISTNEGAUTOOPERATION":
-                if (TestResult.Pass != SetObjectPropListNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SetObjectPropListNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SENDOBJECTPROPLISTNEGAUTOOPERATION":
-                if (TestResult.Pass != SendObjectPropListNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SendObjectPropListNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTREFERENCESNEGAUTOOPERATION":
-                if (TestResult.Pass != GetObjectReferencesNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectReferencesNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SETOBJECTREFERENCESNEGAUTOOPERATION":
-                if (TestResult.Pass != SetObjectReferencesNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SetObjectReferencesNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETINTERDEPENDENTPROPDESCNEGAUTOOPERATION":
-                if (TestResult.Pass != GetInterdependentPropDescNegAutoOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetInterdependentPropDescNegAutoOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             // The NEGMANU keys cover only a subset of the NEGAUTO operations. Any other operation
             // name with a NEGMANU suffix goes to the default branch.
             case "DELETEOBJECTNEGMANUOPERATION":
-                if (TestResult.Pass != DeleteObjectNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != DeleteObjectNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETNUMOBJECTSNEGMANUOPERATION":
-                if (TestResult.Pass != GetNumObjectsNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetNumObjectsNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTHANDLESNEGMANUOPERATION":
-                if (TestResult.Pass != GetObjectHandlesNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectHandlesNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTINFONEGMANUOPERATION":
-                if (TestResult.Pass != GetObjectInfoNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectInfoNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETOBJECTNEGMANUOPERATION":
-                if (TestResult.Pass != GetObjectNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetObjectNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETPARTIALOBJECTNEGMANUOPERATION":
-                if (TestResult.Pass != GetPartialObjectNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetPartialObjectNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETSTORAGEINFONEGMANUOPERATION":
-                if (TestResult.Pass != GetStorageInfoNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetStorageInfoNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "GETTHUMBNEGMANUOPERATION":
-                if (TestResult.Pass != GetThumbNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != GetThumbNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "INITIATECAPTURENEGMANUOPERATION":
-                if (TestResult.Pass != InitiateCaptureNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != InitiateCaptureNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "INITIATEOPENCAPTURENEGMANUOPERATION":
-                if (TestResult.Pass != InitiateOpenCaptureNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != InitiateOpenCaptureNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "MOVEOBJECTNEGMANUOPERATION":
-                if (TestResult.Pass != MoveObjectNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != MoveObjectNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SENDOBJECTINFONEGMANUOPERATION":
-                if (TestResult.Pass != SendObjectInfoNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SendObjectInfoNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SENDOBJECTNEGMANUOPERATION":
-                if (TestResult.Pass != SendObjectNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SendObjectNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SETOBJECTPROTECTIONNEGMANUOPERATION":
-                if (TestResult.Pass != SetObjectProtectionNegManuOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SetObjectProtectionNegManuOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
 
             // Store-full cases follow. Only the five keys listed here are mapped, and each one
             // calls the method with the matching name.
             case "COPYOBJECTNEGSTOREFULLOPERATION":
-                if (TestResult.Pass != CopyObjectNegStoreFullOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != CopyObjectNegStoreFullOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "INITIATECAPTURENEGSTOREFULLOPERATION":
-                if (TestResult.Pass != InitiateCaptureNegStoreFullOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != InitiateCaptureNegStoreFullOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "INITIATEOPENCAPTURENEGSTOREFULLOPERATION":
-                if (TestResult.Pass != InitiateOpenCaptureNegStoreFullOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != InitiateOpenCaptureNegStoreFullOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SENDOBJECTINFONEGSTOREFULLOPERATION":
-                if (TestResult.Pass != SendObjectInfoNegStoreFullOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SendObjectInfoNegStoreFullOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
             case "SENDOBJECTNEGSTOREFULLOPERATION":
-                if (TestResult.Pass != SendObjectNegStoreFullOperation(Shell, test))
-                    iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                if (TestResult.Passed != SendObjectNegStoreFullOperation(Shell, test))
+                    iStatus = (int)TestResult.Failed;
                 break;
 
             // Like the other dispatchers, this branch only logs and leaves iStatus at SUCCESS, so
@@ -604,7 +603,7 @@ namespace MTPDevices
         }
 
         /// <summary>
-        /// Runs one named transfer-scenario case and returns a TESTPROCEDURERESULT value as an int.
+        /// Runs one named transfer-scenario case and returns a TestResult value as an int.
         /// The name must be non-null because ToUpper is called on it. Unlike
         /// SendObjectNegStoreFullOperation, this returns a status code, not a TestResult.
         /// </summary>
@@ -612,7 +611,7 @@ namespace MTPDevices
         {
             // The status starts at SUCCESS and becomes FAIL only when a matched case returns
             // something other than Pass.
-            int iStatus = (int)TESTPROCEDURERESULT.SUCCESS;
+            int iStatus = (int)TestResult.Passed;
 
             
             // This is stored before dispatch because the scenario methods read the field rather
@@ -626,28 +625,28 @@ namespace MTPDevices
             {
 
                 case "PULLSCENARIO1":
-                    if (TestResult.Pass != PullScenario1(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != PullScenario1(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "PULLSCENARIO2":
-                    if (TestResult.Pass != PullScenario2(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != PullScenario2(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "PULLSCENARIO3":
-                    if (TestResult.Pass != PullScenario3(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != PullScenario3(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "PULLSCENARIO4":
-                    if (TestResult.Pass != PullScenario4(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != PullScenario4(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "PUSHSCENARIO1":
-                    if (TestResult.Pass != PushScenario1(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != PushScenario1(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 case "PUSHSCENARIO2":
-                    if (TestResult.Pass != PushScenario2(Shell, test))
-                        iStatus = (int)TESTPROCEDURERESULT.FAIL;
+                    if (TestResult.Passed != PushScenario2(Shell, test))
+                        iStatus = (int)TestResult.Failed;
                     break;
                 // An unknown scenario name is only logged. iStatus stays SUCCESS, so the caller
                 // sees a passing status for a case that never ran.

@@ -3,9 +3,7 @@ using System.Collections;
 
 using CSShell;
 using MTPDevices;
-using MTPLib;
 using MTPUtils;
-using MtpHelperLibrary;
 
 namespace MTPDevices
 {
@@ -13,7 +11,7 @@ namespace MTPDevices
     {
         /// <summary>
         /// This method runs one performance check chosen by name, ignoring case, and returns the
-        /// int value of TestResult.Pass or TestResult.Fail. The shell is used for logging when the
+        /// int value of TestResult.Passed or TestResult.Failed. The shell is used for logging when the
         /// name is unknown, and both the shell and the test info are passed through unchanged to
         /// the check. Only one check runs per call.
         /// </summary>
@@ -70,7 +68,7 @@ namespace MTPDevices
             // The result starts as Pass and is changed only to Fail. Any result from a check other
             // than Pass, not just Fail, is therefore reported as Fail. This method only ever
             // returns the int value of Pass or Fail.
-            int ret = (int)TestResult.Pass;
+            int ret = (int)TestResult.Passed;
             // The flag is stored on the instance before dispatch so that the check being run can
             // read it. It stays set after this method returns, even when the name is unknown and
             // no check runs. A later call that reaches a check without passing through a
@@ -90,161 +88,161 @@ namespace MTPDevices
             switch (PerfOperationsHashTable[szTestCaseCopy] == null ? -1 : (int)PerfOperationsHashTable[szTestCaseCopy])
             {
                 case 0: // CloseSessionPerfOperation
-                    if (TestResult.Pass != CloseSessionPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != CloseSessionPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 1: //CopyObjectPerfOperation
-                    if (TestResult.Pass != CopyObjectPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != CopyObjectPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 2: //DeleteObjectPerfOperation
-                    if (TestResult.Pass != DeleteObjectPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != DeleteObjectPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 3: //FormatStorePerfOperation
-                    if (TestResult.Pass != FormatStorePerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != FormatStorePerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 4: //GetDeviceInfoPerfOperation
-                    if (TestResult.Pass != GetDeviceInfoPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetDeviceInfoPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
 
                 case 5: // GetDevPropDescPerfOperation
-                    if (TestResult.Pass != GetDevPropDescPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetDevPropDescPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 6: // GetDevPropValuePerfOperation
-                    if (TestResult.Pass != GetDevPropValuePerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetDevPropValuePerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 7: // GetNumObjectsPerfOperation
-                    if (TestResult.Pass != GetNumObjectsPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetNumObjectsPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 8: // GetObjectHandlesPerfOperation
-                    if (TestResult.Pass != GetObjectHandlesPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetObjectHandlesPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 9: // GetObjectInfoPerfOperation
-                    if (TestResult.Pass != GetObjectInfoPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetObjectInfoPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
 
                 case 10: // GetObjectPerfOperation
-                    if (TestResult.Pass != GetObjectPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetObjectPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 11: // GetPartialObjectPerfOperation
-                    if (TestResult.Pass != GetPartialObjectPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetPartialObjectPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 12: // GetStorageIDsPerfOperation
-                    if (TestResult.Pass != GetStorageIDsPerfOperation(Shell, test))
+                    if (TestResult.Passed != GetStorageIDsPerfOperation(Shell, test))
                     {
-                        ret = (int)TestResult.Fail;
+                        ret = (int)TestResult.Failed;
                     }
                     break;
                 case 13: // GetStorageInfoPerfOperation
-                    if (TestResult.Pass != GetStorageInfoPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetStorageInfoPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 14: // GetThumbPerfOperation
-                    if (TestResult.Pass != GetThumbPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetThumbPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
 
                 case 15: // InitiateCapturePerfOperation
-                    if (TestResult.Pass != InitiateCapturePerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != InitiateCapturePerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 16: // InitiateOpenCapturePerfOperation
-                    if (TestResult.Pass != InitiateOpenCapturePerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != InitiateOpenCapturePerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 17: // MoveObjectPerfOperation
-                    if (TestResult.Pass != MoveObjectPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != MoveObjectPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 18: // OpenSessionPerfOperation
-                    if (TestResult.Pass != OpenSessionPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != OpenSessionPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 19: // ResetDevicePerfOperation
-                    if (TestResult.Pass != ResetDevicePerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ResetDevicePerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
 
                 case 20: // ResetDevPropValuePerfOperation
-                    if (TestResult.Pass != ResetDevPropValuePerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ResetDevPropValuePerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 21: // SelfTestPerfOperation
-                    if (TestResult.Pass != SelfTestPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SelfTestPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 22: // SendObjectInfoPerfOperation
-                    if (TestResult.Pass != SendObjectInfoPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SendObjectInfoPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 23: // SendObjectPerfOperation
-                    if (TestResult.Pass != SendObjectPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SendObjectPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 24: // SetDevPropValuePerfOperation
-                    if (TestResult.Pass != SetDevPropValuePerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SetDevPropValuePerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
 
                 case 25: // SetObjectProtectionPerfOperation
-                    if (TestResult.Pass != SetObjectProtectionPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SetObjectProtectionPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 26: // TerminateOpenCapturePerfOperation
-                    if (TestResult.Pass != TerminateOpenCapturePerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != TerminateOpenCapturePerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 27: // GetObjectPropsSuppPerfOperation
-                    if (TestResult.Pass != GetObjectPropsSuppPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetObjectPropsSuppPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 28: // GetObjectPropDescPerfOperation
-                    if (TestResult.Pass != GetObjectPropDescPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetObjectPropDescPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 29: // GetObjectPropValuePerfOperation
-                    if (TestResult.Pass != GetObjectPropValuePerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetObjectPropValuePerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
 
                 case 30: // SetObjectPropValuePerfOperation
-                    if (TestResult.Pass != SetObjectPropValuePerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SetObjectPropValuePerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 31: // GetObjectPropListPerfOperation
-                    if (TestResult.Pass != GetObjectPropListPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetObjectPropListPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 32: // SetObjectPropListPerfOperation
-                    if (TestResult.Pass != SetObjectPropListPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SetObjectPropListPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 33: // SendObjectPropListPerfOperation
-                    if (TestResult.Pass != SendObjectPropListPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SendObjectPropListPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 34: // GetObjectReferencesPerfOperation
-                    if (TestResult.Pass != GetObjectReferencesPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetObjectReferencesPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
 
                 case 35: // SetObjectReferencesPerfOperation
-                    if (TestResult.Pass != SetObjectReferencesPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SetObjectReferencesPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 36: // GetInterdependentPropDescPerfOperation
-                    if (TestResult.Pass != GetInterdependentPropDescPerfOperation(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GetInterdependentPropDescPerfOperation(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 // Only names absent from the table reach this branch. A name that is present but
                 // has no matching case label would also end up here and fail.
@@ -253,7 +251,7 @@ namespace MTPDevices
                     // exactly what the caller asked for. An unknown name always counts as a
                     // failure rather than a skipped test.
                     Shell.Log(string.Format("{0} is not supported by MediaPlayer\n", szTestCase));
-                    ret = (int)TestResult.Fail;
+                    ret = (int)TestResult.Failed;
                     break;
             }
             return ret;
@@ -292,7 +290,7 @@ namespace MTPDevices
             TestCases.Add("STOREREMOVEDEVENTMANUAL", 13);
             // The result starts as Pass and is changed only to Fail. Any non-Pass result from a
             // check is collapsed to Fail.
-            int ret = (int)TestResult.Pass;
+            int ret = (int)TestResult.Passed;
             // The flag is stored before dispatch for the same reason as in the performance
             // dispatcher. It persists on the instance after return, including when the name is
             // unsupported.
@@ -306,60 +304,60 @@ namespace MTPDevices
             switch (TestCases[szTestCaseCopy] == null ? -1 : (int)TestCases[szTestCaseCopy])
             {
                 case 0:
-                    if (TestResult.Pass != StoreFullEventAuto(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != StoreFullEventAuto(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 1:
-                    if (TestResult.Pass != CaptureCompleteEventAuto(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != CaptureCompleteEventAuto(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 2:
-                    if (TestResult.Pass != DeviceInfoChagedEventAuto(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != DeviceInfoChagedEventAuto(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 3:
-                    if (TestResult.Pass != DevicePropChangedEventAuto(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != DevicePropChangedEventAuto(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 4:
-                    if (TestResult.Pass != ObjectAddedEventAuto(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ObjectAddedEventAuto(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 5:
-                    if (TestResult.Pass != ObjectInfoChangedEventAuto(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ObjectInfoChangedEventAuto(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 6:
-                    if (TestResult.Pass != StorageInfoChangedEventAuto(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != StorageInfoChangedEventAuto(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 7:
-                    if (TestResult.Pass != DeviceInfoChagedEventManual(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != DeviceInfoChagedEventManual(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 8:
-                    if (TestResult.Pass != DevicePropChangedEventManual(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != DevicePropChangedEventManual(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 9:
-                    if (TestResult.Pass != ObjectAddedEventManual(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ObjectAddedEventManual(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 10:
-                    if (TestResult.Pass != ObjectInfoChangedEventManual(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ObjectInfoChangedEventManual(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 11:
-                    if (TestResult.Pass != ObjectRemovedEventManual(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ObjectRemovedEventManual(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 12:
-                    if (TestResult.Pass != StoreAddedEventManual(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != StoreAddedEventManual(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 13:
-                    if (TestResult.Pass != StoreRemovedEventManual(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != StoreRemovedEventManual(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
 
                 // This branch is reached by names absent from the table and by any table number
@@ -368,7 +366,7 @@ namespace MTPDevices
                     // The original spelling of the name is logged. A name that is not in the table
                     // always fails rather than being skipped.
                     Shell.Log(string.Format("{0} is not supported by MediaPlayer\n", szTestCase));
-                    ret = (int)TestResult.Fail;
+                    ret = (int)TestResult.Failed;
                     break;
             }
             return ret;
@@ -464,7 +462,7 @@ namespace MTPDevices
 
             // The result starts as Pass and is changed only to Fail. Any non-Pass result from the
             // check is reported as Fail.
-            int ret = (int)TestResult.Pass;
+            int ret = (int)TestResult.Passed;
             // The flag is stored before dispatch so the property check can read it. It remains on
             // the instance after this call, whatever the outcome.
             m_bHCTEnable = bHCTEnable; 
@@ -476,298 +474,298 @@ namespace MTPDevices
             switch (TestCases[szTestCaseCopy] == null ? -1 : (int)TestCases[szTestCaseCopy])
             {
                 case 0:
-                    if (TestResult.Pass != StorageIDObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != StorageIDObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 1:
-                    if (TestResult.Pass != ObjectFormatObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ObjectFormatObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 2:
-                    if (TestResult.Pass != ProtectionStatusObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ProtectionStatusObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 3:
-                    if (TestResult.Pass != ObjectSizeObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ObjectSizeObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 4:
-                    if (TestResult.Pass != AssociationTypeObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != AssociationTypeObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 5:
-                    if (TestResult.Pass != AssociationDescObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != AssociationDescObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 6:
-                    if (TestResult.Pass != ObjectFileNameObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ObjectFileNameObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 7:
-                    if (TestResult.Pass != DateCreatedObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != DateCreatedObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 8:
-                    if (TestResult.Pass != DateModifiedObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != DateModifiedObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 9:
-                    if (TestResult.Pass != KeywordsObjProperty(Shell, test))
+                    if (TestResult.Passed != KeywordsObjProperty(Shell, test))
                     {
-                        ret = (int)TestResult.Fail;
+                        ret = (int)TestResult.Failed;
                     }
                     break;
                 case 10:
-                    if (TestResult.Pass != ParentObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ParentObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 11:
-                    if (TestResult.Pass != PersisUniObjIdObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != PersisUniObjIdObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 12:
-                    if (TestResult.Pass != SyncIDObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SyncIDObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 13:
-                    if (TestResult.Pass != PropertyBagObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != PropertyBagObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 14:
-                    if (TestResult.Pass != NameObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != NameObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 15:
-                    if (TestResult.Pass != CreatedByObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != CreatedByObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 16:
-                    if (TestResult.Pass != ArtistObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ArtistObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 17:
-                    if (TestResult.Pass != DateAuthoredObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != DateAuthoredObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 18:
-                    if (TestResult.Pass != DescriptionObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != DescriptionObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 19:
-                    if (TestResult.Pass != URLReferenceObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != URLReferenceObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 20:
-                    if (TestResult.Pass != LanguageLocaleObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != LanguageLocaleObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 21:
-                    if (TestResult.Pass != CopyrightInformationObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != CopyrightInformationObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 22:
-                    if (TestResult.Pass != SourceObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SourceObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 23:
-                    if (TestResult.Pass != OriginLocationObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != OriginLocationObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 24:
-                    if (TestResult.Pass != DateAddedObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != DateAddedObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 25:
-                    if (TestResult.Pass != RepSampleFormatObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != RepSampleFormatObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 26:
-                    if (TestResult.Pass != RepSampleSizeObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != RepSampleSizeObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 27:
-                    if (TestResult.Pass != RepSampleHeightObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != RepSampleHeightObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 28:
-                    if (TestResult.Pass != RepSampleWidthObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != RepSampleWidthObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 29:
-                    if (TestResult.Pass != RepSampleDurationObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != RepSampleDurationObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 30:
-                    if (TestResult.Pass != RepSampleDataObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != RepSampleDataObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 31:
-                    if (TestResult.Pass != WidthObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != WidthObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 32:
-                    if (TestResult.Pass != HeightObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != HeightObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 33:
-                    if (TestResult.Pass != DurationObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != DurationObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 34:
-                    if (TestResult.Pass != TrackObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != TrackObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 35:
-                    if (TestResult.Pass != GenreObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != GenreObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 36:
-                    if (TestResult.Pass != CreditsObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != CreditsObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 37:
-                    if (TestResult.Pass != LyricsObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != LyricsObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 38:
-                    if (TestResult.Pass != SubscriptionConIDObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SubscriptionConIDObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 39:
-                    if (TestResult.Pass != ProducedByObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ProducedByObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 40:
-                    if (TestResult.Pass != UseCountObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != UseCountObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 41:
-                    if (TestResult.Pass != SkipCountObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SkipCountObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 42:
-                    if (TestResult.Pass != LastAccessedObjProperty(Shell,test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != LastAccessedObjProperty(Shell,test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 43:
-                    if (TestResult.Pass != ParentalRatingObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ParentalRatingObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 44:
-                    if (TestResult.Pass != IsCroppedObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != IsCroppedObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 45:
-                    if (TestResult.Pass != IsColourCorrObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != IsColourCorrObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 46:
-                    if (TestResult.Pass != UserRatingObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != UserRatingObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 47:
-                    if (TestResult.Pass != NonConsumableObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != NonConsumableObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 48:
-                    if (TestResult.Pass != Corrupt_UnplayableObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != Corrupt_UnplayableObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 49:
-                    if (TestResult.Pass != MetaGenreObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != MetaGenreObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 50:
-                    if (TestResult.Pass != ComposerObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ComposerObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 51:
-                    if (TestResult.Pass != EffectiveRatingObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != EffectiveRatingObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 52:
-                    if (TestResult.Pass != SubtitleObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SubtitleObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 53:
-                    if (TestResult.Pass != OriginalReleaseDateObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != OriginalReleaseDateObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 54:
-                    if (TestResult.Pass != AlbumNameObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != AlbumNameObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 55:
-                    if (TestResult.Pass != AlbumArtistObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != AlbumArtistObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 56:
-                    if (TestResult.Pass != MoodObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != MoodObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 57:
-                    if (TestResult.Pass != DRMStatusObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != DRMStatusObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 58:
-                    if (TestResult.Pass != SubDescriptionObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SubDescriptionObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 59:
-                    if (TestResult.Pass != TotalBitRateObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != TotalBitRateObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 60:
-                    if (TestResult.Pass != BitrateTypeObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != BitrateTypeObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 61:
-                    if (TestResult.Pass != SampleRateObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != SampleRateObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 62:
-                    if (TestResult.Pass != NumberOfChannelsObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != NumberOfChannelsObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 63:
-                    if (TestResult.Pass != AudioBitDepthObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != AudioBitDepthObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 64:
-                    if (TestResult.Pass != ScanTypeObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != ScanTypeObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 65:
-                    if (TestResult.Pass != AudioWAVECodecObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != AudioWAVECodecObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 66:
-                    if (TestResult.Pass != AudioBitRateObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != AudioBitRateObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 67:
-                    if (TestResult.Pass != VideoFourCCCodecObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != VideoFourCCCodecObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 68:
-                    if (TestResult.Pass != VideoBitRateObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != VideoBitRateObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 69:
-                    if (TestResult.Pass != FramesPerThousandSecondsObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != FramesPerThousandSecondsObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 70:
-                    if (TestResult.Pass != KeyFrameDistanceObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != KeyFrameDistanceObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 71:
-                    if (TestResult.Pass != BufferSizeObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != BufferSizeObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
                 case 72:
-                    if (TestResult.Pass != EncodingQualityObjProperty(Shell, test))
-                        ret = (int)TestResult.Fail;
+                    if (TestResult.Passed != EncodingQualityObjProperty(Shell, test))
+                        ret = (int)TestResult.Failed;
                     break;
 
                 // This branch is reached by unknown names and by any table number that has no case
@@ -776,7 +774,7 @@ namespace MTPDevices
                     // The caller's original name is logged, and an unsupported property test is
                     // treated as a failure.
                     Shell.Log(string.Format("{0} is not supported by MediaPlayer\n", szTestCase));
-                    ret = (int)TestResult.Fail;
+                    ret = (int)TestResult.Failed;
                     break;
             }
             return ret;

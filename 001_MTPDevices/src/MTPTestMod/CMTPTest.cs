@@ -21,6 +21,7 @@ namespace MTPTestMod
         private short				shDeviceCount		= 0;
         private short shCameraCount;
         private short shMedPlayerCount;
+        private short shCellphoneCount;
 
         private const int			DEVICEENUM			= 2;
 
@@ -31,6 +32,7 @@ namespace MTPTestMod
         MTPUtils.CDeviceEnum            deviceEnum = new MTPUtils.CDeviceEnum();
         MTPDevices.CCamera[]			cameraTestSuite;
         MTPDevices.CMediaPlayer[]       mediaTestSuite;
+        MTPDevices.CCellphone[]         cellphoneTestSuite;
         MTPUtils.MTPDEVICEDATA          mtpDeviceData = new MTPUtils.MTPDEVICEDATA();
 
         System.Collections.Specialized.NameValueCollection CmdOptions;
@@ -70,6 +72,11 @@ namespace MTPTestMod
                 cameraTestSuite = new MTPDevices.CCamera[shCameraCount];
             if (shMedPlayerCount > 0)
                 mediaTestSuite = new MTPDevices.CMediaPlayer[shMedPlayerCount];
+            // GetDevice counts and indexes no phones, so they are counted here among the devices
+            // that are neither cameras nor media players.
+            shCellphoneCount = 0;
+            if (shDeviceCount > shCameraCount + shMedPlayerCount)
+                cellphoneTestSuite = new MTPDevices.CCellphone[shDeviceCount - shCameraCount - shMedPlayerCount];
             System.Collections.IEnumerator enumr = llDeviceEnum.GetEnumerator();
 
             if (0 < llDeviceEnum.Count)
@@ -78,8 +85,8 @@ namespace MTPTestMod
                 while (enumr.MoveNext ())
                 {
                     mtpDeviceData = (MTPUtils.MTPDEVICEDATA) enumr.Current;
-                    // Type 2 is a camera and type 3 is a media player. Other types get no suite
-                    // and are skipped.
+                    // Type 2 is a camera, type 3 a media player and type 4 a phone. Other types get
+                    // no suite and are skipped.
                     switch(mtpDeviceData.lDeviceType)
                     {
     	              case 2:
@@ -93,7 +100,15 @@ namespace MTPTestMod
                           mediaTestSuite[mtpDeviceData.shIndex] = new MTPDevices.CMediaPlayer (Shell);
                           mediaTestSuite[mtpDeviceData.shIndex].InitializeMediaPlayer (mtpDeviceData.szFriendlyName);
                           mediaTestSuite[mtpDeviceData.shIndex].szDevFileName = mtpDeviceData.szFileName;
-                          base.Add(cameraTestSuite[mtpDeviceData.shIndex].TCICameraSuite);
+                          mediaTestSuite[mtpDeviceData.shIndex].m_szDeviceFriendlyName = mtpDeviceData.szFriendlyName;
+                          base.Add(mediaTestSuite[mtpDeviceData.shIndex].TCIMediaPlayerSuite);
+                          break;
+                      case 4:
+                          cellphoneTestSuite[shCellphoneCount] = new MTPDevices.CCellphone (Shell);
+                          cellphoneTestSuite[shCellphoneCount].InitializeCellphone (mtpDeviceData.szFriendlyName);
+                          cellphoneTestSuite[shCellphoneCount].szDevFileName = mtpDeviceData.szFileName;
+                          cellphoneTestSuite[shCellphoneCount].m_szDeviceFriendlyName = mtpDeviceData.szFriendlyName;
+                          base.Add(cellphoneTestSuite[shCellphoneCount++].TCICellphoneSuite);
                           break;
 
                     }
@@ -135,8 +150,8 @@ namespace MTPTestMod
 		    // The counts and the device list are filled before any suite is built. AddDevice needs
 		    // both the counts and the list.
 		    oTest.deviceEnum.GetDevice(oTest.llDeviceEnum,
-                                        ref oTest.shCameraCount,
-                                        ref oTest.shMedPlayerCount,
+                                        out oTest.shCameraCount,
+                                        out oTest.shMedPlayerCount,
                                         ref oTest.shDeviceCount);
 		    // Without arguments, the shell window opens even when no device is found, so tests can
 		    // still be picked by hand.
@@ -234,6 +249,8 @@ namespace MTPTestMod
                 cameraTestSuite = new MTPDevices.CCamera[1];
             if (shMedPlayerCount > 0)
                 mediaTestSuite = new MTPDevices.CMediaPlayer[1];
+            if (shDeviceCount > shCameraCount + shMedPlayerCount)
+                cellphoneTestSuite = new MTPDevices.CCellphone[1];
             try
             {       
                 // Current throws InvalidOperationException when the enumerator has run past the
@@ -246,7 +263,7 @@ namespace MTPTestMod
                 return lRetVal;
             }
             // m_lDeviceType decides which suite ReadAndExecuteTests calls: 2 for a camera, 3 for a
-            // media player. Any other type returns FAIL below before a suite is built.
+            // media player, 4 for a phone. Any other type returns FAIL below before a suite is built.
             m_lDeviceType = mtpDeviceData.lDeviceType;
             switch(mtpDeviceData.lDeviceType)
             {
@@ -260,6 +277,13 @@ namespace MTPTestMod
                     mediaTestSuite[0] = new MTPDevices.CMediaPlayer (Shell);
                     mediaTestSuite[0].InitializeMediaPlayer (mtpDeviceData.szFriendlyName);
                     mediaTestSuite[0].szDevFileName = mtpDeviceData.szFileName;
+                    mediaTestSuite[0].m_szDeviceFriendlyName = mtpDeviceData.szFriendlyName;
+                    break;
+                case 4:
+                    cellphoneTestSuite[0] = new MTPDevices.CCellphone (Shell);
+                    cellphoneTestSuite[0].InitializeCellphone (mtpDeviceData.szFriendlyName);
+                    cellphoneTestSuite[0].szDevFileName = mtpDeviceData.szFileName;
+                    cellphoneTestSuite[0].m_szDeviceFriendlyName = mtpDeviceData.szFriendlyName;
                     break;
                 default:
                     return lRetVal;
@@ -493,7 +517,7 @@ namespace MTPTestMod
             //Function to read through the entire Test case format and executing test cases
             //********************************************************************************
             int i;
-            Boolean blnExecResult = false;           
+            int blnExecResult = 0;           
             String szTemString;
             
             // When the count is larger than the entries actually present, Read eventually returns
@@ -509,7 +533,7 @@ namespace MTPTestMod
                         if(XMLTestCaseReader.HasValue )
                         {// Capture the TestCase-Name/Value to a variable to indicate TC in the log
                             szTemString = XMLTestCaseReader.Value.ToString();
-                            // When the device type is neither 2 nor 3, the node is still consumed
+                            // When the device type is not 2, 3 or 4, the node is still consumed
                             // but no test runs.
                             switch(m_lDeviceType)
                             {
@@ -584,6 +608,41 @@ namespace MTPTestMod
 
                                       case "OPERATIONS":
                                           blnExecResult = mediaTestSuite[0].RunOperationTestCase(szTemString, Shell,
+                                              TCIDeviceSuite,
+                                              m_bHCTEnable);
+                                          break;
+                                  }
+                                  break;
+                              case 4:
+                                  switch (szTestType.ToUpper())
+                                  {
+                                      case "DEVICEPROPERTIES":
+                                          blnExecResult = cellphoneTestSuite[0].RunDevicePropertyTestCase(szTemString, Shell,
+                                              TCIDeviceSuite,
+                                              m_bHCTEnable);
+                                          break;
+                                      case "OBJECTPROPERTIES":
+                                          blnExecResult = cellphoneTestSuite[0].RunObjectPropertyTestCase(szTemString, Shell,
+                                              TCIDeviceSuite,
+                                              m_bHCTEnable);
+                                          break;
+                                      case "EVENTS":
+                                          blnExecResult = cellphoneTestSuite[0].RunEventTestCase(szTemString, Shell,
+                                              TCIDeviceSuite,
+                                              m_bHCTEnable);
+                                          break;
+                                      case "PERFORMANCES":
+                                          blnExecResult = cellphoneTestSuite[0].RunPerformenceTestCase(szTemString, Shell,
+                                              TCIDeviceSuite,
+                                              m_bHCTEnable);
+                                          break;
+                                      case "SCENARIOS":
+                                          blnExecResult = cellphoneTestSuite[0].RunScenarioTestCase(szTemString, Shell,
+                                              TCIDeviceSuite,
+                                              m_bHCTEnable);
+                                          break;
+                                      case "OPERATIONS":
+                                          blnExecResult = cellphoneTestSuite[0].RunOperationTestCase(szTemString, Shell,
                                               TCIDeviceSuite,
                                               m_bHCTEnable);
                                           break;

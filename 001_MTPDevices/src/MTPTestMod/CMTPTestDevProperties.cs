@@ -123,7 +123,7 @@ namespace MTPTestMod
                 int nCounter = 0;
                                 
                 // Get the devprop data type
-                Result = GetDataType(DevPropertyCode,ref DataType);              
+                Result = GetDataType(DevPropertyCode,out DataType);              
                 // A failed data type, default value or supported values query falls through with
                 // nTestResult still FAIL, and the session and device are still closed below.
                 if (Result != MTP_RESPONSECODE.MTP_RESPONSE_OK)
@@ -132,7 +132,7 @@ namespace MTPTestMod
                 else
                 {
                     // Get the default value
-                   Result =  GetDefaultValue(DevPropertyCode, ref DefaultValue);
+                   Result =  GetDefaultValue(DevPropertyCode, out DefaultValue);
                     if (Result != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                     {
                     }
@@ -145,7 +145,7 @@ namespace MTPTestMod
                         Shell.Log(m_uShellLogLevel, "\n" + szLogstring);
 
                         // Get Supported values for this DevProperty
-                        Result = GetDeviceSupportedPropValues(DevPropertyCode, uMaxEvents, ref SupportedValues);
+                        Result = GetDeviceSupportedPropValues(DevPropertyCode, uMaxEvents, out SupportedValues);
                         if (Result != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                         {                     
                         }
@@ -180,7 +180,7 @@ namespace MTPTestMod
                             }
 
                             // Get the current value 
-                            Result = GetDevicePropValue(DevPropertyCode, DataType, ref Value);
+                            Result = GetDevicePropValue(DevPropertyCode, DataType, out Value);
                             if (Result != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                             {
                                 szLogstring = "GET Operation for the DevProperty " + DevPropertyCode.ToString() + " failed.";
@@ -239,7 +239,7 @@ namespace MTPTestMod
                                                 EndMTP();
                                                 return nTestResult;
                                             }
-                                            Result = GetCurrentValue(DevPropertyCode, ref CurrentValue);
+                                            Result = GetCurrentValue(DevPropertyCode, out CurrentValue);
                                             if (Result == MTP_RESPONSECODE.MTP_RESPONSE_OK)
                                             {
                                                 // Equals on boxed values is true only when the type
@@ -282,7 +282,7 @@ namespace MTPTestMod
                                         // The invalid value is picked from outside SupportedValues
                                         // and written into CurrentValue. If none can be produced
                                         // the test fails, and the original value is not restored.
-                                        if (GetAnInvalidPropertyValue(SupportedValues, ref CurrentValue) == false)
+                                        if (GetAnInvalidPropertyValue(SupportedValues, out CurrentValue) == false)
                                         {
                                             szLogstring = "Unable to generate an invalid value for DevProperty "
                                                           + DevPropertyCode.ToString();
@@ -326,7 +326,7 @@ namespace MTPTestMod
                                             EndMTP();
                                             return nTestResult;
                                         }
-                                        Result = GetCurrentValue(DevPropertyCode, ref CurrentValue);
+                                        Result = GetCurrentValue(DevPropertyCode, out CurrentValue);
                                         if (Result == MTP_RESPONSECODE.MTP_RESPONSE_OK)
                                         {
                                             if (CurrentValue.Equals(DefaultValue))

@@ -340,7 +340,7 @@ EXIT:
             uint[] StorageIdArr = null;
             MTP_FORMATCODE[] SupportedObjFormats = null;
             
-            m_ResponseCode = GetStorageIDs(ref StorageIdArr);
+            m_ResponseCode = GetStorageIDs(out StorageIdArr);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto CAPTURECOMPLETEAUTOMATEDTESTEXIT;
@@ -350,7 +350,7 @@ EXIT:
                 Shell.Log(m_uShellLogLevel, "\nThere are no stores available on this device.Test is abandoned.");
                 goto CAPTURECOMPLETEAUTOMATEDTESTEXIT;
             }
-            m_ResponseCode  = EnumerateObjectFormats(ref SupportedObjFormats);
+            m_ResponseCode  = EnumerateObjectFormats(out SupportedObjFormats);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto CAPTURECOMPLETEAUTOMATEDTESTEXIT;
@@ -364,7 +364,7 @@ EXIT:
             ResetDevicePropValue(MTP_DEVICEPROPCODE.IMAGESIZE); // Reset Image Size to optimum for image store only
             // OPERATIONNOTSUPPORTED here means there is no space and nothing can be deleted. The
             // test stops with m_nRet unchanged.
-            m_ResponseCode = MakeRoomForCapturingImages(StorageIdArr[0],5,ref FreeSpaceOfStore);
+            m_ResponseCode = MakeRoomForCapturingImages(StorageIdArr[0],5,out FreeSpaceOfStore);
             if (MTP_RESPONSECODE.OPERATIONNOTSUPPORTED == m_ResponseCode)
             {
                 Shell.Log(m_uShellLogLevel, "\nThere is no space in the store. No deletion operations are supported. So Test is abandoned.");
@@ -413,7 +413,7 @@ EXIT:
             // From here on m_nRet holds the test's own verdict, so every early exit below reports
             // FAIL.
             m_nRet = FAIL;
-            m_ResponseCode = GetLastTransactionId(ref uTransactionId1);
+            m_ResponseCode = GetLastTransactionId(out uTransactionId1);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 Shell.Log(m_uShellLogLevel, "\nGetLastTransactionId failed with error " + m_ResponseCode);
@@ -444,20 +444,20 @@ EXIT:
             m_ResponseCode = MTP_RESPONSECODE.UNDEFINED;
 
             Shell.Log(m_uShellLogLevel, "\nProperty " + m_TestProperty + " is Used for testing.");
-            m_ResponseCode = GetDataType(m_TestProperty,ref Dtype);
+            m_ResponseCode = GetDataType(m_TestProperty,out Dtype);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto DEVICEINFOCHANGEDAUTOMATEDTESTEXIT;
             }
 
-            m_ResponseCode = GetCurrentValue(m_TestProperty, ref CurrentPropValue);
+            m_ResponseCode = GetCurrentValue(m_TestProperty, out CurrentPropValue);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto DEVICEINFOCHANGEDAUTOMATEDTESTEXIT;
             }
 
             object[] arrOfSupPropVal = null;
-            m_ResponseCode = GetDeviceSupportedPropValues(m_TestProperty, ref arrOfSupPropVal);
+            m_ResponseCode = GetDeviceSupportedPropValues(m_TestProperty, out arrOfSupPropVal);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto DEVICEINFOCHANGEDAUTOMATEDTESTEXIT;
@@ -542,7 +542,7 @@ EXIT:
             m_TestProperty = MTP_DEVICEPROPCODE.UNDEFINED;
             // A device with no settable property cannot raise this event on request. This is
             // counted as not tested and reported as PASS.
-            if (false == GetAPropertyWithSetAttrib(ref m_TestProperty))
+            if (false == GetAPropertyWithSetAttrib(out m_TestProperty))
             {
                 Shell.Log(m_uShellLogLevel, "\nNo property with SET Attribute is supported by this device. Test is abandoned.");
                 m_nRet = PASS;
@@ -550,20 +550,20 @@ EXIT:
             }
             Shell.Log(m_uShellLogLevel, "\nProperty " + m_TestProperty + " is Used for testing.");
 
-            m_ResponseCode = GetDataType(m_TestProperty, ref Dtype);
+            m_ResponseCode = GetDataType(m_TestProperty, out Dtype);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto DEVICEPROPERTYCHANGEDATUTOMATEDTEST;
             }
 
-            m_ResponseCode = GetCurrentValue(m_TestProperty, ref OldPropValue);
+            m_ResponseCode = GetCurrentValue(m_TestProperty, out OldPropValue);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto DEVICEPROPERTYCHANGEDATUTOMATEDTEST;
             }
 
             object[] arrOfSupPropVal = null;
-            m_ResponseCode = GetDeviceSupportedPropValues(m_TestProperty, ref arrOfSupPropVal);
+            m_ResponseCode = GetDeviceSupportedPropValues(m_TestProperty, out arrOfSupPropVal);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto DEVICEPROPERTYCHANGEDATUTOMATEDTEST;
@@ -630,7 +630,7 @@ EXIT:
             uint[] StorageIdArr = null;
             MTP_FORMATCODE[] SupportedObjFormats = null;
 
-            m_ResponseCode = GetStorageIDs(ref StorageIdArr);
+            m_ResponseCode = GetStorageIDs(out StorageIdArr);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto OBJECTADDEDAUTOMATEDTESTEXIT;
@@ -640,7 +640,7 @@ EXIT:
                 Shell.Log(m_uShellLogLevel, "\nThere are no stores available on this device.Test is abandoned.");
                 goto OBJECTADDEDAUTOMATEDTESTEXIT;
             }
-            m_ResponseCode = EnumerateObjectFormats(ref SupportedObjFormats);
+            m_ResponseCode = EnumerateObjectFormats(out SupportedObjFormats);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto OBJECTADDEDAUTOMATEDTESTEXIT;
@@ -653,7 +653,7 @@ EXIT:
 
             ulong FreeSpaceOfStore = 0;
             ResetDevicePropValue(MTP_DEVICEPROPCODE.IMAGESIZE); // Reset Image Size to optimum for image store only
-            m_ResponseCode = MakeRoomForCapturingImages(StorageIdArr[0], 5, ref FreeSpaceOfStore);
+            m_ResponseCode = MakeRoomForCapturingImages(StorageIdArr[0], 5, out FreeSpaceOfStore);
             if (MTP_RESPONSECODE.OPERATIONNOTSUPPORTED == m_ResponseCode)
             {
                 Shell.Log(m_uShellLogLevel, "\nThere is no space in the store. No deletion operations are supported. So Test is abandoned.");
@@ -688,7 +688,7 @@ EXIT:
             }
             m_nRet = FAIL;
             uint NumberOfBytes = 0;
-            m_ResponseCode = GetObject(m_AddedObjectHandle, ref NumberOfBytes);
+            m_ResponseCode = GetObject(m_AddedObjectHandle, out NumberOfBytes);
             // A successful GetObject that returns 0 bytes also fails, because an empty object is
             // not accepted as the added one.
             if (MTP_RESPONSECODE.OK != m_ResponseCode || 0 == NumberOfBytes)
@@ -719,7 +719,7 @@ EXIT:
             uint[] ObjectHandles = null;
             uint ObjHandleCount = 0;
 
-            m_ResponseCode = GetStorageIDs(ref StorageIdArr);
+            m_ResponseCode = GetStorageIDs(out StorageIdArr);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto OBJECTINFOCHANGEDAUTOMATEDTESTEXIT;
@@ -729,7 +729,7 @@ EXIT:
                 Shell.Log(m_uShellLogLevel, "\nThere are no stores available on this device.Test is abandoned.");
                 goto OBJECTINFOCHANGEDAUTOMATEDTESTEXIT;
             }
-            m_ResponseCode = EnumerateObjectFormats(ref SupportedObjFormats);
+            m_ResponseCode = EnumerateObjectFormats(out SupportedObjFormats);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto OBJECTINFOCHANGEDAUTOMATEDTESTEXIT;
@@ -742,7 +742,7 @@ EXIT:
 
             // A format of default(MTP_FORMATCODE) and a parent of 0 are passed as filters when
             // listing objects in the store.
-            m_ResponseCode = EnumObjectsOfSpecficAttrib(StorageIdArr[0], default(MTP_FORMATCODE), 0, ref ObjHandleCount, ref ObjectHandles);
+            m_ResponseCode = EnumObjectsOfSpecficAttrib(StorageIdArr[0], default(MTP_FORMATCODE), 0, out ObjHandleCount, out ObjectHandles);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto OBJECTINFOCHANGEDAUTOMATEDTESTEXIT;
@@ -763,7 +763,7 @@ EXIT:
 
                 // The listing is repeated after adding an object. It must not be empty now, or the
                 // add produced nothing usable.
-                m_ResponseCode = EnumObjectsOfSpecficAttrib(StorageIdArr[0], default(MTP_FORMATCODE), 0, ref ObjHandleCount, ref ObjectHandles);
+                m_ResponseCode = EnumObjectsOfSpecficAttrib(StorageIdArr[0], default(MTP_FORMATCODE), 0, out ObjHandleCount, out ObjectHandles);
                 if (MTP_RESPONSECODE.OK != m_ResponseCode)
                 {
                     Shell.Log(m_uShellLogLevel, "\nEnumerateObjects failed. Failed to add objects to store.");
@@ -778,7 +778,7 @@ EXIT:
 
             Shell.Log(m_uShellLogLevel, "\nTesting for the " + TestEventCode);
 
-            m_ResponseCode = GetObjectInfo(ObjectHandles[0], ref ObjInfo);
+            m_ResponseCode = GetObjectInfo(ObjectHandles[0], out ObjInfo);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto OBJECTINFOCHANGEDAUTOMATEDTESTEXIT;
@@ -840,7 +840,7 @@ EXIT:
             // The handle read here comes from the event, not from ObjectHandles[0]. An event that
             // names some other object passes only if that object happens to show the expected
             // status.
-            m_ResponseCode = GetObjectInfo(m_ChangedObjectHandle, ref ObjInfo);
+            m_ResponseCode = GetObjectInfo(m_ChangedObjectHandle, out ObjInfo);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 Shell.Log(m_uShellLogLevel, "\nGetObjectInfo failed with response code " + m_ResponseCode);
@@ -884,7 +884,7 @@ EXIT:
             ExpectedStoreId = 0;
             uint[] StorageIdArr = null;
 
-            m_ResponseCode = GetStorageIDs(ref StorageIdArr);
+            m_ResponseCode = GetStorageIDs(out StorageIdArr);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto STORAGEINFOCHANGEDAUTOMATEDTESTEXIT;
@@ -898,7 +898,7 @@ EXIT:
 
             uint ObjectCountBefore = 0;
  
-            m_ResponseCode = GetFreeSpaceInObjects(ExpectedStoreId,ref ObjectCountBefore);
+            m_ResponseCode = GetFreeSpaceInObjects(ExpectedStoreId,out ObjectCountBefore);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto STORAGEINFOCHANGEDAUTOMATEDTESTEXIT;
@@ -928,20 +928,20 @@ EXIT:
             }
 
             Shell.Log(m_uShellLogLevel, "\nProperty " + m_TestProperty + " is Used for testing.");
-            m_ResponseCode = GetDataType(m_TestProperty,ref Dtype);
+            m_ResponseCode = GetDataType(m_TestProperty,out Dtype);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto STORAGEINFOCHANGEDAUTOMATEDTESTEXIT;
             }
 
-            m_ResponseCode = GetCurrentValue(m_TestProperty, ref CurrentPropValue);
+            m_ResponseCode = GetCurrentValue(m_TestProperty, out CurrentPropValue);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto STORAGEINFOCHANGEDAUTOMATEDTESTEXIT;
             }
 
             object[] arrOfSupPropVal = null;
-            m_ResponseCode = GetDeviceSupportedPropValues(m_TestProperty, ref arrOfSupPropVal);
+            m_ResponseCode = GetDeviceSupportedPropValues(m_TestProperty, out arrOfSupPropVal);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto STORAGEINFOCHANGEDAUTOMATEDTESTEXIT;
@@ -993,7 +993,7 @@ EXIT:
             m_nRet = FAIL;
             uint ObjectCountAfter = 0;
            
-            m_ResponseCode = GetFreeSpaceInObjects(ExpectedStoreId, ref ObjectCountAfter);
+            m_ResponseCode = GetFreeSpaceInObjects(ExpectedStoreId, out ObjectCountAfter);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto STORAGEINFOCHANGEDAUTOMATEDTESTEXIT;
@@ -1032,7 +1032,7 @@ EXIT:
         {
             uint[] StorageIdArr = null;
             m_StorageIdReturned = 0;
-            m_ResponseCode = GetStorageIDs(ref StorageIdArr);
+            m_ResponseCode = GetStorageIDs(out StorageIdArr);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto STOREFULLAUTOMATEDTESTEXIT;
@@ -1046,7 +1046,7 @@ EXIT:
             //Now make the drive full by capturing a large number of objects
             ResetDevicePropValue(MTP_DEVICEPROPCODE.IMAGESIZE); // Reset Image Size to optimum for image store only
             ulong FreeSpaceInBytes = 0;
-            m_ResponseCode = GetFreeSpaceInObjectsOrBytes(StorageIdArr[0],ref FreeSpaceInBytes);
+            m_ResponseCode = GetFreeSpaceInObjectsOrBytes(StorageIdArr[0],out FreeSpaceInBytes);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto STOREFULLAUTOMATEDTESTEXIT;
@@ -1080,7 +1080,7 @@ EXIT:
             }
             m_nRet = FAIL;
             // m_StorageIdReturned is set by the handler from the event's first parameter.
-            m_ResponseCode = GetFreeSpaceInObjects(m_StorageIdReturned, ref ObjCount);
+            m_ResponseCode = GetFreeSpaceInObjects(m_StorageIdReturned, out ObjCount);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 Shell.Log(m_uShellLogLevel, "\nGetStorageInfo failed with response code " + m_ResponseCode);
@@ -1116,13 +1116,13 @@ EXIT:
             object CurrentPropValue = null;
 
             Shell.Log(m_uShellLogLevel, "\nProperty " + m_TestProperty + " is Used for testing.");
-            m_ResponseCode = GetDataType(m_TestProperty,ref Dtype);
+            m_ResponseCode = GetDataType(m_TestProperty,out Dtype);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto DEVICEINFOCHANGEDMANUALTESTEXIT;
             }
 
-            m_ResponseCode = GetCurrentValue(m_TestProperty, ref CurrentPropValue);
+            m_ResponseCode = GetCurrentValue(m_TestProperty, out CurrentPropValue);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto DEVICEINFOCHANGEDMANUALTESTEXIT;
@@ -1151,7 +1151,7 @@ EXIT:
 
             m_nRet = FAIL;
             object CurrentPropValue1 = null;
-            m_ResponseCode = GetDevicePropValue(m_TestProperty, Dtype, ref CurrentPropValue1);
+            m_ResponseCode = GetDevicePropValue(m_TestProperty, Dtype, out CurrentPropValue1);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto DEVICEINFOCHANGEDMANUALTESTEXIT;
@@ -1201,7 +1201,7 @@ EXIT:
             m_nRet = FAIL;
             // m_ReturnedProperty is set by the handler, so this reads whichever property the
             // device reported, not a chosen one.
-            m_ResponseCode = GetCurrentValue(m_ReturnedProperty, ref NewPropValue);
+            m_ResponseCode = GetCurrentValue(m_ReturnedProperty, out NewPropValue);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto DEVICEPROPERTYCHANGEDMANUALTESTEXIT;
@@ -1242,7 +1242,7 @@ EXIT:
 
             m_nRet = FAIL;
             uint NumberOfBytes = 0;
-            m_ResponseCode = GetObject(m_AddedObjectHandle, ref NumberOfBytes);
+            m_ResponseCode = GetObject(m_AddedObjectHandle, out NumberOfBytes);
             if (MTP_RESPONSECODE.OK != m_ResponseCode || 0 == NumberOfBytes)
             {
                 Shell.Log(m_uShellLogLevel, "\nNewly added object could not be retrieved.");
@@ -1319,7 +1319,7 @@ EXIT:
             }
 
             m_nRet = FAIL;
-            m_ResponseCode = GetObjectInfo(m_RemovedObjectHandle, ref ObjInfo);
+            m_ResponseCode = GetObjectInfo(m_RemovedObjectHandle, out ObjInfo);
             // Any failing response counts as removed. Only a successful GetObjectInfo fails the
             // test.
             if (MTP_RESPONSECODE.OK == m_ResponseCode)
@@ -1367,7 +1367,7 @@ EXIT:
             }
 
             m_nRet = FAIL;
-            m_ResponseCode = GetStorageIDs(ref StorageIdArr);
+            m_ResponseCode = GetStorageIDs(out StorageIdArr);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto STOREADDEDMANUALTESTEXIT;
@@ -1405,7 +1405,7 @@ EXIT:
                 goto STOREADDEDMANUALTESTEXIT;
             }
 
-            m_ResponseCode = GetStorageInfo(m_AddedStoreID, ref StoreInfo, false);
+            m_ResponseCode = GetStorageInfo(m_AddedStoreID, out StoreInfo, false);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 Shell.Log(m_uShellLogLevel, "\nGetStorageInfo failed with response code " + m_ResponseCode);
@@ -1431,7 +1431,7 @@ EXIT:
             uint[] DevStorageIdArr = null;
             m_ResponseCode = MTP_RESPONSECODE.UNDEFINED;
             // This count is the baseline that the branch further down compares against.
-            m_ResponseCode = GetStorageIDs(ref DevStorageIdArr);
+            m_ResponseCode = GetStorageIDs(out DevStorageIdArr);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto STOREREMOVEDMANUALTESTEXIT;
@@ -1464,7 +1464,7 @@ EXIT:
             }
 
             m_nRet = FAIL;
-            m_ResponseCode = GetStorageIDs(ref StorageIdArr);
+            m_ResponseCode = GetStorageIDs(out StorageIdArr);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 goto STOREREMOVEDMANUALTESTEXIT;
@@ -1524,7 +1524,7 @@ EXIT:
 
             // Reset because the branches above set PASS when the store was found missing.
             m_nRet = FAIL;
-            m_ResponseCode = GetStorageInfo(m_RemovedStoreID, ref StoreInfo, false);
+            m_ResponseCode = GetStorageInfo(m_RemovedStoreID, out StoreInfo, false);
             // Here success means failure. If the device still answers GetStorageInfo for the
             // removed ID, the store is treated as still present.
             if (MTP_RESPONSECODE.OK == m_ResponseCode)

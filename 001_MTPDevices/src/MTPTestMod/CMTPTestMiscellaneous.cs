@@ -66,7 +66,7 @@ namespace MTPTestMod
                 case MTP_ASSOCIATIONTYPE.MTP_ASSOCIATION_TIMESEQUENCE:
                     // Format 0 with the association handle as parent enumerates the direct
                     // children of this association in the given store.
-                    RetCode = EnumObjectsOfSpecficAttrib(Store, 0, AssoHandle, ref uTotalObjects, ref pArray);
+                    RetCode = EnumObjectsOfSpecficAttrib(Store, 0, AssoHandle, out uTotalObjects, out pArray);
                     if (MTP_RESPONSECODE.MTP_RESPONSE_OK != RetCode)
                         goto END;
                     // An empty association is not a failure; the switch exits and the method
@@ -78,7 +78,7 @@ namespace MTPTestMod
                     }
                     foreach (uint dwHandle in pArray)
                     {
-                        RetCode = GetObjectInfo(dwHandle, ref Info);
+                        RetCode = GetObjectInfo(dwHandle, out Info);
                         if (MTP_RESPONSECODE.MTP_RESPONSE_OK != RetCode)
                             goto END;
                         // Each child must be numbered exactly one above the previous child in
@@ -102,7 +102,7 @@ namespace MTPTestMod
                     }
                     break;
                 case MTP_ASSOCIATIONTYPE.MTP_ASSOCIATION_HORIZONTALPANORAMIC:
-                    RetCode = EnumObjectsOfSpecficAttrib(Store, 0, AssoHandle, ref uTotalObjects, ref pArray);
+                    RetCode = EnumObjectsOfSpecficAttrib(Store, 0, AssoHandle, out uTotalObjects, out pArray);
                     if (MTP_RESPONSECODE.MTP_RESPONSE_OK != RetCode)
                         goto END;
                     if (uTotalObjects == 0)
@@ -112,7 +112,7 @@ namespace MTPTestMod
                     }
                     foreach (uint dwHandle in pArray)
                     {
-                        RetCode = GetObjectInfo(dwHandle, ref Info);
+                        RetCode = GetObjectInfo(dwHandle, out Info);
                         if (MTP_RESPONSECODE.MTP_RESPONSE_OK != RetCode)
                             goto END;
                         // Horizontal panoramic children must also increase by exactly one in
@@ -141,7 +141,7 @@ namespace MTPTestMod
                     }
                     break;
                 case MTP_ASSOCIATIONTYPE.MTP_ASSOCIATION_VERTICALPANORAMIC:
-                    RetCode = EnumObjectsOfSpecficAttrib(Store, 0, AssoHandle, ref uTotalObjects, ref pArray);
+                    RetCode = EnumObjectsOfSpecficAttrib(Store, 0, AssoHandle, out uTotalObjects, out pArray);
                     if (MTP_RESPONSECODE.MTP_RESPONSE_OK != RetCode)
                         goto END;
                     if (uTotalObjects == 0)
@@ -151,7 +151,7 @@ namespace MTPTestMod
                     }
                     foreach (uint dwHandle in pArray)
                     {
-                        RetCode = GetObjectInfo(dwHandle, ref Info);
+                        RetCode = GetObjectInfo(dwHandle, out Info);
                         if (MTP_RESPONSECODE.MTP_RESPONSE_OK != RetCode)
                             goto END;
                         // Vertical panoramic children must decrease by exactly one in enumeration
@@ -184,7 +184,7 @@ namespace MTPTestMod
                     // Starts at -1 so that it holds the zero-based index of the current child
                     // after the increment at the top of the loop.
                     int nCount = -1;
-                    RetCode = EnumObjectsOfSpecficAttrib(Store, 0, AssoHandle, ref uTotalObjects, ref pArray);
+                    RetCode = EnumObjectsOfSpecficAttrib(Store, 0, AssoHandle, out uTotalObjects, out pArray);
                     if (MTP_RESPONSECODE.MTP_RESPONSE_OK != RetCode)
                         goto END;
                     if (uTotalObjects == 0)
@@ -200,7 +200,7 @@ namespace MTPTestMod
                     foreach (uint dwHandle in pArray)
                     {
                         nCount++;
-                        RetCode = GetObjectInfo(dwHandle, ref Info);
+                        RetCode = GetObjectInfo(dwHandle, out Info);
                         if (MTP_RESPONSECODE.MTP_RESPONSE_OK != RetCode)
                             goto END;
                         uint SeqNo = Info.GetSequenceNumber();
@@ -424,7 +424,7 @@ namespace MTPTestMod
             if (ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                 goto ENDMTP;
 
-            ResponseCode = GetStorageIDs(ref pdwAllStores);
+            ResponseCode = GetStorageIDs(out pdwAllStores);
             if (ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK)
             {
                 uTestResult = FAIL;
@@ -446,7 +446,7 @@ namespace MTPTestMod
                         {
                             // Storage ID with format 0 and parent 0 lists the objects in the
                             // store.
-                            ResponseCode = GetObjectHandles(dwStoreID, 0, 0, ref dwHandleCount, ref pdwHandles);
+                            ResponseCode = GetObjectHandles(dwStoreID, 0, 0, out dwHandleCount, out pdwHandles);
                             if (ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                                 goto ENDSESSION;
                             // One empty store ends the whole case with PASS, so later stores are
@@ -460,7 +460,7 @@ namespace MTPTestMod
                             foreach (uint dwHandle in pdwHandles)
                             {
                                 uint dwParentHandle = 0;
-                                ResponseCode = GetObjectInfo(dwHandle, ref Info);
+                                ResponseCode = GetObjectInfo(dwHandle, out Info);
                                 if (ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                                     goto ENDSESSION;
                                 bool bNoParent = false;
@@ -488,8 +488,8 @@ namespace MTPTestMod
                                     // children. The outer foreach already holds the original array
                                     // reference, so its iteration is unchanged, but the variables
                                     // no longer refer to the store list afterwards.
-                                    ResponseCode = EnumObjectsOfSpecficAttrib(dwStoreID, 0, dwParentHandle, ref dwHandleCount,
-                                        ref pdwHandles);
+                                    ResponseCode = EnumObjectsOfSpecficAttrib(dwStoreID, 0, dwParentHandle, out dwHandleCount,
+                                        out pdwHandles);
                                     // A parent that lists no children, or an enumeration that
                                     // fails, ends the case with FAIL.
                                     if (ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK || 0 == dwHandleCount)
@@ -537,7 +537,7 @@ namespace MTPTestMod
                                 goto ENDSESSION;
                             }
 
-                            ResponseCode = GetNumObjects(dwStoreID, 0, ref dwHandleCount);
+                            ResponseCode = GetNumObjects(dwStoreID, 0, out dwHandleCount);
                             // OPERATION_NOT_SUPPORTED is tolerated, since it says nothing about
                             // the store. Any other non-OK reply fails the case.
                             if ((MTP_RESPONSECODE.MTP_RESPONSE_OPERATION_NOT_SUPPORTED != ResponseCode) &&
@@ -546,7 +546,7 @@ namespace MTPTestMod
                                 Shell.Log(m_uShellLogLevel, "\nThe store is actually not available. But the device reports a Logical ID which is against PTP storage convention.");
                                 goto ENDSESSION;
                             }
-                            ResponseCode = GetStorageInfo(dwStoreID, ref pStorageInfo, false);
+                            ResponseCode = GetStorageInfo(dwStoreID, out pStorageInfo, false);
                             // Any non-OK reply ends the case. This branch only gives a dedicated
                             // message for a store that is unavailable even though its logical ID
                             // is non-zero.
@@ -623,7 +623,7 @@ namespace MTPTestMod
                     }
                 case "MTPTHUMBVERIFICATIONTEST":
                     {
-                        ResponseCode = EnumerateObjectFormats(ref pFormats);
+                        ResponseCode = EnumerateObjectFormats(out pFormats);
                         if (ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                         {
                             uTestResult = FAIL;
@@ -646,7 +646,7 @@ namespace MTPTestMod
 
                                     // Store, format and parent 0 list all objects of this format
                                     // in the store.
-                                    ResponseCode = EnumObjectsOfSpecficAttrib(dwStoreID, CurFormat, 0, ref dwHandleCount, ref pdwHandles);
+                                    ResponseCode = EnumObjectsOfSpecficAttrib(dwStoreID, CurFormat, 0, out dwHandleCount, out pdwHandles);
                                     if (ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                                     {
                                         uTestResult = FAIL;
@@ -663,7 +663,7 @@ namespace MTPTestMod
                                         ResponseCode = CaptureObject(dwStoreID, CurFormat, 2);
                                         if (ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_OK)
                                         {
-                                            ResponseCode = EnumObjectsOfSpecficAttrib(dwStoreID, CurFormat, 0, ref dwHandleCount, ref pdwHandles);
+                                            ResponseCode = EnumObjectsOfSpecficAttrib(dwStoreID, CurFormat, 0, out dwHandleCount, out pdwHandles);
                                             if (ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                                                 goto ENDSESSION;
                                         }
@@ -683,7 +683,7 @@ namespace MTPTestMod
 
                                     foreach (uint dwHandle in pdwHandles)
                                     {
-                                        ResponseCode = GetObjectInfo(dwHandle, ref Info);
+                                        ResponseCode = GetObjectInfo(dwHandle, out Info);
                                         if (ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                                             goto ENDSESSION;
 
@@ -718,7 +718,7 @@ namespace MTPTestMod
                                             goto ENDSESSION;
                                         }
 
-                                        ResponseCode = GetThumb(dwHandle, ref pThumbData, uThumbBufSize, ref uThumbSize);
+                                        ResponseCode = GetThumb(dwHandle, ref pThumbData, uThumbBufSize, out uThumbSize);
                                         // An object without a thumbnail is skipped and does not
                                         // fail.
                                         if (ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_NO_THUMBNAIL_PRESENT)

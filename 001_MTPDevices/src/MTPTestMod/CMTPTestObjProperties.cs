@@ -57,7 +57,7 @@ namespace MTPTestMod
             }
 
 
-            Ret = GetStorageIDs(ref uStoreIDs);
+            Ret = GetStorageIDs(out uStoreIDs);
             if (Ret != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
             {
                 iRet = FAIL;
@@ -72,7 +72,7 @@ namespace MTPTestMod
                 goto endSession;
             }
 
-            Ret = EnumerateObjectFormats(ref aFormatCodes);            
+            Ret = EnumerateObjectFormats(out aFormatCodes);            
             if (Ret != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
             {
                 iRet = FAIL;
@@ -129,7 +129,7 @@ namespace MTPTestMod
             int i = 0;  
             uint uHandle = 0;
 
-            Ret = GetObjectDataType(ObjPropertyCode, FormatCode, ref DataType);
+            Ret = GetObjectDataType(ObjPropertyCode, FormatCode, out DataType);
             if (Ret != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
             {
                 iRet = FAIL;
@@ -158,7 +158,7 @@ namespace MTPTestMod
                 goto endSession;
             }
                                     
-            Ret = GetObjectDefaultValue(ObjPropertyCode, FormatCode, ref ObjectDefVal);
+            Ret = GetObjectDefaultValue(ObjPropertyCode, FormatCode, out ObjectDefVal);
             if (Ret != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
             {
                 iRet = FAIL;
@@ -171,7 +171,7 @@ namespace MTPTestMod
             auSupportedObjects = null;
             // Only the first storage ID is searched, so objects of this format on other stores are
             // never used.
-            Ret = GetObjectHandles(uStoreIDs[0], FormatCode, 0, ref numObjects, ref auSupportedObjects);
+            Ret = GetObjectHandles(uStoreIDs[0], FormatCode, 0, out numObjects, out auSupportedObjects);
             if (Ret != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
             {
                 Shell.Log(m_uShellLogLevel, "\nGet Object Handles failed and Responsecode returned :" + Ret.ToString());
@@ -195,7 +195,7 @@ namespace MTPTestMod
                     }
                     // The handles are enumerated again after the capture, so that
                     // auSupportedObjects holds the new object before index 0 is read.
-                    Ret = EnumObjectsOfSpecficAttrib(uStoreIDs[0], FormatCode, 0, ref numObjects, ref auSupportedObjects);
+                    Ret = EnumObjectsOfSpecficAttrib(uStoreIDs[0], FormatCode, 0, out numObjects, out auSupportedObjects);
                     if (Ret != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                     {
                         iRet = FAIL;
@@ -217,7 +217,7 @@ namespace MTPTestMod
             }
             
             // All reads and writes below act on the first handle only.
-            Ret = GetObjectPropValue(ObjPropertyCode, auSupportedObjects[0], DataType, ref oValue);
+            Ret = GetObjectPropValue(ObjPropertyCode, auSupportedObjects[0], DataType, out oValue);
             if (Ret != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
             {
                 szLogstring = "GET Operation for the property " +
@@ -237,7 +237,7 @@ namespace MTPTestMod
 
                 // The response code of GetObjectInfo is not checked. The cases below dereference
                 // oi directly.
-                Ret = GetObjectInfo(auSupportedObjects[0], ref oi);
+                Ret = GetObjectInfo(auSupportedObjects[0], out oi);
 
                 switch (ObjPropertyCode)
                 {
@@ -389,7 +389,7 @@ namespace MTPTestMod
 
                 // uiNumObjPropvalues (10) is passed as the count of supported values to request.
                 Ret = GetObjectSupportedPropValues(ObjPropertyCode, FormatCode, auSupportedObjects[0],
-                                                    uiNumObjPropvalues, ref aValues);
+                                                    uiNumObjPropvalues, out aValues);
                 if (Ret != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     iRet = FAIL;
@@ -446,7 +446,7 @@ namespace MTPTestMod
 
                         // The read-back happens right after each write, so any mismatch is tied to
                         // the value just written.
-                        Ret = GetObjectPropValue(ObjPropertyCode, auSupportedObjects[0], DataType, ref oCurrentValue);
+                        Ret = GetObjectPropValue(ObjPropertyCode, auSupportedObjects[0], DataType, out oCurrentValue);
                         if (Ret != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                         {
                             iRet = FAIL;

@@ -6,27 +6,8 @@ using MtpLib;
 
 namespace MTPTestMod
 {
-    public class CMTPTestOperations : CMTPOperations
+    public partial class CMTPTestOperations : CMTPOperations
     {
-        // following object are use to note down the info recieved from the operations.
-        uint[] m_uStorageIDs;
-        uint[] m_uObjectHandles;
-        object[] m_PropValues;
-        uint m_uDestinationStorageID;
-        uint m_uDestinationFolder;
-        uint m_uResultStorageID;
-        uint m_uResultParentHandle;
-        uint m_uResultHandle;
-        IMtpObjectInfo m_ObjectInfo;
-        MTP_FORMATCODE[] m_SupportedFormats;
-        MTP_DEVICEPROPCODE[] m_SupportedProperties;
-
-        MTP_OPCODE m_OperationCode;
-        MTP_RESPONSECODE m_ResponseCode;
-        MTP_RESPONSECODE m_ExpResponseCode;
-        MTP_DEVICEPROPCODE m_PropertyCode;
-        MTP_PROTECTIONSTATUS m_ProtectionStatus;
-
         /// <summary>
         /// The same flow is used for the operation held in m_OperationCode: check support, require
         /// at least one store, then run the invalid storage ID, unsupported parameter and

@@ -60,7 +60,7 @@ namespace MTPTestMod
                 Log(KNormalLog, "\nEnumerating all the available stores on the device");
 
                 //Get a valid store ID
-                m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
                 // Stores and formats are only gathered as preconditions; this test does not use
                 // them directly, but an empty device abandons the test.
@@ -75,7 +75,7 @@ namespace MTPTestMod
 
                 Log(KNormalLog, "\nEnumerating all the object formats supported by the device");
 
-                m_ResponseCode = EnumerateObjectFormats(ref FormatCodes);
+                m_ResponseCode = EnumerateObjectFormats(out FormatCodes);
 
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     goto DONE;
@@ -131,7 +131,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nEnumerating all the object formats supported by the device");
 
-            m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -202,7 +202,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nTesting for " + m_OperationCode.ToString() + " operation response codes");
 
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -219,7 +219,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nEnumerating all the non-association objects from the store " + m_uStorageIDs[0]);
 
-            m_ResponseCode = GetNonAssociationObjectHandles(m_uStorageIDs[0], 0, 0, ref m_uObjectHandles);
+            m_ResponseCode = GetNonAssociationObjectHandles(m_uStorageIDs[0], 0, 0, out m_uObjectHandles);
 
             // A device that cannot list or add objects cannot provide a handle, so the code is
             // reset to OK only for logging; the status itself stays at fail because it is never
@@ -238,7 +238,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nEnumerating all the object formats supported by the device");
 
-            m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -251,7 +251,7 @@ namespace MTPTestMod
 
             // Only the first supported format is queried, so the property codes used later always
             // belong to that format.
-            m_ResponseCode = GetObjectPropsSupported(m_SupportedFormats[0], ref m_SuppObjectPropCodes);
+            m_ResponseCode = GetObjectPropsSupported(m_SupportedFormats[0], out m_SuppObjectPropCodes);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -326,7 +326,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nTesting for " + m_OperationCode.ToString() + " operation response codes");
 
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -339,7 +339,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nEnumerating all the non-association objects from the store " + m_uStorageIDs[0]);
 
-            m_ResponseCode = GetNonAssociationObjectHandles(m_uStorageIDs[0], 0, 0, ref m_uObjectHandles);
+            m_ResponseCode = GetNonAssociationObjectHandles(m_uStorageIDs[0], 0, 0, out m_uObjectHandles);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OPERATION_NOT_SUPPORTED == m_ResponseCode)
             {
@@ -354,7 +354,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nEnumerating all the object formats supported by the device");
 
-            m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -365,7 +365,7 @@ namespace MTPTestMod
                 goto DONE;
             }
 
-            m_ResponseCode = GetObjectPropsSupported(m_SupportedFormats[0], ref m_SuppObjectPropCodes);
+            m_ResponseCode = GetObjectPropsSupported(m_SupportedFormats[0], out m_SuppObjectPropCodes);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -378,7 +378,7 @@ namespace MTPTestMod
 
             // The data type of the first property for the first format is stored before the
             // negative tests, since the invalid-value tests need it to build a request.
-            m_ResponseCode = GetObjectDataType(m_SuppObjectPropCodes[0], m_SupportedFormats[0], ref m_PropertyDataType);
+            m_ResponseCode = GetObjectDataType(m_SuppObjectPropCodes[0], m_SupportedFormats[0], out m_PropertyDataType);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -453,7 +453,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nTesting for " + m_OperationCode.ToString() + " operation response codes");
 
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -466,7 +466,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nEnumerating all the object formats supported by the device");
 
-            m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -482,8 +482,8 @@ namespace MTPTestMod
             m_ResponseCode = GetObjectHandles(m_uStorageIDs[0],
                 m_SupportedFormats[0],
                 0,
-                ref m_uNumObjects,
-                ref m_uObjectHandles);
+                out m_uNumObjects,
+                out m_uObjectHandles);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -496,7 +496,7 @@ namespace MTPTestMod
                 goto DONE;
             }
 
-            m_ResponseCode = GetObjectPropsSupported(m_SupportedFormats[0], ref m_SuppObjectPropCodes);
+            m_ResponseCode = GetObjectPropsSupported(m_SupportedFormats[0], out m_SuppObjectPropCodes);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -509,7 +509,7 @@ namespace MTPTestMod
 
             // A device with no settable property for the first format cannot take part in this
             // test, so that case is counted as a pass and not as a failure.
-            if (false == GetAObjectPropWithSetAttrib(m_SupportedFormats[0], ref m_ObjectPropCode))
+            if (false == GetAObjectPropWithSetAttrib(m_SupportedFormats[0], out m_ObjectPropCode))
             {
                 Log(KNormalLog, "\nNo object property with SET Attribute is supported by this device. Test is abandoned.");
                 iSkipStatus = INT_SCRIPT_PASS;
@@ -524,7 +524,7 @@ namespace MTPTestMod
             m_ResponseCode = GetObjectSupportedPropValues(m_ObjectPropCode,
                 m_SupportedFormats[0],
                 m_uObjectHandles[0],
-                ref m_PropValues);
+                out m_PropValues);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -599,7 +599,7 @@ namespace MTPTestMod
             m_PropGroup = 0;
             MTP_FORMATCODE[] supportedFormat = null;
 
-            m_ResponseCode = EnumerateObjectFormats(ref supportedFormat);
+            m_ResponseCode = EnumerateObjectFormats(out supportedFormat);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -614,7 +614,7 @@ namespace MTPTestMod
             // specification-by-format check reads them from there.
             m_FormatCode = supportedFormat[0];
 
-            m_ResponseCode = GetObjectPropsSupported(m_FormatCode, ref m_SuppObjectPropCodes);
+            m_ResponseCode = GetObjectPropsSupported(m_FormatCode, out m_SuppObjectPropCodes);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -701,7 +701,7 @@ namespace MTPTestMod
             // Passing 0xFFFFFFFF as the handle with a property code of -1 asks for the property
             // list of every object with every property, so the returned item count becomes the
             // list count used by the later negative tests.
-            m_ResponseCode = GetObjectPropList(0XFFFFFFFF, 0, (MTP_OBJECTPROPCODE)(-1), 0, 0, ref m_PropListItem);
+            m_ResponseCode = GetObjectPropList(0XFFFFFFFF, 0, (MTP_OBJECTPROPCODE)(-1), 0, 0, out m_PropListItem);
 
             // A failed read of the property list only logs and leaves the status at fail; the
             // support check is never reached in that case.
@@ -811,7 +811,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nTesting for " + m_OperationCode.ToString() + " operation response codes");
 
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -824,7 +824,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nEnumerating all the non-association objects from the store " + m_uStorageIDs[0]);
 
-            m_ResponseCode = GetNonAssociationObjectHandles(m_uStorageIDs[0], 0, 0, ref m_uObjectHandles);
+            m_ResponseCode = GetNonAssociationObjectHandles(m_uStorageIDs[0], 0, 0, out m_uObjectHandles);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OPERATION_NOT_SUPPORTED == m_ResponseCode)
             {
@@ -897,7 +897,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nTesting for " + m_OperationCode.ToString() + " operation response codes");
 
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;
@@ -910,7 +910,7 @@ namespace MTPTestMod
 
             Log(KNormalLog, "\nEnumerating all the non-association objects from the store " + m_uStorageIDs[0]);
 
-            m_ResponseCode = GetNonAssociationObjectHandles(m_uStorageIDs[0], 0, 0, ref m_uObjectHandles);
+            m_ResponseCode = GetNonAssociationObjectHandles(m_uStorageIDs[0], 0, 0, out m_uObjectHandles);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OPERATION_NOT_SUPPORTED == m_ResponseCode)
             {
@@ -995,7 +995,7 @@ namespace MTPTestMod
             m_uObjectHandles = null;
             m_uStorageIDs = null;
 
-            m_ResponseCode = EnumerateObjectFormats(ref supportedFormat);
+            m_ResponseCode = EnumerateObjectFormats(out supportedFormat);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto DONE;

@@ -40,7 +40,7 @@ namespace MTPTestMod
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
 
             // Enumerates storage IDs.
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -57,7 +57,7 @@ namespace MTPTestMod
             }
 
             //Gets Supported format.
-            m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -74,7 +74,7 @@ namespace MTPTestMod
             }
 
             // Enumerates objects in a store.
-            m_ResponseCode = EnumerateObjects(m_uStorageIDs, m_SupportedFormats, ref m_uObjectHandles);
+            m_ResponseCode = EnumerateObjects(m_uStorageIDs, m_SupportedFormats, out m_uObjectHandles);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -99,7 +99,7 @@ namespace MTPTestMod
                 }
 
                 // Enumerates objects in a store.
-                m_ResponseCode = EnumerateObjects(m_uStorageIDs, m_SupportedFormats, ref m_uObjectHandles);
+                m_ResponseCode = EnumerateObjects(m_uStorageIDs, m_SupportedFormats, out m_uObjectHandles);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     Shell.Log(0, "\nEnumerateObjects failed.");
@@ -182,7 +182,7 @@ cleanup:
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
             
             // Enumerates storage IDs.
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -196,7 +196,7 @@ cleanup:
             }
 
             //Gets Supported format.
-            m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -225,7 +225,7 @@ cleanup:
             // Execute the API. If one of the storage ID works then we can break from loop.
             foreach (uint u in m_uStorageIDs)
             {
-                m_ResponseCode = GetNumObjects(u, MTP_FORMATCODE.MTP_FORMATCODE_NOTUSED, ref m_uNumObjects);
+                m_ResponseCode = GetNumObjects(u, MTP_FORMATCODE.MTP_FORMATCODE_NOTUSED, out m_uNumObjects);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_STORENOTAVAILABLE == m_ResponseCode)
                 {
                     break;
@@ -272,7 +272,7 @@ cleanup:
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
 
             // Enumerates storage IDs.
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -286,7 +286,7 @@ cleanup:
             }
 
             //Gets Supported format.
-            m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -315,7 +315,7 @@ cleanup:
             // Execute the API. If one of the storage ID works then we can break from loop.
             foreach (uint u in m_uStorageIDs)
             {
-                m_ResponseCode = GetObjectHandles(u, MTP_FORMATCODE.MTP_FORMATCODE_NOTUSED, ref uObjectHandle);
+                m_ResponseCode = GetObjectHandles(u, MTP_FORMATCODE.MTP_FORMATCODE_NOTUSED, out uObjectHandle);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_STORENOTAVAILABLE == m_ResponseCode)
                 {
                     break;
@@ -366,7 +366,7 @@ cleanup:
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
 
             // Enumerates storage IDs.
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -380,7 +380,7 @@ cleanup:
             }
 
             //Gets Supported format.
-            m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -396,7 +396,7 @@ cleanup:
 
             // get Object Handles for all formats
             m_ResponseCode = GetObjectHandles(m_uStorageIDs[0], MTP_FORMATCODE.MTP_FORMATCODE_NOTUSED,
-                                                0, ref uNumObjects, ref m_uObjectHandles);
+                                                0, out uNumObjects, out m_uObjectHandles);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -417,7 +417,7 @@ cleanup:
             // Execute the API. If one of the object handle works then we can break from loop.
             foreach (uint u in m_uObjectHandles)
             {
-                m_ResponseCode = GetObjectInfo(u, ref objMTPObjectInfo);
+                m_ResponseCode = GetObjectInfo(u, out objMTPObjectInfo);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_STORENOTAVAILABLE == m_ResponseCode)
                 {
                     break;
@@ -478,7 +478,7 @@ cleanup:
             }
 
             // Enumerates storage IDs.
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -492,7 +492,7 @@ cleanup:
             }
 
             //Gets Supported format.
-            m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -507,7 +507,7 @@ cleanup:
             }
 
             // Enumerates objects in a store.
-            m_ResponseCode = EnumerateObjects(m_uStorageIDs, m_SupportedFormats, ref m_uObjectHandles);
+            m_ResponseCode = EnumerateObjects(m_uStorageIDs, m_SupportedFormats, out m_uObjectHandles);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -532,7 +532,7 @@ cleanup:
                 }
 
                 // Enumerates objects in a store.
-                m_ResponseCode = EnumerateObjects(m_uStorageIDs, m_SupportedFormats, ref m_uObjectHandles);
+                m_ResponseCode = EnumerateObjects(m_uStorageIDs, m_SupportedFormats, out m_uObjectHandles);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     Shell.Log(0, "\nEnumerateObjects failed.");
@@ -567,7 +567,7 @@ cleanup:
             //// Execute the API. If one of the object handle works then we can break from loop.
             foreach (uint u in m_uObjectHandles)
             {
-                m_ResponseCode = GetObject(u, ref buffer, iBufferLen, ref m_uBytesRead);
+                m_ResponseCode = GetObject(u, ref buffer, iBufferLen, out m_uBytesRead);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_STORENOTAVAILABLE == m_ResponseCode)
                 {
                     break;
@@ -612,7 +612,7 @@ cleanup:
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
 
             // Enumerates storage IDs.
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -626,7 +626,7 @@ cleanup:
             }
 
             //Gets Supported format.
-            m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -641,7 +641,7 @@ cleanup:
             }
 
             // Enumerates objects of the supported formats in the stores.
-            m_ResponseCode = EnumerateObjects(m_uStorageIDs, m_SupportedFormats, ref m_uObjectHandles);
+            m_ResponseCode = EnumerateObjects(m_uStorageIDs, m_SupportedFormats, out m_uObjectHandles);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -664,7 +664,7 @@ cleanup:
                 }
 
                 // Enumerates objects in a store.
-                m_ResponseCode = EnumerateObjects(m_uStorageIDs, m_SupportedFormats, ref m_uObjectHandles);
+                m_ResponseCode = EnumerateObjects(m_uStorageIDs, m_SupportedFormats, out m_uObjectHandles);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     Shell.Log(0, "\nEnumerateObjects failed.");
@@ -682,7 +682,7 @@ cleanup:
 
             // Get object info for the first object.
             // This is neccessary for next call.
-            m_ResponseCode = GetObjectInfo(m_uObjectHandles[0], ref objectInfo);
+            m_ResponseCode = GetObjectInfo(m_uObjectHandles[0], out objectInfo);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -707,7 +707,7 @@ cleanup:
             m_uBytesReceived = 0;
             
             // Execute the API on the first object handle.
-            m_ResponseCode = GetPartialObject(m_uObjectHandles[0], 0, m_uBytesToRead, ref m_uBytesReceived);
+            m_ResponseCode = GetPartialObject(m_uObjectHandles[0], 0, m_uBytesToRead, out m_uBytesReceived);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_STORENOTAVAILABLE == m_ResponseCode)
             {
                 iRetVal = 0;
@@ -744,7 +744,7 @@ cleanup:
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
 
             // Enumerates storage IDs.
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -772,7 +772,7 @@ cleanup:
             //// Execute the API. If one of the storage ID works then we can break from loop.
             foreach (uint u in m_uStorageIDs)
             {
-                m_ResponseCode = GetStorageInfo(u, ref m_StorageInfo, false);
+                m_ResponseCode = GetStorageInfo(u, out m_StorageInfo, false);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_STORENOTAVAILABLE == m_ResponseCode)
                 {
                     Shell.Log(0, "\nGetStorageInfo failed with response code " + m_ResponseCode.ToString() +
@@ -817,7 +817,7 @@ cleanup:
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
 
             // Enumerates storage IDs.
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -830,7 +830,7 @@ cleanup:
                 goto cleanup;
             }
             // Enumerates the all object handles for Image format in the store.
-            m_ResponseCode = EnumerateImageObjects(UInt32.MaxValue, ref m_uObjectHandles);
+            m_ResponseCode = EnumerateImageObjects(UInt32.MaxValue, out m_uObjectHandles);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;
@@ -853,7 +853,7 @@ cleanup:
                 }
 
                 // Enumerates objects in a store.
-                m_ResponseCode = EnumerateImageObjects(UInt32.MaxValue, ref m_uObjectHandles);
+                m_ResponseCode = EnumerateImageObjects(UInt32.MaxValue, out m_uObjectHandles);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     Shell.Log(0, "\nEnumerateImageObjects failed.");
@@ -887,7 +887,7 @@ cleanup:
                 // This is cleared for every handle, so after the loop the value belongs only to
                 // the last GetThumb call.
                 m_uBytesRead = 0;
-                m_ResponseCode = GetThumb(u, ref m_uBytesRead);
+                m_ResponseCode = GetThumb(u, out m_uBytesRead);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_STORENOTAVAILABLE == m_ResponseCode)
                 {
                     break;
@@ -929,7 +929,7 @@ cleanup:
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
 
             // Enumerates storage IDs.
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 goto cleanup;

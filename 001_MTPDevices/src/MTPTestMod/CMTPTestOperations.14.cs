@@ -53,7 +53,7 @@ namespace MTPTestMod
                     Shell.Log(Shell.LOG_NESTING_LEVEL0, "\n" + m_OperationCode.ToString() + " is supported on this device");
 
                     Shell.Log(Shell.LOG_NESTING_LEVEL0, "\nEnumerating all the available stores on the device");
-                    m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+                    m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
                     // A failed GetStorageIDs returns 1 straight away and skips the completion log.
                     if (MTP_RESPONSECODE.OK != m_ResponseCode)
                     {
@@ -70,7 +70,7 @@ namespace MTPTestMod
                     {
                         Shell.Log(Shell.LOG_NESTING_LEVEL0, "\nEnumerating all the object formats supported by the device");
 
-                        m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+                        m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
                         if (MTP_RESPONSECODE.OK != m_ResponseCode)
                         {
                             return iRet;

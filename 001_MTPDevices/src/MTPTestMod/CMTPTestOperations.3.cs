@@ -31,7 +31,7 @@ namespace MTPTestMod
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_VALID;
             uint noOfObjsForVerification = 5;
 
-            m_ResponseCode = GetStorageIDs(ref arrStorageIDs);
+            m_ResponseCode = GetStorageIDs(out arrStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -42,7 +42,7 @@ namespace MTPTestMod
                 return hResult;
             }
 
-            m_ResponseCode = EnumerateObjectFormats(ref formatCodes);
+            m_ResponseCode = EnumerateObjectFormats(out formatCodes);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -64,7 +64,7 @@ namespace MTPTestMod
                 // The parent handle 0x00000000 and the limit noOfObjsForVerification (5) are
                 // passed; only non-association objects are returned, so every handle checked has a
                 // format and a parent.
-                m_ResponseCode = GetNonAssociationObjectHandles(objectStore, 0x00000000, noOfObjsForVerification, ref numObjectsInStore, ref objectHandles);
+                m_ResponseCode = GetNonAssociationObjectHandles(objectStore, 0x00000000, noOfObjsForVerification, out numObjectsInStore, out objectHandles);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     Shell.Log(0u, "\nGetNonAssociationObjectHandles failed. GetObjectInfo Functional test is abandoned.");
@@ -87,7 +87,7 @@ namespace MTPTestMod
                         return hResult;
                     }
 
-                    m_ResponseCode = GetNonAssociationObjectHandles(objectStore, 0x00000000, noOfObjsForVerification, ref numObjectsInStore, ref objectHandles);
+                    m_ResponseCode = GetNonAssociationObjectHandles(objectStore, 0x00000000, noOfObjsForVerification, out numObjectsInStore, out objectHandles);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         Shell.Log(0u, "\nGetNonAssociationObjectHandles failed. GetObjectInfo Functional test is abandoned.");
@@ -112,7 +112,7 @@ namespace MTPTestMod
                     // used.
                     parentObjHandle = 0;
 
-                    m_ResponseCode = GetObjectInfo(objectHandles[index], ref objectInfo);
+                    m_ResponseCode = GetObjectInfo(objectHandles[index], out objectInfo);
 
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
@@ -133,7 +133,7 @@ namespace MTPTestMod
                     // Lists objects of the same format under the parent named in the object info;
                     // the object must appear in that list, tying its reported parent to the real
                     // hierarchy.
-                    m_ResponseCode = EnumObjectsOfSpecficAttrib(objectStore, objectInfo.GetFormatCode(), parentObjHandle, ref numMatchingObjects, ref arrObjHandles);
+                    m_ResponseCode = EnumObjectsOfSpecficAttrib(objectStore, objectInfo.GetFormatCode(), parentObjHandle, out numMatchingObjects, out arrObjHandles);
                     // A zero match count fails at once, because the object itself should always be
                     // among the matches.
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode || numMatchingObjects == 0)
@@ -182,7 +182,7 @@ namespace MTPTestMod
             MTP_FORMATCODE[] formatCodes = null;
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_VALID;
             uint noOfObjsForVerification = 5;
-            m_ResponseCode = GetStorageIDs(ref arrStorageIDs);
+            m_ResponseCode = GetStorageIDs(out arrStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -194,7 +194,7 @@ namespace MTPTestMod
                 return hResult;
             }
 
-            m_ResponseCode = EnumerateObjectFormats(ref formatCodes);
+            m_ResponseCode = EnumerateObjectFormats(out formatCodes);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -212,7 +212,7 @@ namespace MTPTestMod
             {
                 // Reset per store so an earlier store's count does not hide an empty one.
                 numObjectsInStore = 0;
-                m_ResponseCode = GetNonAssociationObjectHandles(objectStore, 0x00000000, noOfObjsForVerification, ref numObjectsInStore, ref arrObjHandles);
+                m_ResponseCode = GetNonAssociationObjectHandles(objectStore, 0x00000000, noOfObjsForVerification, out numObjectsInStore, out arrObjHandles);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     Shell.Log(0u, "\nGetNonAssociationObjectHandles failed. GetObject Functional test is abandoned.");
@@ -231,7 +231,7 @@ namespace MTPTestMod
                         return hResult;
                     }
 
-                    m_ResponseCode = GetNonAssociationObjectHandles(objectStore, 0x00000000, noOfObjsForVerification, ref numObjectsInStore, ref arrObjHandles);
+                    m_ResponseCode = GetNonAssociationObjectHandles(objectStore, 0x00000000, noOfObjsForVerification, out numObjectsInStore, out arrObjHandles);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         Shell.Log(0u, "\nGetNonAssociationObjectHandles failed. GetObject Functional test is abandoned.");
@@ -251,13 +251,13 @@ namespace MTPTestMod
                 m_uBytesRead = 0;
                 for (uint index = 0; index < (uint)arrObjHandles.Length; index++)
                 {
-                    m_ResponseCode = GetObject(arrObjHandles[index], ref m_uBytesRead);
+                    m_ResponseCode = GetObject(arrObjHandles[index], out m_uBytesRead);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         return hResult;
                     }
                     IMtpObjectInfo objectInfo = null;
-                    m_ResponseCode = GetObjectInfo(arrObjHandles[index], ref objectInfo);
+                    m_ResponseCode = GetObjectInfo(arrObjHandles[index], out objectInfo);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         return hResult;
@@ -302,7 +302,7 @@ namespace MTPTestMod
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_VALID;
             uint noOfObjsForVerification = 5;
 
-            m_ResponseCode = GetStorageIDs(ref arrStorageIDs);
+            m_ResponseCode = GetStorageIDs(out arrStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -313,7 +313,7 @@ namespace MTPTestMod
                 return hResult;
             }
 
-            m_ResponseCode = EnumerateObjectFormats(ref formatCodes);
+            m_ResponseCode = EnumerateObjectFormats(out formatCodes);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -331,7 +331,7 @@ namespace MTPTestMod
                 // Reset before each store so the emptiness check below does not see the previous
                 // store's count.
                 numObjSearchedPerStore = 0;
-                m_ResponseCode = GetNonAssociationObjectHandles(ObjectStoreID, 0x00000000, noOfObjsForVerification, ref numObjSearchedPerStore, ref arrObjHandles);
+                m_ResponseCode = GetNonAssociationObjectHandles(ObjectStoreID, 0x00000000, noOfObjsForVerification, out numObjSearchedPerStore, out arrObjHandles);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     Shell.Log(0u, "\nGetNonAssociationObjectHandles failed. GetPartialObject Functional test is abandoned.");
@@ -351,7 +351,7 @@ namespace MTPTestMod
                         return hResult;
                     }
 
-                    m_ResponseCode = GetNonAssociationObjectHandles(ObjectStoreID, 0x00000000, noOfObjsForVerification, ref numObjSearchedPerStore, ref arrObjHandles);
+                    m_ResponseCode = GetNonAssociationObjectHandles(ObjectStoreID, 0x00000000, noOfObjsForVerification, out numObjSearchedPerStore, out arrObjHandles);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         Shell.Log(0u, "\nGetNonAssociationObjectHandles failed. GetPartialObject Functional test is abandoned.");
@@ -377,7 +377,7 @@ namespace MTPTestMod
                 // them.
                 for (loop = 0; loop < (uint)arrObjHandles.Length; loop++)
                 {
-                    m_ResponseCode = GetObjectInfo(arrObjHandles[loop], ref objectInfo);
+                    m_ResponseCode = GetObjectInfo(arrObjHandles[loop], out objectInfo);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         return hResult;
@@ -386,13 +386,13 @@ namespace MTPTestMod
                     // must match the whole object read by GetObject below.
                     m_uBytesToRead = objectInfo.GetCompressedSize();
 
-                    m_ResponseCode = GetPartialObject(arrObjHandles[loop], 0, m_uBytesToRead, ref m_uBytesReceived);
+                    m_ResponseCode = GetPartialObject(arrObjHandles[loop], 0, m_uBytesToRead, out m_uBytesReceived);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         return hResult;
                     }
 
-                    m_ResponseCode = GetObject(arrObjHandles[loop], ref m_uBytesRead);
+                    m_ResponseCode = GetObject(arrObjHandles[loop], out m_uBytesRead);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         Shell.Log(0u, "\nGetObject failed. So GetPartialObject cannot be cross verified\n");
@@ -420,7 +420,7 @@ namespace MTPTestMod
                     // same fixed offset.
                     objOffset = 200;
 
-                    m_ResponseCode = GetObjectInfo(arrObjHandles[loop], ref objectInfo);
+                    m_ResponseCode = GetObjectInfo(arrObjHandles[loop], out objectInfo);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         return hResult;
@@ -429,13 +429,13 @@ namespace MTPTestMod
 
                     // The requested length is still the full compressed size, so the check below
                     // expects the device to return only what remains past the offset.
-                    m_ResponseCode = GetPartialObject(arrObjHandles[loop], objOffset, m_uBytesToRead, ref m_uBytesReceived);
+                    m_ResponseCode = GetPartialObject(arrObjHandles[loop], objOffset, m_uBytesToRead, out m_uBytesReceived);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         return hResult;
                     }
 
-                    m_ResponseCode = GetObject(arrObjHandles[loop], ref m_uBytesRead);
+                    m_ResponseCode = GetObject(arrObjHandles[loop], out m_uBytesRead);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         Shell.Log(0u, "\nGetObject failed. So GetPartialObject cannot be cross verified\n");
@@ -477,7 +477,7 @@ namespace MTPTestMod
             Shell.Log(0u,
                 "\nTest and Verify GetStorageIDs Operation");
 
-            m_ResponseCode = GetStorageIDs(ref objStoreID);
+            m_ResponseCode = GetStorageIDs(out objStoreID);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -519,7 +519,7 @@ namespace MTPTestMod
 
                 // The last argument is false here and true in GetStorageInfoFuncTest; only the ID
                 // comparison below is done in this test.
-                m_ResponseCode = GetStorageInfo(index, ref storageInfo, false);
+                m_ResponseCode = GetStorageInfo(index, out storageInfo, false);
                 // An invalid storage ID for an ID the device itself reported is an immediate
                 // failure, even for a store with no media.
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_STORAGE_ID == m_ResponseCode)
@@ -577,7 +577,7 @@ namespace MTPTestMod
             IMtpStorageInfo storageInfo = null;
             uint storType, storId;
 
-            m_ResponseCode = GetStorageIDs(ref objStoreID);
+            m_ResponseCode = GetStorageIDs(out objStoreID);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -614,7 +614,7 @@ namespace MTPTestMod
                 }
                 // Unlike GetStorageIDsFuncTest, an INVALID_STORAGE_ID code is not singled out
                 // here; it fails through the generic non-OK branch.
-                m_ResponseCode = GetStorageInfo(index, ref storageInfo, true);
+                m_ResponseCode = GetStorageInfo(index, out storageInfo, true);
                 // A store with no media may answer STORE_NOT_AVAILABLE without failing the test;
                 // any other non-OK code fails it.
                 if ((MTP_RESPONSECODE.MTP_RESPONSECODE_STORE_NOT_AVAILABLE == m_ResponseCode)
@@ -656,7 +656,7 @@ namespace MTPTestMod
             MTP_FORMATCODE[] formatCodes = null;
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_VALID;
             uint noOfObjsForVerification = 5;
-            m_ResponseCode = GetStorageIDs(ref arrStorageIDs);
+            m_ResponseCode = GetStorageIDs(out arrStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -670,7 +670,7 @@ namespace MTPTestMod
 
             // Only image formats are used, both to find objects and to add one to an empty store,
             // since thumbnails are tested on images.
-            m_ResponseCode = EnumerateImageFormats(ref formatCodes);
+            m_ResponseCode = EnumerateImageFormats(out formatCodes);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
@@ -688,7 +688,7 @@ namespace MTPTestMod
             foreach (uint objStoreID in arrStorageIDs)
             {
                 // At most noOfObjsForVerification (5) image handles are taken from each store.
-                m_ResponseCode = EnumerateImageObjects(objStoreID, noOfObjsForVerification, ref objectHandles);
+                m_ResponseCode = EnumerateImageObjects(objStoreID, noOfObjsForVerification, out objectHandles);
 
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
@@ -713,7 +713,7 @@ namespace MTPTestMod
 
                         return hResult;
                     }
-                    m_ResponseCode = EnumerateImageObjects(objStoreID, noOfObjsForVerification, ref objectHandles);
+                    m_ResponseCode = EnumerateImageObjects(objStoreID, noOfObjsForVerification, out objectHandles);
 
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
@@ -734,7 +734,7 @@ namespace MTPTestMod
 
                 for (uint loop = 0; loop < (uint)objectHandles.Length; loop++)
                 {
-                    m_ResponseCode = GetThumb(objectHandles[loop], ref m_uBytesRead);
+                    m_ResponseCode = GetThumb(objectHandles[loop], out m_uBytesRead);
                     // An image without a thumbnail is skipped, not failed; if every image lacks
                     // one the store still passes.
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_NO_THUMBNAIL_PRESENT == m_ResponseCode)
@@ -746,7 +746,7 @@ namespace MTPTestMod
                     {
                         return hResult;
                     }
-                    m_ResponseCode = GetObjectInfo(objectHandles[loop], ref objInfo);
+                    m_ResponseCode = GetObjectInfo(objectHandles[loop], out objInfo);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         return hResult;
@@ -786,7 +786,7 @@ namespace MTPTestMod
             MTP_FORMATCODE[] imageFormatCodes = null;
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_VALID;
 
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -803,7 +803,7 @@ namespace MTPTestMod
             ResetDevicePropValue(MTP_DEVICEPROPCODE.DPC_ImageSize);
             // Only the first store is cleared; objSizeBefore receives its free space, which the
             // check after capture compares against.
-            m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, ref objSizeBefore);
+            m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, out objSizeBefore);
             // NOT_SUPPORTED means the store is full and nothing can be deleted, so capture cannot
             // be tested.
             if(MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_SUPPORTED == m_ResponseCode)
@@ -823,7 +823,7 @@ namespace MTPTestMod
             numCapturedImages = 1;
             numImages = 0;
             uint[] objectHandles = null;
-            m_ResponseCode = EnumerateImageObjects(m_uStorageIDs[0], ref objectHandles);
+            m_ResponseCode = EnumerateImageObjects(m_uStorageIDs[0], out objectHandles);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -849,7 +849,7 @@ namespace MTPTestMod
             //reset the number of images captured 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
-                m_ResponseCode = GetCurrentValue(MTP_DEVICEPROPCODE.DPC_BurstNumber, ref valtoGetBurstNumber);
+                m_ResponseCode = GetCurrentValue(MTP_DEVICEPROPCODE.DPC_BurstNumber, out valtoGetBurstNumber);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     numCapturedImages = 1;
@@ -895,7 +895,7 @@ namespace MTPTestMod
                 }
 
                 numImagesAfter = 0;
-                m_ResponseCode = EnumerateImageObjects(m_uStorageIDs[0], ref objectHandles);
+                m_ResponseCode = EnumerateImageObjects(m_uStorageIDs[0], out objectHandles);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     return hResult;
@@ -917,7 +917,7 @@ namespace MTPTestMod
                         "\nVerfication of InitiateCapture with specific store and format code as 0x00000000 , failed");
                     return hResult;
                 }
-                m_ResponseCode = GetFreeSpaceInObjectsOrBytes(m_uStorageIDs[0], ref objSizeAfter);
+                m_ResponseCode = GetFreeSpaceInObjectsOrBytes(m_uStorageIDs[0], out objSizeAfter);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     return hResult;
@@ -941,7 +941,7 @@ namespace MTPTestMod
 
 
             // The capture formats are fetched once and reused by case 4 below.
-            m_ResponseCode = GetSupportedCaptureFmts(ref imageFormatCodes);
+            m_ResponseCode = GetSupportedCaptureFmts(out imageFormatCodes);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -955,7 +955,7 @@ namespace MTPTestMod
             }
             else
             {
-                m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, ref objSizeBefore);
+                m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, out objSizeBefore);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_SUPPORTED == m_ResponseCode)
                 {
                     Shell.Log(0u,
@@ -971,7 +971,7 @@ namespace MTPTestMod
                 }
                 // 0xFFFFFFFF means all stores; the baseline counts only objects of the first
                 // capture format.
-                m_ResponseCode = EnumObjectsOfSpecficAttrib(0xFFFFFFFF, imageFormatCodes[0], 0, ref numImages);
+                m_ResponseCode = EnumObjectsOfSpecficAttrib(0xFFFFFFFF, imageFormatCodes[0], 0, out numImages);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     return hResult;
@@ -999,7 +999,7 @@ namespace MTPTestMod
                     }
 
                     numImagesAfter = 0;
-                    m_ResponseCode = EnumObjectsOfSpecficAttrib(0xFFFFFFFF, imageFormatCodes[0], 0, ref numImagesAfter);
+                    m_ResponseCode = EnumObjectsOfSpecficAttrib(0xFFFFFFFF, imageFormatCodes[0], 0, out numImagesAfter);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     {
                         return hResult;
@@ -1025,7 +1025,7 @@ namespace MTPTestMod
 
             // Case 3: room is still made only in the first store, though capture may go to any
             // store.
-            m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, ref objSizeBefore);
+            m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, out objSizeBefore);
             if(MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_SUPPORTED == m_ResponseCode)
             {
                 Shell.Log(0u, "\nThere is no space in the store. No deletion operations are supported. So Test is abandoned.");
@@ -1040,7 +1040,7 @@ namespace MTPTestMod
             numImages = 0;
             // Counts images across all stores, since InitiateCapture(0, 0) lets the device choose
             // both store and format.
-            m_ResponseCode = EnumerateImageObjects(0xFFFFFFFF, ref objectHandles);
+            m_ResponseCode = EnumerateImageObjects(0xFFFFFFFF, out objectHandles);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return hResult;
@@ -1074,7 +1074,7 @@ namespace MTPTestMod
                 }
 
                 numImagesAfter = 0;
-                m_ResponseCode = EnumerateImageObjects(0xFFFFFFFF, ref objectHandles);
+                m_ResponseCode = EnumerateImageObjects(0xFFFFFFFF, out objectHandles);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     return hResult;
@@ -1107,7 +1107,7 @@ namespace MTPTestMod
             }
             else
             {
-                m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, ref objSizeBefore);
+                m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, out objSizeBefore);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_SUPPORTED == m_ResponseCode)
                 {
                     Shell.Log(0u,
@@ -1123,7 +1123,7 @@ namespace MTPTestMod
                 }
 
                 // Case 4: baseline is the count of the first capture format in the first store.
-                m_ResponseCode = EnumObjectsOfSpecficAttrib(m_uStorageIDs[0], imageFormatCodes[0], 0, ref numImages);
+                m_ResponseCode = EnumObjectsOfSpecficAttrib(m_uStorageIDs[0], imageFormatCodes[0], 0, out numImages);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     return hResult;
@@ -1153,7 +1153,7 @@ namespace MTPTestMod
                     else
                     {
                         numImagesAfter = 0;
-                        m_ResponseCode = EnumObjectsOfSpecficAttrib(m_uStorageIDs[0], imageFormatCodes[0], 0, ref numImagesAfter);
+                        m_ResponseCode = EnumObjectsOfSpecficAttrib(m_uStorageIDs[0], imageFormatCodes[0], 0, out numImagesAfter);
                         if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                         {
                             return hResult;
@@ -1166,7 +1166,7 @@ namespace MTPTestMod
                         }
                         else
                         {
-                            m_ResponseCode = GetFreeSpaceInObjectsOrBytes(m_uStorageIDs[0], ref objSizeAfter);
+                            m_ResponseCode = GetFreeSpaceInObjectsOrBytes(m_uStorageIDs[0], out objSizeAfter);
                             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                             {
                                 return hResult;

@@ -18,7 +18,7 @@ namespace MTPTestMod {
             MTP_FORMATCODE[] auCaptureFormats = null;
             this.m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
             this.pfnEventHandler = null;
-            this.m_ResponseCode = this.GetStorageIDs(ref m_uStorageIDs);
+            this.m_ResponseCode = this.GetStorageIDs(out m_uStorageIDs);
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
             }
@@ -33,7 +33,7 @@ namespace MTPTestMod {
             // Frees room for images on the first store. uCurrentFreeSpace receives the baseline
             // that the first capture case compares against afterwards.
             this.m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0],
-                KB_10, ref uCurrentFreeSpace);
+                KB_10, out uCurrentFreeSpace);
 
             // Operation-not-supported is only logged here. It still differs from OK, so the next
             // check ends the test as FAIL.
@@ -46,7 +46,7 @@ namespace MTPTestMod {
             uint uRootObjects = 0;
             uint[] auStoreRootObjects = null;
             this.m_ResponseCode = this.EnumerateImageObjects(this.m_uStorageIDs[0],
-                ref auStoreRootObjects);
+                out auStoreRootObjects);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
@@ -74,7 +74,7 @@ namespace MTPTestMod {
             // also fails, a burst of 1 is assumed.
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 this.m_ResponseCode = GetCurrentValue(
-                    MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTNUMBER, ref uImagePropValue);
+                    MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTNUMBER, out uImagePropValue);
                 if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                     uIndividualSize = 1;
                 } else {
@@ -111,7 +111,7 @@ namespace MTPTestMod {
                 // TerminateOpenCapture needs the transaction id of the open capture, so it is read
                 // only after ObjectAdded confirms the capture is running.
                 uint uCurrentTransId = 0;
-                this.m_ResponseCode = GetLastTransactionId(ref uCurrentTransId);
+                this.m_ResponseCode = GetLastTransactionId(out uCurrentTransId);
                 if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                     Shell.Log(0, "\nGetLastTransactionId failed with response " + m_ResponseCode);
                     goto EXIT_FAIL;
@@ -132,7 +132,7 @@ namespace MTPTestMod {
 
                 uint uCurrentRootObjects = 0;
                 this.m_ResponseCode = this.EnumerateImageObjects(this.m_uStorageIDs[0],
-                    ref auStoreRootObjects);
+                    out auStoreRootObjects);
 
                 if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                     goto EXIT_FAIL;
@@ -156,7 +156,7 @@ namespace MTPTestMod {
                 }
                 ulong uCaptureFreeSpace = 0;
                 this.m_ResponseCode = this.GetFreeSpaceInObjectsOrBytes(
-                    m_uStorageIDs[0], ref uCaptureFreeSpace);
+                    m_uStorageIDs[0], out uCaptureFreeSpace);
 
                 if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                     goto EXIT_FAIL;
@@ -188,7 +188,7 @@ namespace MTPTestMod {
             // that it doesnt just crash. This is more of a safety test. Because we
             // dont want our tool to choke when we talk to some lousy imaging drivers.
             m_ResponseCode =
-                this.GetSupportedCaptureFmts(ref auCaptureFormats);
+                this.GetSupportedCaptureFmts(out auCaptureFormats);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
@@ -205,7 +205,7 @@ namespace MTPTestMod {
                 // Store uint.MaxValue with parent 0 counts objects of the first capture format
                 // across all stores. That gives the baseline for a capture with store id 0.
                 m_ResponseCode = EnumObjectsOfSpecficAttrib(uint.MaxValue,
-                    auCaptureFormats[0], 0, ref uRootObjects);
+                    auCaptureFormats[0], 0, out uRootObjects);
 
                 if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                     goto EXIT_FAIL;
@@ -229,7 +229,7 @@ namespace MTPTestMod {
                         goto EXIT_FAIL;
                     }
                     uint uCurrentTransId = 0;
-                    this.m_ResponseCode = GetLastTransactionId(ref uCurrentTransId);
+                    this.m_ResponseCode = GetLastTransactionId(out uCurrentTransId);
                     if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                         Shell.Log(0, "\nGetLastTransactionId failed with response " +
                             m_ResponseCode);
@@ -249,7 +249,7 @@ namespace MTPTestMod {
                     // The recount uses the same store, format and parent as the baseline, so the
                     // two counts are comparable.
                     this.m_ResponseCode = this.EnumObjectsOfSpecficAttrib(uint.MaxValue,
-                        auCaptureFormats[0], 0, ref uCurrentRootObjects);
+                        auCaptureFormats[0], 0, out uCurrentRootObjects);
 
                     if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                         goto EXIT_FAIL;
@@ -269,7 +269,7 @@ namespace MTPTestMod {
             uRootObjects = 0;
             // uint.MaxValue enumerates image objects on all stores, because with store and format
             // both 0 the device may place the image anywhere.
-            this.m_ResponseCode = this.EnumerateImageObjects(uint.MaxValue, ref auStoreRootObjects);
+            this.m_ResponseCode = this.EnumerateImageObjects(uint.MaxValue, out auStoreRootObjects);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
@@ -299,7 +299,7 @@ namespace MTPTestMod {
                         "\nObjectAdded event has not arrived.No object was added. Test is a FAIL");
                 } else {
                     uint uCurrentTransId = 0;
-                    this.m_ResponseCode = GetLastTransactionId(ref uCurrentTransId);
+                    this.m_ResponseCode = GetLastTransactionId(out uCurrentTransId);
                     if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                         Shell.Log(0, "\nGetLastTransactionId failed with response " + m_ResponseCode);
                     } else {
@@ -314,7 +314,7 @@ namespace MTPTestMod {
                                     "\nEventhough the capture is terminated, CaptureComplete Event arrived. So TerminateCapture has not worked. The Test is a FAIL");
                             } else {
                                 uint uCurrentRootObjects = 0;
-                                this.m_ResponseCode = this.EnumerateImageObjects(uint.MaxValue, ref
+                                this.m_ResponseCode = this.EnumerateImageObjects(uint.MaxValue, out
                                     auStoreRootObjects);
 
                                 if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
@@ -349,7 +349,7 @@ namespace MTPTestMod {
                                             // values passed to the capture.
                                             m_ResponseCode = EnumObjectsOfSpecficAttrib(
                                                 this.m_uStorageIDs[0], auCaptureFormats[0], 0,
-                                                ref uRootObjects);
+                                                out uRootObjects);
 
                                             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                                                 goto EXIT_FAIL;
@@ -359,7 +359,7 @@ namespace MTPTestMod {
                                             // Free space before this capture. It is compared with
                                             // the value measured after the capture.
                                             m_ResponseCode = this.GetFreeSpaceInObjectsOrBytes(
-                                                this.m_uStorageIDs[0], ref uSpace);
+                                                this.m_uStorageIDs[0], out uSpace);
 
                                             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                                                 goto EXIT_FAIL;
@@ -391,7 +391,7 @@ namespace MTPTestMod {
                                                 } else {
                                                     uint uCurrentTransId2 = 0;
                                                     this.m_ResponseCode = GetLastTransactionId(
-                                                        ref uCurrentTransId2);
+                                                        out uCurrentTransId2);
                                                     if (CMTPConstCodes.MTP_RESPONSE_OK !=
                                                         m_ResponseCode) {
                                                         Shell.Log(0,
@@ -417,7 +417,7 @@ namespace MTPTestMod {
                                                                     EnumObjectsOfSpecficAttrib(
                                                                     this.m_uStorageIDs[0],
                                                                     auCaptureFormats[0], 0,
-                                                                    ref uCurrentRootObjects2);
+                                                                    out uCurrentRootObjects2);
 
                                                                 if (CMTPConstCodes.MTP_RESPONSE_OK !=
                                                                     m_ResponseCode) {
@@ -435,7 +435,7 @@ namespace MTPTestMod {
                                                                     this.m_ResponseCode =
                                                                         GetFreeSpaceInObjectsOrBytes(
                                                                         this.m_uStorageIDs[0],
-                                                                        ref uNewSpace);
+                                                                        out uNewSpace);
 
                                                                     if (CMTPConstCodes.MTP_RESPONSE_OK !=
                                                                         m_ResponseCode) {
@@ -497,7 +497,7 @@ namespace MTPTestMod {
             uint uSrcParentObjectHandle = 0;
             uint uDestStoreId = 0;
 
-            this.m_ResponseCode = GetStorageIDs(ref auStoreIDS);
+            this.m_ResponseCode = GetStorageIDs(out auStoreIDS);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
@@ -519,7 +519,7 @@ namespace MTPTestMod {
                     continue;
                 }
                 // A failed storage-info query on any candidate store ends the whole test.
-                this.m_ResponseCode = GetStorageInfo(uStoreId, ref pStoreInfo);
+                this.m_ResponseCode = GetStorageInfo(uStoreId, out pStoreInfo);
 
                 if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                     goto EXIT_FAIL;
@@ -533,7 +533,7 @@ namespace MTPTestMod {
                     break;
                 }
             }
-            this.m_ResponseCode = EnumerateObjectFormats(ref auFormatCode);
+            this.m_ResponseCode = EnumerateObjectFormats(out auFormatCode);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
@@ -549,7 +549,7 @@ namespace MTPTestMod {
             // count is non-zero.
             this.m_ResponseCode =
                 EnumObjectsOfSpecficAttrib(uSrcStoreId, auFormatCode[0],
-                    uSrcParentObjectHandle, ref uNumberOfFormats, ref auObjectHandles);
+                    uSrcParentObjectHandle, out uNumberOfFormats, out auObjectHandles);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
@@ -574,7 +574,7 @@ namespace MTPTestMod {
                 }
 
                 this.m_ResponseCode = EnumObjectsOfSpecficAttrib(uSrcStoreId,
-                    auFormatCode[0], 0, ref uNumberOfFormats, ref auObjectHandles);
+                    auFormatCode[0], 0, out uNumberOfFormats, out auObjectHandles);
 
                 if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                     Shell.Log(0, "\nEnumObjectsOfSpecficAttrib failed.");
@@ -592,7 +592,7 @@ namespace MTPTestMod {
             // pParentInfo holds the info of the object about to be moved, taken before the move.
             // Its parent handle is the object's current location, and VerifyIntegrity later
             // compares against it.
-            this.m_ResponseCode = GetObjectInfo(auObjectHandles[0], ref pParentInfo);
+            this.m_ResponseCode = GetObjectInfo(auObjectHandles[0], out pParentInfo);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == pParentInfo) {
                 goto EXIT_FAIL;
@@ -606,7 +606,7 @@ namespace MTPTestMod {
             uNumberOfFormats = 0;
 
             this.m_ResponseCode =
-                this.EnumerateAssociationObjects(uSrcStoreId, ref auRootObjects);
+                this.EnumerateAssociationObjects(uSrcStoreId, out auRootObjects);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
@@ -648,8 +648,8 @@ namespace MTPTestMod {
                     // auRootObjects is reused to hold the handles of objects with the moved
                     // object's format under the destination parent.
                     this.m_ResponseCode = EnumObjectsOfSpecficAttrib(uSrcStoreId,
-                        pParentInfo.GetFormatCode(), uDestAssoc, ref uNumberOfFormats,
-                        ref auRootObjects);
+                        pParentInfo.GetFormatCode(), uDestAssoc, out uNumberOfFormats,
+                        out auRootObjects);
                     if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                         goto EXIT_FAIL;
                     }
@@ -663,7 +663,7 @@ namespace MTPTestMod {
                     bool fFailFlag = false;
 
                     foreach (uint uObjHandle in auRootObjects) {
-                        this.m_ResponseCode = GetObjectInfo(uObjHandle, ref pFileInfoNew);
+                        this.m_ResponseCode = GetObjectInfo(uObjHandle, out pFileInfoNew);
 
                         if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                             goto EXIT_FAIL;
@@ -696,7 +696,7 @@ namespace MTPTestMod {
                 // The cross-store candidate is a non-association object under parent 0 in the
                 // source store, fetched fresh because the earlier object may already have moved.
                 this.m_ResponseCode = this.GetNonAssociationObjectHandles(uSrcStoreId,
-                    0, ref auObjectHandles);
+                    0, out auObjectHandles);
 
                 if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                     goto EXIT_FAIL;
@@ -710,7 +710,7 @@ namespace MTPTestMod {
                     // pParentInfo is cleared so that a stale value from the same-store part cannot
                     // survive a failed lookup.
                     pParentInfo = null;
-                    this.m_ResponseCode = GetObjectInfo(auObjectHandles[0], ref pParentInfo);
+                    this.m_ResponseCode = GetObjectInfo(auObjectHandles[0], out pParentInfo);
 
                     if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == pParentInfo) {
                         goto EXIT_FAIL;
@@ -722,7 +722,7 @@ namespace MTPTestMod {
                     uDestAssoc = 0;
                     uNumberOfFormats = 0;
                     this.m_ResponseCode = EnumerateAssociationObjects(uDestStoreId,
-                        ref auRootObjects);
+                        out auRootObjects);
 
                     if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                         goto EXIT_FAIL;
@@ -743,8 +743,8 @@ namespace MTPTestMod {
                     // The search is limited to the destination store, the moved object's format
                     // and the chosen parent.
                     m_ResponseCode = EnumObjectsOfSpecficAttrib(uDestStoreId,
-                        pParentInfo.GetFormatCode(), uDestAssoc, ref uNumberOfFormats,
-                        ref auBirthPlace);
+                        pParentInfo.GetFormatCode(), uDestAssoc, out uNumberOfFormats,
+                        out auBirthPlace);
 
                     if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                         goto EXIT_FAIL;
@@ -759,7 +759,7 @@ namespace MTPTestMod {
                         bool fFoundExpectedItem = false;
 
                         foreach (uint uObjHandle in auBirthPlace) {
-                            m_ResponseCode = GetObjectInfo(uObjHandle, ref pFileInfoOld);
+                            m_ResponseCode = GetObjectInfo(uObjHandle, out pFileInfoOld);
 
                             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                                 goto EXIT_FAIL;
@@ -807,7 +807,7 @@ namespace MTPTestMod {
             // Since there is no way for us to know when the device will come back on, we will
             // try to provide the user some time for him to figure out what is going on. Let us
             // display a message box asking him to take controlled action.
-            this.m_ResponseCode = GetStorageIDs(ref storageIDs);
+            this.m_ResponseCode = GetStorageIDs(out storageIDs);
 
             // An OK reply after PowerDown means the device is still serving requests, so the test
             // fails.
@@ -846,7 +846,7 @@ namespace MTPTestMod {
             MTP_DEVICEPROPCODE sPropCode = MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_UNDEFINED;
 
             // A device with no settable property is a pass.
-            if (false == GetAPropertyWithSetAttrib(ref sPropCode)) {
+            if (false == GetAPropertyWithSetAttrib(out sPropCode)) {
                 Shell.Log(0,
                     "\nNo property with SET Attribute is supported by this device. Test is abandoned.");
                 iRetVal = 0;
@@ -871,7 +871,7 @@ namespace MTPTestMod {
             // be reset as a part of ResetDevice, verify whether the property is reset to default
             // after the call to the Reset, so that the based we provide in the message log
             // are fool proof and accurate.
-            this.m_ResponseCode = this.GetCurrentValue(sPropCode, ref oOldValue);
+            this.m_ResponseCode = this.GetCurrentValue(sPropCode, out oOldValue);
 
             // oOldValue is the current value and oNewValue the default. Both must be non-null
             // because Equals is called on them later.
@@ -882,7 +882,7 @@ namespace MTPTestMod {
             // It is assumed that the Default value will be handled correctly by the device.
             // if it doesnt match the current property value, the device is supposed to throw an
             // error which we will address in the ResetDevicePropValue case.
-            this.m_ResponseCode = this.GetDefaultValue(sPropCode, ref oNewValue);
+            this.m_ResponseCode = this.GetDefaultValue(sPropCode, out oNewValue);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == oNewValue) {
                 goto EXIT_FAIL;
@@ -895,14 +895,14 @@ namespace MTPTestMod {
             // set the FormatCode to Association type and the ObjectHandle to Root level and
             // see if that works. Else figure out some alternate way to do it.
             // Get the value type of the Property.
-            this.m_ResponseCode = GetDataType(sPropCode, ref sValueType);
+            this.m_ResponseCode = GetDataType(sPropCode, out sValueType);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
             }
             // Get the properties supported ranges, FORM value supported etc for devprop code.
             object[] pSupportedValues = null;
-            this.m_ResponseCode = this.GetDeviceSupportedPropValues(sPropCode, ref pSupportedValues);
+            this.m_ResponseCode = this.GetDeviceSupportedPropValues(sPropCode, out pSupportedValues);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == pSupportedValues) {
                 goto EXIT_FAIL;
@@ -945,7 +945,7 @@ namespace MTPTestMod {
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
             }
-            this.m_ResponseCode = GetStorageIDs(ref auStorageIDs);
+            this.m_ResponseCode = GetStorageIDs(out auStorageIDs);
 
             // ResetDevice must close the session, so an OK reply from a session-bound operation is
             // a verification failure.
@@ -966,7 +966,7 @@ namespace MTPTestMod {
                 // sees the state just after the reset.
                 if (fChanged) {
                     this.m_ResponseCode =
-                        this.GetDevicePropValue(sPropCode, sValueType, ref oRefetchedValue);
+                        this.GetDevicePropValue(sPropCode, sValueType, out oRefetchedValue);
 
                     if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                         goto EXIT_FAIL;
@@ -991,7 +991,7 @@ namespace MTPTestMod {
                 // the exit with the pass unchanged.
                 iRetVal = 0;
 
-                this.m_ResponseCode = GetStorageIDs(ref auStorageIDs);
+                this.m_ResponseCode = GetStorageIDs(out auStorageIDs);
 
                 if (CMTPConstCodes.MTP_RESPONSE_OK == m_ResponseCode) {
                     goto EXIT_FAIL;
@@ -1017,7 +1017,7 @@ namespace MTPTestMod {
             MTP_DEVICEPROPCODE sPropCode = MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_UNDEFINED;
             this.m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
 
-            if (false == GetAPropertyWithSetAttrib(ref sPropCode)) {
+            if (false == GetAPropertyWithSetAttrib(out sPropCode)) {
                 Shell.Log(0,
                     "\nNo property with SET Attribute is supported by this device. Test is abandoned.");
                 iRetVal = 0;
@@ -1041,7 +1041,7 @@ namespace MTPTestMod {
             // be reset as a part of ResetDevice, verify whether the property is reset to default
             // after the call to the Reset, so that the based we provide in the message log
             // are fool proof and accurate.
-            this.m_ResponseCode = this.GetCurrentValue(sPropCode, ref oOldValue);
+            this.m_ResponseCode = this.GetCurrentValue(sPropCode, out oOldValue);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == oOldValue) {
                 goto EXIT_FAIL;
@@ -1050,7 +1050,7 @@ namespace MTPTestMod {
             // It is assumed that the Default value will be handled correctly by the device.
             // if it doesnt match the current property value, the device is supposed to throw an
             // error which we will address in the ResetDevicePropValue case.
-            this.m_ResponseCode = this.GetDefaultValue(sPropCode, ref oNewValue);
+            this.m_ResponseCode = this.GetDefaultValue(sPropCode, out oNewValue);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == oNewValue) {
                 goto EXIT_FAIL;
@@ -1063,14 +1063,14 @@ namespace MTPTestMod {
             // set the FormatCode to Association type and the ObjectHandle to Root level and
             // see if that works. Else figure out some alternate way to do it.
             // Get the value type of the Property.
-            this.m_ResponseCode = GetDataType(sPropCode, ref sValueType);
+            this.m_ResponseCode = GetDataType(sPropCode, out sValueType);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
             }
             // Get the properties supported ranges, FORM value supported etc for devprop code.
             object[] pSupportedValues = null;
-            this.m_ResponseCode = this.GetDeviceSupportedPropValues(sPropCode, ref pSupportedValues);
+            this.m_ResponseCode = this.GetDeviceSupportedPropValues(sPropCode, out pSupportedValues);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
@@ -1113,7 +1113,7 @@ namespace MTPTestMod {
                 fChanged = false;
             }
             this.m_ResponseCode =
-                this.GetDevicePropValue(sPropCode, sValueType, ref oRefetchedValue);
+                this.GetDevicePropValue(sPropCode, sValueType, out oRefetchedValue);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
@@ -1133,7 +1133,7 @@ namespace MTPTestMod {
                 goto EXIT_FAIL;
             }
             this.m_ResponseCode =
-                this.GetDevicePropValue(sPropCode, sValueType, ref oRefetchedValue);
+                this.GetDevicePropValue(sPropCode, sValueType, out oRefetchedValue);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
@@ -1160,7 +1160,7 @@ namespace MTPTestMod {
                 goto EXIT_FAIL;    
             }
             this.m_ResponseCode =
-                this.GetDevicePropValue(sPropCode, sValueType, ref oRefetchedValue);
+                this.GetDevicePropValue(sPropCode, sValueType, out oRefetchedValue);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;

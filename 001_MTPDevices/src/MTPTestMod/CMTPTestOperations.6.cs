@@ -38,7 +38,7 @@ namespace MTPTestMod
             uint FormatCode = 0;
             // Both the store list and the format list must be non-empty before any object can be
             // chosen or created. A failed or empty query returns 1.
-            m_ResponseCode = GetStorageIDs(ref uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out uStorageIDs);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 return iRetVal;
@@ -51,7 +51,7 @@ namespace MTPTestMod
                 return iRetVal;
             }
 
-            m_ResponseCode = EnumerateObjectFormats(ref SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out SupportedFormats);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 return iRetVal;
@@ -71,13 +71,13 @@ namespace MTPTestMod
 			{
 				// Only formats that report a property with the SET attribute are tried. The
 				// property code found is kept in TestObjectPropCode.
-				if (true == GetAObjectPropWithSetAttrib(SupportedFormats[i], ref TestObjectPropCode))
+				if (true == GetAObjectPropWithSetAttrib(SupportedFormats[i], out TestObjectPropCode))
 				{
 					ExpectedFormat = SupportedFormats[i];
 					for (int j = 0; j < uStorageIDs.Length; j++)
 					{
                         m_ResponseCode = EnumObjectsOfSpecficAttrib(uStorageIDs[j], ExpectedFormat, 0,
-							ref FormatCode, ref pObjectHandles);
+							out FormatCode, out pObjectHandles);
 						if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
 						{
 							return iRetVal;
@@ -95,7 +95,7 @@ namespace MTPTestMod
                             IMtpObjectInfo ObjectInfo = null;
 
                             m_ResponseCode = NewObject((uint)0, ParentHandle, ExpectedFormat, "A",
-														ref ObjectInfo, ref OpaqueDataset);
+														out ObjectInfo, out OpaqueDataset);
                             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                             {
                                 return iRetVal;
@@ -103,7 +103,7 @@ namespace MTPTestMod
                             // Creation of the object goes to the first store whatever store is
                             // being searched. The handle returned becomes ObjectHandle.
                             m_ResponseCode = SendObjectInfo(uStorageIDs[0], ParentHandle, ObjectInfo,
-                                                            ref CreatedObjectSize, ref CreatedObjectFormat, ref  ObjectHandle);
+                                                            out CreatedObjectSize, out CreatedObjectFormat, out  ObjectHandle);
                             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                             {
                                     return iRetVal;
@@ -123,7 +123,7 @@ namespace MTPTestMod
 					if (null !=pObjectHandles && 0 != pObjectHandles.Length)
 					{
 						m_ResponseCode = GetObjectSupportedPropValues(TestObjectPropCode, ExpectedFormat,
-							ObjectHandle, 10, ref PropValues);
+							ObjectHandle, 10, out PropValues);
 						if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
 						{
 							return iRetVal;
@@ -167,7 +167,7 @@ namespace MTPTestMod
                 return iRetVal;
             }
             //Get the data type for the object property
-            m_ResponseCode = GetObjectDataType(TestObjectPropCode, ExpectedFormat, ref PropertyDataType);
+            m_ResponseCode = GetObjectDataType(TestObjectPropCode, ExpectedFormat, out PropertyDataType);
 			// The data type is needed so that GetObjectPropValue can decode the value read back.
 			// An undefined type is treated like a failed call.
 			if ((MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode) || (MTP_DATATYPE._TYPE_UNDEFINED == PropertyDataType))
@@ -191,7 +191,7 @@ namespace MTPTestMod
                 // the value untouched would be compared using the value from the previous round.
                 PropValue = null;
                 m_ResponseCode = GetObjectPropValue( TestObjectPropCode, ObjectHandle, 
-                                                    PropertyDataType, ref PropValue);
+                                                    PropertyDataType, out PropValue);
 				if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
 				{
 					return iRetVal;
@@ -236,7 +236,7 @@ namespace MTPTestMod
             MTP_FORMATCODE[] SupportedFormats = null;
             m_ResponseCode = MTP_RESPONSECODE._RESPONSE_UNDEFINED;
 
-            m_ResponseCode = GetStorageIDs(ref uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out uStorageIDs);
 
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
@@ -250,7 +250,7 @@ namespace MTPTestMod
                 return iRetVal;
             }
 
-            m_ResponseCode = EnumerateObjectFormats(ref SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out SupportedFormats);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 return iRetVal;
@@ -264,14 +264,14 @@ namespace MTPTestMod
             }
             //create a new object
             m_ResponseCode = NewObject((uint)0, 0, SupportedFormats[0],
-                                        "A", ref ObjectInfo, ref OpaqueDataset);
+                                        "A", out ObjectInfo, out OpaqueDataset);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 return iRetVal;
             }
 
-            m_ResponseCode = SendObjectInfo(uStorageIDs[0], 0, ObjectInfo, ref CreatedObjectSize, 
-                                            ref  FormatCode, ref  ObjectHandle);
+            m_ResponseCode = SendObjectInfo(uStorageIDs[0], 0, ObjectInfo, out CreatedObjectSize, 
+                                            out  FormatCode, out  ObjectHandle);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 return iRetVal;
@@ -279,7 +279,7 @@ namespace MTPTestMod
 
             // The object was just created on the first store with parent 0, so it is the handle
             // whose references are read.
-            m_ResponseCode = GetObjectReferences(ObjectHandle, ref pReferences);
+            m_ResponseCode = GetObjectReferences(ObjectHandle, out pReferences);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 Shell.Log(0, "\nGet Object Reference Failed");
@@ -331,7 +331,7 @@ namespace MTPTestMod
             MTP_FORMATCODE[] SupportedFormats = null;
             m_ResponseCode = MTP_RESPONSECODE._RESPONSE_UNDEFINED;
 
-            m_ResponseCode = GetStorageIDs(ref uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out uStorageIDs);
 
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
@@ -348,7 +348,7 @@ namespace MTPTestMod
             //Find atleast one store that has association object handles
             foreach (uint StorageID in uStorageIDs)
             {
-                m_ResponseCode = EnumerateAssociationObjects(StorageID, ref pAssociationHandles);
+                m_ResponseCode = EnumerateAssociationObjects(StorageID, out pAssociationHandles);
                 if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                 {
                     Shell.Log(0,"\nUnable to create new assocation handles");
@@ -367,7 +367,7 @@ namespace MTPTestMod
                 }
             }
 
-            m_ResponseCode = EnumerateObjectFormats(ref SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out SupportedFormats);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 return iRetVal;
@@ -386,7 +386,7 @@ namespace MTPTestMod
             {
                 //create a new object
                 m_ResponseCode = NewObject((uint)0, 0, SupportedFormats[0],
-                                            "A", ref ObjectInfo, ref OpaqueDataset);
+                                            "A", out ObjectInfo, out OpaqueDataset);
                 if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                 {
                     return iRetVal;
@@ -394,15 +394,15 @@ namespace MTPTestMod
 
                 // The handle of the new object is used as the parent filter in the
                 // GetObjectHandles call below.
-                m_ResponseCode = SendObjectInfo(uStorageIDs[0], 0, ObjectInfo, ref CreatedObjectSize,
-                                                ref ObjectHandle, ref m_uNumObjects);
+                m_ResponseCode = SendObjectInfo(uStorageIDs[0], 0, ObjectInfo, out CreatedObjectSize,
+                                                out ObjectHandle, out m_uNumObjects);
                 if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                 {
                     return iRetVal;
                 }
 
                 m_ResponseCode = GetObjectHandles(uStorageIDs[0], SupportedFormats[0], 
-                                                    ObjectHandle, ref m_uNumObjects, ref pAssociationHandles);
+                                                    ObjectHandle, out m_uNumObjects, out pAssociationHandles);
                 if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                 {
                     Shell.Log(0, "\nUnable to create new assocation handles");
@@ -427,7 +427,7 @@ namespace MTPTestMod
             else
             {
                 Shell.Log(0, "\nSet Object Reference  Successful");
-                m_ResponseCode = GetObjectReferences(pAssociationHandles[0], ref pReferences);
+                m_ResponseCode = GetObjectReferences(pAssociationHandles[0], out pReferences);
                 if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                 {
                     Shell.Log(0, "\nGet Object Reference Failed");
@@ -483,7 +483,7 @@ namespace MTPTestMod
             // runs only if the one before it answered OK, and the result is 0 only when all four
             // do.
             m_ResponseCode = GetObjectPropList(0xFFFFFFFF, MTP_FORMATCODE._FORMAT_NOTUSED,
-                    MTP_OBJECTPROPCODE._OBJECT_ALL, MTP_PROPERTYGROUP._GROUP_NOTUSED, 0, ref PropListItem);
+                    MTP_OBJECTPROPCODE._OBJECT_ALL, MTP_PROPERTYGROUP._GROUP_NOTUSED, 0, out PropListItem);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 Shell.Log(0, "\nGet Object Prop List Failed");
@@ -493,7 +493,7 @@ namespace MTPTestMod
                 // Same request with depth 0xFFFFFFFF, which in MTP asks for all levels below the
                 // handle.
                 m_ResponseCode = GetObjectPropList(0xFFFFFFFF, MTP_FORMATCODE._FORMAT_NOTUSED,
-                    MTP_OBJECTPROPCODE._OBJECT_ALL, MTP_PROPERTYGROUP._GROUP_NOTUSED, 0xFFFFFFFF, ref PropListItem);
+                    MTP_OBJECTPROPCODE._OBJECT_ALL, MTP_PROPERTYGROUP._GROUP_NOTUSED, 0xFFFFFFFF, out PropListItem);
                 if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                 {
                     Shell.Log(0, "\nGet Object Prop List Failed");
@@ -503,7 +503,7 @@ namespace MTPTestMod
                     // The handle 0 addresses the root level instead of all objects, with depth 0
                     // and then, below, with depth 0xFFFFFFFF.
                     m_ResponseCode = GetObjectPropList(0, MTP_FORMATCODE._FORMAT_NOTUSED,
-                        MTP_OBJECTPROPCODE._OBJECT_ALL, MTP_PROPERTYGROUP._GROUP_NOTUSED, 0, ref PropListItem);
+                        MTP_OBJECTPROPCODE._OBJECT_ALL, MTP_PROPERTYGROUP._GROUP_NOTUSED, 0, out PropListItem);
                     if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                     {
                         Shell.Log(0, "\nGet Object Prop List Failed");
@@ -511,7 +511,7 @@ namespace MTPTestMod
                     else
                     {
                         m_ResponseCode = GetObjectPropList(0, MTP_FORMATCODE._FORMAT_NOTUSED,
-                            MTP_OBJECTPROPCODE._OBJECT_ALL, MTP_PROPERTYGROUP._GROUP_NOTUSED, 0xFFFFFFFF, ref PropListItem);
+                            MTP_OBJECTPROPCODE._OBJECT_ALL, MTP_PROPERTYGROUP._GROUP_NOTUSED, 0xFFFFFFFF, out PropListItem);
                         if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                         {
                             Shell.Log(0, "\nGet Object Prop List Failed");
@@ -539,7 +539,7 @@ namespace MTPTestMod
             MTP_FORMATCODE[] SupportedFormats = null;
             MTP_OBJECTPROPCODE TestObjectPropCode = MTP_OBJECTPROPCODE._OBJECT_UNDEFINED;
             m_ResponseCode = MTP_RESPONSECODE._RESPONSE_UNDEFINED;
-            m_ResponseCode = EnumerateObjectFormats(ref SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out SupportedFormats);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 return iRetVal;
@@ -555,12 +555,12 @@ namespace MTPTestMod
 			//Get a test object
 			for (int i = 0; i < SupportedFormats.Length; i++)
 			{
-				if (true == GetAObjectPropWithSetAttrib(SupportedFormats[i], ref TestObjectPropCode))
+				if (true == GetAObjectPropWithSetAttrib(SupportedFormats[i], out TestObjectPropCode))
 				{
 					// ObjectPropList is replaced on each qualifying format. The list that is used
 					// below comes from the last format that had a settable property.
 					m_ResponseCode = GetObjectPropList(0xFFFFFFFF, SupportedFormats[i],
-						TestObjectPropCode, MTP_PROPERTYGROUP._GROUP_NOTUSED, 0, ref ObjectPropList);
+						TestObjectPropCode, MTP_PROPERTYGROUP._GROUP_NOTUSED, 0, out ObjectPropList);
 				}
 				// This check also runs for formats with no settable property. In that case
 				// m_ResponseCode still holds the code of the last call made, so it passes unless
@@ -586,7 +586,7 @@ namespace MTPTestMod
             pIndex = 0;
             // Only the first item is passed, together with the full item count. pIndex is reset to
             // 0 before the call so that any non-zero value afterwards comes from the device.
-            m_ResponseCode = SetObjectPropList(uNumberOfProperties, ref pIndex, ObjectPropList[0]);
+            m_ResponseCode = SetObjectPropList(uNumberOfProperties, out pIndex, ObjectPropList[0]);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 Shell.Log(0, "\nSet Object PropList Failed ");
@@ -611,7 +611,7 @@ namespace MTPTestMod
 
             m_ResponseCode = MTP_RESPONSECODE._RESPONSE_UNDEFINED;
 
-            m_ResponseCode = GetStorageIDs(ref uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out uStorageIDs);
 
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
@@ -625,7 +625,7 @@ namespace MTPTestMod
                 return iRetVal;
             }
 
-            m_ResponseCode = EnumerateObjectFormats(ref SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out SupportedFormats);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 return iRetVal;
@@ -646,7 +646,7 @@ namespace MTPTestMod
 
             //create a new object
             m_ResponseCode = NewObject(uStorageIDs[0], ParentHandle,
-                                        SupportedFormats[0], "D", ref ObjectInfo, ref OpaqueDataset);
+                                        SupportedFormats[0], "D", out ObjectInfo, out OpaqueDataset);
             // The object info and the opaque dataset must both be present. The size and handle
             // sent below are read from the object info.
             if ((MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode) || (null == ObjectInfo) || (null == OpaqueDataset))
@@ -671,8 +671,8 @@ namespace MTPTestMod
                 Handle = 0;
                 m_ResponseCode = SendObjectPropList(uStorageIDs[0], ParentHandle,
                                 SupportedFormats[0], ObjectSize,
-                                uNumberOfProps, ref Handle, ref ObjPropList,
-                                ref pResponse, ref pReturnedHandle, ref pActualNumberOfObjects);
+                                uNumberOfProps, out Handle, ref ObjPropList,
+                                out pResponse, out pReturnedHandle, out pActualNumberOfObjects);
                 if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                 {
                     Shell.Log(0, "\nSend Object PropList Failed ");
@@ -691,7 +691,7 @@ namespace MTPTestMod
             MTP_FORMATCODE[] SupportedFormats = null;
             uint pNumPropConfig;
             IEnumMtpPropConfig pPropConfigEnumerator;
-            m_ResponseCode = EnumerateObjectFormats(ref SupportedFormats);
+            m_ResponseCode = EnumerateObjectFormats(out SupportedFormats);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 return iRetVal;
@@ -711,8 +711,8 @@ namespace MTPTestMod
                 pNumPropConfig = 0;
                 pPropConfigEnumerator = null;
                 m_ResponseCode = GetInterdependentPropDesc(FormatCode, 
-                                                           ref pPropConfigEnumerator, 
-                                                           ref  pNumPropConfig);
+                                                           out pPropConfigEnumerator, 
+                                                           out  pNumPropConfig);
                 if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                 {
                     Shell.Log(0, "\nGet Interdependent Prop Desc Failed");
@@ -744,7 +744,7 @@ namespace MTPTestMod
                         MTP_DEVICEPROPCODE PropertyCode = MTP_DEVICEPROPCODE._DEVICE_UNDEFINED;
                         Shell.Log(0, "\nGet a property with GET attribute");
 
-                        m_ResponseCode = GetAPropertyWithGetAttrib(ref PropertyCode);
+                        m_ResponseCode = GetAPropertyWithGetAttrib(out PropertyCode);
                         if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                         {
                             return m_ResponseCode;
@@ -755,7 +755,7 @@ namespace MTPTestMod
                         Shell.Log(0, "\nGet property supported values");
 
                         m_ResponseCode = GetDeviceSupportedPropValues(PropertyCode,
-                            ref PropValues);
+                            out PropValues);
                         if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                         {
                             return m_ResponseCode;
@@ -785,7 +785,7 @@ namespace MTPTestMod
                         // beforehand. When no property with the GET attribute is found, it returns
                         // whatever m_ResponseCode holds at that point.
                         if (false == GetAObjectPropWithGetAttrib(m_SupportedFormats[0],
-                                                                ref ObjectPropCode))
+                                                                out ObjectPropCode))
                         {
                             return m_ResponseCode;
                         }
@@ -797,7 +797,7 @@ namespace MTPTestMod
                         m_ResponseCode = GetObjectSupportedPropValues(ObjectPropCode, 
                                                             m_SupportedFormats[0], 
                                                             m_uObjectHandles[0],
-                                                            ref PropValues);
+                                                            out PropValues);
 
                         if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                         {
@@ -843,7 +843,7 @@ namespace MTPTestMod
 			// The invalid value is derived from m_PropValues, so the supported values of
 			// m_PropertyCode must be loaded first. If no invalid value is found, it returns the
 			// undefined code set above.
-			if (false == GetAnInvalidPropertyValue(m_PropValues, ref PropValue))
+			if (false == GetAnInvalidPropertyValue(m_PropValues, out PropValue))
 			{
 				return m_ResponseCode;
 			}
@@ -872,7 +872,7 @@ namespace MTPTestMod
 
 			// This relies on m_PropValues, m_ObjectPropCode and m_uObjectHandles having been set
 			// before the call.
-			if (false == GetAnInvalidObjectPropertyValue(m_PropValues, ref PropValue))
+			if (false == GetAnInvalidObjectPropertyValue(m_PropValues, out PropValue))
 			{
 				return m_ResponseCode;
 			}
@@ -908,7 +908,7 @@ namespace MTPTestMod
             // fails, its code is returned and no operation is sent.
             m_ResponseCode = GetInvalidObjectHandle(m_uStorageIDs[0], 
                                                     MTP_FORMATCODE._FORMAT_NOTUSED, 
-                                                    ref uResponseHandle);
+                                                    out uResponseHandle);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
 				return m_ResponseCode;
@@ -918,27 +918,27 @@ namespace MTPTestMod
             {
                 case MTP_OPCODE._PROTECTION_GETNUMOBJECTS:
                     m_ResponseCode = GetNumObjects(m_uStorageIDs[0], MTP_FORMATCODE._FORMAT_NOTUSED,
-                                                    uResponseHandle, ref m_uNumObjects);
+                                                    uResponseHandle, out m_uNumObjects);
                     break;
                 case MTP_OPCODE._PROTECTION_GETOBJECTHANDLES:
                     m_ResponseCode = GetObjectHandles(m_uStorageIDs[0], MTP_FORMATCODE._FORMAT_NOTUSED,
-										uResponseHandle, ref m_uNumObjects, ref m_uObjectHandles);
+										uResponseHandle, out m_uNumObjects, out m_uObjectHandles);
                     break;
                 case MTP_OPCODE._PROTECTION_GETOBJECTINFO:
-                    m_ResponseCode = GetObjectInfo(uResponseHandle, ref m_ObjectInfo);
+                    m_ResponseCode = GetObjectInfo(uResponseHandle, out m_ObjectInfo);
                     break;
                 case MTP_OPCODE._PROTECTION_GETOBJECT:
-                    m_ResponseCode = GetObject(uResponseHandle, ref m_uBytesRead);
+                    m_ResponseCode = GetObject(uResponseHandle, out m_uBytesRead);
                     break;
                 case MTP_OPCODE._PROTECTION_GETTHUMB:
-                    m_ResponseCode = GetThumb(uResponseHandle, ref m_uBytesRead);
+                    m_ResponseCode = GetThumb(uResponseHandle, out m_uBytesRead);
                     break;
                 case MTP_OPCODE._PROTECTION_DELETEOBJECT:
                     m_ResponseCode = DeleteObject(uResponseHandle, m_FormatCode);
                     break;
                 case MTP_OPCODE._PROTECTION_GETPARTIALOBJECT:
                     m_ResponseCode = GetPartialObject(uResponseHandle, 0, m_uBytesToRead, 
-                                                      ref m_uBytesReceived);
+                                                      out m_uBytesReceived);
                     break;
                 case MTP_OPCODE._PROTECTION_SETOBJECTPROTECTION:
                     m_ResponseCode = SetObjectProtection(uResponseHandle, m_ProtectionStatus);
@@ -950,7 +950,7 @@ namespace MTPTestMod
                     m_ResponseCode = CopyObject(uResponseHandle, m_uDestinationStorageID, m_uDestinationFolder);
                     break;
                 case MTP_OPCODE._PROTECTION_GETOBJECTREFERENCES:
-                    m_ResponseCode = GetObjectReferences(uResponseHandle, ref pReferences);
+                    m_ResponseCode = GetObjectReferences(uResponseHandle, out pReferences);
                     break;
                 case MTP_OPCODE._PROTECTION_SETOBJECTREFERENCES:
                     m_ResponseCode = SetObjectReferences(uResponseHandle, m_uObjectCount,
@@ -960,7 +960,7 @@ namespace MTPTestMod
                 //Use all other valid parameters
                 case MTP_OPCODE._OBJECT_GETOBJECTPROPVALUE:
                     m_ResponseCode = GetObjectPropValue(m_SuppObjectPropCodes[0],
-                        uResponseHandle, m_PropertyDataType, ref o);
+                        uResponseHandle, m_PropertyDataType, out o);
                     break;
                 case MTP_OPCODE._OBJECT_SETOBJECTPROPVALUE:
                     m_ResponseCode = SetObjectPropValue(m_SuppObjectPropCodes[0], uResponseHandle, ref m_PropValue);
@@ -969,10 +969,10 @@ namespace MTPTestMod
                     MTP_PROPLIST_ITEM[] PropListItem=null;
                     m_ResponseCode = GetObjectPropList(uResponseHandle, m_SupportedFormats[0], 
                                                         m_SuppObjectPropCodes[0],
-                                                        m_PropGroup, m_uDepth, ref PropListItem);
+                                                        m_PropGroup, m_uDepth, out PropListItem);
                     break;
                 case MTP_OPCODE._OBJECT_SETOBJECTPROPLIST:
-                    m_ResponseCode = SetObjectPropList(m_uPropListCount, ref m_uFailedPropIndex, m_PropListItem[0]);
+                    m_ResponseCode = SetObjectPropList(m_uPropListCount, out m_uFailedPropIndex, m_PropListItem[0]);
                     break;
                 // Operations this test does not cover give an undefined code, which can never
                 // equal the expected INVALID_OBJECT_HANDLE.
@@ -1002,7 +1002,7 @@ namespace MTPTestMod
             MTP_FORMATCODE pNegativeFormatCode=MTP_FORMATCODE._FORMAT_UNDEFINED;
             // The format code must be one that is missing from m_SupportedFormats. If none can be
             // found, the lookup's code is returned and no check is made.
-            m_ResponseCode = GetUnSupportedFormatCode(m_SupportedFormats, ref pNegativeFormatCode);
+            m_ResponseCode = GetUnSupportedFormatCode(m_SupportedFormats, out pNegativeFormatCode);
 
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
@@ -1016,15 +1016,15 @@ namespace MTPTestMod
                 {
                     case MTP_OPCODE._PROTECTION_GETOBJECTHANDLES:
                         m_ResponseCode = GetObjectHandles(m_uStorageIDs[0], pNegativeFormatCode,
-                                                          ref m_uNumObjects);
+                                                          out m_uNumObjects);
                         break;
                     case MTP_OPCODE._PROTECTION_GETNUMOBJECTS:
                         m_ResponseCode = GetNumObjects(m_uStorageIDs[0], pNegativeFormatCode, 
-                                                        ref m_uNumObjects);
+                                                        out m_uNumObjects);
                         break;
                     case MTP_OPCODE._OBJECT_GETOBJECTPROPSSUPPORTED:
                         m_ResponseCode = GetObjectPropsSupported(pNegativeFormatCode,
-                                                                 ref pObjectProps);
+                                                                 out pObjectProps);
                         break;
                     // Unhandled operations give an undefined code, so verification cannot pass for
                     // them.
@@ -1053,7 +1053,7 @@ namespace MTPTestMod
             // The property code is chosen from outside m_SuppObjectPropCodes. The handle and value
             // used with it come from member state.
             m_ResponseCode = GetUnSupportedObjectPropCode(m_SuppObjectPropCodes, 
-                                                            ref ObjectPropCode);
+                                                            out ObjectPropCode);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 Shell.Log(0, "\nUnable to get unsupported Object Property. ResponseCode " + 
@@ -1098,7 +1098,7 @@ namespace MTPTestMod
             // returned without testing.
             m_ResponseCode = GetInvalidParentObject(m_uStorageIDs[0],
                                                           MTP_FORMATCODE._FORMAT_NOTUSED,
-                                                          ref pNegativeParentHandle);
+                                                          out pNegativeParentHandle);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
                 return m_ResponseCode;
@@ -1113,13 +1113,13 @@ namespace MTPTestMod
                     break;
                 case MTP_OPCODE._PROTECTION_GETNUMOBJECTS:
                     m_ResponseCode = GetNumObjects(m_uStorageIDs[0], MTP_FORMATCODE._FORMAT_NOTUSED,
-                                                    pNegativeParentHandle, ref m_uNumObjects);
+                                                    pNegativeParentHandle, out m_uNumObjects);
                                                     break;
                 case MTP_OPCODE._PROTECTION_GETOBJECTHANDLES:
                     m_ResponseCode = GetObjectHandles(m_uStorageIDs[0], 
                                                        MTP_FORMATCODE._FORMAT_NOTUSED,
 										               pNegativeParentHandle, 
-                                                       ref m_uNumObjects, ref m_uObjectHandles);
+                                                       out m_uNumObjects, out m_uObjectHandles);
                     break;
                 
                 case MTP_OPCODE._FEATURES_MOVEOBJECT:
@@ -1130,7 +1130,7 @@ namespace MTPTestMod
                     // Storage 0 and an unset format are passed, together with the invalid parent.
                     m_ResponseCode = NewObject(StorageID, pNegativeParentHandle,  
                                                 MTP_FORMATCODE._FORMAT_NOTUSED,
-												(string) null, ref ObjectInfo, ref OpaqueDataset);
+												(string) null, out ObjectInfo, out OpaqueDataset);
                     if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                     {
                         Shell.Log(0, "\nTest for " + m_ExpResponseCode.ToString() + " response code failed" );
@@ -1140,8 +1140,8 @@ namespace MTPTestMod
                     uint FormatCode = 0;
                     uint ObjectHandle = 0;
                     m_ResponseCode = SendObjectInfo((uint)0, pNegativeParentHandle, ObjectInfo,
-                                                    ref CreatedObjectSize, ref FormatCode,
-                                                    ref ObjectHandle);
+                                                    out CreatedObjectSize, out FormatCode,
+                                                    out ObjectHandle);
                     // A device that does not accept a parent parameter in SendObjectInfo cannot
                     // produce this error. The case is reported as OK instead of failed.
                     if (MTP_RESPONSECODE._RESPONSE_PARAMETER_NOT_SUPPORTED == m_ResponseCode)

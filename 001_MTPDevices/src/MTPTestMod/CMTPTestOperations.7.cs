@@ -48,19 +48,19 @@ namespace MTPTestMod
 				case MTP_OPCODE.MTP_OPCODE_GET_NUM_OBJECTS:
 					m_ResponseCode = GetNumObjects( uInvalidStorageID, 
 						                            m_FormatCode, 
-						                            ref m_uNumObjects);
+						                            out m_uNumObjects);
 
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_HANDLES:
 					m_ResponseCode = GetObjectHandles( uInvalidStorageID, 
 						                               m_FormatCode, 
-						                               ref m_uNumObjects);
+						                               out m_uNumObjects);
 
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_STORAGE_INFO:
-					m_ResponseCode = GetStorageInfo(uInvalidStorageID, ref m_StorageInfo);
+					m_ResponseCode = GetStorageInfo(uInvalidStorageID, out m_StorageInfo);
  
 					break;
 
@@ -102,8 +102,8 @@ namespace MTPTestMod
 						                                     uParentHandle, 
 						                                     MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, 
 						                                     null, 
-						                                     ref ObjectInfo, 
-						                                     ref aByte);
+						                                     out ObjectInfo, 
+						                                     out aByte);
 
 
                     // If the local object cannot be built, the failing code is returned as is
@@ -122,9 +122,9 @@ namespace MTPTestMod
 					m_ResponseCode = SendObjectInfo( uInvalidStorageID, 
 						                             0,
 						                             ObjectInfo,
-						                             ref m_uResultStorageID,
-						                             ref m_uResultParentHandle,
-						                             ref m_uResultHandle);
+						                             out m_uResultStorageID,
+						                             out m_uResultParentHandle,
+						                             out m_uResultHandle);
 
 				    // As with capture, a device that ignores the storage parameter is reported as
 				    // OK rather than as a failure.
@@ -172,7 +172,7 @@ EndTestInvalidStorageID:
 		    // If no unsupported code can be found, the setup error is returned unverified and no
 		    // request is sent.
 		    m_ResponseCode = GetInvalidPropCode( m_SupportedProperties, 
-				                                 ref DevPropCode);
+				                                 out DevPropCode);
 
 			if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
 				return m_ResponseCode;
@@ -182,14 +182,14 @@ EndTestInvalidStorageID:
 			{
 				case MTP_OPCODE.MTP_OPCODE_GET_DEVICE_PROP_DESC:
 					m_ResponseCode = GetDevicePropDesc( DevPropCode, 
-						                                ref m_PropertyDesc);
+						                                out m_PropertyDesc);
 
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_DEVICE_PROP_VALUE:
 					m_ResponseCode = GetDevicePropValue( DevPropCode, 
 						                                 m_PropertyDataType,
-						                                 ref PropValue);
+						                                 out PropValue);
 
 					break;
 
@@ -240,7 +240,7 @@ EndTestInvalidStorageID:
 
 
 			Shell.Log (0 , "\nTesting for response: " + m_ExpResponseCode.ToString());
-			m_ResponseCode = GetInvalidObjectCode( m_SuppObjectPropCodes, ref ObjPropCode);
+			m_ResponseCode = GetInvalidObjectCode( m_SuppObjectPropCodes, out ObjPropCode);
 			if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
 				return m_ResponseCode;
 
@@ -251,13 +251,13 @@ EndTestInvalidStorageID:
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_PROP_DESC:
 					// Uses the first supported format and first object handle, so both lists must
 					// be non-empty.
-					m_ResponseCode = GetObjectPropDesc(ObjPropCode, m_SupportedFormats[0], ref ObjPropDesc);
+					m_ResponseCode = GetObjectPropDesc(ObjPropCode, m_SupportedFormats[0], out ObjPropDesc);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_PROP_VALUE:
 					m_ResponseCode = GetObjectPropValue(ObjPropCode, 
 						                                m_uObjectHandles[0], 
-						                                m_PropertyDataType, ref 
+						                                m_PropertyDataType, out 
 						                                PropValue);
 					break;
 
@@ -274,7 +274,7 @@ EndTestInvalidStorageID:
 						                               ObjPropCode, 
 						                               m_PropGroup, 
 						                               m_uDepth, 
-						                               ref aMTP_PROPLIST_ITEM);
+						                               out aMTP_PROPLIST_ITEM);
 
 					break;
 
@@ -282,7 +282,7 @@ EndTestInvalidStorageID:
 					// Does not use ObjPropCode; it sends the prepared list item m_PropListItem[0],
 					// which must exist.
 					m_ResponseCode = SetObjectPropList( m_uPropListCount, 
-						                                ref m_uFailedPropIndex, 
+						                                out m_uFailedPropIndex, 
 						                                m_PropListItem[0]);
 					break;
 
@@ -348,7 +348,7 @@ EndTestParameter:
 				Shell.Log (0 , "\nSetUpForTerminateOpenCapture failed");
 			else
 			{
-				m_ResponseCode = GetLastTransactionId(ref m_uTransactionId);
+				m_ResponseCode = GetLastTransactionId(out m_uTransactionId);
 				if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
 					goto EndTestInvalidTransactID;
  
@@ -393,8 +393,8 @@ EndTestInvalidTransactID:
 				                        uResultParentHandle, 
 				                        MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, 
 				                        null,
-				                        ref pMTPObjectInfo,
-				                        ref aByte);
+				                        out pMTPObjectInfo,
+				                        out aByte);
 			
 			// All three outputs are needed: aByte supplies both the payload and its length.
 			if ( ( m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK ) || (pMTPObjectInfo==null) ||(aByte==null))
@@ -437,7 +437,7 @@ FinishTestNoValidObjectInfo:
 
             // Fills m_uTransactionId for the TERMINATE_OPEN_CAPTURE case; the whole test stops if
             // this lookup fails.
-            m_ResponseCode = GetLastTransactionId(ref m_uTransactionId);
+            m_ResponseCode = GetLastTransactionId(out m_uTransactionId);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto EndTestOperationNotSupported;
 
@@ -462,39 +462,39 @@ FinishTestNoValidObjectInfo:
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_DEVICE_PROP_DESC:
-					m_ResponseCode = GetDevicePropDesc(	m_PropertyCode, ref m_PropertyDesc);
+					m_ResponseCode = GetDevicePropDesc(	m_PropertyCode, out m_PropertyDesc);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_DEVICE_PROP_VALUE:
-					m_ResponseCode = GetDevicePropValue( m_PropertyCode, m_PropertyDataType, ref InvalidPropValue);
+					m_ResponseCode = GetDevicePropValue( m_PropertyCode, m_PropertyDataType, out InvalidPropValue);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_NUM_OBJECTS:
-					m_ResponseCode = GetNumObjects(uInvalidStorageID, MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, ref m_uNumObjects);
+					m_ResponseCode = GetNumObjects(uInvalidStorageID, MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, out m_uNumObjects);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_HANDLES:
-					m_ResponseCode = GetObjectHandles( uInvalidStorageID, MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, ref m_uNumObjects);
+					m_ResponseCode = GetObjectHandles( uInvalidStorageID, MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, out m_uNumObjects);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_INFO:
-					m_ResponseCode = GetObjectInfo(uInvalidObjHandle, ref m_ObjectInfo);
+					m_ResponseCode = GetObjectInfo(uInvalidObjHandle, out m_ObjectInfo);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT:
-					m_ResponseCode = GetObject(uInvalidObjHandle, ref m_uBytesRead);
+					m_ResponseCode = GetObject(uInvalidObjHandle, out m_uBytesRead);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_PARTIAL_OBJECT:
-					m_ResponseCode = GetPartialObject( uInvalidObjHandle, 0, m_uBytesToRead, ref m_uBytesReceived);
+					m_ResponseCode = GetPartialObject( uInvalidObjHandle, 0, m_uBytesToRead, out m_uBytesReceived);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_STORAGE_IDS:
-					m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+					m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_THUMB:
-					m_ResponseCode = GetThumb(	uInvalidObjHandle, ref m_uBytesRead);
+					m_ResponseCode = GetThumb(	uInvalidObjHandle, out m_uBytesRead);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_INITIATE_CAPTURE:
@@ -522,8 +522,8 @@ FinishTestNoValidObjectInfo:
  						                           uInvalidObjHandle, 
 						                           MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, 
                                                    null,
-						                           ref ObjectInfo, 
-						                           ref aByte);
+						                           out ObjectInfo, 
+						                           out aByte);
 					
 					// A failure to build the local object aborts without verification, and this
 					// path logs that the test failed.
@@ -536,9 +536,9 @@ FinishTestNoValidObjectInfo:
 					m_ResponseCode = SendObjectInfo(uInvalidStorageID, 
 						                            0, 
 						                            ObjectInfo,
-						                            ref m_uResultStorageID, 
-						                            ref m_uResultParentHandle, 
-						                            ref m_uResultHandle);
+						                            out m_uResultStorageID, 
+						                            out m_uResultParentHandle, 
+						                            out m_uResultHandle);
 
 					break;
 
@@ -547,8 +547,8 @@ FinishTestNoValidObjectInfo:
 						                       uInvalidObjLen, 
 						                       MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, 
                                                null,
-						                       ref ObjectInfo, 
-						                       ref aByte);
+						                       out ObjectInfo, 
+						                       out aByte);
 
 					if ((MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)||(ObjectInfo==null)||(aByte==null))
                     {
@@ -575,31 +575,31 @@ FinishTestNoValidObjectInfo:
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_PROPS_SUPPORTED:
-					m_ResponseCode = GetObjectPropsSupported(	MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, ref aMTP_OBJECTPROPCODE);
+					m_ResponseCode = GetObjectPropsSupported(	MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, out aMTP_OBJECTPROPCODE);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_PROP_DESC:
 					// Same starting object property code as the invalid-code test; here the opcode
 					// itself should be rejected.
-					m_ResponseCode = GetObjectPropDesc( (MTP_OBJECTPROPCODE)0xD000, MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, ref ObjPropDesc);
+					m_ResponseCode = GetObjectPropDesc( (MTP_OBJECTPROPCODE)0xD000, MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, out ObjPropDesc);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_PROP_VALUE:
-					m_ResponseCode = GetObjectPropValue( (MTP_OBJECTPROPCODE)0xD000, m_uObjectHandles[0], m_PropertyDataType,	ref InvalidPropValue);
+					m_ResponseCode = GetObjectPropValue( (MTP_OBJECTPROPCODE)0xD000, m_uObjectHandles[0], m_PropertyDataType,	out InvalidPropValue);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_PROP_LIST:
 					MTP_PROPLIST_ITEM[] aMTP_PROPLIST_ITEM = null;
-					m_ResponseCode = GetObjectPropList(m_uObjectHandles[0], m_FormatCode,	m_ObjectPropCode, m_PropGroup, m_uDepth, ref aMTP_PROPLIST_ITEM);
+					m_ResponseCode = GetObjectPropList(m_uObjectHandles[0], m_FormatCode,	m_ObjectPropCode, m_PropGroup, m_uDepth, out aMTP_PROPLIST_ITEM);
 
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_SET_OBJECT_PROP_LIST:
-					m_ResponseCode = SetObjectPropList( m_uPropListCount, ref m_uFailedPropIndex, m_PropListItem[0]);
+					m_ResponseCode = SetObjectPropList( m_uPropListCount, out m_uFailedPropIndex, m_PropListItem[0]);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_REFERENCES:                    
-					m_ResponseCode = GetObjectReferences(uInvalidObjHandle, ref aRefObjHandle);
+					m_ResponseCode = GetObjectReferences(uInvalidObjHandle, out aRefObjHandle);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_SET_OBJECT_REFERENCES:
@@ -612,7 +612,7 @@ FinishTestNoValidObjectInfo:
 
 					IEnumMtpPropConfig UnKnownArray = null;
 					uint iPropCount =0;
-					m_ResponseCode = GetInterdependentPropDesc( m_FormatCode, ref UnKnownArray,ref iPropCount);
+					m_ResponseCode = GetInterdependentPropDesc( m_FormatCode, out UnKnownArray,out iPropCount);
 					break;
                    
 				default:
@@ -635,7 +635,7 @@ EndTestOperationNotSupported:
 
 			Shell.Log (0 ,"\nTesting for response: " +m_ExpResponseCode.ToString());
 
-			m_ResponseCode = GetWriteProtectedObjectHandle(	m_uStorageIDs[0],	MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, ref uObjectHandle);
+			m_ResponseCode = GetWriteProtectedObjectHandle(	m_uStorageIDs[0],	MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, out uObjectHandle);
 			if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
 				goto EndTestObjectWriteProtected;
 
@@ -696,7 +696,7 @@ EndTestObjectWriteProtected:
 			}
 
 			/* Cleanup */
-			m_ExpResponseCode = GetObjectHandles(m_uStorageIDs[0],	MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, 0U /*handle of parent*/, ref uPartialCount, ref aObjectHandles);
+			m_ExpResponseCode = GetObjectHandles(m_uStorageIDs[0],	MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, 0U /*handle of parent*/, out uPartialCount, out aObjectHandles);
 			if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK == m_ExpResponseCode)
 			{
 				// Clears protection on every remaining object on the first storage so later tests
@@ -734,11 +734,11 @@ EndTestObjectWriteProtected:
 				case MTP_OPCODE.MTP_OPCODE_GET_NUM_OBJECTS:
 					// uint.MaxValue goes in the association/parent slot; the format code is
 					// UNDEFINED.
-					m_ResponseCode = GetNumObjects( m_uStorageIDs[0], MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, uint.MaxValue, ref m_uNumObjects);
+					m_ResponseCode = GetNumObjects( m_uStorageIDs[0], MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, uint.MaxValue, out m_uNumObjects);
 					break;
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_HANDLES:
-					m_ResponseCode = GetObjectHandles( m_uStorageIDs[0], MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, uint.MaxValue, ref m_uNumObjects,	ref m_uObjectHandles);
+					m_ResponseCode = GetObjectHandles( m_uStorageIDs[0], MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, uint.MaxValue, out m_uNumObjects,	out m_uObjectHandles);
 
 					break;
 
@@ -758,7 +758,7 @@ EndTestObjectWriteProtected:
 					Shell.Log (0 , "\nEnumerating all the capture formats supported by the device");
 					// A supported capture format is fetched so that only the storage or other
 					// optional parameter can cause the rejection.
-					m_ResponseCode = GetSupportedCaptureFmts(ref aMTP_FORMATCODE);
+					m_ResponseCode = GetSupportedCaptureFmts(out aMTP_FORMATCODE);
 					if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
 						goto EndTestPartialNotSupported;
 					
@@ -779,7 +779,7 @@ EndTestObjectWriteProtected:
 
 					Shell.Log (0 , "\nEnumerating all the capture formats supported by the device");
 
-					m_ResponseCode = GetSupportedCaptureFmts(ref aMTP_FORMATCODE);
+					m_ResponseCode = GetSupportedCaptureFmts(out aMTP_FORMATCODE);
 					if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
 						goto EndTestPartialNotSupported;
 					
@@ -802,8 +802,8 @@ EndTestObjectWriteProtected:
 
 					m_ResponseCode = NewObject(	uObjStorageID, uObjParentHandle, MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, 
                                                                        null,
-                                                                       ref ObjectInfo, 
-                                                                       ref aByte);
+                                                                       out ObjectInfo, 
+                                                                       out aByte);
 
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
 					{
@@ -813,16 +813,16 @@ EndTestObjectWriteProtected:
 
 					// uint.MaxValue as the parent handle is the parameter under test.
 					m_ResponseCode = SendObjectInfo(m_uStorageIDs[0], uint.MaxValue, ObjectInfo,
-						ref m_uResultStorageID, ref m_uResultParentHandle, ref m_uResultHandle);
+						out m_uResultStorageID, out m_uResultParentHandle, out m_uResultHandle);
 
 					break;			
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_PROP_DESC:
-					m_ResponseCode = GetObjectPropDesc(MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_UNDEFINED, MTP_FORMATCODE.MTP_FORMATCODE_IMAGE_TIFFEP, ref ObjPropDesc);
+					m_ResponseCode = GetObjectPropDesc(MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_UNDEFINED, MTP_FORMATCODE.MTP_FORMATCODE_IMAGE_TIFFEP, out ObjPropDesc);
 					break;			
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_PROP_VALUE:
-					m_ResponseCode = GetObjectPropValue(m_ObjectPropCode,	m_uObjectHandles[0],	m_PropertyDataType,	ref m_PropValue);
+					m_ResponseCode = GetObjectPropValue(m_ObjectPropCode,	m_uObjectHandles[0],	m_PropertyDataType,	out m_PropValue);
 					break;			
 
 				case MTP_OPCODE.MTP_OPCODE_SET_OBJECT_PROP_VALUE:
@@ -831,15 +831,15 @@ EndTestObjectWriteProtected:
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_PROP_LIST:
 					MTP_PROPLIST_ITEM[] aMTP_PROPLIST_ITEM = null;
-					m_ResponseCode = GetObjectPropList(m_uObjectHandles[0], m_SupportedFormats[0], m_SuppObjectPropCodes[0], m_PropGroup,	m_uDepth, ref aMTP_PROPLIST_ITEM);
+					m_ResponseCode = GetObjectPropList(m_uObjectHandles[0], m_SupportedFormats[0], m_SuppObjectPropCodes[0], m_PropGroup,	m_uDepth, out aMTP_PROPLIST_ITEM);
 					break;			
 
 				case MTP_OPCODE.MTP_OPCODE_SET_OBJECT_PROP_LIST:
-					m_ResponseCode = SetObjectPropList( m_uPropListCount, ref m_uFailedPropIndex, m_PropListItem[0]);
+					m_ResponseCode = SetObjectPropList( m_uPropListCount, out m_uFailedPropIndex, m_PropListItem[0]);
 					break;			
 
 				case MTP_OPCODE.MTP_OPCODE_GET_OBJECT_REFERENCES:
-					m_ResponseCode = GetObjectReferences(m_uObjectHandles[0], ref aRefObjHandle);
+					m_ResponseCode = GetObjectReferences(m_uObjectHandles[0], out aRefObjHandle);
 					break;			
 
 				case MTP_OPCODE.MTP_OPCODE_SET_OBJECT_REFERENCES:

@@ -1,9 +1,7 @@
 using System;
 using CSShell;
 using MTPHelperLibrary;
-using MTPUtilitiesMod;
 using MtpLib;
-using MTPUSBUtilities;
 
 namespace MTPTestMod
 {
@@ -37,7 +35,7 @@ namespace MTPTestMod
             MTP_PROPLIST_ITEM[] pPropValues = null;
             // The last transaction ID is read while the session is still open;
             // TerminateOpenCapture below reuses it after the session is gone.
-            m_ResponseCode = this.GetLastTransactionId(ref m_uTransactionId);
+            m_ResponseCode = this.GetLastTransactionId(out m_uTransactionId);
             if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 return m_ResponseCode;
 
@@ -157,7 +155,7 @@ namespace MTPTestMod
                     break;
 
                 case MTP_OPCODE.MTP_OPCODE_SETOBJECTPROPVALUE: //MTP
-                    m_ResponseCode = this.SetObjectPropValue(m_ObjectPropCode, m_uObjectHandles[0], out m_PropValue);
+                    m_ResponseCode = this.SetObjectPropValue(m_ObjectPropCode, m_uObjectHandles[0], ref m_PropValue);
                     break;
 
                 case MTP_OPCODE.MTP_OPCODE_GETOBJECTPROPLIST: //MTP
@@ -173,7 +171,7 @@ namespace MTPTestMod
                     break;
 
                 case MTP_OPCODE.MTP_OPCODE_SETOBJECTREFERENCES: //MTP
-                    m_ResponseCode = this.SetObjectReferences(m_uObjectHandles[0], m_uObjectCount, out m_pObjectReferences);
+                    m_ResponseCode = this.SetObjectReferences(m_uObjectHandles[0], m_uObjectCount, ref m_pObjectReferences);
                     break;
                 case MTP_OPCODE.MTP_OPCODE_GETINTERDEPENDENTPROPDESC: //MTP
                     IEnumMtpPropConfig ppEnumMtpPropConfig = null;
@@ -324,7 +322,7 @@ namespace MTPTestMod
                     m_ResponseCode = this.CopyObject(m_uObjectHandles[0], uStorageID, m_uDestinationFolder);
                     break;
                 case MTP_OPCODE.MTP_OPCODE_SETOBJECTREFERENCES: //MTP
-                    m_ResponseCode = this.SetObjectReferences(m_uObjectHandles[0], m_uObjectCount, out m_pObjectReferences);
+                    m_ResponseCode = this.SetObjectReferences(m_uObjectHandles[0], m_uObjectCount, ref m_pObjectReferences);
                     break;
                 default:
                     m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNKNOWNERROR;
@@ -467,7 +465,7 @@ namespace MTPTestMod
                     break;
 
                 case MTP_OPCODE.MTP_OPCODE_SETOBJECTREFERENCES:
-                    m_ResponseCode = this.SetObjectReferences(m_uObjectHandles[0], m_uObjectCount, out m_pObjectReferences);
+                    m_ResponseCode = this.SetObjectReferences(m_uObjectHandles[0], m_uObjectCount, ref m_pObjectReferences);
                     break;
                 default:
                     m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNKNOWNERROR;
@@ -573,7 +571,7 @@ namespace MTPTestMod
                     Shell.Log(0, "\nThumb buffer allocation failed Exception: " + e.Message);
                     goto CleanUp;
                 }
-                m_ResponseCode = this.GetThumb(arrObjectHandles[0], out BufPtr, dwMaxBytes, out m_uBytesRead);
+                m_ResponseCode = this.GetThumb(arrObjectHandles[0], ref BufPtr, dwMaxBytes, out m_uBytesRead);
                 m_ResponseCode = this.VerifyResponseCode(m_ResponseCode, m_ExpResponseCode);
             }
         CleanUp:
@@ -600,7 +598,7 @@ namespace MTPTestMod
 
             // The transaction ID of the open capture set up above identifies which capture to
             // terminate.
-            m_ResponseCode = this.GetLastTransactionId(ref m_uTransactionId);
+            m_ResponseCode = this.GetLastTransactionId(out m_uTransactionId);
             if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 goto CleanUp;
 

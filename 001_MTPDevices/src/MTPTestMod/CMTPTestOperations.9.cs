@@ -82,7 +82,7 @@ namespace MTPTestMod
 
                 // The device's real storage IDs are fetched before the invalid-storage probe is
                 // sent.
-                m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
                 //
                 // Check if the operation could be performed
@@ -223,7 +223,7 @@ namespace MTPTestMod
 
                 // Stores are required even though this operation takes no storage ID. With no
                 // store, the test is abandoned.
-                m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
                 //
                 // Check if the operation could be performed
@@ -243,7 +243,7 @@ namespace MTPTestMod
                 //
                 // Use a valid property code for getting the device property description
                 //
-                m_ResponseCode = EnumerateProperties(ref m_SupportedProperties);
+                m_ResponseCode = EnumerateProperties(out m_SupportedProperties);
 
                 //
                 // Check if the operation could be performed
@@ -379,7 +379,7 @@ namespace MTPTestMod
                 //
                 // First enumerate all the available stores on a device
                 //
-                m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
                 //
                 // Check if the operation could be performed
@@ -399,7 +399,7 @@ namespace MTPTestMod
                 //
                 // Use a valid property code for getting the device value
                 //
-                m_ResponseCode = EnumerateProperties(ref m_SupportedProperties);
+                m_ResponseCode = EnumerateProperties(out m_SupportedProperties);
 
                 //
                 // Check if the operation could be performed
@@ -427,7 +427,7 @@ namespace MTPTestMod
                 Shell.Log(LogCategory.AutoNegTest, "\nProperty " + m_PropertyCode.ToString() + " is used for testing.");
 
                 // The property's data type must be known before the value probes run.
-                m_ResponseCode = GetDataType(m_PropertyCode, ref m_PropertyDataType);
+                m_ResponseCode = GetDataType(m_PropertyCode, out m_PropertyDataType);
 
                 // A failed lookup, or a lookup that leaves the type undefined, ends the test with
                 // 1.
@@ -540,7 +540,7 @@ namespace MTPTestMod
                 //
                 // Enumerate all the available stores on a device
                 //
-                m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
                 //
                 // Check if the operation could be performed
@@ -563,7 +563,7 @@ namespace MTPTestMod
                 //
                 // Enumerate all the object formats that are supported by the device
                 //
-                m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+                m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
 
                 //
                 // Check if the operation could be performed
@@ -733,7 +733,7 @@ namespace MTPTestMod
                 //
                 // Enumerate all the available stores on a device
                 //
-                m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
                 //
                 // Check if the operation could be performed
@@ -756,7 +756,7 @@ namespace MTPTestMod
                 //
                 // Enumerate all the object formats that are supported by the device
                 //
-                m_ResponseCode = EnumerateObjectFormats(ref m_SupportedFormats);
+                m_ResponseCode = EnumerateObjectFormats(out m_SupportedFormats);
 
                 //
                 // Check if the operation could be performed
@@ -923,7 +923,7 @@ namespace MTPTestMod
                 //
                 // Enumerate all the available stores on a device
                 //
-                m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
                 //
                 // Check if the operation could be performed
@@ -947,7 +947,7 @@ namespace MTPTestMod
                 // Enumerate all the non - association objects from the first store on the device
                 //
                 m_ResponseCode = GetNonAssociationObjectHandles(m_uStorageIDs[0],
-                    MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, 0, ref m_uObjectHandles);
+                    MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, 0, out m_uObjectHandles);
 
                 //
                 // Check if the operation colud be performed
@@ -1074,7 +1074,7 @@ namespace MTPTestMod
                 //
                 // Enumerate all the available stores on a device
                 //
-                m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
                 //
                 // Check if the operation could be performed
@@ -1097,7 +1097,7 @@ namespace MTPTestMod
                 // Enumerate all the non - association objects from the first store on the device
                 //
                 m_ResponseCode = GetNonAssociationObjectHandles(m_uStorageIDs[0],
-                    MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, 0, ref m_uObjectHandles);
+                    MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, 0, out m_uObjectHandles);
 
                 //
                 // Check if the operation colud be performed
@@ -1222,7 +1222,7 @@ namespace MTPTestMod
                 //
                 // Enumerate all the available stores on a device
                 //
-                m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
                 //
                 // Check if the operation could be performed
@@ -1247,7 +1247,7 @@ namespace MTPTestMod
                 // Enumerate all the non - association objects from the first store on the device
                 //
                 m_ResponseCode = GetNonAssociationObjectHandles(m_uStorageIDs[0],
-                    MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, 0, ref m_uObjectHandles);
+                    MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, 0, out m_uObjectHandles);
 
                 //
                 // Check if the operation colud be performed
@@ -1271,7 +1271,7 @@ namespace MTPTestMod
                 IMtpObjectInfo ObjectInfo = null;
 
                 // Reads the info of the first handle, which the check above guarantees exists.
-                m_ResponseCode = GetObjectInfo(m_uObjectHandles[0], ref ObjectInfo);
+                m_ResponseCode = GetObjectInfo(m_uObjectHandles[0], out ObjectInfo);
 
                 // Without the object info, the size cannot be set, so the test ends with 1.
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK) goto ABORT;
@@ -1419,7 +1419,7 @@ namespace MTPTestMod
             //
             // First enumerate all the valid storages on the device
             //
-            m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
             // A failed enumeration ends the test with 1, with no message logged here.
             if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK) goto ABORT;
@@ -1544,7 +1544,7 @@ namespace MTPTestMod
                 //
                 // Enumerate all the available stores on a device
                 //
-                m_ResponseCode = GetStorageIDs(ref m_uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out m_uStorageIDs);
 
                 //
                 // Check if the operation could be performed
@@ -1568,7 +1568,7 @@ namespace MTPTestMod
                 // Enumerate all the non - association objects from the first store on the device
                 //
                 m_ResponseCode = GetNonAssociationObjectHandles(m_uStorageIDs[0],
-                    MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, 0, ref m_uObjectHandles);
+                    MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, 0, out m_uObjectHandles);
 
                 //
                 // Check if the operation colud be performed

@@ -261,7 +261,7 @@ namespace MTPTestMod
                 // session simultaniously with multiple hosts. In MPT-IF the behavior for a device that supports multiple sessions
                 // and the device supports single sessions is identical with respect to simple session management when only
                 // one host attempts to open multiple sessions
-                m_ResponseCode = GetStorageIDs(ref uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out uStorageIDs);
                 // Only SESSIONNOTOPEN is treated as failure here. Other error codes from
                 // GetStorageIDs still let the test go on.
                 if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_SESSIONNOTOPEN)
@@ -307,7 +307,7 @@ namespace MTPTestMod
             uint[] uStorageIDs = null;
             EndSession();
             //After closing the session chk whether the device responds with the error code MTP_RESPONSECODE_SESSIONNOTOPEN.
-            m_ResponseCode = GetStorageIDs(ref uStorageIDs);
+            m_ResponseCode = GetStorageIDs(out uStorageIDs);
             if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_SESSIONNOTOPEN)
             {
                 Shell.Log(m_uShellLogLevel, "\nAfter CloseSession operation any operation on device should return " +
@@ -350,7 +350,7 @@ namespace MTPTestMod
             do
             {
                 //get the storage Ids
-                m_ResponseCode = GetStorageIDs(ref uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out uStorageIDs);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -370,7 +370,7 @@ namespace MTPTestMod
                 {
                     if (temp == uDestStorage)
                         continue;
-                    m_ResponseCode = GetStorageInfo(temp, ref objStorageInfo);
+                    m_ResponseCode = GetStorageInfo(temp, out objStorageInfo);
                     if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                     {
                         return iRetVal;
@@ -383,7 +383,7 @@ namespace MTPTestMod
                     Shell.Log(m_uShellLogLevel, "\nStore does not have Delete permission");
                 }
                 //Enumerate the supported formats on the device
-                m_ResponseCode = EnumerateObjectFormats(ref FormatCodes);
+                m_ResponseCode = EnumerateObjectFormats(out FormatCodes);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -397,7 +397,7 @@ namespace MTPTestMod
 
                 // A parent of 0 lists objects of the first supported format at the root of the
                 // store.
-                m_ResponseCode = EnumObjectsOfSpecficAttrib(uDestStorage, FormatCodes[0], 0, ref uObjectsFound, ref uObjectHandles);
+                m_ResponseCode = EnumObjectsOfSpecficAttrib(uDestStorage, FormatCodes[0], 0, out uObjectsFound, out uObjectHandles);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -415,7 +415,7 @@ namespace MTPTestMod
                         Shell.Log(m_uShellLogLevel, "\nAddObjectToStore failed.");
                         break;
                     }
-                    m_ResponseCode = EnumObjectsOfSpecficAttrib(uDestStorage, FormatCodes[0], 0, ref uObjectsFound, ref uObjectHandles);
+                    m_ResponseCode = EnumObjectsOfSpecficAttrib(uDestStorage, FormatCodes[0], 0, out uObjectsFound, out uObjectHandles);
                     if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                     {
                         break;
@@ -427,7 +427,7 @@ namespace MTPTestMod
                     }
                 }
                 //get the first object on the store for CopyObject operation
-                m_ResponseCode = GetObjectInfo(uObjectHandles[0], ref objObjectInfo);
+                m_ResponseCode = GetObjectInfo(uObjectHandles[0], out objObjectInfo);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK || (objObjectInfo == null))
                 {
                     break;
@@ -438,7 +438,7 @@ namespace MTPTestMod
                 uObjectsFound = 0;
                 // The destination association must differ from the object's current parent, or the
                 // copy would land beside the original.
-                m_ResponseCode = EnumerateAssociationObjects(uDestStorage, ref uAssociations);
+                m_ResponseCode = EnumerateAssociationObjects(uDestStorage, out uAssociations);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -448,7 +448,7 @@ namespace MTPTestMod
                     Shell.Log(m_uShellLogLevel, "\nNo Associations could be found. Trying to create an association");
                     // A parent of 0 creates the new association at the root. Its handle becomes
                     // the copy destination.
-                    m_ResponseCode = CreateAssociation(uDestStorage, 0, ref uCopiedParentHandle);
+                    m_ResponseCode = CreateAssociation(uDestStorage, 0, out uCopiedParentHandle);
                     if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OPERATIONNOTSUPPORTED)
                     {
                         Shell.Log(m_uShellLogLevel, "\nUnable to create an association. CopyObject 'within store test' variation is abandoned");
@@ -490,7 +490,7 @@ namespace MTPTestMod
                         uObjectsFound = 0;
                         //Verify that the copy operation has succeeded. Enumerate objects of the same format on the copied parent handle
                         m_ResponseCode = EnumObjectsOfSpecficAttrib(uDestStorage, objObjectInfo.GetFormatCode(), uCopiedParentHandle,
-                                         ref uObjectsFound, ref uCopiedObjectHandles);
+                                         out uObjectsFound, out uCopiedObjectHandles);
                         if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                         {
                             break;
@@ -506,7 +506,7 @@ namespace MTPTestMod
                         // VerifyIntegrity counts as the copy.
                         foreach (var tempObject in uCopiedObjectHandles)
                         {
-                            m_ResponseCode = GetObjectInfo(tempObject, ref objCopiedObjInfo);
+                            m_ResponseCode = GetObjectInfo(tempObject, out objCopiedObjInfo);
                             if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                             {
                                 return iRetVal;
@@ -535,7 +535,7 @@ namespace MTPTestMod
                 }
                 // Objects taken from the root (parent 0) of the first store are copied to the
                 // other store.
-                m_ResponseCode = GetNonAssociationObjectHandles(uDestStorage, 0, ref uObjHandles);
+                m_ResponseCode = GetNonAssociationObjectHandles(uDestStorage, 0, out uObjHandles);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -547,7 +547,7 @@ namespace MTPTestMod
                     break;
                 }
                 uObjToCopyParentHandle = 0;
-                m_ResponseCode = GetObjectInfo(uObjHandles[0], ref objSourceObjInfo);
+                m_ResponseCode = GetObjectInfo(uObjHandles[0], out objSourceObjInfo);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK || (objSourceObjInfo == null))
                 {
                     break;
@@ -556,7 +556,7 @@ namespace MTPTestMod
                 //chk whether there is an association in the current storage
                 uCopiedParentHandle = 0;
                 uObjectsFound = 0;
-                m_ResponseCode = EnumerateAssociationObjects(uSourceStorage, ref uAssociations);
+                m_ResponseCode = EnumerateAssociationObjects(uSourceStorage, out uAssociations);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -574,7 +574,7 @@ namespace MTPTestMod
                 //Verify that the copy operation has succeeded. Enumerate objects of the same format on the copied parent handle
                 uCopiedObjectHandles = null;
                 m_ResponseCode = EnumObjectsOfSpecficAttrib(uSourceStorage, objSourceObjInfo.GetFormatCode(),
-                                 uCopiedParentHandle, ref uObjectsFound, ref uCopiedObjectHandles);
+                                 uCopiedParentHandle, out uObjectsFound, out uCopiedObjectHandles);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -587,7 +587,7 @@ namespace MTPTestMod
                 // on the target store.
                 foreach (var tempObject in uCopiedObjectHandles)
                 {
-                    m_ResponseCode = GetObjectInfo(tempObject, ref objCopiedAcrossObjInfo);
+                    m_ResponseCode = GetObjectInfo(tempObject, out objCopiedAcrossObjInfo);
                     if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                     {
                         return iRetVal;
@@ -632,7 +632,7 @@ namespace MTPTestMod
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
             do
             {
-                m_ResponseCode = GetStorageIDs(ref uStorageIDs);
+                m_ResponseCode = GetStorageIDs(out uStorageIDs);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -643,7 +643,7 @@ namespace MTPTestMod
                                                 "Test is abandoned.");
                     break;
                 }
-                m_ResponseCode = EnumerateObjectFormats(ref FormatCodes);
+                m_ResponseCode = EnumerateObjectFormats(out FormatCodes);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -654,7 +654,7 @@ namespace MTPTestMod
                                                 "Test is abandoned.");
                     break;
                 }
-                m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, ref uObjectHandles);
+                m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, out uObjectHandles);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -672,7 +672,7 @@ namespace MTPTestMod
                     Shell.Log(m_uShellLogLevel, "\nAddObjectToStore failed.");
                     break;
                 }
-                m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, ref uObjectHandles);
+                m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, out uObjectHandles);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     Shell.Log(m_uShellLogLevel, "\nEnumerateObjects failed.");
@@ -687,8 +687,8 @@ namespace MTPTestMod
                     {
                         uint[] uStoreObjectHandles = null;
                         m_uNumObjects = 0;
-                        m_ResponseCode = GetObjectHandles(uStore, MTP_FORMATCODE.MTP_FORMATCODE_UNUSED, 0, ref m_uNumObjects,
-                                         ref uStoreObjectHandles);
+                        m_ResponseCode = GetObjectHandles(uStore, MTP_FORMATCODE.MTP_FORMATCODE_UNUSED, 0, out m_uNumObjects,
+                                         out uStoreObjectHandles);
                         if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                         {
                             Shell.Log(m_uShellLogLevel, "\nGetObjectHandles failed.");
@@ -719,7 +719,7 @@ namespace MTPTestMod
                         return iRetVal;
                     }
                     //chk whether the object is deleted
-                    m_ResponseCode = GetObject(uObjectHandles[0], ref m_uBytesRead);
+                    m_ResponseCode = GetObject(uObjectHandles[0], out m_uBytesRead);
                     if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                     {
                         Shell.Log(m_uShellLogLevel, "\nObject exists even after deletion\n");
@@ -735,7 +735,7 @@ namespace MTPTestMod
                     foreach (var FormatCode in FormatCodes)
                     {
                         Shell.Log(m_uShellLogLevel, "\nTesting DeleteObject for objects of Format " + FormatCode);
-                        m_ResponseCode = EnumObjectsOfSpecficAttrib(uStorageIDs[0], FormatCode, 0, ref uObjectsFound, ref uObjectHandles);
+                        m_ResponseCode = EnumObjectsOfSpecficAttrib(uStorageIDs[0], FormatCode, 0, out uObjectsFound, out uObjectHandles);
                         if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                         {
                             return iRetVal;
@@ -750,7 +750,7 @@ namespace MTPTestMod
                                 Shell.Log(m_uShellLogLevel, "\nUnable to test DeleteObject with Format: " + FormatCode);
                                 continue;
                             }
-                            m_ResponseCode = EnumObjectsOfSpecficAttrib(uStorageIDs[0], FormatCode, 0, ref uObjectsFound, ref uObjectHandles);
+                            m_ResponseCode = EnumObjectsOfSpecficAttrib(uStorageIDs[0], FormatCode, 0, out uObjectsFound, out uObjectHandles);
                             if ((m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) || (uObjectsFound == 0))
                             {
                                 Shell.Log(m_uShellLogLevel, "\nUnable to test DeleteObject with Format: " + FormatCode);
@@ -776,7 +776,7 @@ namespace MTPTestMod
                             Shell.Log(m_uShellLogLevel, "\nDelete Operation Functional Test failed\n");
                             return iRetVal;
                         }
-                        m_ResponseCode = EnumObjectsOfSpecficAttrib(uStorageIDs[0], FormatCode, 0, ref uObjectsFound, ref uObjectHandles);
+                        m_ResponseCode = EnumObjectsOfSpecficAttrib(uStorageIDs[0], FormatCode, 0, out uObjectsFound, out uObjectHandles);
                         // Zero objects of this format left after the delete is success. The loop
                         // then stops after the first format that verifies.
                         if ((m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK) && (uObjectsFound == 0))
@@ -797,7 +797,7 @@ namespace MTPTestMod
                         Shell.Log(m_uShellLogLevel, "\nDeleteObject with all specific supported formatcode succeeded.");
                     //Delete the objects on the storage with the Format Code as all images
                     Shell.Log(m_uShellLogLevel, "\nTesting DeleteObject with Object Handle and Format code as 0xFFFFFFFF.");
-                    m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, ref uObjectHandles);
+                    m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, out uObjectHandles);
                     if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                     {
                         return iRetVal;
@@ -819,7 +819,7 @@ namespace MTPTestMod
                             Shell.Log(m_uShellLogLevel, "\nAddObjectToStore failed.");
                             return iRetVal;
                         }
-                        m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, ref uObjectHandles);
+                        m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, out uObjectHandles);
                         if ((m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) || (uObjectHandles == null)
                             || (uObjectHandles.Length < 2))
                         {
@@ -841,7 +841,7 @@ namespace MTPTestMod
                         }
                         // The same 0xFFFFFFFF format is used to count what is left. Zero found
                         // means every matching object was deleted.
-                        m_ResponseCode = GetObjectHandles(uStorageIDs[0], (MTP_FORMATCODE)(-1), 0, ref uObjectsFound, ref uObjectHandles);
+                        m_ResponseCode = GetObjectHandles(uStorageIDs[0], (MTP_FORMATCODE)(-1), 0, out uObjectsFound, out uObjectHandles);
                         if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                         {
                             //chk whether all objects with format code as all images are deleted
@@ -861,7 +861,7 @@ namespace MTPTestMod
                         }
                     }
                     Shell.Log(m_uShellLogLevel, "\nTesting DeleteObject with write protected objects in Store.");
-                    m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, ref uObjectHandles);
+                    m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, out uObjectHandles);
                     if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                     {
                         return iRetVal;
@@ -882,7 +882,7 @@ namespace MTPTestMod
                             Shell.Log(m_uShellLogLevel, "\nAddObjectToStore failed.");
                             return iRetVal;
                         }
-                        m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, ref uObjectHandles);
+                        m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, out uObjectHandles);
                         if ((m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) || (uObjectHandles == null)
                             || (uObjectHandles.Length < 2))
                         {
@@ -910,7 +910,7 @@ namespace MTPTestMod
                     //chk whether the first object alone is deleted
                     else
                     {
-                        m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, ref uObjectHandles);
+                        m_ResponseCode = EnumerateObjects(uStorageIDs, FormatCodes, out uObjectHandles);
                         if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                             Shell.Log(m_uShellLogLevel, "\nEnumerateObjects failed.");
                         else if ((uObjectHandles == null) || (uObjectHandles.Length == 0))
@@ -940,13 +940,13 @@ namespace MTPTestMod
                                 uNumObjectBeforeAssnDeletion = 0;
                                 uNumObjectAfterAssnDeletion = 0;
                                 uFirstAssnInStore = 0;
-                                m_ResponseCode = GetNumObjects(uStorageIDs[0], 0, 0, ref uNumObjectBeforeAssnDeletion);
+                                m_ResponseCode = GetNumObjects(uStorageIDs[0], 0, 0, out uNumObjectBeforeAssnDeletion);
                                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                                 {
                                     return iRetVal;
                                 }
                                 uAssociations = null;
-                                m_ResponseCode = EnumerateAssociationObjects(uStorageIDs[0], ref uAssociations);
+                                m_ResponseCode = EnumerateAssociationObjects(uStorageIDs[0], out uAssociations);
                                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                                 {
                                     return iRetVal;
@@ -954,7 +954,7 @@ namespace MTPTestMod
                                 if ((uAssociations == null) || (uAssociations.Length == 0))
                                 {
                                     Shell.Log(m_uShellLogLevel, "\nNo Associations could be found. Trying to create an association");
-                                    m_ResponseCode = CreateAssociation(uStorageIDs[0], 0, ref uFirstAssnInStore);
+                                    m_ResponseCode = CreateAssociation(uStorageIDs[0], 0, out uFirstAssnInStore);
                                     if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OPERATIONNOTSUPPORTED)
                                     {
                                         Shell.Log(m_uShellLogLevel, "\nUnable to create an association. DeleteObject for an association test variation is abandoned");
@@ -986,7 +986,7 @@ namespace MTPTestMod
                                 else
                                 {
 
-                                    m_ResponseCode = GetNumObjects(uStorageIDs[0], 0, uFirstAssnInStore, ref uNumObjectAfterAssnDeletion);
+                                    m_ResponseCode = GetNumObjects(uStorageIDs[0], 0, uFirstAssnInStore, out uNumObjectAfterAssnDeletion);
                                     // A device that rejects the parent filter in GetNumObjects
                                     // gives PARAMETERNOTSUPPORTED. In that case the association
                                     // count check after deletion is skipped rather than failing
@@ -1003,7 +1003,7 @@ namespace MTPTestMod
                                     // The association list is fetched again just before the
                                     // delete. Its length is the "before" count that the
                                     // post-delete count must be one less than.
-                                    m_ResponseCode = EnumerateAssociationObjects(uStorageIDs[0], ref uAssociations);
+                                    m_ResponseCode = EnumerateAssociationObjects(uStorageIDs[0], out uAssociations);
                                     //delete the association
                                     m_ResponseCode = DeleteObject(uFirstAssnInStore, 0);
                                     if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
@@ -1013,7 +1013,7 @@ namespace MTPTestMod
                                         if (testPartialDeletion)
                                         {
                                             uint[] uObjHandlesAfterAssDeletion = null;
-                                            m_ResponseCode = EnumerateAssociationObjects(uStorageIDs[0], ref uObjHandlesAfterAssDeletion);
+                                            m_ResponseCode = EnumerateAssociationObjects(uStorageIDs[0], out uObjHandlesAfterAssDeletion);
                                             if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                                             {
                                                 return iRetVal;
@@ -1033,7 +1033,7 @@ namespace MTPTestMod
                                         // A successful GetObjectInfo on the deleted handle means
                                         // the association still exists, which fails this
                                         // variation. Any error counts as deleted.
-                                        m_ResponseCode = GetObjectInfo(uFirstAssnInStore, ref objObjectInfo);
+                                        m_ResponseCode = GetObjectInfo(uFirstAssnInStore, out objObjectInfo);
                                         if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                                         {
                                             Shell.Log(m_uShellLogLevel, "\nGetObjectInfo of the deleted association " + uFirstAssnInStore +

@@ -1187,7 +1187,7 @@ namespace MTPTestMod
 						RefTime = DateTime.Now;
 						// Each object is read once from offset 0, so the sample count equals the
 						// number of handles.
-						ResponseCode = GetPartialObject(dwObjHandles, 0, GetObjectSize, out ObjectBuffer,out uObjectByte);
+						ResponseCode = GetPartialObject(dwObjHandles, 0, GetObjectSize, ref ObjectBuffer,out uObjectByte);
 						TimeSpan diff = DateTime.Now-RefTime;
 						server_time = diff.TotalMilliseconds;
 						if (first)
@@ -1992,7 +1992,7 @@ namespace MTPTestMod
 		double total_time_response = 0.0;
 		uint DEF_PROP_VALUE_COUNT = 10;
 		// Without a property that can be set, the test passes without measuring.
-		if(!(GetAPropertyWithSetAttrib(ref propCode)))
+		if(!(GetAPropertyWithSetAttrib(out propCode)))
 		{
 			Shell.Log((uint)m_uShellLogLevel,"\nNo property with SET Attribute is supported by this device. Test is abandoned.");
 			iReturn = PASS;

@@ -129,7 +129,7 @@ namespace MTPTestMod
 
 
             // assume the fail case.. 
-            eResponseCode = GetStorageIDs(ref oStorage);
+            eResponseCode = GetStorageIDs(out oStorage);
 
             // if GetStorageIDs operation failed then return
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
@@ -145,7 +145,7 @@ namespace MTPTestMod
 
             // The first query only decides whether the device holds any images at all. The handle
             // list is queried again after the possible add below.
-            eResponseCode = GetObjectHandles(m_uRootObject, eTempformat, 0, ref uCount, ref oRootObjects);
+            eResponseCode = GetObjectHandles(m_uRootObject, eTempformat, 0, out uCount, out oRootObjects);
             
             // there is no need to test failure case here
             if ((MTP_RESPONSECODE.MTP_RESPONSECODE_InvalidParameter == eResponseCode) ||
@@ -168,7 +168,7 @@ namespace MTPTestMod
             if (0 == uCount)
             {
                 // before giving verdict as fail, check for images using 0xFFFFFFFF as formatcode
-                eResponseCode = EnumerateImageObjects(m_uRootObject, ref oRootObjects);
+                eResponseCode = EnumerateImageObjects(m_uRootObject, out oRootObjects);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nEnumerateImageObjects(s0, out oRootObjects) operation failed. Test failed");
@@ -200,7 +200,7 @@ namespace MTPTestMod
                 }
 
                 // check for images using FormatCode=0x000000000
-                eResponseCode = EnumerateImageObjects(m_uRootObject, ref oRootObjects);
+                eResponseCode = EnumerateImageObjects(m_uRootObject, out oRootObjects);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nEnumerateImageObjects operation failed. Test failed");
@@ -216,7 +216,7 @@ namespace MTPTestMod
 
             // The handles are queried again so that any object just added is included in
             // oRootObjects.
-            eResponseCode = GetObjectHandles(m_uRootObject, eTempformat, 0, ref uCount, ref oRootObjects);
+            eResponseCode = GetObjectHandles(m_uRootObject, eTempformat, 0, out uCount, out oRootObjects);
 
             // there is no need to test failure case here
             if ((MTP_RESPONSECODE.MTP_RESPONSECODE_InvalidParameter == eResponseCode) ||
@@ -245,7 +245,7 @@ namespace MTPTestMod
             // test before any data transfer starts.
             foreach (UInt32 uObjectHandle in oRootObjects)
             {
-                eResponseCode = GetObjectInfo(uObjectHandle, ref oInfo);
+                eResponseCode = GetObjectInfo(uObjectHandle, out oInfo);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nGetObjectInfo operation failed. Test aborted");
@@ -255,7 +255,7 @@ namespace MTPTestMod
 
             foreach (UInt32 uObjectHandle in oRootObjects)
             {
-                eResponseCode = GetObject(uObjectHandle, ref cbData);
+                eResponseCode = GetObject(uObjectHandle, out cbData);
 
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
@@ -286,7 +286,7 @@ namespace MTPTestMod
             MTP_FORMATCODE eTempformat = MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED;
 
             // get the storage list
-            eResponseCode = GetStorageIDs(ref oStorageList);
+            eResponseCode = GetStorageIDs(out oStorageList);
 
             // if GetStorageIDs operation failed then return
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
@@ -302,7 +302,7 @@ namespace MTPTestMod
 
             // count the number of objects on the device
 	        // As per AR PushTestPlan.doc Page7, GetObjectHandles to be called with format code 0.
-            eResponseCode = GetObjectHandles(eTempStorageID, eTempformat, 0, ref uTotalObjects, ref oObjectHandles);
+            eResponseCode = GetObjectHandles(eTempStorageID, eTempformat, 0, out uTotalObjects, out oObjectHandles);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
             {
                 Shell.Log(0, "\nGetObjectHandles failed.");
@@ -329,7 +329,7 @@ namespace MTPTestMod
                     return nRetVal;
                 }
 
-                eResponseCode = GetObjectHandles(eTempStorageID, eTempformat, 0, ref uTotalObjects, ref oObjectHandles);
+                eResponseCode = GetObjectHandles(eTempStorageID, eTempformat, 0, out uTotalObjects, out oObjectHandles);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nGetObjectHandles failed.");
@@ -345,7 +345,7 @@ namespace MTPTestMod
 
             foreach (UInt32 uObjectHandle in oObjectHandles)
             {
-                eResponseCode = GetObjectInfo(uObjectHandle, ref oInfo);
+                eResponseCode = GetObjectInfo(uObjectHandle, out oInfo);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nGetObjectInfo operation failed. Test failed");
@@ -391,7 +391,7 @@ namespace MTPTestMod
             MTP_FORMATCODE eTempformat = MTP_FORMATCODE.MTP_FORMATCODE_AllImages;
 
             // get the storage list
-            eResponseCode = GetStorageIDs(ref oStorage);
+            eResponseCode = GetStorageIDs(out oStorage);
 
             // if GetStorageIDs operation failed then return
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
@@ -405,7 +405,7 @@ namespace MTPTestMod
                 return nRetVal;
             }
 
-            eResponseCode = GetObjectHandles(eTempStorageID, eTempformat, 0, ref uCount, ref oObjects);
+            eResponseCode = GetObjectHandles(eTempStorageID, eTempformat, 0, out uCount, out oObjects);
 
             // there is no need to test failure case here
             if ((MTP_RESPONSECODE.MTP_RESPONSECODE_InvalidParameter == eResponseCode) ||
@@ -426,7 +426,7 @@ namespace MTPTestMod
             if (0 == uCount)
             {
                 // before giving verdict as fail, check for images using 0xFFFFFFFF as formatcode
-                eResponseCode = EnumerateImageObjects(eTempStorageID, ref oObjects);
+                eResponseCode = EnumerateImageObjects(eTempStorageID, out oObjects);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nEnumerateImageObjects(s0, out oObjects) operation failed. Test failed");
@@ -460,7 +460,7 @@ namespace MTPTestMod
                 }
 
                 // check for images using 0XFFFFFFFF
-                eResponseCode = EnumerateImageObjects(eTempStorageID, ref oObjects);
+                eResponseCode = EnumerateImageObjects(eTempStorageID, out oObjects);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nEnumerateImageObjects operation failed. Test failed");
@@ -474,7 +474,7 @@ namespace MTPTestMod
                 }
             }
 
-            eResponseCode = GetObjectHandles(eTempStorageID, eTempformat, 0, ref uCount, ref oObjects);
+            eResponseCode = GetObjectHandles(eTempStorageID, eTempformat, 0, out uCount, out oObjects);
 
             // there is no need to test failure case here
             if ((MTP_RESPONSECODE.MTP_RESPONSECODE_InvalidParameter == eResponseCode) ||
@@ -501,7 +501,7 @@ namespace MTPTestMod
 
             foreach (UInt32 uObjectHandle in oObjects)
             {
-                eResponseCode = GetObjectInfo(uObjectHandle, ref oInfo);
+                eResponseCode = GetObjectInfo(uObjectHandle, out oInfo);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nGetObjectInfo operation failed. Test failed");
@@ -518,7 +518,7 @@ namespace MTPTestMod
                     continue;
                 }
 
-                eResponseCode = GetThumb(uObjectHandle, ref cbData);
+                eResponseCode = GetThumb(uObjectHandle, out cbData);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nGetThumb operation failed. Test failed");
@@ -529,7 +529,7 @@ namespace MTPTestMod
             // Downloads start only after every thumbnail has succeeded.
             foreach (UInt32 uObjectHandle in oObjects)
             {
-                eResponseCode = GetObject(uObjectHandle, ref cbData);
+                eResponseCode = GetObject(uObjectHandle, out cbData);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nGetObject operation failed. Test failed");
@@ -573,7 +573,7 @@ namespace MTPTestMod
             bool fImageFound = false;
 
             // get the storage list
-            eResponseCode = GetStorageIDs(ref oStorageList);
+            eResponseCode = GetStorageIDs(out oStorageList);
 
             // if GetStorageIDs operation failed then return
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
@@ -611,7 +611,7 @@ namespace MTPTestMod
                     return nRetVal;
                 }
 
-                eResponseCode = GetStorageInfo(uStorageID, ref oStorageInfo, false);
+                eResponseCode = GetStorageInfo(uStorageID, out oStorageInfo, false);
                 // StoreNotAvailable is a failure only when the logical ID is non-zero. For an
                 // empty-media store (logical 0) it falls through to the generic non-OK check
                 // below, which also returns FAIL.
@@ -632,7 +632,7 @@ namespace MTPTestMod
             foreach (UInt32 uStorageID in oStorageList)
             {
                 // get object handles in the root
-                eResponseCode = GetObjectHandles(uStorageID, 0, UInt32.MaxValue, ref uCount, ref oObjects);
+                eResponseCode = GetObjectHandles(uStorageID, 0, UInt32.MaxValue, out uCount, out oObjects);
 
                 // According to MTP spec storage_id==0 on a removable storage is not a valid. At the same time,
                 // some devices *_may_* return 0 storages when there is no removable media available
@@ -652,7 +652,7 @@ namespace MTPTestMod
                 // For each object - GetObjectInfo()
                 foreach (UInt32 uHandle in oObjects)
                 {
-                    eResponseCode = GetObjectInfo(uHandle, ref oObject);
+                    eResponseCode = GetObjectInfo(uHandle, out oObject);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                     {
                         Shell.Log(0, "\nGetObjectInfo failed. Test interrupted.");
@@ -672,7 +672,7 @@ namespace MTPTestMod
                     
                     fImageFound = true;
 
-                    eResponseCode = GetThumb(uHandle, ref cbData);
+                    eResponseCode = GetThumb(uHandle, out cbData);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                     {
                         Shell.Log(0, "GetThumb() failed. Test interrupted.");
@@ -715,7 +715,7 @@ namespace MTPTestMod
             MTP_FORMATCODE[] oSupportedFormats = null;
 
             // Only the first format reported by the device is used to build the new objects.
-            eResponseCode = EnumerateObjectFormats(ref oSupportedFormats);
+            eResponseCode = EnumerateObjectFormats(out oSupportedFormats);
 
             // if EnumerateObjectFormats operation failed then return
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
@@ -738,7 +738,7 @@ namespace MTPTestMod
                 // The object name is count plus uCount. With uCount 2 the names are "2" and "3".
                 // Store 0 and parent 0 are passed here, so no particular store or folder is
                 // chosen.
-                eResponseCode = NewObject(0, uParentHandle, oSupportedFormats[0], (count + uCount).ToString(), ref oInfo, ref oData);
+                eResponseCode = NewObject(0, uParentHandle, oSupportedFormats[0], (count + uCount).ToString(), out oInfo, out oData);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nNewObject operation failed. Test interrupted.");
@@ -747,7 +747,7 @@ namespace MTPTestMod
 
                 // Each object's info is sent immediately before its data. The three dummy values
                 // are output parameters whose contents are not used.
-                eResponseCode = SendObjectInfo(0, 0, oInfo, ref dummy1, ref dummy2, ref dummy3);
+                eResponseCode = SendObjectInfo(0, 0, oInfo, out dummy1, out dummy2, out dummy3);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nSendObjectInfo operation failed. Test interrupted.");
@@ -799,7 +799,7 @@ namespace MTPTestMod
 
             IMtpStorageInfo oInfo = null;
 
-            eResponseCode = GetStorageIDs(ref oStorage);
+            eResponseCode = GetStorageIDs(out oStorage);
 
             // if GetStorageIDs operation failed then return
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
@@ -834,7 +834,7 @@ namespace MTPTestMod
                     Shell.Log(0, "\nPhisical Storage Id is Zero. Aborting the test case");
                     return nRetVal;
                 }
-                eResponseCode = GetStorageInfo(uStorageID, ref oInfo, false);
+                eResponseCode = GetStorageInfo(uStorageID, out oInfo, false);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nGetStorageInfo failed with response code " + eResponseCode.ToString());
@@ -857,7 +857,7 @@ namespace MTPTestMod
                 return nRetVal = PASS;
             }
             eResponseCode = EnumObjectsOfSpecficAttrib(uMaxStorageCapability, MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION, 0,
-                ref dummy1, ref oAssociations);
+                out dummy1, out oAssociations);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
             {
                 Shell.Log(0, "\nNo Associations could be found. Push scenario2 test is abandoned");
@@ -870,7 +870,7 @@ namespace MTPTestMod
             {
 
                 Shell.Log(0, "\nNo Associations could be found. Trying to create an association");
-                eResponseCode = CreateAssociation(uMaxStorageCapability, 0, ref uNewAssociation);
+                eResponseCode = CreateAssociation(uMaxStorageCapability, 0, out uNewAssociation);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nUnable to create an association. Push scenario2 test is abandoned");
@@ -883,7 +883,7 @@ namespace MTPTestMod
                 uNewAssociation = oAssociations[0];
             }
 
-            eResponseCode = EnumerateObjectFormats(ref oSupportedFormats);
+            eResponseCode = EnumerateObjectFormats(out oSupportedFormats);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
             {
                 return nRetVal;
@@ -903,7 +903,7 @@ namespace MTPTestMod
                 IMtpObjectInfo oTempInfo = null;
                 byte[] oTempData = null;
 
-                eResponseCode = NewObject(uMaxStorageCapability, uParentHandle, oSupportedFormats[0], uCounti.ToString(), ref oTempInfo, ref oTempData);
+                eResponseCode = NewObject(uMaxStorageCapability, uParentHandle, oSupportedFormats[0], uCounti.ToString(), out oTempInfo, out oTempData);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode
                     || null == oTempInfo || null == oTempData)
                 {
@@ -914,7 +914,7 @@ namespace MTPTestMod
                 // SendObjectInfo has to be answered OK before SendObject. The device takes the
                 // data phase as belonging to the info just announced, so the two calls must stay
                 // paired and in this order.
-                eResponseCode = SendObjectInfo(uMaxStorageCapability, uNewAssociation, oTempInfo, ref dummy1, ref dummy2, ref dummy3);
+                eResponseCode = SendObjectInfo(uMaxStorageCapability, uNewAssociation, oTempInfo, out dummy1, out dummy2, out dummy3);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nSendObjectInfoOperation failed with specified object params. Push Scenario 2 test" +

@@ -80,7 +80,7 @@ namespace MTPTestMod
             //
             // Enumerate objects in store.
             //
-            mResponseCode = EnumerateObjects(uStorageIDs, SupportedFormats, ref uObjectHandles);
+            mResponseCode = EnumerateObjects(uStorageIDs, SupportedFormats, out uObjectHandles);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode)
             {
                 return mResponseCode;
@@ -95,7 +95,7 @@ namespace MTPTestMod
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_INSUFFICIENT_STORAGESPACE == mResponseCode) return mResponseCode;
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode) return mResponseCode;
 
-                mResponseCode = EnumerateObjects(uStorageIDs, SupportedFormats, ref uObjectHandles);
+                mResponseCode = EnumerateObjects(uStorageIDs, SupportedFormats, out uObjectHandles);
 
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode)
                 {
@@ -138,7 +138,7 @@ namespace MTPTestMod
                     // and allocation time is kept out of the rate. DateTime.Now has coarse
                     // resolution, so very small objects can time as 0 ms.
                     dt = DateTime.Now;
-                    mResponseCode = GetObject(u, ref byObjectBuffer, uBufferSize, ref uReceivedBytes);
+                    mResponseCode = GetObject(u, ref byObjectBuffer, uBufferSize, out uReceivedBytes);
                     TimeSpan ts = DateTime.Now - dt;
                     dTotalTime += ts.TotalMilliseconds;
 
@@ -194,7 +194,7 @@ namespace MTPTestMod
 
             // Room for 5 images is made on the first storage only. Every send in the loop below
             // targets that same storage.
-            mResponseCode = MakeRoomForCapturingImages(uStorageIDs[0], 5, ref uRequiredSpace);
+            mResponseCode = MakeRoomForCapturingImages(uStorageIDs[0], 5, out uRequiredSpace);
 
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_INSUFFICIENT_STORAGESPACE == mResponseCode)
             {
@@ -212,7 +212,7 @@ namespace MTPTestMod
             // Create new Capture
             //
             mResponseCode = NewObject(uStorageIDs[0], uParentObjectHandle, MTP_FORMATCODE.MTP_TIFF,
-                                      null, ref pObjectInfo, ref bData);
+                                      null, out pObjectInfo, out bData);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode || pObjectInfo == null || bData == null)
             {
                 Shell.Log(m_uShellLogLevel, "\nError in creating new object. Cannot measure data transfer rate of SendObject operation");
@@ -227,7 +227,7 @@ namespace MTPTestMod
                 // Send object info
                 //
                 mResponseCode = SendObjectInfo(uStorageIDs[0], uParentObjectHandle, pObjectInfo,
-                                               ref uStorageID, ref uNewParentHandle, ref uObjectHandle);
+                                               out uStorageID, out uNewParentHandle, out uObjectHandle);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode)
                 {
                     Shell.Log(m_uShellLogLevel, "\nCan not measure data transfer rate for SendObject operation");
@@ -311,7 +311,7 @@ namespace MTPTestMod
                 goto OPENSESSION_FAILED;
             }
 
-            mResponseCode = GetStorageIDs(ref uStorageIDs);
+            mResponseCode = GetStorageIDs(out uStorageIDs);
             if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
             {
                 goto GETSTORAGEIDS_FAILED;
@@ -325,7 +325,7 @@ namespace MTPTestMod
             //
             // Retrieve the required object format codes from device.
             //
-            mResponseCode = EnumerateObjectFormats(ref SupportedFormats);
+            mResponseCode = EnumerateObjectFormats(out SupportedFormats);
             if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
             {
                 goto ENUMERATE_OFC_FAILED;
@@ -428,7 +428,7 @@ namespace MTPTestMod
                     //
                     // Enumerate objects in store.
                     //
-                    mResponseCode = EnumerateObjects(uStorageIDs, SupportedFormats, ref uObjectHandles);
+                    mResponseCode = EnumerateObjects(uStorageIDs, SupportedFormats, out uObjectHandles);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode)
                     {
                         goto ENUMERATE_OFC_FAILED;
@@ -446,7 +446,7 @@ namespace MTPTestMod
                             goto ENUMERATE_OFC_FAILED;
                         }
 
-                        mResponseCode = EnumerateObjects(uStorageIDs, SupportedFormats, ref uObjectHandles);
+                        mResponseCode = EnumerateObjects(uStorageIDs, SupportedFormats, out uObjectHandles);
                         if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode)
                         {
                             Shell.Log(m_uShellLogLevel, "\nEnumerateObjects failed.");
@@ -465,7 +465,7 @@ namespace MTPTestMod
                     //
                     // Call GetObjectInfo on first object handle to get object compressed size.
                     //
-                    mResponseCode = GetObjectInfo(uObjectHandles[0], ref pOI);
+                    mResponseCode = GetObjectInfo(uObjectHandles[0], out pOI);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode) goto ENUMERATE_OFC_FAILED;
 
                     try
@@ -486,7 +486,7 @@ namespace MTPTestMod
                     uWriteDataSize = uLoopCount / 3;
                     // uLoopCount is passed by ref and may be updated, so the buffer below is sized
                     // after this call returns.
-                    mResponseCode = base.BeginGetObject(uObjectHandles[0], ref uLoopCount);
+                    mResponseCode = base.BeginGetObject(uObjectHandles[0], out uLoopCount);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
 
@@ -503,13 +503,13 @@ namespace MTPTestMod
 
                     // Each read asks for a third of the object. For a 9,000-byte object that is
                     // 3,000 bytes per call.
-                    mResponseCode = base.ReadDataChunk(ref byObjectBuffer[0], uLoopCount / 3, ref uTotalbytesRead); //First attempt to read just 1/3rd data. 
+                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[0], uLoopCount / 3, out uTotalbytesRead); //First attempt to read just 1/3rd data. 
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
 
                     // The write position comes from uTotalbytesRead, which the previous call
                     // updated by ref, so the second chunk follows the first.
-                    mResponseCode = base.ReadDataChunk(ref byObjectBuffer[uTotalbytesRead], uLoopCount / 3, ref uTotalbytesRead);
+                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[uTotalbytesRead], uLoopCount / 3, out uTotalbytesRead);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
                     // The transfer is cancelled after two thirds, leaving the final third unread.
@@ -518,7 +518,7 @@ namespace MTPTestMod
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
 
-                    mResponseCode = base.ReadDataChunk(ref byObjectBuffer[uTotalbytesRead], uLoopCount / 3, ref uTotalbytesRead);
+                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[uTotalbytesRead], uLoopCount / 3, out uTotalbytesRead);
                     // Success of the read after the cancel means the cancel had no effect. That is
                     // treated as failure, and any non-OK response counts as the expected refusal.
                     if (mResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
@@ -549,7 +549,7 @@ namespace MTPTestMod
                         // Execute getdevicestatus to see if cancel is succeeded and device is back 
                         // to normalcy.
                         //
-                        mResponseCode = GetStorageIDs(ref uStorageIDs);
+                        mResponseCode = GetStorageIDs(out uStorageIDs);
                         if (mResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                         {
                             bRecoveryStatus = true;
@@ -574,7 +574,7 @@ namespace MTPTestMod
                     // Create new object and send some of the data so that device gets into SendData cancel 
                     // scenario.
                     //
-                    mResponseCode = NewObject(uStorageIDs[0], UInt32.MaxValue, MTP_FORMATCODE.Undefined, "D", ref pOI, ref ObjData);
+                    mResponseCode = NewObject(uStorageIDs[0], UInt32.MaxValue, MTP_FORMATCODE.Undefined, "D", out pOI, out ObjData);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode || pOI == null || ObjData == null)
                     {
                         Shell.Log(m_uShellLogLevel, "\nError in creating new object, test is abandoned");
@@ -628,7 +628,7 @@ namespace MTPTestMod
                         // Execute getdevicestatus to see if cancel is succeeded and device is back 
                         // to normalcy.
                         //
-                        mResponseCode = GetStorageIDs(ref uStorageIDs);
+                        mResponseCode = GetStorageIDs(out uStorageIDs);
                         if (mResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                         {
                             bRecoveryStatus = true;
@@ -654,7 +654,7 @@ namespace MTPTestMod
                     //
                     // Enumerate objects in store.
                     //
-                    mResponseCode = EnumerateObjects(uStorageIDs, SupportedFormats, ref uObjectHandles);
+                    mResponseCode = EnumerateObjects(uStorageIDs, SupportedFormats, out uObjectHandles);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode)
                     {
                         goto ENUMERATE_OFC_FAILED;
@@ -672,7 +672,7 @@ namespace MTPTestMod
                             goto ENUMERATE_OFC_FAILED;
                         }
 
-                        mResponseCode = EnumerateObjects(uStorageIDs, SupportedFormats, ref uObjectHandles);
+                        mResponseCode = EnumerateObjects(uStorageIDs, SupportedFormats, out uObjectHandles);
                         if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode)
                         {
                             Shell.Log(m_uShellLogLevel, "\nEnumerateObjects failed.");
@@ -690,7 +690,7 @@ namespace MTPTestMod
                     //
                     // Call GetObjectInfo on first object handle to get object compressed size.
                     //
-                    mResponseCode = GetObjectInfo(uObjectHandles[0], ref pOI);
+                    mResponseCode = GetObjectInfo(uObjectHandles[0], out pOI);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode) goto ENUMERATE_OFC_FAILED;
 
                     try
@@ -704,7 +704,7 @@ namespace MTPTestMod
 
 
                     uWriteDataSize = uLoopCount / 3;
-                    mResponseCode = base.BeginGetObject(uObjectHandles[0], ref uLoopCount);
+                    mResponseCode = base.BeginGetObject(uObjectHandles[0], out uLoopCount);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
 
@@ -719,10 +719,10 @@ namespace MTPTestMod
                     }
 
 
-                    mResponseCode = base.ReadDataChunk(ref byObjectBuffer[0], uLoopCount / 3, ref uTotalbytesRead);
+                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[0], uLoopCount / 3, out uTotalbytesRead);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
-                    mResponseCode = base.ReadDataChunk(ref byObjectBuffer[uTotalbytesRead], uLoopCount / 3, ref uTotalbytesRead);
+                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[uTotalbytesRead], uLoopCount / 3, out uTotalbytesRead);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
                     mResponseCode = base.CancelTransfer();
@@ -750,7 +750,7 @@ namespace MTPTestMod
                         // Execute getdevicestatus to see if cancel is succeeded and device is back 
                         // to normalcy.
                         //
-                        mResponseCode = GetStorageIDs(ref uStorageIDs);
+                        mResponseCode = GetStorageIDs(out uStorageIDs);
                         if (mResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                         {
                             bRecoveryStatus = true;
@@ -783,7 +783,7 @@ namespace MTPTestMod
                     pOI = null;
                     ObjData = null;
                     uWriteDataSize = 0;
-                    mResponseCode = NewObject(uStorageIDs[0], UInt32.MaxValue, MTP_FORMATCODE.Undefined, "D", ref pOI, ref ObjData);
+                    mResponseCode = NewObject(uStorageIDs[0], UInt32.MaxValue, MTP_FORMATCODE.Undefined, "D", out pOI, out ObjData);
                     if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != mResponseCode || pOI == null || ObjData == null)
                     {
                         Shell.Log(m_uShellLogLevel, "\nError in creating new object, test is abandoned");
@@ -825,7 +825,7 @@ namespace MTPTestMod
                         // Execute getdevicestatus to see if cancel is succeeded and device is back 
                         // to normalcy.
                         //
-                        mResponseCode = GetStorageIDs(ref uStorageIDs);
+                        mResponseCode = GetStorageIDs(out uStorageIDs);
                         if (mResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                         {
                             bRecoveryStatus = true;
