@@ -11,6 +11,19 @@ namespace MTPHelperLibrary
     public partial class CMTPBase
     {
         private const uint m_uShellLogLevel = 0;
+        // Log level and result values of the test pieces (0 is a pass; 3 a skip, as PreRequisites
+        // returns it), the session id they open, and their waits for device events.
+        protected const uint KNormalLog = 0;
+        protected const uint MSG_LOG = 0;
+        protected const int INT_SCRIPT_PASS = 0;
+        protected const int INT_SCRIPT_FAIL = 1;
+        protected const int TEST_PASS = 0;
+        protected const int TEST_FAIL = 1;
+        protected const int SKIP_TEST = 3;
+        protected const uint DEFSESSIONID = 1;
+        protected const uint NEMTPULONG_MAX = 0xFFFFFFFF;
+        protected const int WAITFOR_CAPTURECOMPLETE_IN_MS = 60 * 1000;
+        protected const int WAITFOR_OBJECTADDED_IN_MS = 60 * 1000;
         public TestShell Shell;
         protected IMtp m_pMTP = null;
         protected IMtpDeviceInfo m_pDeviceInfo = null;
@@ -2198,6 +2211,384 @@ namespace MTPHelperLibrary
                 Shell.Log(m_uShellLogLevel, "\nGetUnSupportedObjectPropCode() failed.");
             }
             return eRetStatus;
+        }
+        protected void Log(uint uLevel, string szText)
+        {
+            Shell.Log(uLevel, szText);
+        }
+        /// <summary>
+        /// Lists the storages of the device. As with storage details, an OK response without a
+        /// list is reported as invalid, so OK always comes with an array.
+        /// </summary>
+        protected MTP_RESPONSECODE GetStorageIDs(out uint[] uStorageIDs)
+        {
+            MTP_RESPONSECODE eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            uStorageIDs = null;
+            try
+            {
+                m_pMTP.GetStorageIDs(ref uStorageIDs, ref eResponseCode);
+            }
+            catch
+            {
+                Shell.Log(m_uShellLogLevel, "\nGetStorageIDs failed. Response code returned: " + eResponseCode);
+                goto CleanUp;
+            }
+
+            if (null == uStorageIDs)
+            {
+                if (eResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
+                    eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            }
+            else
+                Shell.Log(m_uShellLogLevel, "\nGetStorageIDs returned " + uStorageIDs.Length + " storage(s)");
+
+        CleanUp:
+            return eResponseCode;
+        }
+        /// <summary>
+        /// Lists the objects of a storage, filtered by format and parent as the device applies
+        /// them. uNumObjectHandles is the length of the list; OK always comes with an array.
+        /// </summary>
+        protected MTP_RESPONSECODE GetObjectHandles(uint uStorageID, MTP_FORMATCODE FormatCode, uint uParentHandle,
+                                    out uint uNumObjectHandles, out uint[] uObjectHandles, bool bLogSuccess)
+        {
+            MTP_RESPONSECODE eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            uNumObjectHandles = 0;
+            uObjectHandles = null;
+            try
+            {
+                m_pMTP.GetObjectHandles(uStorageID, FormatCode, uParentHandle, ref uObjectHandles, ref eResponseCode);
+            }
+            catch
+            {
+                Shell.Log(m_uShellLogLevel, "\nGetObjectHandles failed. Response code returned: " + eResponseCode);
+                goto CleanUp;
+            }
+
+            if (null == uObjectHandles)
+            {
+                if (eResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
+                    eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            }
+            else
+            {
+                uNumObjectHandles = (uint)uObjectHandles.Length;
+                if (bLogSuccess)
+                    Shell.Log(m_uShellLogLevel, "\nGetObjectHandles in Store " + uStorageID + " returned " + uNumObjectHandles + " object handles");
+            }
+
+        CleanUp:
+            return eResponseCode;
+        }
+        /// <summary>
+        /// Reads one code list of the device info: "Operation", "Event", "Property",
+        /// "CaptureFormat" or "UnderstoodFormat". As in DisplayDevCapabilities, the device writes
+        /// into a 4-byte block the 32-bit address of iNumCaps 4-byte codes. The device info is read
+        /// from the device only when m_pDeviceInfo is not yet held.
+        /// </summary>
+        private MTP_RESPONSECODE GetDevCapabilities(string szString, out int[] iDevCaps)
+        {
+            MTP_RESPONSECODE eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_OK;
+            Int32 iNumDevCaps = 0;
+            IntPtr DevCapsBuffer = IntPtr.Zero;
+            iDevCaps = null;
+
+            if (null == m_pDeviceInfo)
+            {
+                eResponseCode = GetDeviceInfo();
+                if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
+                    goto CleanUp;
+                if (null == m_pDeviceInfo)
+                {
+                    eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+                    goto CleanUp;
+                }
+            }
+
+            try
+            {
+                DevCapsBuffer = Marshal.AllocHGlobal(4);
+                switch (szString)
+                {
+                    case "Operation":
+                        m_pDeviceInfo.GetSupportedOps(ref iNumDevCaps, DevCapsBuffer);
+                        break;
+                    case "Event":
+                        m_pDeviceInfo.GetSupportedEvents(ref iNumDevCaps, DevCapsBuffer);
+                        break;
+                    case "Property":
+                        m_pDeviceInfo.GetSupportedProps(ref iNumDevCaps, DevCapsBuffer);
+                        break;
+                    case "CaptureFormat":
+                        m_pDeviceInfo.GetSupportedCaptureFmts(ref iNumDevCaps, DevCapsBuffer);
+                        break;
+                    default:
+                        m_pDeviceInfo.GetSupportedObjectFmts(ref iNumDevCaps, DevCapsBuffer);
+                        break;
+                }
+
+                iDevCaps = new int[iNumDevCaps];
+                if (iNumDevCaps > 0)
+                {
+                    IntPtr pCodes = new IntPtr((long)(uint)Marshal.ReadInt32(DevCapsBuffer));
+                    for (Int32 iIndex = 0; iIndex < iNumDevCaps; iIndex++)
+                        iDevCaps[iIndex] = Marshal.ReadInt32(pCodes, 4 * iIndex);
+                }
+            }
+            catch (Exception Ex)
+            {
+                Shell.Log(m_uShellLogLevel, "\nFailed to read the supported " + szString + " codes. Exception: " + Ex.Message);
+                iDevCaps = null;
+                eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(DevCapsBuffer);
+            }
+
+        CleanUp:
+            return eResponseCode;
+        }
+        protected MTP_RESPONSECODE EnumerateObjectFormats(out MTP_FORMATCODE[] FormatCodes)
+        {
+            int[] iDevCaps = null;
+            FormatCodes = null;
+            MTP_RESPONSECODE eResponseCode = GetDevCapabilities("UnderstoodFormat", out iDevCaps);
+            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK == eResponseCode)
+            {
+                FormatCodes = new MTP_FORMATCODE[iDevCaps.Length];
+                for (int i = 0; i < iDevCaps.Length; i++)
+                    FormatCodes[i] = (MTP_FORMATCODE)iDevCaps[i];
+                Shell.Log(m_uShellLogLevel, "\nDevice supports " + FormatCodes.Length + " object formats");
+            }
+            return eResponseCode;
+        }
+        protected MTP_RESPONSECODE GetSupportedCaptureFmts(out MTP_FORMATCODE[] CaptureFormats)
+        {
+            int[] iDevCaps = null;
+            CaptureFormats = null;
+            MTP_RESPONSECODE eResponseCode = GetDevCapabilities("CaptureFormat", out iDevCaps);
+            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK == eResponseCode)
+            {
+                CaptureFormats = new MTP_FORMATCODE[iDevCaps.Length];
+                for (int i = 0; i < iDevCaps.Length; i++)
+                    CaptureFormats[i] = (MTP_FORMATCODE)iDevCaps[i];
+                Shell.Log(m_uShellLogLevel, "\nDevice supports " + CaptureFormats.Length + " capture formats");
+            }
+            return eResponseCode;
+        }
+        protected MTP_RESPONSECODE EnumerateProperties(out MTP_DEVICEPROPCODE[] PropCodes)
+        {
+            int[] iDevCaps = null;
+            PropCodes = null;
+            MTP_RESPONSECODE eResponseCode = GetDevCapabilities("Property", out iDevCaps);
+            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK == eResponseCode)
+            {
+                PropCodes = new MTP_DEVICEPROPCODE[iDevCaps.Length];
+                for (int i = 0; i < iDevCaps.Length; i++)
+                    PropCodes[i] = (MTP_DEVICEPROPCODE)iDevCaps[i];
+                Shell.Log(m_uShellLogLevel, "\nDevice supports " + PropCodes.Length + " device properties");
+            }
+            return eResponseCode;
+        }
+        /// <summary>
+        /// Returns OK when the device info lists the code, and INVALIDPARAMETER when it does not,
+        /// as IsSetSupported does for a property that cannot be set. A failed device info read
+        /// returns its response.
+        /// </summary>
+        private MTP_RESPONSECODE IsCodeSupported(string szString, int iCode, string szCode)
+        {
+            int[] iDevCaps = null;
+            MTP_RESPONSECODE eResponseCode = GetDevCapabilities(szString, out iDevCaps);
+            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
+                Shell.Log(m_uShellLogLevel, "\nCould not read the device's supported " + szString + " codes. Response code returned: " + eResponseCode);
+            else if (-1 == Array.IndexOf(iDevCaps, iCode))
+            {
+                Shell.Log(m_uShellLogLevel, "\n" + szCode + " is not supported by the device");
+                eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDPARAMETER;
+            }
+            return eResponseCode;
+        }
+        protected MTP_RESPONSECODE IsOperationSupported(MTP_OPCODE OpCode)
+        {
+            return IsCodeSupported("Operation", (int)OpCode, OpCode.ToString());
+        }
+        protected MTP_RESPONSECODE IsEventSupported(MTP_EVENTCODE EventCode)
+        {
+            return IsCodeSupported("Event", (int)EventCode, EventCode.ToString());
+        }
+        protected MTP_RESPONSECODE IsPropertySupported(MTP_DEVICEPROPCODE PropCode)
+        {
+            return IsCodeSupported("Property", (int)PropCode, PropCode.ToString());
+        }
+        /// <summary>
+        /// As with the other lists, an OK response without the property codes is reported as
+        /// invalid.
+        /// </summary>
+        protected MTP_RESPONSECODE GetObjectPropsSupported(MTP_FORMATCODE FormatCode, out MTP_OBJECTPROPCODE[] PropCodes)
+        {
+            MTP_RESPONSECODE eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            PropCodes = null;
+            try
+            {
+                m_pMTP.GetObjectPropsSupported(FormatCode, ref PropCodes, ref eResponseCode);
+            }
+            catch
+            {
+                Shell.Log(m_uShellLogLevel, "\nGetObjectPropsSupported failed for format " + FormatCode + ". Response code returned: " + eResponseCode);
+                goto CleanUp;
+            }
+
+            if (null == PropCodes)
+            {
+                if (eResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
+                    eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            }
+            else
+                Shell.Log(m_uShellLogLevel, "\nGetObjectPropsSupported returned " + PropCodes.Length + " properties for format " + FormatCode);
+
+        CleanUp:
+            return eResponseCode;
+        }
+        protected MTP_RESPONSECODE GetObjectReferences(uint uObjectHandle, out uint[] uReferences)
+        {
+            MTP_RESPONSECODE eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            uReferences = null;
+            try
+            {
+                m_pMTP.GetObjectReferences(uObjectHandle, ref uReferences, ref eResponseCode);
+            }
+            catch
+            {
+                Shell.Log(m_uShellLogLevel, "\nGetObjectReferences failed for Object(handle) " + uObjectHandle + ". Response code returned: " + eResponseCode);
+                goto CleanUp;
+            }
+
+            if (null == uReferences)
+            {
+                if (eResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
+                    eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            }
+            else
+                Shell.Log(m_uShellLogLevel, "\nGetObjectReferences returned " + uReferences.Length + " references for Object(handle) " + uObjectHandle);
+
+        CleanUp:
+            return eResponseCode;
+        }
+        protected MTP_RESPONSECODE GetObjectPropList(uint uObjectHandle, MTP_FORMATCODE FormatCode, MTP_OBJECTPROPCODE PropCode,
+                                    MTP_PROPERTYGROUP PropGroup, uint uDepth, out MTP_PROPLIST_ITEM[] PropList)
+        {
+            MTP_RESPONSECODE eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            PropList = null;
+            try
+            {
+                m_pMTP.GetObjectPropList(uObjectHandle, FormatCode, PropCode, PropGroup, uDepth, ref PropList, ref eResponseCode);
+            }
+            catch
+            {
+                Shell.Log(m_uShellLogLevel, "\nGetObjectPropList failed for Object(handle) " + uObjectHandle + ". Response code returned: " + eResponseCode);
+                goto CleanUp;
+            }
+
+            if (null == PropList)
+            {
+                if (eResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
+                    eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            }
+            else
+                Shell.Log(m_uShellLogLevel, "\nGetObjectPropList returned " + PropList.Length + " property values");
+
+        CleanUp:
+            return eResponseCode;
+        }
+        /// <summary>
+        /// Returns the first device property whose description reports read-write access, as
+        /// GetAObjectPropWithSetAttrib does for object properties.
+        /// </summary>
+        protected bool GetAPropertyWithSetAttrib(out MTP_DEVICEPROPCODE PropCode)
+        {
+            bool bRetVal = false;
+            MTP_RESPONSECODE res = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            MTP_DEVICEPROPCODE[] PropertyList = null;
+            PropCode = MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_UNDEFINED;
+
+            res = EnumerateProperties(out PropertyList);
+            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != res)
+            {
+                Shell.Log(m_uShellLogLevel, "\nEnumerateProperties failed. Response code returned: " + res);
+                goto CleanUp;
+            }
+
+            foreach (MTP_DEVICEPROPCODE TProperty in PropertyList)
+            {
+                IMtpDevicePropDesc PropDesc = null;
+                try
+                {
+                    m_pMTP.GetDevicePropDesc(TProperty, ref PropDesc, ref res);
+                }
+                catch
+                {
+                    Shell.Log(m_uShellLogLevel, "\nGetDevicePropDesc failed. Response code returned: " + res);
+                    break;
+                }
+
+                if ((MTP_RESPONSECODE.MTP_RESPONSECODE_OK == res) && (null != PropDesc) &&
+                    (MTP_PROPGETSET.MTP_PROPGETSET_READWRITE == PropDesc.GetAccessRights()))
+                {
+                    PropCode = TProperty;
+                    bRetVal = true;
+                    break;
+                }
+            }
+
+        CleanUp:
+            return bRetVal;
+        }
+        /// <summary>
+        /// Returns OK with the first device property whose description reports read-only access.
+        /// With none, the response is invalid.
+        /// </summary>
+        protected MTP_RESPONSECODE GetAPropertyWithGetAttrib(out MTP_DEVICEPROPCODE PropCode)
+        {
+            MTP_RESPONSECODE eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            MTP_DEVICEPROPCODE[] PropertyList = null;
+            PropCode = MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_UNDEFINED;
+
+            eResponseCode = EnumerateProperties(out PropertyList);
+            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
+            {
+                Shell.Log(m_uShellLogLevel, "\nEnumerateProperties failed. Response code returned: " + eResponseCode);
+                goto CleanUp;
+            }
+
+            eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+            foreach (MTP_DEVICEPROPCODE TProperty in PropertyList)
+            {
+                IMtpDevicePropDesc PropDesc = null;
+                MTP_RESPONSECODE res = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
+                try
+                {
+                    m_pMTP.GetDevicePropDesc(TProperty, ref PropDesc, ref res);
+                }
+                catch
+                {
+                    Shell.Log(m_uShellLogLevel, "\nGetDevicePropDesc failed. Response code returned: " + res);
+                    break;
+                }
+
+                if ((MTP_RESPONSECODE.MTP_RESPONSECODE_OK == res) && (null != PropDesc) &&
+                    (MTP_PROPGETSET.MTP_PROPGETSET_READONLY == PropDesc.GetAccessRights()))
+                {
+                    PropCode = TProperty;
+                    eResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_OK;
+                    break;
+                }
+            }
+            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
+                Shell.Log(m_uShellLogLevel, "\nNo device property with GET attribute only was found.");
+
+        CleanUp:
+            return eResponseCode;
         }
     }
 }
