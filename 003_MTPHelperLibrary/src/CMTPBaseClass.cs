@@ -511,7 +511,7 @@ namespace MTPHelperLibrary
 
             ObjectInfo = null;
             pbObjectBuffer = null;
-            String Path = "resources\\";
+            String Path = "resources/";
             szFileName = "TestFile";
 
             FileStream fileObject = null;

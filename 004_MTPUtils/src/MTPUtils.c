@@ -42,7 +42,7 @@ static int ParseJpeg(const unsigned char* pb, unsigned int cb, THUMBDATA* pThumb
 {
     unsigned int uPos = 2, uLen = 0, i = 0, uXDensity = 0, uYDensity = 0;
     unsigned int uDCTables = 0, uACTables = 0;  /* one bit per table id */
-    int bFrameFound = 0;
+    int bFrameFound = 0, bScanFound = 0;
 
     if (cb < 4 || pb[0] != 0xFF || pb[1] != 0xD8)
         return 1;
@@ -126,13 +126,14 @@ static int ParseJpeg(const unsigned char* pb, unsigned int cb, THUMBDATA* pThumb
         uPos += 2 + uLen;
         if (bMarker == 0xDA)                        /* SOS: skip the scan's coded data */
         {
+            bScanFound = 1;
             while (uPos + 1 < cb && !(pb[uPos] == 0xFF && pb[uPos + 1] != 0x00 &&
                                       !(pb[uPos + 1] >= 0xD0 && pb[uPos + 1] <= 0xD7)))
                 uPos++;
         }
     }
 
-    if (!bFrameFound)
+    if (!bFrameFound || !bScanFound)
         return 6;
     for (i = 0; i < 16; i++)
     {
