@@ -6,6 +6,7 @@
  * (any other code), into the THUMBDATA that ValidateThumb checks. It returns 0 when the headers
  * were read, and non-zero for data it cannot parse.
  */
+#include <stdlib.h>
 #include <string.h>
 
 /* Same layout as MTPHelperLibrary.THUMBDATA (LayoutKind.Sequential). */
@@ -210,15 +211,20 @@ static int ParseTiff(const unsigned char* pb, unsigned int cb, THUMBDATA* pThumb
     return 0;
 }
 
-/* The managed THUMBDATA is a class passed by ref, so it arrives as a pointer to its pointer. */
+/* The managed THUMBDATA is a class passed by ref, so it arrives as a pointer to its pointer. On
+ * return Mono copies the fields from the struct that pointer then names and frees that struct; the
+ * one it hands in lies on its own stack. So the fields go back in a struct allocated here. */
 int VerifyThumb(const unsigned char* pbBuffer, unsigned int uBytesRead, unsigned int uFormatCode,
                 THUMBDATA** ppThumbData)
 {
     THUMBDATA* pThumb;
+    int iRet;
 
-    if (pbBuffer == NULL || ppThumbData == NULL || *ppThumbData == NULL)
+    if (pbBuffer == NULL || ppThumbData == NULL)
         return -1;
-    pThumb = *ppThumbData;
+    pThumb = (THUMBDATA*)malloc(sizeof(THUMBDATA));
+    if (pThumb == NULL)
+        return -1;
     memset(pThumb, 0xFF, sizeof(THUMBDATA));        /* every short and int -1 */
     pThumb->fPar = -1.0f;
 
@@ -226,7 +232,10 @@ int VerifyThumb(const unsigned char* pbBuffer, unsigned int uBytesRead, unsigned
     {
         pThumb->sACTableCount = 0;
         pThumb->sDCTableCount = 0;
-        return ParseJpeg(pbBuffer, uBytesRead, pThumb);
+        iRet = ParseJpeg(pbBuffer, uBytesRead, pThumb);
     }
-    return ParseTiff(pbBuffer, uBytesRead, pThumb);
+    else
+        iRet = ParseTiff(pbBuffer, uBytesRead, pThumb);
+    *ppThumbData = pThumb;
+    return iRet;
 }
