@@ -1265,9 +1265,12 @@ namespace MtpLib
                 return MTP_RESPONSECODE.DeviceBusy;
             if (0 != Format && Array.IndexOf(CaptureFormats(), Format) < 0)
                 return MTP_RESPONSECODE._RESPONSE_INVALID_OBJECT_FORMAT_CODE;
-            byte[] Image = CaptureImage();
+            // The image, its dimensions and thumbnail are made here, not on the event thread, so
+            // that System.Drawing is used by one thread at a time.
+            SimObject Image = new SimObject { m_Format = MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG };
+            SetData(Image, CaptureImage());
             uint uParent = 0;
-            Response = CheckDestination(ref uStorageId, ref uParent, (ulong)Image.Length);
+            Response = CheckDestination(ref uStorageId, ref uParent, (ulong)Image.m_Data.Length);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != Response)
                 return Response;
             int iCount = (bOpen || 2 == DevPropInt(MTP_DEVICEPROPCODE.STILLCAPTUREMODE)) ? DevPropInt(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTNUMBER) : 1;
@@ -1290,14 +1293,16 @@ namespace MtpLib
                     {
                         if (bOpen && !m_bOpenCapture)
                             break;
-                        if ((ulong)Image.Length > FreeBytes(FindStorage(uStorage)))
+                        if ((ulong)Image.m_Data.Length > FreeBytes(FindStorage(uStorage)))
                         {
                             RaiseEvent(MTP_EVENTCODE.STOREFULL, uStorage);
                             break;
                         }
                         SimObject Object = NewObject(uStorage, 0, MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG, null);
                         Object.m_szFileName = string.Format("IMG_{0:D4}.JPG", Object.m_uHandle);
-                        SetData(Object, Image);
+                        Object.m_Data = Image.m_Data;
+                        Object.m_Thumb = Image.m_Thumb;
+                        Object.m_uWidth = Image.m_uWidth; Object.m_uHeight = Image.m_uHeight; Object.m_uBitDepth = Image.m_uBitDepth;
                         AddObject(Object);
                     }
                 }
