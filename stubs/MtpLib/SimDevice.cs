@@ -378,6 +378,7 @@ namespace MtpLib
             Post(delegate
             {
                 IMtpEventCallback[] Callbacks;
+                lock (this) { }   // waits for the operation that raised the event to end
                 lock (m_Callbacks)
                     Callbacks = m_Callbacks.ToArray();
                 foreach (IMtpEventCallback Callback in Callbacks)
