@@ -37,6 +37,7 @@ namespace MTPTestMod
 
         System.Collections.Specialized.NameValueCollection CmdOptions;
         System.Xml.XmlTextReader        XMLTestCaseReader;
+        String[]                        m_szCmdLine         = null;
 
         public CMTPTest()
         {
@@ -129,6 +130,9 @@ namespace MTPTestMod
         public static void AutoStartTests(object state)
         {
             CSShell.TestShell shell = state as CSShell.TestShell;
+            // A command line of DisplayHelp's is run in place of the run list.
+            if (((CMTPTest) shell.Module).RunCmdLine())
+                return;
             // When exit-after-run is set, the shell closes once RunTests completes, so an
             // unattended run ends by itself.
             if (m_bExitAfterRun)
@@ -182,6 +186,13 @@ namespace MTPTestMod
                             m_bAutoStart = true;
                             m_bExitAfterRun = true;
                         }
+                        // Any other argument makes it the command line that DisplayHelp shows,
+                        // which the timer runs once the window is up.
+                        if (!System.Text.RegularExpressions.Regex.IsMatch(arg, "^[-/](A|C|HCT)$", System.Text.RegularExpressions.RegexOptions.IgnoreCase))
+                        {
+                            oTest.m_szCmdLine = args;
+                            m_bAutoStart = true;
+                        }
                     }
 
                     if (m_bAutoStart)
@@ -214,6 +225,22 @@ namespace MTPTestMod
             lRetVal = PASS;
          	return lRetVal;
 		}
+        /// <summary>
+        /// This runs the command line that DisplayHelp describes, once the shell window is up: /E
+        /// lists the devices, [/D n] /F file runs the file's tests on device n, and /? or a bad
+        /// switch shows the usage. It returns false when there is no such command line.
+        /// </summary>
+        bool RunCmdLine()
+        {
+            if (null == m_szCmdLine)
+                return false;
+            int lRetVal = ParseCmdLineParams(m_szCmdLine);
+            if (FAIL == lRetVal)
+                DisplayHelp();
+            else if (PASS == lRetVal && PASS == CreateDevice())
+                TestDevice();
+            return true;
+        }
         /// <summary>
         /// This blocks until the shell window closes.
         /// </summary>
@@ -650,6 +677,11 @@ namespace MTPTestMod
                                   break;
 
                             }
+                            // Each result is logged, and /P waits for the user before the next test.
+                            // The media player's dispatchers return a TestResult, the others 1 for a pass.
+                            Shell.Log ("\n" + szTemString + ": " + (blnExecResult == (3 == m_lDeviceType ? (int)TestResult.Passed : 1) ? "PASSED" : "FAILED") + "\n");
+                            if (m_bPauseBetweenTests)
+                                System.Windows.Forms.MessageBox.Show(szTemString + " is over.\nClick on OK to go on", "MTP Compliance Tool", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
 
                             // This leaves the node loop after one value, so a single pass never
                             // runs two tests.
