@@ -145,10 +145,10 @@ namespace MTPDevices
         /// </summary>
         public TestResult USBGetDeviceStatusTest(TestShell Shell, TestCaseInfo test)
         {
-            // The test is selected by this string, and the trailing newline is part of it. Keep
+            // The test is selected by this string, whatever its case. Keep
             // the text exactly as it is, character for character, in this call and in the three
             // transport calls below.
-            int iResult = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBGetDeviceStatusTest\n");
+            int iResult = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBGetDeviceStatusTest");
 
             Shell.Log("\nDeviceUnderTest: " +
                 "USB Get Device Status Test\n");
@@ -157,7 +157,7 @@ namespace MTPDevices
 
         public TestResult USBDataTransferRateTest(TestShell Shell, TestCaseInfo test)
         {
-            int iResult = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBDataTransferRateTest\n");
+            int iResult = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBDataTransferRateTest");
 
             Shell.Log("\nDeviceUnderTest: " +
                 "USB Data Transfer Rate Test\n");
@@ -166,7 +166,7 @@ namespace MTPDevices
 
         public TestResult USBCancelRequestTest(TestShell Shell, TestCaseInfo test)
         {
-            int iResult = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBCancelRequestTest\n");
+            int iResult = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBCancelRequestTest");
 
             Shell.Log("\nDeviceUnderTest: " +
                 "USB Cancel Request Test\n");
@@ -175,7 +175,7 @@ namespace MTPDevices
 
         public TestResult USBCancelRecoveryTest(TestShell Shell, TestCaseInfo test)
         {
-            int iResult = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBCancelRecoveryTest\n");
+            int iResult = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBCancelRecoveryTest");
 
             Shell.Log("\nDeviceUnderTest: " +
                 "USB Cancel Recovery Test\n");
@@ -189,9 +189,9 @@ namespace MTPDevices
         /// </summary>
         public TestResult MTPObjectConventionMiscTest(TestShell Shell, TestCaseInfo test)
         {
-            // The misc test is chosen by an upper-case name that ends in a newline. The exact
+            // The misc test is chosen by an upper-case name. The exact
             // string is the key, so it must not be re-cased or trimmed.
-            int iResult = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPOBJECTCONVENTIONMISC\n");
+            int iResult = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPOBJECTCONVENTIONMISC");
 
             Shell.Log("\nDeviceUnderTest: " +
                 "MTP Object Convention Misc Test\n");
@@ -202,7 +202,7 @@ namespace MTPDevices
         {
             // This key ends in "TEST", unlike the object-convention key above. Copy the keys as
             // they stand rather than deriving them from a pattern.
-            int iResult = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPSTORAGECONVENTIONMISCTEST\n");
+            int iResult = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPSTORAGECONVENTIONMISCTEST");
 
             Shell.Log("\nDeviceUnderTest: " +
                 "MTP Storage Convention Misc Test\n");
@@ -214,7 +214,7 @@ namespace MTPDevices
         /// </summary>
         public TestResult MTPThumbVerificationTest(TestShell Shell, TestCaseInfo test)
         {
-            int iResult = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPTHUMBVERIFICATIONTEST\n");
+            int iResult = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPTHUMBVERIFICATIONTEST");
 
             Shell.Log("\nDeviceUnderTest: " +
                 "MTP Thumb Verification Test\n");

@@ -11,7 +11,7 @@ namespace MTPDevices
         /// <summary>
         /// Negative test: runs Copy Object through MTPTestOperations.RunTestCase with this
         /// harness's fixed arguments true and 2 and the current m_bHCTEnable. The result is
-        /// inverted, so a nonzero return from RunTestCase counts as Pass and zero counts as Fail.
+        /// not inverted: zero from RunTestCase counts as Pass and a nonzero return as Fail.
         /// </summary>
         public TestResult CopyObjectNegStoreFullOperation(TestShell Shell, TestCaseInfo test)
         {
@@ -20,9 +20,9 @@ namespace MTPDevices
             // output RunTestCase writes.
             nRet = MTPTestOperations.RunTestCase(szDevFileName, true, 2, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_COPY_OBJECT);
             Shell.Log("\nDeviceUnderTest: Copy Object Neg StoreFull Operation Test\n");
-            // Inverted check: only an exact zero from RunTestCase gives Fail. Every other value,
-            // negative ones included, gives Pass.
-            if (nRet != 0)
+            // Only an exact zero from RunTestCase gives Pass. Every other value,
+            // negative ones included, gives Fail.
+            if (nRet == 0)
                 return TestResult.Passed;
             else
                 return TestResult.Failed;
@@ -30,7 +30,7 @@ namespace MTPDevices
 
         /// <summary>
         /// Negative test for Initiate Capture under a full store. It calls RunTestCase with the
-        /// same fixed arguments as the other NegStoreFull methods and inverts the result the same
+        /// same fixed arguments as the other NegStoreFull methods and reads the result the same
         /// way.
         /// </summary>
         public TestResult InitiateCaptureNegStoreFullOperation(TestShell Shell, TestCaseInfo test)
@@ -39,8 +39,8 @@ namespace MTPDevices
             // Runs before the log line, so the description follows the test's own output.
             nRet = MTPTestOperations.RunTestCase(szDevFileName, true, 2, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_INITIATE_CAPTURE);
             Shell.Log("\nDeviceUnderTest: Initiate Capture Neg StoreFull Operation Test\n");
-            // A nonzero result gives Pass and exactly zero gives Fail.
-            if (nRet != 0)
+            // Exactly zero gives Pass and a nonzero result gives Fail.
+            if (nRet == 0)
                 return TestResult.Passed;
             else
                 return TestResult.Failed;
@@ -48,7 +48,7 @@ namespace MTPDevices
 
         /// <summary>
         /// Negative test for Initiate Open Capture under a full store. It uses the same call shape
-        /// and the same inverted result as the other NegStoreFull methods.
+        /// and the same reading of the result as the other NegStoreFull methods.
         /// </summary>
         public TestResult InitiateOpenCaptureNegStoreFullOperation(TestShell Shell, TestCaseInfo test)
         {
@@ -56,8 +56,8 @@ namespace MTPDevices
             // The test runs first and its description is logged afterwards.
             nRet = MTPTestOperations.RunTestCase(szDevFileName, true, 2, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_INITIATE_OPEN_CAPTURE);
             Shell.Log("\nDeviceUnderTest: Initiate Open Capture Neg StoreFull Operation Test\n");
-            // A nonzero result gives Pass and zero gives Fail.
-            if (nRet != 0)
+            // Zero gives Pass and a nonzero result gives Fail.
+            if (nRet == 0)
                 return TestResult.Passed;
             else
                 return TestResult.Failed;
@@ -65,7 +65,7 @@ namespace MTPDevices
 
         /// <summary>
         /// Negative test for Send Object Info under a full store. It uses the same fixed arguments
-        /// and the same inverted check as its siblings.
+        /// and the same check as its siblings.
         /// </summary>
         public TestResult SendObjectInfoNegStoreFullOperation(TestShell Shell, TestCaseInfo test)
         {
@@ -73,8 +73,8 @@ namespace MTPDevices
             // The test runs before the log line below.
             nRet = MTPTestOperations.RunTestCase(szDevFileName, true, 2, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SEND_OBJECT_INFO);
             Shell.Log("\nDeviceUnderTest: Send Object Info Neg StoreFull Operation Test \n");
-            // A nonzero result gives Pass and zero gives Fail.
-            if (nRet != 0)
+            // Zero gives Pass and a nonzero result gives Fail.
+            if (nRet == 0)
                 return TestResult.Passed;
             else
                 return TestResult.Failed;
@@ -82,7 +82,7 @@ namespace MTPDevices
 
         /// <summary>
         /// Negative test for Send Object under a full store. It uses the same fixed arguments and
-        /// the same inverted check as the other NegStoreFull methods.
+        /// the same check as the other NegStoreFull methods.
         /// </summary>
         public TestResult SendObjectNegStoreFullOperation(TestShell Shell, TestCaseInfo test)
         {
@@ -90,8 +90,8 @@ namespace MTPDevices
             // The test runs before the description is logged.
             nRet = MTPTestOperations.RunTestCase(szDevFileName, true, 2, m_bHCTEnable, MTP_OPCODE.MTP_OPCODE_SEND_OBJECT);
             Shell.Log("\nDeviceUnderTest: Send Object Neg StoreFull Operation Test \n");
-            // A nonzero result gives Pass and zero gives Fail.
-            if (nRet != 0)
+            // Zero gives Pass and a nonzero result gives Fail.
+            if (nRet == 0)
                 return TestResult.Passed;
             else
                 return TestResult.Failed;
@@ -155,10 +155,8 @@ namespace MTPDevices
                     else
                         nRet = 0;
                     break;
-                // This label calls ContrastPropertyTest, the same method as the CONTRASTPROPERTY
-                // case above. Its result decides nRet here.
                 case "DATETIMEPROPERTYTEST":
-                    if (TestResult.Passed == ContrastPropertyTest(Shell, test))
+                    if (TestResult.Passed == DateTimePropertyTest(Shell, test))
                         nRet = 1;
                     else
                         nRet = 0;

@@ -80,16 +80,16 @@ namespace MTPDevices
 
 		/// <summary>
 		/// The transport-specific runner picks its case by the string it receives and also gets the
-		/// device friendly name. The string includes a trailing "\n", so the name must match that
+		/// device friendly name. The string has no trailing "\n", so the name must match that
 		/// form exactly.
 		/// </summary>
 		public TestResult USBGetDeviceStatusTest(TestShell Shell, TestCaseInfo test)
 		{
 			int n_Return ;
 
-			// The case name is passed with its newline. Dropping the "\n" changes the key sent to
+			// The case name is passed without a newline. Adding a "\n" changes the key sent to
 			// the runner.
-			n_Return = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBGetDeviceStatusTest\n");
+			n_Return = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBGetDeviceStatusTest");
 			Shell.Log ("\nCellphone USB Get Device Status Test\n");
 			if (n_Return == 0)
 				return TestResult.Passed;
@@ -99,13 +99,13 @@ namespace MTPDevices
 
 		/// <summary>
 		/// This follows the same pattern as USBGetDeviceStatusTest. Only the case-name string
-		/// differs, and it also ends in "\n".
+		/// differs.
 		/// </summary>
 		public TestResult USBDataTransferRateTest(TestShell Shell, TestCaseInfo test)
 		{
 			int n_Return ;
 
-			n_Return = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBDataTransferRateTest\n");
+			n_Return = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBDataTransferRateTest");
 			Shell.Log ("\nCellphone USB Data Transfer Rate Test\n");
 			if (n_Return == 0)
 				return TestResult.Passed;
@@ -115,13 +115,13 @@ namespace MTPDevices
 
 		/// <summary>
 		/// This follows the same pattern as the other USB transport cases, selected by the string
-		/// "USBCancelRequestTest\n".
+		/// "USBCancelRequestTest".
 		/// </summary>
 		public TestResult USBCancelRequestTest(TestShell Shell, TestCaseInfo test)
 		{
 			int n_Return ;
 
-			n_Return = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBCancelRequestTest\n");
+			n_Return = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBCancelRequestTest");
 			Shell.Log ("\nCellphone USB Cancel Request Test\n");
 			if (n_Return == 0)
 				return TestResult.Passed;
@@ -131,13 +131,13 @@ namespace MTPDevices
 
 		/// <summary>
 		/// This follows the same pattern as the other USB transport cases, selected by the string
-		/// "USBCancelRecoveryTest\n".
+		/// "USBCancelRecoveryTest".
 		/// </summary>
 		public TestResult USBCancelRecoveryTest(TestShell Shell, TestCaseInfo test)
 		{
 			int n_Return ;
 
-			n_Return = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBCancelRecoveryTest\n");
+			n_Return = MTPTestTransportSpecific.RunTestCase(szDevFileName, m_szDeviceFriendlyName, "USBCancelRecoveryTest");
 			Shell.Log ("\nCellphone USB Cancel Recovery Test\n");
 			if (n_Return == 0)
 				return TestResult.Passed;
@@ -147,13 +147,13 @@ namespace MTPDevices
 
 		/// <summary>
 		/// The miscellaneous runner takes no friendly name, only the device file and an upper-case
-		/// case key ending in "\n".
+		/// case key.
 		/// </summary>
 		public TestResult MTPObjectConventionMiscTest(TestShell Shell, TestCaseInfo test)
 		{
 			int n_Return ;
 
-			n_Return = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPOBJECTCONVENTIONMISC\n");
+			n_Return = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPOBJECTCONVENTIONMISC");
 			Shell.Log ("\nCellphone MTP Object Convention Misc Test\n");
 			if (n_Return == 0)
 				return TestResult.Passed;
@@ -168,7 +168,7 @@ namespace MTPDevices
 		{
 			int n_Return ;
 
-			n_Return = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPSTORAGECONVENTIONMISCTEST\n");
+			n_Return = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPSTORAGECONVENTIONMISCTEST");
 			Shell.Log ("\nCellphone MTP Storage Convention Misc Test\n");
 			if (n_Return == 0)
 				return TestResult.Passed;
@@ -176,13 +176,13 @@ namespace MTPDevices
 				return TestResult.Failed;
 		}
 		/// <summary>
-		/// This is a miscellaneous case selected by the key "MTPTHUMBVERIFICATIONTEST\n".
+		/// This is a miscellaneous case selected by the key "MTPTHUMBVERIFICATIONTEST".
 		/// </summary>
 		public TestResult MTPThumbVerificationTest(TestShell Shell, TestCaseInfo test)
 		{
 			int n_Return ;
 
-			n_Return = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPTHUMBVERIFICATIONTEST\n");
+			n_Return = MTPTestMiscellaneous.RunTestCase(szDevFileName, "MTPTHUMBVERIFICATIONTEST");
 			Shell.Log ("\nCellphone MTP Thumb Verification Test\n");
 			if (n_Return == 0)
 				return TestResult.Passed;

@@ -84,31 +84,31 @@ namespace MTPDevices
 		//ALL USB TESTS
 		public TestResult USBGetDeviceStatusTest(TestShell Shell, TestCaseInfo test)
 		{
-			// The test is chosen by this exact string, trailing newline included. Keep it
+			// The test is chosen by this exact string. Keep it
 			// identical to the name the transport runner expects, and pass the device friendly
 			// name with it.
-			int iRet = MTPTestTransportSpecific.RunTestCase(szDevFileName,m_szDeviceFriendlyName,"USBGetDeviceStatusTest\n");
+			int iRet = MTPTestTransportSpecific.RunTestCase(szDevFileName,m_szDeviceFriendlyName,"USBGetDeviceStatusTest");
 			Shell.Log("\nMediaPlayer USB Get Device Status Test\n");
 			return ((iRet==0)?TestResult.Passed:TestResult.Failed);
 		}
 
 		public TestResult USBDataTransferRateTest(TestShell Shell, TestCaseInfo test)
 		{
-			int iRet = MTPTestTransportSpecific.RunTestCase(szDevFileName,m_szDeviceFriendlyName,"USBDataTransferRateTest\n");
+			int iRet = MTPTestTransportSpecific.RunTestCase(szDevFileName,m_szDeviceFriendlyName,"USBDataTransferRateTest");
 			Shell.Log("\nMediaPlayer USB Data Transfer Rate Test\n");
 			return ((iRet==0)?TestResult.Passed:TestResult.Failed);
 		}
 
 		public TestResult USBCancelRequestTest(TestShell Shell, TestCaseInfo test)
 		{
-			int iRet = MTPTestTransportSpecific.RunTestCase(szDevFileName,m_szDeviceFriendlyName,"USBCancelRequestTest\n");
+			int iRet = MTPTestTransportSpecific.RunTestCase(szDevFileName,m_szDeviceFriendlyName,"USBCancelRequestTest");
 			Shell.Log("\nMediaPlayer USB Cancel Request Test\n");
 			return ((iRet==0)?TestResult.Passed:TestResult.Failed);
 		}
 
 		public TestResult USBCancelRecoveryTest(TestShell Shell, TestCaseInfo test)
 		{
-			int iRet = MTPTestTransportSpecific.RunTestCase(szDevFileName,m_szDeviceFriendlyName,"USBCancelRecoveryTest\n");
+			int iRet = MTPTestTransportSpecific.RunTestCase(szDevFileName,m_szDeviceFriendlyName,"USBCancelRecoveryTest");
 			Shell.Log("\nMediaPlayer USB Cancel Recovery Test\n");
 			return ((iRet==0)?TestResult.Passed:TestResult.Failed);
 		}
@@ -117,10 +117,10 @@ namespace MTPDevices
 		
 		public TestResult MTPObjectConventionMiscTest(TestShell Shell, TestCaseInfo test)
 		{
-			// The misc runner selects its check by this exact uppercase string, trailing newline
+			// The misc runner selects its check by this exact uppercase string, no newline
 			// included. The three misc names do not share one suffix pattern, so copy each as it
 			// stands rather than deriving it from the method name.
-			int iRet = MTPTestMiscellaneous.RunTestCase(szDevFileName,"MTPOBJECTCONVENTIONMISC\n");
+			int iRet = MTPTestMiscellaneous.RunTestCase(szDevFileName,"MTPOBJECTCONVENTIONMISC");
 			Shell.Log("\nMediaPlayer MTP Object Convention Misc Test\n");
 			return ((iRet==0)?TestResult.Passed:TestResult.Failed); 
 		}
@@ -129,14 +129,14 @@ namespace MTPDevices
 		{
 			// This name ends in "TEST" while the object convention name does not. Match the string
 			// exactly, not by analogy with its neighbours.
-			int iRet = MTPTestMiscellaneous.RunTestCase(szDevFileName,"MTPSTORAGECONVENTIONMISCTEST\n");
+			int iRet = MTPTestMiscellaneous.RunTestCase(szDevFileName,"MTPSTORAGECONVENTIONMISCTEST");
 			Shell.Log("\nMediaPlayer MTP Storage Convention Misc Test\n");
 			return ((iRet==0)?TestResult.Passed:TestResult.Failed); 
 		}
 
 		public TestResult MTPThumbVerificationTest(TestShell Shell, TestCaseInfo test)
 		{
-			int iRet = MTPTestMiscellaneous.RunTestCase(szDevFileName,"MTPTHUMBVERIFICATIONTEST\n");
+			int iRet = MTPTestMiscellaneous.RunTestCase(szDevFileName,"MTPTHUMBVERIFICATIONTEST");
 			Shell.Log("\nMediaPlayer MTP Thumb Verification Test\n");
 			return ((iRet==0)?TestResult.Passed:TestResult.Failed); 
 		}
