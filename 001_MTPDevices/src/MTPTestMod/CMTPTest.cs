@@ -680,8 +680,13 @@ namespace MTPTestMod
                             // Each result is logged, and /P waits for the user before the next test.
                             // The media player's dispatchers return a TestResult, the others 1 for a pass.
                             Shell.Log ("\n" + szTemString + ": " + (blnExecResult == (3 == m_lDeviceType ? (int)TestResult.Passed : 1) ? "PASSED" : "FAILED") + "\n");
+                            // The box is shown by the window's thread, as Mono's windows hang when two
+                            // threads run them at once.
                             if (m_bPauseBetweenTests)
-                                System.Windows.Forms.MessageBox.Show(szTemString + " is over.\nClick on OK to go on", "MTP Compliance Tool", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                            {
+                                System.Windows.Forms.Form oWindow = Shell.GetTestsMenu().GetMainMenu().GetForm();
+                                oWindow.Invoke(new System.Windows.Forms.MethodInvoker(delegate { System.Windows.Forms.MessageBox.Show(oWindow, szTemString + " is over.\nClick on OK to go on", "MTP Compliance Tool", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information); }));
+                            }
 
                             // This leaves the node loop after one value, so a single pass never
                             // runs two tests.
