@@ -40,6 +40,7 @@ namespace MTPHelperLibrary
                     resRes = GetNumObjects(uStorageId, 0, 0, out uBBefore);
                    
                     //capture
+                    m_CaptureCompleteEvent.Reset();   // a completion left from an earlier capture is not this one's
                     resRes = InitiateCapture(uStorageId, 0);
                     if (resRes != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                     {

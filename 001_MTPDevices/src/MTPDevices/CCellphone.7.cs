@@ -53,7 +53,7 @@ namespace MTPDevices
             case "DATETIMEPROPERTYTEST":
                 // This label's string and the method it calls are the pair this dispatcher uses
                 // for this name. Changing either one changes which check runs for it.
-                if (TestResult.Passed != ContrastPropertyTest(Shell, test))
+                if (TestResult.Passed != DateTimePropertyTest(Shell, test))
                     iResult = 0;
                 break;
             case "DIGITALZOOMPROPERTYTEST":

@@ -79,7 +79,7 @@ namespace MTPDevices
         public CSShell.TestResult SampleRateObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
         {
             int dwRes;
-            dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_SAMPLE_RATE, MTP_DATATYPE.DT_UINT64);
+            dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_SAMPLE_RATE, MTP_DATATYPE.DT_UINT32);
             Shell.Log("\nMediaPlayer SampleRate Object Property\n");
             return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
@@ -87,7 +87,7 @@ namespace MTPDevices
         public CSShell.TestResult NumberOfChannelsObjProperty(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
         {
             int dwRes;
-            dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_NUMBER_OF_CHANNELS, MTP_DATATYPE.DT_UINT32);
+            dwRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.OPC_MTP_OBJECT_NUMBER_OF_CHANNELS, MTP_DATATYPE.DT_UINT16);
             Shell.Log("\nMediaPlayer NumberOfChannels Object Property\n");
             return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
         }
@@ -190,7 +190,7 @@ namespace MTPDevices
             // Device property tests go through MTPTestDevProperties, not MTPTestObjProperties.
             // Device property codes and object property codes are separate enums, so the two
             // runners are not interchangeable.
-            dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_BATTERY_LEVEL, MTP_DATATYPE.DT_UINT16);
+            dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_BATTERY_LEVEL, MTP_DATATYPE.MTP_DATATYPE_UINT8);
             Shell.Log("\nMediaPlayer Battery Level Property\n");
             return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 
@@ -398,7 +398,7 @@ namespace MTPDevices
         public CSShell.TestResult FunctionalModePropertyTest(CSShell.TestShell Shell, CSShell.TestCaseInfo test)
         {
             int dwRes;
-            dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_FUNCTIONAL_MODE, MTP_DATATYPE.DT_UINT32);
+            dwRes = MTPTestDevProperties.RunTestCase(szDevFileName, MTP_DEVICEPROPCODE.DPC_MTP_FUNCTIONAL_MODE, MTP_DATATYPE.DT_UINT16);
             Shell.Log("\nMediaPlayer Functional Mode Property Test\n");
             return (dwRes == (int)hresultCodes.S_OK) ? CSShell.TestResult.Passed : CSShell.TestResult.Failed;
 

@@ -93,11 +93,8 @@ namespace MTPDevices
                     if (TestResult.Passed != ContrastPropertyTest(Shell, test))
                         iStatus = (int)TestResult.Failed;
                     break;
-                // Each key maps to a method call given here. Check this line when changing
-                // property test routing, because the key name and the method name are not the
-                // same.
                 case "DATETIMEPROPERTYTEST":
-                    if (TestResult.Passed != ContrastPropertyTest(Shell, test))
+                    if (TestResult.Passed != DateTimePropertyTest(Shell, test))
                         iStatus = (int)TestResult.Failed;
                     break;
                 case "DIGITALZOOMPROPERTYTEST":

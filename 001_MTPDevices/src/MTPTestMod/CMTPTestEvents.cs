@@ -51,8 +51,8 @@ namespace MTPTestMod
         MTP_DEVICEPROPCODE m_TestProperty = MTP_DEVICEPROPCODE.UNDEFINED;
         MTP_DEVICEPROPCODE m_ReturnedProperty = MTP_DEVICEPROPCODE.UNDEFINED;
         /// <summary>
-        /// This is set only by StorageInfoChangedAutomatedTest and is checked by the STOREFULL case
-        /// of the handler.
+        /// This is set only by StorageInfoChangedAutomatedTest and is checked by the
+        /// STORAGEINFOCHANGED case of the handler.
         /// </summary>
         uint ExpectedStoreId = 0;
 
@@ -91,7 +91,7 @@ namespace MTPTestMod
             //which event it is?
             switch (TestEventCode)
             {
-                case MTP_EVENTCODE.STORAGEINFOCHANGED:
+                case MTP_EVENTCODE.STOREFULL:
                     // StoreFullAutomatedTest reads this ID after the wait. It uses it to ask for
                     // the free object count of the store the device reported.
                     m_StorageIdReturned = Event.GetParam(0);
@@ -169,7 +169,7 @@ namespace MTPTestMod
                         goto EVENTHANDLER_EXIT;
                     }
                     break;
-                case MTP_EVENTCODE.STOREFULL:
+                case MTP_EVENTCODE.STORAGEINFOCHANGED:
                     uint Storeid = 0;
                     Storeid = Event.GetParam(0);
                     if (Storeid == 0)
@@ -177,8 +177,8 @@ namespace MTPTestMod
                         Shell.Log(m_uShellLogLevel, "\nInvalid Store ID is returned");
                         goto EVENTHANDLER_EXIT;
                     }
-                    // ExpectedStoreId is set by StorageInfoChangedAutomatedTest, the test run for
-                    // STOREFULL. A full event for any other store fails without a log line.
+                    // ExpectedStoreId is set by StorageInfoChangedAutomatedTest. An event for any
+                    // other store fails without a log line.
                     if (Storeid != ExpectedStoreId)
                         goto EVENTHANDLER_EXIT;
                     break;
@@ -879,7 +879,7 @@ EXIT:
             object CurrentPropValue = null;
             MTP_DATATYPE Dtype = MTP_DATATYPE.UNDEFINED;
             object ValueToBeused = null;
-            // ExpectedStoreId is also the store the STOREFULL handler accepts, so it is set before
+            // ExpectedStoreId is also the store the STORAGEINFOCHANGED handler accepts, so it is set before
             // anything else can trigger an event.
             ExpectedStoreId = 0;
             uint[] StorageIdArr = null;
@@ -1583,7 +1583,7 @@ EXIT:
             switch (TestEventCode)
             {
                 case MTP_EVENTCODE.STORAGEINFOCHANGED:
-                    nOutPut = StoreFullAutomatedTest();
+                    nOutPut = StorageInfoChangedAutomatedTest();
                     break;
                 case MTP_EVENTCODE.CAPTURECOMPLETE:
                     nOutPut = CaptureCompleteAutomatedTest();
@@ -1610,14 +1610,17 @@ EXIT:
                         nOutPut = ObjectAddedManualTest();
                     break;
                 case MTP_EVENTCODE.OBJECTINFOCHANGED:
-                    nOutPut = ObjectInfoChangedAutomatedTest();
+                    if (AUTOMATED == m_nEventMode)
+                        nOutPut = ObjectInfoChangedAutomatedTest();
+                    else
+                        nOutPut = ObjectInfoChangedManualTest();
                     break;
                 case MTP_EVENTCODE.OBJECTREMOVED:
                     if (MANUAL == m_nEventMode)
                         nOutPut = ObjectRemovedManualTest();
                     break;
                 case MTP_EVENTCODE.STOREFULL:
-                    nOutPut =  StorageInfoChangedAutomatedTest();
+                    nOutPut =  StoreFullAutomatedTest();
                     break;
                 case MTP_EVENTCODE.STOREADDED:
                     if (MANUAL == m_nEventMode)

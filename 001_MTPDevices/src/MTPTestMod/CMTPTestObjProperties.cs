@@ -90,7 +90,7 @@ namespace MTPTestMod
             foreach (MTP_FORMATCODE fCode in aFormatCodes)
             {
                 Ret = IsObjPropertySupported(fCode, ObjPropertyCode);
-                if (Ret == MTP_RESPONSECODE.MTP_RESPONSECODE_Object_Prop_Not_Supported)
+                if (Ret == MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDPARAMETER)
                 {
                     continue;
                 }
@@ -409,7 +409,7 @@ namespace MTPTestMod
                 Ret = IsObjectSetSupported(ObjPropertyCode, FormatCode);
                 // A property without a set attribute must reject every supported value. A single
                 // OK response fails the test.
-                if (Ret == MTP_RESPONSECODE.MTP_RESPONSECODE_Object_Prop_Not_Supported)
+                if (Ret == MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDPARAMETER)
                 {
                     Shell.Log(m_uShellLogLevel, "\nTest the property by setting supported values. This set operation should not succeed");
                     // The loop does not stop on a rejected value; each value is tried in turn.
