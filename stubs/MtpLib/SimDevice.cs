@@ -68,8 +68,12 @@ namespace MtpLib
         private static readonly MTP_OPCODE[] s_CaptureOps = {
             MTP_OPCODE.MTP_OPCODE_INITIATECAPTURE, MTP_OPCODE.MTP_OPCODE_INITIATEOPENCAPTURE, MTP_OPCODE.MTP_OPCODE_TERMINATEOPENCAPTURE };
         private static readonly MTP_EVENTCODE[] s_CommonEvents = {
-            MTP_EVENTCODE.OBJECTADDED, MTP_EVENTCODE.OBJECTREMOVED, MTP_EVENTCODE.DEVICEPROPCHANGED, MTP_EVENTCODE.OBJECTINFOCHANGED,
-            MTP_EVENTCODE.DEVICEINFOCHANGED, MTP_EVENTCODE.STOREFULL, MTP_EVENTCODE.STORAGEINFOCHANGED };
+            MTP_EVENTCODE.OBJECTREMOVED, MTP_EVENTCODE.DEVICEPROPCHANGED, MTP_EVENTCODE.OBJECTINFOCHANGED,
+            MTP_EVENTCODE.DEVICEINFOCHANGED, MTP_EVENTCODE.STORAGEINFOCHANGED };
+        // ObjectAdded and StoreFull tell of what the device adds by itself (its captures): a device
+        // that does not capture neither lists nor sends them.
+        private static readonly MTP_EVENTCODE[] s_CaptureEvents = {
+            MTP_EVENTCODE.OBJECTADDED, MTP_EVENTCODE.STOREFULL, MTP_EVENTCODE.CAPTURECOMPLETE };
 
         public readonly int m_iDeviceType;
         public readonly string m_szFriendlyName, m_szSerialNumber;
@@ -128,8 +132,9 @@ namespace MtpLib
             AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BatteryLevel, MTP_DATATYPE.MTP_DATATYPE_UINT8, false, 80).Range(0, 100, 10));
             AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.FUNCTIONALMODE, MTP_DATATYPE.MTP_DATATYPE_UINT16, true, 0).Enum(0, 1));
             AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_DATETIME, MTP_DATATYPE.MTP_DATATYPE_STR, true, "20260101T000000").Pattern("^[0-9]{8}T[0-9]{6}(\\.[0-9])?(Z|[+-][0-9]{4})?$"));
-            AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_SYNCHRONIZATIONPARTNER, MTP_DATATYPE.MTP_DATATYPE_STR, true, ""));
-            AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_DeviceFriendlyName, MTP_DATATYPE.MTP_DATATYPE_STR, true, szFriendlyName ?? ""));
+            // Free text (partner, name, artist, copyright) is set on the device itself: read-only here.
+            AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_SYNCHRONIZATIONPARTNER, MTP_DATATYPE.MTP_DATATYPE_STR, false, ""));
+            AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_DeviceFriendlyName, MTP_DATATYPE.MTP_DATATYPE_STR, false, szFriendlyName ?? ""));
             if (Captures)
             {
                 AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.IMAGESIZE, MTP_DATATYPE.MTP_DATATYPE_STR, true, "320x240").Enum("640x480", "320x240", "160x120"));
@@ -141,8 +146,8 @@ namespace MtpLib
                 AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.STILLCAPTUREMODE, MTP_DATATYPE.MTP_DATATYPE_UINT16, true, 1).Enum(1, 2));   // 1 normal, 2 burst
                 AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTNUMBER, MTP_DATATYPE.MTP_DATATYPE_UINT16, true, 1).Range(1, 5, 1));
                 AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTINTERVAL, MTP_DATATYPE.MTP_DATATYPE_UINT16, true, 0).Range(0, 1000, 100));
-                AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_Artist, MTP_DATATYPE.MTP_DATATYPE_STR, true, ""));
-                AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_CopyrightInfo, MTP_DATATYPE.MTP_DATATYPE_STR, true, ""));
+                AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_Artist, MTP_DATATYPE.MTP_DATATYPE_STR, false, ""));
+                AddDevProp(new SimProp((int)MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_CopyrightInfo, MTP_DATATYPE.MTP_DATATYPE_STR, false, ""));
             }
 
             // What the device holds when it is first opened.
@@ -158,7 +163,8 @@ namespace MtpLib
                 uint uTrack1 = AddInitialObject(WRITABLE_STORE, uMusic, MTP_FORMATCODE.MTP_FORMATCODE_MP3, "Track01.mp3", Mp3(1));
                 uint uTrack2 = AddInitialObject(WRITABLE_STORE, uMusic, MTP_FORMATCODE.MTP_FORMATCODE_MP3, "Track02.mp3", Mp3(2));
                 AddInitialObject(WRITABLE_STORE, uMusic, MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG, "Cover.jpg", Jpeg(160, 160, 75, 3));
-                uint uPlaylist = AddInitialObject(WRITABLE_STORE, uMusic, FORMAT_PLAYLIST, "Favourites.pla", null);
+                // The playlist's file lists its tracks, as its references do.
+                uint uPlaylist = AddInitialObject(WRITABLE_STORE, uMusic, FORMAT_PLAYLIST, "Favourites.pla", System.Text.Encoding.UTF8.GetBytes("Track01.mp3\r\nTrack02.mp3\r\n"));
                 m_Objects[uPlaylist].m_References.AddRange(new uint[] { uTrack1, uTrack2 });
             }
             uint uSamples = AddInitialObject(READONLY_STORE, 0, MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION, "Samples", null);
@@ -191,6 +197,14 @@ namespace MtpLib
         public bool PlaysMedia { get { return MEDIAPLAYER == m_iDeviceType || PHONE == m_iDeviceType; } }
         // In the sleep functional mode (1) the device cannot capture.
         private bool Sleeping { get { return 0 != Convert.ToInt32(m_DevProps[(int)MTP_DEVICEPROPCODE.FUNCTIONALMODE].m_Current); } }
+
+        public List<MTP_EVENTCODE> SupportedEvents()
+        {
+            List<MTP_EVENTCODE> Events = new List<MTP_EVENTCODE>(s_CommonEvents);
+            if (Captures)
+                Events.AddRange(s_CaptureEvents);
+            return Events;
+        }
 
         public List<MTP_OPCODE> SupportedOps()
         {
@@ -291,12 +305,13 @@ namespace MtpLib
         }
 
         // Every operation but GetDeviceInfo and OpenSession starts here: the operation must be
-        // supported and a session open; it then gets the next transaction ID.
+        // supported and a session open (a property's description is given without one, as the
+        // driver gives it); it then gets the next transaction ID.
         private MTP_RESPONSECODE Start(MTP_OPCODE OpCode)
         {
             if (!SupportedOps().Contains(OpCode))
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_OPERATION_NOT_SUPPORTED;
-            if (0 == m_uSessionId)
+            if (0 == m_uSessionId && MTP_OPCODE.MTP_OPCODE_GETDEVICEPROPDESC != OpCode)
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_SESSIONNOTOPEN;
             m_uTransactionId++;
             return MTP_RESPONSECODE.MTP_RESPONSECODE_OK;
@@ -375,6 +390,8 @@ namespace MtpLib
 
         private void RaiseEvent(MTP_EVENTCODE EventCode, params uint[] uParams)
         {
+            if (!SupportedEvents().Contains(EventCode))
+                return;
             Post(delegate
             {
                 IMtpEventCallback[] Callbacks;
@@ -397,11 +414,13 @@ namespace MtpLib
             Info.m_szDeviceVersion = "1.0";
             Info.m_szSerialNumber = m_szSerialNumber;
             Info.m_iOps = SupportedOps().ConvertAll(x => (int)x).ToArray();
-            List<int> Events = new List<MTP_EVENTCODE>(s_CommonEvents).ConvertAll(x => (int)x);
-            if (Captures)
-                Events.Add((int)MTP_EVENTCODE.CAPTURECOMPLETE);
-            Info.m_iEvents = Events.ToArray();
-            Info.m_iProps = new List<int>(m_DevProps.Keys).ToArray();
+            Info.m_iEvents = SupportedEvents().ConvertAll(x => (int)x).ToArray();
+            // The functional mode comes last: a host that changes the first property it may set
+            // changes a setting, not the mode of the device.
+            List<int> Props = new List<int>(m_DevProps.Keys);
+            Props.Remove((int)MTP_DEVICEPROPCODE.FUNCTIONALMODE);
+            Props.Add((int)MTP_DEVICEPROPCODE.FUNCTIONALMODE);
+            Info.m_iProps = Props.ToArray();
             Info.m_iCaptureFmts = Array.ConvertAll(CaptureFormats(), x => (int)x);
             Info.m_iObjectFmts = Array.ConvertAll(ObjectFormats(), x => (int)x);
             return Info;

@@ -321,11 +321,16 @@ namespace MtpLib
         public void GetObjectPropValue(uint uObjectHandle, MTP_OBJECTPROPCODE PropertyCode, MTP_DATATYPE DataType, ref object PropValue, ref MTP_RESPONSECODE eResponseCode)
         {
             lock (Device) eResponseCode = m_Device.GetObjectPropValue(uObjectHandle, PropertyCode, out PropValue);
+            // A text value comes as the driver gives it, with its terminating NUL (the object info's
+            // texts come without); a value set may carry it.
+            if (PropValue is string)
+                PropValue = (string)PropValue + '\0';
         }
 
         public void SetObjectPropValue(uint uObjectHandle, MTP_OBJECTPROPCODE PropertyCode, ref object pNewPropValue, ref MTP_RESPONSECODE eResponseCode)
         {
-            lock (Device) eResponseCode = m_Device.SetObjectPropValue(uObjectHandle, PropertyCode, pNewPropValue);
+            object Value = pNewPropValue is string ? ((string)pNewPropValue).TrimEnd('\0') : pNewPropValue;
+            lock (Device) eResponseCode = m_Device.SetObjectPropValue(uObjectHandle, PropertyCode, Value);
         }
 
         public void ResetObjectPropValue(uint uObjectHandle, MTP_OBJECTPROPCODE PropertyCode, ref MTP_RESPONSECODE eResponseCode)
