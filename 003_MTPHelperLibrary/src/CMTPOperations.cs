@@ -755,6 +755,9 @@ namespace MTPHelperLibrary
                     break;
                 }
 
+                //A folder has no data: SendObjectInfo has made it
+                if (null == pBuffer)
+                    continue;
                 //Send the new Object 
                 uBufSize = (uint)pBuffer.Length;
                 ResponseCode = SendObject(pBuffer, uBufSize);

@@ -261,9 +261,9 @@ namespace MtpLib
         MTP_FORMATCODE_NOTUSED = 0x0,
         MTP_FORMATCODE_UNUSED = 0x0,
         _FORMAT_NOTUSED = 0x0,
-        MTP_FORMATCODE_UNDEFINED = 0x3000,
-        Undefined = 0x3000,
-        _FORMAT_UNDEFINED = 0x3000,
+        MTP_FORMATCODE_UNDEFINED = 0x0,      // the code uses it as "no format" (filters, NewObject, capture)
+        Undefined = 0x0,
+        _FORMAT_UNDEFINED = 0x0,
         Asscociation = 0x3001,
         MTP_ASSOCIATION = 0x3001,
         MTP_FORMATCODE_ASSOCIATION = 0x3001,

@@ -218,9 +218,9 @@ namespace MtpLib
         {
             switch (m_iDeviceType)
             {
-                case MEDIAPLAYER: return new MTP_FORMATCODE[] { MTP_FORMATCODE.MTP_FORMATCODE_MP3, MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG, MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION, FORMAT_PLAYLIST };
-                case PHONE: return new MTP_FORMATCODE[] { MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG, MTP_FORMATCODE.MTP_FORMATCODE_MP3, MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION, FORMAT_PLAYLIST };
-                default: return new MTP_FORMATCODE[] { MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG, MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION };
+                case MEDIAPLAYER: return new MTP_FORMATCODE[] { MTP_FORMATCODE.MTP_FORMATCODE_MP3, MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG, MTP_FORMATCODE.MTP_TIFF, MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION, FORMAT_PLAYLIST };
+                case PHONE: return new MTP_FORMATCODE[] { MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG, MTP_FORMATCODE.MTP_FORMATCODE_MP3, MTP_FORMATCODE.MTP_TIFF, MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION, FORMAT_PLAYLIST };
+                default: return new MTP_FORMATCODE[] { MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG, MTP_FORMATCODE.MTP_TIFF, MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION };
             }
         }
 
@@ -337,14 +337,15 @@ namespace MtpLib
             return MTP_RESPONSECODE.MTP_RESPONSECODE_OK;
         }
 
-        // Closing a session drops what belonged to it: an object info waiting for its data and an
-        // open capture.
+        // Closing a session drops what belonged to it: an object info waiting for its data, an
+        // open capture and the sleep mode that the host set (the device wakes up).
         private void EndSession()
         {
             m_uSessionId = 0;
             m_SessionOwner = null;
             m_PendingObject = null;
             m_bOpenCapture = false;
+            m_DevProps[(int)MTP_DEVICEPROPCODE.FUNCTIONALMODE].m_Current = m_DevProps[(int)MTP_DEVICEPROPCODE.FUNCTIONALMODE].m_Default;
         }
 
         public uint LastTransactionId { get { return m_uTransactionId; } }
@@ -495,7 +496,7 @@ namespace MtpLib
             if (Storage.m_bReadOnly)
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_STORE_READ_ONLY;
             if (MTP_FILESYSTEMTYPE.MTP_FILESYSTEMTYPE_UNDEFINED != FileSystem && MTP_FILESYSTEMTYPE.MTP_FILESYSTEM_GENERICHIERARCHICAL != FileSystem)
-                return MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDPARAMETER;
+                return MTP_RESPONSECODE.MTP_RESPONSECODE_PARAMETER_NOT_SUPPORTED;   // a file system it does not make
             foreach (SimObject Object in new List<SimObject>(m_Objects.Values))
                 if (Object.m_uStorageId == uStorageId)
                     m_Objects.Remove(Object.m_uHandle);
@@ -599,25 +600,32 @@ namespace MtpLib
         }
 
         // The objects GetNumObjects and GetObjectHandles name: storage 0xFFFFFFFF is every
-        // storage; format 0 (or 0xFFFFFFFF) every format; parent 0 every object of the storage,
-        // 0xFFFFFFFF the objects at its root.
+        // storage; format 0 (or 0xFFFFFFFF) every format, AllImages every image format (0x38xx);
+        // MTP_OBJECTONLY every object but folders; parent 0 every object of the storage, 0xFFFFFFFF
+        // the objects at its root.
         private MTP_RESPONSECODE SelectObjects(uint uStorageId, MTP_FORMATCODE Format, uint uParent, List<SimObject> Objects)
         {
             if (ALL != uStorageId && null == FindStorage(uStorageId))
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_STORAGE_ID;
-            if (0 != Format && MTP_FORMATCODE.MTP_FORMATCODE_ALLOBJECTS != Format && !IsFormatSupported(Format))
+            if (0 != Format && MTP_FORMATCODE.MTP_FORMATCODE_ALLOBJECTS != Format && MTP_FORMATCODE.MTP_FORMATCODE_AllImages != Format && MTP_FORMATCODE.MTP_OBJECTONLY != Format && !IsFormatSupported(Format))
                 return MTP_RESPONSECODE._RESPONSE_INVALID_OBJECT_FORMAT_CODE;
             if (0 != uParent && ALL != uParent)
             {
                 SimObject Parent = FindObject(uParent);
-                if (null == Parent || MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION != Parent.m_Format)
+                if (null == Parent)
+                    return MTP_RESPONSECODE._RESPONSE_INVALID_OBJECT_HANDLE;
+                if (MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION != Parent.m_Format)
                     return MTP_RESPONSECODE._RESPONSE_INVALID_PARENT_OBJECT;
             }
             foreach (SimObject Object in m_Objects.Values)
                 if ((ALL == uStorageId || Object.m_uStorageId == uStorageId) &&
-                    (0 == Format || MTP_FORMATCODE.MTP_FORMATCODE_ALLOBJECTS == Format || Object.m_Format == Format) &&
+                    (0 == Format || MTP_FORMATCODE.MTP_FORMATCODE_ALLOBJECTS == Format || Object.m_Format == Format ||
+                     (MTP_FORMATCODE.MTP_FORMATCODE_AllImages == Format && 0x3800 == ((int)Object.m_Format & 0xFF00)) ||
+                     (MTP_FORMATCODE.MTP_OBJECTONLY == Format && MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION != Object.m_Format)) &&
                     (0 == uParent || Object.m_uParent == (ALL == uParent ? 0 : uParent)))
                     Objects.Add(Object);
+            // Files are listed before folders, each in the order they were made.
+            Objects.Sort((x, y) => MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION == x.m_Format ^ MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION == y.m_Format ? (MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION == x.m_Format ? 1 : -1) : x.m_uHandle.CompareTo(y.m_uHandle));
             return MTP_RESPONSECODE.MTP_RESPONSECODE_OK;
         }
 
@@ -786,15 +794,13 @@ namespace MtpLib
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_STORAGE_ID;
             if (Storage.m_bReadOnly)
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_STORE_READ_ONLY;
-            MTP_RESPONSECODE Response = CheckParent(uStorageId, ref uParent);
-            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != Response)
-                return Response;
+            // A full store refuses before it looks at where the object would go.
             if (luSize > FreeBytes(Storage))
             {
                 RaiseEvent(MTP_EVENTCODE.STOREFULL, uStorageId);
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_STORE_FULL;
             }
-            return Response;
+            return CheckParent(uStorageId, ref uParent);
         }
 
         // A new object is announced (ObjectAdded, StorageInfoChanged; StoreFull when no further
@@ -818,7 +824,8 @@ namespace MtpLib
             m_PendingObject = null;
             if (!IsFormatSupported(Format))
                 return MTP_RESPONSECODE._RESPONSE_INVALID_OBJECT_FORMAT_CODE;
-            MTP_RESPONSECODE Response = CheckDestination(ref uStorageId, ref uParent, luSize);
+            // With no storage given the device picks one, and checks its room when the data comes.
+            MTP_RESPONSECODE Response = CheckDestination(ref uStorageId, ref uParent, 0 == uStorageId ? 0 : luSize);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != Response)
                 return Response;
             Object = NewObject(uStorageId, uParent, Format, szFileName);
@@ -863,6 +870,11 @@ namespace MtpLib
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_NO_VALID_OBJECTINFO;
             if (Data.Length != Object.m_Data.Length)
                 return INCOMPLETE_TRANSFER;
+            if ((ulong)Data.Length > FreeBytes(FindStorage(Object.m_uStorageId)))
+            {
+                RaiseEvent(MTP_EVENTCODE.STOREFULL, Object.m_uStorageId);
+                return MTP_RESPONSECODE.MTP_RESPONSECODE_STORE_FULL;
+            }
             SetData(Object, Data);
             AddObject(Object);
             return Response;
@@ -882,7 +894,8 @@ namespace MtpLib
                 return Response;
             if (MTP_PROTECTIONSTATUS.MTP_PROTECTIONSTATUS_NONE != Protection && MTP_PROTECTIONSTATUS.MTP_PROTECTIONSTATUS_READ_ONLY != Protection)
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDPARAMETER;
-            if (FindStorage(Object.m_uStorageId).m_bReadOnly)
+            // A read-only store keeps its objects as they are: only asking for no change succeeds.
+            if (Object.m_Protection != Protection && FindStorage(Object.m_uStorageId).m_bReadOnly)
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_STORE_READ_ONLY;
             if (Object.m_Protection != Protection)
             {

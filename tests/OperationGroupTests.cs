@@ -1,0 +1,148 @@
+using System;
+using System.Collections;
+using System.Text;
+using CSShell;
+using MTPDevices;
+using MTPHelperLibrary;
+using MTPUtils;
+using MtpLib;
+using Xunit;
+
+namespace MTPTest.Tests
+{
+    // The operation, performance, transport and miscellaneous groups on the simulated devices,
+    // each case run through the delegate that the shell calls, on a suite built as
+    // CMTPTest.AddDevice builds it. The log of the case is read back from the shell.
+    public class OperationGroupTests : CMTPOperations
+    {
+        class TextLog : ILogging
+        {
+            public StringBuilder m_Text = new StringBuilder();
+            public string Name { get { return "text"; } }
+            public uint MaxLevel { get { return 99; } set { } }
+            public void Log(uint Level, string Text, LogStyle Style) { lock (m_Text) m_Text.Append(Text); }
+            public void BeforeTest(TestCaseInfo Test) { }
+            public void AfterTest(TestCaseInfo Test) { }
+            public void AfterChildTests(TestCaseInfo Test) { }
+            public void BeforeSuite(IList Tests) { }
+            public void AfterSuite(IList Tests) { }
+        }
+
+        TestShell m_Shell = new TestShell(new TestModule());
+        TextLog m_Log = new TextLog();
+
+        public OperationGroupTests()
+        {
+            StubRegistry.Use();
+            Shell = m_Shell;
+            m_Shell.LogDevices.Add(m_Log);
+        }
+
+        MTPDEVICEDATA Device(long lDeviceType)
+        {
+            ArrayList llDevices = new ArrayList();
+            short shCameras, shPlayers, nDevices = 0;
+            new CDeviceEnum().GetDevice(llDevices, out shCameras, out shPlayers, ref nDevices);
+            foreach (MTPDEVICEDATA Data in llDevices)
+                if (lDeviceType == Data.lDeviceType)
+                    return Data;
+            throw new Exception("no device of type " + lDeviceType);
+        }
+
+        TestCaseInfo Suite(long lDeviceType)
+        {
+            MTPDEVICEDATA Data = Device(lDeviceType);
+            switch (lDeviceType)
+            {
+                case 2:
+                    CCamera Camera = new CCamera(m_Shell);
+                    Camera.InitializeCamera(Data.szFriendlyName);
+                    Camera.szDevFileName = Data.szFileName;
+                    Camera.m_szDeviceFriendlyName = Data.szFriendlyName;
+                    return Camera.TCICameraSuite;
+                default:
+                    CMediaPlayer Player = new CMediaPlayer(m_Shell);
+                    Player.InitializeMediaPlayer(Data.szFriendlyName);
+                    Player.szDevFileName = Data.szFileName;
+                    Player.m_szDeviceFriendlyName = Data.szFriendlyName;
+                    return Player.TCIMediaPlayerSuite;
+            }
+        }
+
+        // Runs the case at the path (group names, then the case name) as the shell does.
+        TestResult Run(long lDeviceType, params string[] szPath)
+        {
+            TestCaseInfo Test = Suite(lDeviceType);
+            foreach (string szName in szPath)
+            {
+                TestCaseInfo Child = null;
+                foreach (TestCaseInfo Candidate in Test.Children)
+                    if (szName == Candidate.Name)
+                        Child = Candidate;
+                Assert.NotNull(Child);
+                Test = Child;
+            }
+            return Test.Function(m_Shell, Test);
+        }
+
+        [Fact]
+        public void FunctionalOperationReadsPartOfAnObject()
+        {
+            Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Operations Tests", "GetPartialObjectOperationTest"));
+            Assert.Contains("GetPartialObject operation with  size tobe read parameter as the complete object compressed size, succeeded", m_Log.m_Text.ToString());
+        }
+
+        [Fact]
+        public void PerformanceTestLogsTheTimeOfItsOperation()
+        {
+            Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Performances Tests", "GetObjectInfoPerfOperationTest"));
+            Assert.Contains("AverageTime: ", m_Log.m_Text.ToString());
+        }
+
+        // The test name reaches the transport helper as it is matched: the data rate is measured
+        // and the USB bus of the device is read from the native helper.
+        [Fact]
+        public void TransportDataRateTimesTransfersAndReadsTheBus()
+        {
+            Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Transport Specific Tests", "USBDataTransferRateTest"));
+            string szLog = m_Log.m_Text.ToString();
+            Assert.Contains("Average Data Transfer Rate for SendObject", szLog);
+            Assert.Contains("Underlying USB Specification Version is USB 2.0", szLog);
+        }
+
+        [Fact]
+        public void MiscellaneousThumbVerificationChecksTheCameraThumbnails()
+        {
+            Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Miscellaneous Tests", "MTPThumbVerificationTest"));
+        }
+
+        // The player's writable store is filled, and SendObjectInfo then answers STORE_FULL. The
+        // store is emptied afterwards, for the tests that follow.
+        [Fact]
+        public void StoreFullSendObjectInfoAnswersStoreFull()
+        {
+            try
+            {
+                Assert.Equal(TestResult.Passed, Run(3, "Negative Tests", "Operations Tests", "StoreFull", "SendObjectInfoNegStoreFullOperationTest"));
+                Assert.Contains("Test for STOREFULL succeeded.", m_Log.m_Text.ToString());
+            }
+            finally
+            {
+                Assert.True(StartMTPDevice(Device(3).szFileName));
+                BeginSession(DEFSESSIONID);
+                uint[] uStorageIDs;
+                GetStorageIDs(out uStorageIDs);
+                FormatStore(uStorageIDs[0], MTP_FILESYSTEMTYPE.MTP_FILESYSTEMTYPE_UNDEFINED);
+                EndSession();
+                EndMTP();
+            }
+        }
+
+        [Fact]
+        public void NegativeFormatStoreAnswersEachBadRequest()
+        {
+            Assert.Equal(TestResult.Passed, Run(3, "Negative Tests", "Operations Tests", "Automated", "FormatStoreNegAutoOperationTest"));
+            Assert.Contains("Test for MTP_RESPONSE_PARAMETER_NOT_SUPPORTED succeeded.", m_Log.m_Text.ToString());
+        }
+    }
+}
