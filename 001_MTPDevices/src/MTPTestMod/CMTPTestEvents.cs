@@ -223,6 +223,19 @@ namespace MTPTestMod
         }//EventHandler End
 
         /// <summary>
+        /// Asks the tester with a message box, shown by the shell window's thread while the window
+        /// runs: under Mono, a box run by the test thread and the window's log hang, both waiting on
+        /// the X server.
+        /// </summary>
+        DialogResult ShowMessage(string szText, string szCaption, MessageBoxButtons Buttons, MessageBoxIcon Icon)
+        {
+            Form Window = Shell.GetTestsMenu().GetMainMenu().GetForm();
+            if (null == Window || !Window.IsHandleCreated || !Window.InvokeRequired)
+                return MessageBox.Show(szText, szCaption, Buttons, Icon);
+            return (DialogResult)Window.Invoke(new Func<DialogResult>(delegate { return MessageBox.Show(Window, szText, szCaption, Buttons, Icon); }));
+        }
+
+        /// <summary>
         /// This runs the setup in a fixed order: create the callback, start the device with it,
         /// confirm the event is supported, check any extra property needs, then open session 1.
         /// Each step needs the one before it. It returns PASS, FAIL or NOT_SUPPORTED. On PASS the
@@ -1130,7 +1143,7 @@ EXIT:
 
             Shell.Log(m_uShellLogLevel, "\nTesting for the " + TestEventCode);
             // Cancel is the only path to ABORTED. OK does not confirm that anything was changed.
-            if (MessageBox.Show("If the device supports multiple FUNCTIONAL MODES, please change the functioal mode now.\n \nAfter changing the Device MODE, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
+            if (ShowMessage("If the device supports multiple FUNCTIONAL MODES, please change the functioal mode now.\n \nAfter changing the Device MODE, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(m_uShellLogLevel, "\nUser cancelled the test execution. The Test is aborted");
                 m_nRet = ABORTED;
@@ -1179,7 +1192,7 @@ EXIT:
             object NewPropValue = null;
 
             Shell.Log(m_uShellLogLevel, "\nTesting for the " + TestEventCode);
-            if (MessageBox.Show("Please change any of the device properties \n Any or all of the following properties could be changed.\n 1. Focal Length\n 2. Focus Mode  \n 3. Flash ModeChange \n 4. DateTime \n 5. Contrase \n 6. Digital Zoom \n 7. Sharpness etc \n \nAfter changing the properties, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
+            if (ShowMessage("Please change any of the device properties \n Any or all of the following properties could be changed.\n 1. Focal Length\n 2. Focus Mode  \n 3. Flash ModeChange \n 4. DateTime \n 5. Contrase \n 6. Digital Zoom \n 7. Sharpness etc \n \nAfter changing the properties, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(m_uShellLogLevel, "\nUser cancelled the test execution. The Test is aborted");
                 m_nRet = ABORTED;
@@ -1221,7 +1234,7 @@ EXIT:
         {
             Shell.Log(m_uShellLogLevel, "\nTesting for the " + TestEventCode);
 
-            if (MessageBox.Show("Please add an Image Object to the store now...This can be done by taking a photo snap externally. \nAfter adding the object, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
+            if (ShowMessage("Please add an Image Object to the store now...This can be done by taking a photo snap externally. \nAfter adding the object, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(m_uShellLogLevel, "\nUser cancelled the test execution. The Test is aborted");
                 m_nRet = ABORTED;
@@ -1262,7 +1275,7 @@ EXIT:
         int ObjectInfoChangedManualTest()
         {
             Shell.Log(m_uShellLogLevel, "\nTesting for the " + TestEventCode);
-            if (MessageBox.Show("Please change the properties of Image Object and store it back. Any or all of the following properties could be changed.\n 1. Image Size\n 2. Renaming  \n 3. Change the Protection Status like making READONLY  \n 4. Change the ImageFormat and store it back \n \nAfter storing the object, click on OK",
+            if (ShowMessage("Please change the properties of Image Object and store it back. Any or all of the following properties could be changed.\n 1. Image Size\n 2. Renaming  \n 3. Change the Protection Status like making READONLY  \n 4. Change the ImageFormat and store it back \n \nAfter storing the object, click on OK",
                 "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(m_uShellLogLevel, "\nUser cancelled the test execution. The Test is aborted");
@@ -1298,7 +1311,7 @@ EXIT:
         {
             Shell.Log(m_uShellLogLevel, "\nTesting for the " + TestEventCode);
 
-            if (MessageBox.Show("Please remove an Image Object to the store now...This can be done by deleting an object manually from the camera.\nAfter removing the object, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
+            if (ShowMessage("Please remove an Image Object to the store now...This can be done by deleting an object manually from the camera.\nAfter removing the object, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(m_uShellLogLevel, "\nUser cancelled the test execution. The Test is aborted");
                 m_nRet = ABORTED;
@@ -1347,7 +1360,7 @@ EXIT:
 
             Shell.Log(m_uShellLogLevel, "\nTesting for the " + TestEventCode);
 
-            if (MessageBox.Show("Please add the store now... \nAfter adding the store, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
+            if (ShowMessage("Please add the store now... \nAfter adding the store, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(m_uShellLogLevel, "\nUser cancelled the test execution. The Test is aborted");
                 m_nRet = ABORTED;
@@ -1444,7 +1457,7 @@ EXIT:
 
             Shell.Log(m_uShellLogLevel, "\nTesting for the " + TestEventCode);
 
-            if (MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
+            if (ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(m_uShellLogLevel, "\nUser cancelled the test execution. The Test is aborted");
                 m_nRet = ABORTED;
@@ -1537,7 +1550,7 @@ EXIT:
             Shell.Log(m_uShellLogLevel, "\nTest and Verification of StoreRemoved Event succeeded");
             // This prompt runs only after a pass. On a failure the tester gets no reminder to put
             // the store back.
-            MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK, MessageBoxIcon.Information);
             m_nRet = PASS;
     STOREREMOVEDMANUALTESTEXIT:
             return m_nRet;
