@@ -1264,7 +1264,7 @@ namespace MtpLib
             Prop.m_Current = NewValue;
             RaiseEvent(MTP_EVENTCODE.DEVICEPROPCHANGED, (uint)Prop.m_iCode);
             if ((int)MTP_DEVICEPROPCODE.FUNCTIONALMODE == Prop.m_iCode)
-                RaiseEvent(MTP_EVENTCODE.DEVICEINFOCHANGED);
+                RaiseEvent(MTP_EVENTCODE.DEVICEINFOCHANGED, (uint)Prop.m_iCode);   // names the property that changed it
             for (int i = 0; i < m_Storages.Count; i++)
                 if (uFreeBefore[i] != FreeObjects(m_Storages[i]))
                     RaiseEvent(MTP_EVENTCODE.STORAGEINFOCHANGED, m_Storages[i].m_uId);
