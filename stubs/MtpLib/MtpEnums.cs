@@ -768,7 +768,7 @@ namespace MtpLib
 
     public enum MTP_PARAMETER
     {
-        MTP_PARAMETER_UNDEFINED = 0x7FFFFF00,   // not an MTP code
+        MTP_PARAMETER_UNDEFINED = 0x0,   // not an MTP code: a storage or parent "not given" (0x00000000)
     }
 
     public enum MTP_PROPERTYGROUP

@@ -737,8 +737,9 @@ namespace MtpLib
             return Response;
         }
 
-        // Handle 0xFFFFFFFF deletes every object (of the format, if one is given). Objects that are
-        // protected or on a read-only storage stay, and the answer is then a partial deletion.
+        // Handle 0xFFFFFFFF deletes every object (of the format, if one is given) of the storages
+        // that can be written. Objects that are protected stay, and the answer is then a partial
+        // deletion.
         public MTP_RESPONSECODE DeleteObject(uint uHandle, MTP_FORMATCODE Format)
         {
             List<SimObject> Objects = new List<SimObject>();
@@ -750,7 +751,8 @@ namespace MtpLib
                 if (0 != Format && MTP_FORMATCODE.MTP_FORMATCODE_ALLOBJECTS != Format && !IsFormatSupported(Format))
                     return MTP_RESPONSECODE.MTP_RESPONSECODE_SPECIFICATION_BY_FORMAT_UNSUPPORTED;
                 foreach (SimObject Object in m_Objects.Values)
-                    if (0 == Format || MTP_FORMATCODE.MTP_FORMATCODE_ALLOBJECTS == Format || Object.m_Format == Format)
+                    if ((0 == Format || MTP_FORMATCODE.MTP_FORMATCODE_ALLOBJECTS == Format || Object.m_Format == Format) &&
+                        !FindStorage(Object.m_uStorageId).m_bReadOnly)
                         Objects.Add(Object);
             }
             else

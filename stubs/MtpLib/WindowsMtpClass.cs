@@ -76,6 +76,7 @@ namespace MtpLib
             CMtpStorageInfo Info;
             lock (Device) eResponseCode = m_Device.GetStorageInfo(uStorageID, out Info);
             pStorageInfo = Info;
+            NoDataset(Info);
         }
 
         public void FormatStore(uint uStorageId, MTP_FILESYSTEMTYPE FileSystemType, ref MTP_RESPONSECODE eResponseCode)
@@ -98,6 +99,15 @@ namespace MtpLib
             CMtpObjectInfo Info;
             lock (Device) eResponseCode = m_Device.GetObjectInfo(uObjectHandle, out Info);
             pObjectInfo = Info;
+            NoDataset(Info);
+        }
+
+        // A dataset the device does not send (it answers with an error) fails the call, as the
+        // driver's does, after the device's response code is given back.
+        private static void NoDataset(object Dataset)
+        {
+            if (null == Dataset)
+                throw new System.Runtime.InteropServices.COMException("The device sent no dataset.", unchecked((int)0x8007001F));
         }
 
         public void NewObjectInfo(ref IMtpObjectInfo pObjectInfo)
