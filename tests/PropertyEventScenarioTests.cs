@@ -153,12 +153,12 @@ namespace MTPTest.Tests
             Assert.Contains("which does not support SET operation", szLog);
         }
 
-        // The player's suite checks its audio properties at the data types that MTP gives them.
+        // The player's suite checks its properties at the data types that MTP gives them.
         [Fact]
-        public void PlayerSampleRateIsTestedAtItsType()
+        public void PlayerBatteryLevelIsTestedAtItsType()
         {
-            Assert.Equal(TestResult.Passed, Run(3, "Functional Tests", "Object Property Tests", "SampleRateObjPropertyTest"));
-            Assert.Contains("Testing and validation for Valid values succeeded for property", m_Log.m_Text.ToString());
+            Assert.Equal(TestResult.Passed, Run(3, "Functional Tests", "Device Property Tests", "BatteryLevelPropertyTest"));
+            Assert.Contains("Testing and validation for Set Operation succeeded for DevProperty", m_Log.m_Text.ToString());
         }
 
         // STOREFULL runs the store-full test: the camera's store is filled by captures and the event
