@@ -1,4 +1,10 @@
+using System;
 using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using CSShell;
 using Xunit;
 
@@ -9,21 +15,170 @@ namespace MTPTest.Tests
     {
         static TestResult Pass(TestShell shell, TestCaseInfo test) { return TestResult.Passed; }
         static TestResult Fail(TestShell shell, TestCaseInfo test) { return TestResult.Failed; }
+        static TestResult Wait(TestShell shell, TestCaseInfo test) { shell.Sleep(1); return TestResult.Passed; }
+
+        // A test that ignores the abort request until its thread is aborted, as a forced abort ends it.
+        static TestResult Hang(TestShell shell, TestCaseInfo test)
+        {
+            shell.AbortInNewThread();
+            try { shell.Sleep(10000); }
+            catch (TestException) { Thread.CurrentThread.Abort(); }
+            return TestResult.Passed;
+        }
+
+        static TestShell ShellWith(params TestCaseInfo[] tests)
+        {
+            TestModule module = new TestModule();
+            TestShell shell = new TestShell(module);
+            foreach (TestCaseInfo t in tests)
+            {
+                module.Add(t);
+                shell.Tests.Add(t);
+            }
+            return shell;
+        }
+
+        static TestCaseInfo Test(string name, TestCase function)
+        {
+            return new TestCaseInfo(name, function, "{" + name + "}");
+        }
 
         [Fact]
         public void RunRecordsEachTestCaseResult()
         {
-            TestModule module = new TestModule();
-            TestCaseInfo pass = new TestCaseInfo("Pass", new TestCase(Pass), "{00000000-0000-0000-0000-000000000001}");
-            TestCaseInfo fail = new TestCaseInfo("Fail", new TestCase(Fail), "{00000000-0000-0000-0000-000000000002}");
-            module.Add(pass);
-            module.Add(fail);
-            TestShell shell = new TestShell(module);
-            shell.Tests.Add(pass);
-            shell.Tests.Add(fail);
+            TestCaseInfo pass = Test("Pass", new TestCase(Pass));
+            TestCaseInfo fail = Test("Fail", new TestCase(Fail));
+            TestShell shell = ShellWith(pass, fail);
             shell.RunTests();
             Assert.Equal(TestResult.Passed, pass.Result);
             Assert.Equal(TestResult.Failed, fail.Result);
+        }
+
+        [Fact]
+        public void RunAfterForcedAbortRuns()
+        {
+            TestCaseInfo hang = Test("Hang", new TestCase(Hang));
+            TestShell shell = ShellWith(hang);
+            shell.RunTestsInThread();
+            while (shell.RunningTests || shell.AbortingTests) Thread.Sleep(10);
+            Assert.Equal(TestResult.AbortAll, hang.Result);
+
+            TestCaseInfo wait = Test("Wait", new TestCase(Wait));
+            shell.Tests.Clear();
+            shell.Tests.Add(wait);
+            shell.RunTests();
+            Assert.Equal(TestResult.Passed, wait.Result);
+        }
+
+        [Fact]
+        public void ProfileKeepsSeedStressAndLogDevices()
+        {
+            TestShell shell = ShellWith();
+            string file = Path.GetTempFileName();
+            shell.Quiet = true; // a failed load shows no message box
+            shell.Stress = true;
+            shell.RandSeed = 1234;
+            Helper.InstallLogDevice(shell.LogDevices, new EmptyLogTemplate());
+            Assert.True(shell.SaveToFile(file));
+            shell.RandSeed = 99;
+            Assert.True(shell.LoadFromFile(file));
+            File.Delete(file);
+            Assert.Equal(new Random(1234).Next(), shell.Rand.Next());
+            Assert.Contains(shell.LogDevices.Cast<object>(), d => d is EmptyLogTemplate);
+
+            // Run Options, opened and accepted, keeps what was loaded.
+            RunOpts opts = new RunOpts();
+            ((ITestShellAccess)opts).AccessShell = shell;
+            opts.Show();
+            ((Button)opts.Controls.Find("OK", true)[0]).PerformClick();
+            opts.Close();
+            Assert.True(shell.Stress);
+            Assert.Equal(1234, shell.RandSeed);
+        }
+
+        [Fact]
+        public void TextLogHoldsTheWholeRun()
+        {
+            TestShell shell = ShellWith(Test("Pass", new TestCase(Pass)));
+            string file = Path.GetTempFileName();
+            Helper.InstallLogDevice(shell.LogDevices, new TextFileLog(file));
+            shell.RunTests();
+            string text = File.ReadAllText(file);
+            File.Delete(file);
+            Assert.StartsWith("Starting Tests:", text);
+            Assert.Contains("PASSED: Pass", text);
+        }
+
+        [Fact]
+        public void FindSelectsTheNextMatchAndResultLines()
+        {
+            TestShell shell = ShellWith();
+            ShellWindow window = (ShellWindow)shell.GetTestsMenu().GetMainMenu().GetForm();
+            RichTextBox log = (RichTextBox)window.Controls[0];
+            log.Clear();
+            shell.Log("PASSED: a\n  FAILED: b\nfoo foo\n");
+            log.Select(0, 0);
+            typeof(ShellWindow).GetField("m_FindText", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(window, "foo");
+            window.miFindNext_Click(null, null);
+            int first = log.SelectionStart;
+            Assert.Equal("foo", log.SelectedText);
+            window.miFindNext_Click(null, null);
+            Assert.Equal("foo", log.SelectedText);
+            Assert.True(log.SelectionStart > first);
+
+            log.Select(0, 0);
+            window.miFindNextFail_Click(null, null);
+            Assert.Equal("  FAILED: b", log.SelectedText);
+            window.miFindNextPass_Click(null, null);
+            Assert.Equal("PASSED: a", log.SelectedText);
+        }
+
+        static string Names(IList tests)
+        {
+            string s = "";
+            foreach (TestCaseInfo t in tests)
+                s += t.Name + (t.Children.Count > 0 ? "(" + Names(t.Children) + ")" : "") + " ";
+            return s.Trim();
+        }
+
+        [Fact]
+        public void SuiteEditorPlacesAndMovesTests()
+        {
+            TestCaseInfo a = Test("A", new TestCase(Pass));
+            a.Params["p"] = "1";
+            ArrayList bases = new ArrayList { a, Test("B", new TestCase(Pass)), Test("C", new TestCase(Pass)) };
+            ArrayList suite = new ArrayList();
+            SuiteEditor editor = new SuiteEditor();
+            editor.BaseTests = bases;
+            editor.SuiteTests = suite;
+            editor.Show();
+            TreeView avail = (TreeView)editor.Controls.Find("AvailTests", true)[0];
+            TreeView sel = (TreeView)editor.Controls.Find("SelTests", true)[0];
+            Action<int, string> click = (i, button) =>
+            {
+                if (i >= 0) avail.SelectedNode = avail.Nodes[i];
+                ((Button)editor.Controls.Find(button, true)[0]).PerformClick();
+            };
+
+            click(0, "btnAddAfter");      // A
+            click(1, "btnAddBefore");     // B A
+            click(2, "btnAddAfter");      // B C A
+            click(0, "btnAddAsFirst");    // A B C A
+            Assert.Equal("A B C A", Names(suite));
+            sel.SelectedNode = sel.Nodes[1];
+            click(2, "btnInsertAsFirst"); // A B(C) C A
+            sel.SelectedNode = sel.Nodes[2];
+            click(-1, "btnMoveInPrevious");
+            sel.SelectedNode = sel.Nodes[0];
+            click(-1, "btnMoveInNext");
+            Assert.Equal("B(A C C) A", Names(suite));
+            TestCaseInfo b = (TestCaseInfo)suite[0];
+            Assert.Same(b, ((TestCaseInfo)b.Children[0]).Parent);
+
+            // A copy's parameters are its own.
+            ((TestCaseInfo)suite[1]).Params["p"] = "2";
+            Assert.Equal("1", a.Params["p"]);
+            editor.Close();
         }
     }
 }

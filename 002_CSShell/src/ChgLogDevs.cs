@@ -282,6 +282,9 @@ namespace CSShell
 		}
 		private void ChgLogDevs_SizeChanged(System.Object sender, System.EventArgs e)
 		{
+			// Mono resizes the form before Load has measured the sizing data.
+			if (m_SizingData.HeightTax == 0)
+				return;
 			ModFile.Width = ClientRectangle.Width - m_SizingData.FileWidthTax;
 			// Both lists share the remaining width equally; at a client width of 566 each list
 			// becomes (566 - 34) / 2 = 266.

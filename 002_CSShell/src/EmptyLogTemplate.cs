@@ -5,6 +5,15 @@ namespace CSShell
 	/// </summary>
 	public class EmptyLogTemplate : ILogging
 	{
+		public EmptyLogTemplate()
+		{}
+
+		/// <summary>
+		/// The profile load passes the saved name, which this device does not keep.
+		/// </summary>
+		public EmptyLogTemplate(string Name)
+		{}
+
 		//
 		// Summary:
 		//     Name of log device.

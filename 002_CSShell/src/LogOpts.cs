@@ -34,6 +34,14 @@ namespace CSShell
     private System.ComponentModel.IContainer components;
 
     /// <summary>
+    /// Constructor
+    /// </summary>
+    public LogOpts()
+    {
+      InitializeComponent();
+    }
+
+    /// <summary>
     /// Dispose
     /// </summary>
     protected override void Dispose( bool disposing )
@@ -493,6 +501,9 @@ namespace CSShell
 
     private void LogOpts_Resize( object sender, System.EventArgs e )
     {
+      // Mono resizes the form before Load has measured the padding.
+      if( m_Padding.X == 0 )
+        return;
       LogSetup.Width = ClientRectangle.Width - m_Padding.X;
       LogSetup.Height = ClientRectangle.Height - m_Padding.Y;
     }
@@ -503,6 +514,9 @@ namespace CSShell
       // the device.
       if( m_GUIExts != null )
       {
+        // Mono closes the form as OK is clicked, before OK_Click, so the settings are written here.
+        if( DialogResult == DialogResult.OK )
+          UpdateSetupInfo();
         m_GUIExts.Remove( LogSetup );
         m_GUIExts = null;
       }

@@ -439,6 +439,7 @@ namespace CSShell
           }
 
           Random.Checked = m_Shell.RunRandom;
+          Stress.Checked = m_Shell.Stress;
           CloseAfterExec.Checked = m_Shell.ExitAfterRun;
           RunCount.Text = m_Shell.RunIterations.ToString();
           Quiet.Checked = m_Shell.Quiet;

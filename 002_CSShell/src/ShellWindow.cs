@@ -80,6 +80,9 @@ namespace CSShell
 
 		// ILogExtensions Storage
 		private TabPage m_LogOptions = new TabPage("Window Log");
+
+		// The text that Find asked for and Find Next looks for
+		private string m_FindText = "";
 		#endregion
 
 		#region Constructor and Dispose
@@ -197,6 +200,7 @@ namespace CSShell
 																					 this.miSeperator0,
 																					 this.miExit});
 			this.FileMenu.Text = "&File";
+			this.FileMenu.Popup += new System.EventHandler(this.FileMenu_Popup);
 			// 
 			// miNewSettings
 			// 
@@ -281,6 +285,7 @@ namespace CSShell
 			this.miFind.Index = 3;
 			this.miFind.Shortcut = System.Windows.Forms.Shortcut.CtrlF;
 			this.miFind.Text = "&Find";
+			this.miFind.Click += new System.EventHandler(this.miFind_Click);
 			// 
 			// miFindNext
 			// 
@@ -433,6 +438,7 @@ namespace CSShell
 			// 
 			// ScreenLog
 			// 
+			this.ScreenLog.HideSelection = false;
 			this.ScreenLog.Name = "ScreenLog";
 			this.ScreenLog.ReadOnly = true;
 			this.ScreenLog.Size = new System.Drawing.Size(368, 184);
@@ -638,13 +644,47 @@ namespace CSShell
 		}
 
 		/// <summary>
+		/// Asks for a text, then searches the window for it
+		/// </summary>
+		/// <param name="sender">Invoker</param>
+		/// <param name="e">Arguments</param>
+		public void miFind_Click(object sender, EventArgs e)
+		{
+			Form dlgFind = new Form();
+			TextBox tbText = new TextBox();
+			Button btnOK = new Button();
+			tbText.Text = m_FindText;
+			tbText.SetBounds(8, 8, 208, 20);
+			btnOK.Text = "OK";
+			btnOK.DialogResult = DialogResult.OK;
+			btnOK.SetBounds(224, 6, 64, 24);
+			dlgFind.Text = "Find";
+			dlgFind.ClientSize = new System.Drawing.Size(296, 36);
+			dlgFind.FormBorderStyle = FormBorderStyle.FixedDialog;
+			dlgFind.Controls.AddRange(new Control[] { tbText, btnOK });
+			dlgFind.AcceptButton = btnOK;
+			if (dlgFind.ShowDialog(this) != DialogResult.OK || tbText.Text == "") return;
+			m_FindText = tbText.Text;
+			miFindNext_Click(sender, e);
+		}
+
+		/// <summary>
 		/// Searches the window for the next match
 		/// </summary>
 		/// <param name="sender">Invoker</param>
 		/// <param name="e">Arguments</param>
 		public void miFindNext_Click(object sender, EventArgs e)
 		{
-			Status.Text = "Not yet implemented";
+			if (m_FindText == "") { miFind_Click(sender, e); return; }
+			// Searches from the end of the selection, and wraps around to the start once.
+			int j = ScreenLog.Text.IndexOf(m_FindText, ScreenLog.SelectionStart + ScreenLog.SelectionLength);
+			if (j < 0)
+			{
+				Status.Text = "Search passed end of document.";
+				j = ScreenLog.Text.IndexOf(m_FindText);
+				if (j < 0) Status.Text = "\"" + m_FindText + "\" could not be found in the window log.";
+			}
+			if (j >= 0) ScreenLog.Select(j, m_FindText.Length);
 		}
 
 		/// <summary>
@@ -742,7 +782,7 @@ namespace CSShell
 				if (i >= ScreenLog.Text.Length) i = 0;
 			}
 
-			// When Find succeeds it selects the match, and HighlightToEOL then widens that
+			// When Find succeeds the match is selected, and HighlightToEOL then widens that
 			// selection to the full line.
 			int j = ScreenLog.Find(sFail, i, RichTextBoxFinds.MatchCase);
 			if (j < 0) 
@@ -753,6 +793,7 @@ namespace CSShell
 				j = ScreenLog.Find(sFail, 0, RichTextBoxFinds.MatchCase);
 				if (j < 0) Status.Text = "No failures could be found in the window log.";
 			}
+			if (j >= 0) ScreenLog.Select(j, sFail.Length);
 			HighlightToEOL();
 		}
 
@@ -774,7 +815,7 @@ namespace CSShell
 				if (i >= ScreenLog.Text.Length) i = 0;
 			}
 
-			// When Find succeeds it selects the match, which HighlightToEOL then extends to the
+			// When Find succeeds the match is selected, which HighlightToEOL then extends to the
 			// whole line.
 			int j = ScreenLog.Find(sFail, i, RichTextBoxFinds.MatchCase);
 			if (j < 0) 
@@ -783,6 +824,7 @@ namespace CSShell
 				j = ScreenLog.Find(sFail, 0, RichTextBoxFinds.MatchCase);
 				if (j < 0) Status.Text = "No passes could be found in the window log.";
 			}
+			if (j >= 0) ScreenLog.Select(j, sFail.Length);
 			HighlightToEOL();
 		}
 
@@ -1007,6 +1049,14 @@ namespace CSShell
 		{
 			int i, j;
 
+			// The test thread hands the text to the window's thread without waiting for it, as
+			// Abort joins the test thread from the window's thread.
+			if (InvokeRequired)
+			{
+				BeginInvoke(new Action<uint, string, LogStyle>(((ILogging)this).Log), Level, Text, Style);
+				return;
+			}
+
 			// Auto-trim functionality
 			if (m_TrimByLines)
 			{
@@ -1056,6 +1106,13 @@ namespace CSShell
 			for (k = 0; (k < Text.Length) && (Text[k] == ' '); k ++);
 				ScreenLog.AppendText(Text.Substring(0, k));
 			Text = Text.Substring(k);
+			// The text goes in first and is then selected for the style, because Mono styles no
+			// empty selection after the leading spaces. Line breaks are first reduced to LF and then
+			// expanded to CRLF, so existing CRLF pairs are not doubled. For example, "a\r\nb" becomes
+			// "a\nb" and then "a\r\nb" again.
+			i = ScreenLog.Text.Length;
+			ScreenLog.SelectedText = Text.Replace("\r\n", "\n").Replace("\n", "\r\n");
+			ScreenLog.Select(i, ScreenLog.Text.Length - i);
 			// Any style not listed here keeps whatever font and colour the selection already had.
 			switch (Style)
 			{
@@ -1123,9 +1180,7 @@ namespace CSShell
 					break;
 			}
 
-			// Line breaks are first reduced to LF and then expanded to CRLF, so existing CRLF
-			// pairs are not doubled. For example, "a\r\nb" becomes "a\nb" and then "a\r\nb" again.
-			ScreenLog.SelectedText = Text.Replace("\r\n", "\n").Replace("\n", "\r\n");
+			ScreenLog.Select(ScreenLog.Text.Length, 0);
 		}
 
 		void ILogging.BeforeTest(TestCaseInfo Test)

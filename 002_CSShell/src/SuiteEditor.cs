@@ -196,7 +196,6 @@ namespace CSShell
 			// SelTests
 			// 
 			this.SelTests.ImageIndex = -1;
-			this.SelTests.LabelEdit = true;
 			this.SelTests.Location = new System.Drawing.Point(352, 32);
 			this.SelTests.Name = "SelTests";
 			this.SelTests.SelectedImageIndex = -1;
@@ -255,7 +254,7 @@ namespace CSShell
 			// 
 			this.OK.Anchor = (System.Windows.Forms.AnchorStyles) ((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right));
 			this.OK.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.OK.Location = new System.Drawing.Point(512, 392);
+			this.OK.Location = new System.Drawing.Point(512, 456);
 			this.OK.Name = "OK";
 			this.OK.TabIndex = 7;
 			this.OK.Text = "OK";
@@ -445,7 +444,8 @@ namespace CSShell
 			this.EditButtons.Controls.Add(this.btnMoveInPrevious);
 			this.EditButtons.Location = new System.Drawing.Point(253, 83);
 			this.EditButtons.Name = "EditButtons";
-			this.EditButtons.Size = new System.Drawing.Size(75, 184);
+			this.EditButtons.Size = new System.Drawing.Size(80, 184);
+			this.EditButtons.Font = new System.Drawing.Font("Microsoft Sans Serif", 7F);
 			this.EditButtons.TabIndex = 21;
 			// 
 			// btnMoveOutAfter
@@ -565,7 +565,7 @@ namespace CSShell
 			// 
 			this.btnInsert.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.btnInsert.ForeColor = System.Drawing.Color.Black;
-			this.btnInsert.Location = new System.Drawing.Point(8, 40);
+			this.btnInsert.Location = new System.Drawing.Point(56, 32);
 			this.btnInsert.Name = "btnInsert";
 			this.btnInsert.Size = new System.Drawing.Size(20, 20);
 			this.btnInsert.TabIndex = 23;
@@ -576,7 +576,7 @@ namespace CSShell
 			// 
 			this.btnAddAsFirst.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.btnAddAsFirst.ForeColor = System.Drawing.Color.Black;
-			this.btnAddAsFirst.Location = new System.Drawing.Point(8, 16);
+			this.btnAddAsFirst.Location = new System.Drawing.Point(56, 8);
 			this.btnAddAsFirst.Name = "btnAddAsFirst";
 			this.btnAddAsFirst.Size = new System.Drawing.Size(20, 20);
 			this.btnAddAsFirst.TabIndex = 28;
@@ -596,10 +596,9 @@ namespace CSShell
 			// 
 			// btnAdd
 			// 
-			this.btnAdd.Enabled = false;
 			this.btnAdd.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.btnAdd.ForeColor = System.Drawing.Color.Black;
-			this.btnAdd.Location = new System.Drawing.Point(8, 72);
+			this.btnAdd.Location = new System.Drawing.Point(56, 56);
 			this.btnAdd.Name = "btnAdd";
 			this.btnAdd.Size = new System.Drawing.Size(20, 20);
 			this.btnAdd.TabIndex = 20;
@@ -610,7 +609,7 @@ namespace CSShell
 			// 
 			this.btnCreateBlank.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.btnCreateBlank.ForeColor = System.Drawing.Color.Black;
-			this.btnCreateBlank.Location = new System.Drawing.Point(8, 96);
+			this.btnCreateBlank.Location = new System.Drawing.Point(56, 80);
 			this.btnCreateBlank.Name = "btnCreateBlank";
 			this.btnCreateBlank.Size = new System.Drawing.Size(20, 20);
 			this.btnCreateBlank.TabIndex = 40;
@@ -632,7 +631,7 @@ namespace CSShell
 			// 
 			this.btnMoveOutBefore.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.btnMoveOutBefore.ForeColor = System.Drawing.Color.Black;
-			this.btnMoveOutBefore.Location = new System.Drawing.Point(8, 120);
+			this.btnMoveOutBefore.Location = new System.Drawing.Point(56, 104);
 			this.btnMoveOutBefore.Name = "btnMoveOutBefore";
 			this.btnMoveOutBefore.Size = new System.Drawing.Size(20, 20);
 			this.btnMoveOutBefore.TabIndex = 42;
@@ -641,10 +640,9 @@ namespace CSShell
 			// 
 			// btnMoveInNext
 			// 
-			this.btnMoveInNext.Enabled = false;
 			this.btnMoveInNext.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.btnMoveInNext.ForeColor = System.Drawing.Color.Black;
-			this.btnMoveInNext.Location = new System.Drawing.Point(8, 152);
+			this.btnMoveInNext.Location = new System.Drawing.Point(56, 152);
 			this.btnMoveInNext.Name = "btnMoveInNext";
 			this.btnMoveInNext.Size = new System.Drawing.Size(20, 20);
 			this.btnMoveInNext.TabIndex = 43;
@@ -653,10 +651,9 @@ namespace CSShell
 			// 
 			// btnMoveInPrevious
 			// 
-			this.btnMoveInPrevious.Enabled = false;
 			this.btnMoveInPrevious.FlatStyle = System.Windows.Forms.FlatStyle.Popup;
 			this.btnMoveInPrevious.ForeColor = System.Drawing.Color.Black;
-			this.btnMoveInPrevious.Location = new System.Drawing.Point(32, 152);
+			this.btnMoveInPrevious.Location = new System.Drawing.Point(56, 128);
 			this.btnMoveInPrevious.Name = "btnMoveInPrevious";
 			this.btnMoveInPrevious.Size = new System.Drawing.Size(20, 20);
 			this.btnMoveInPrevious.TabIndex = 44;
@@ -679,7 +676,7 @@ namespace CSShell
 			// 
 			this.AcceptButton = this.OK;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
-			this.ClientSize = new System.Drawing.Size(600, 424);
+			this.ClientSize = new System.Drawing.Size(600, 488);
 			this.Controls.Add(this.EditButtons);
 			this.Controls.Add(this.NodeProps);
 			this.Controls.Add(this.OK);
@@ -742,6 +739,9 @@ namespace CSShell
 		private void SuiteEditor_Load(object sender, System.EventArgs e)
 		{
 			InitializeSizingData_();
+			// Mono brings back the selection of nodes cleared since the last showing.
+			AvailTests.SelectedNode = null;
+			SelTests.SelectedNode = null;
 			ReflectBlankSettings_();
 
 			// Set up tooltips
@@ -759,8 +759,8 @@ namespace CSShell
 			EditTip.SetToolTip(btnMoveDown, "Moves selection down on same level.");
 			EditTip.SetToolTip(btnMoveOutBefore, "Moves selection up one level to before parent node.");
 			EditTip.SetToolTip(btnMoveOutAfter, "Moves selection up one level to after parent node.");
-			EditTip.SetToolTip(btnMoveInPrevious, "Moves selection into following test as child.");
-			EditTip.SetToolTip(btnMoveInNext, "Moves selection into previous test as child.");
+			EditTip.SetToolTip(btnMoveInPrevious, "Moves selection into previous test as child.");
+			EditTip.SetToolTip(btnMoveInNext, "Moves selection into following test as child.");
 		}
 
 		/// <summary>
@@ -841,6 +841,7 @@ namespace CSShell
 
 		private void InsertAsFirstChild()
 		{
+			AddCopy_(SelTests.SelectedNode, 0);
 		}
 
 		private void InsertAsLastChild()
@@ -876,14 +877,67 @@ namespace CSShell
 
 		private void AddBefore()
 		{
+			if (SelTests.SelectedNode == null)
+				AddAsFirst();
+			else
+				AddCopy_(SelTests.SelectedNode.Parent, SelTests.SelectedNode.Index);
 		}
 
 		private void AddAfter()
 		{
+			if (SelTests.SelectedNode == null)
+				AddAsLast();
+			else
+				AddCopy_(SelTests.SelectedNode.Parent, SelTests.SelectedNode.Index + 1);
 		}
 
 		private void AddAsFirst()
 		{
+			AddCopy_(SelTests.SelectedNode == null ? null : SelTests.SelectedNode.Parent, 0);
+		}
+
+		/// <summary>
+		/// Puts a clone of the available selection at Index among the children of Parent, or at
+		/// root when Parent is null.
+		/// </summary>
+		private void AddCopy_(TreeNode Parent, int Index)
+		{
+			if (AvailTests.SelectedNode == null || AvailTests.SelectedNode.Tag == null)
+				return;
+
+			// The node is built aside, then placed.
+			TestCaseInfo Test = ((TestCaseInfo)AvailTests.SelectedNode.Tag).Clone() as TestCaseInfo;
+			TreeNode Node = AddTestToTree(Test, new TreeNode().Nodes);
+			Node.Remove();
+			SelTests.BeginUpdate();
+			{
+				PlaceTest_(Node, Parent, Index);
+			}
+			SelTests.EndUpdate();
+		}
+
+		/// <summary>
+		/// Inserts Node at Index among the children of Parent, or at root when Parent is null, and
+		/// its test at the same index of the list that mirrors that level; then selects it.
+		/// </summary>
+		private void PlaceTest_(TreeNode Node, TreeNode Parent, int Index)
+		{
+			TestCaseInfo Test = (TestCaseInfo)Node.Tag;
+			if (Parent == null)
+			{
+				SelTests.Nodes.Insert(Index, Node);
+				m_SuiteTests.Insert(Index, Test);
+				Test.Parent = null;
+			}
+			else
+			{
+				Parent.Nodes.Insert(Index, Node);
+				Test.Parent = (TestCaseInfo)Parent.Tag;
+				Test.Parent.Children.Insert(Index, Test);
+			}
+
+			Node.EnsureVisible();
+			SelTests.SelectedNode = Node;
 		}
 
 		private void AddAsLast()
@@ -956,6 +1010,8 @@ namespace CSShell
 
 		private void RemoveAll()
 		{
+			// Mono keeps a cleared tree's selection, so it is dropped first.
+			SelTests.SelectedNode = null;
 			m_SuiteTests.Clear();
 			SelTests.Nodes.Clear();
 			ReflectSelectedTest_();
@@ -1109,12 +1165,36 @@ namespace CSShell
 		{
 			if (SelTests.SelectedNode == null)
 				return;
+			MoveInto_(SelTests.SelectedNode.PrevNode, true);
 		}
 
 		private void MoveIntoNext()
 		{
 			if (SelTests.SelectedNode == null)
 				return;
+			MoveInto_(SelTests.SelectedNode.NextNode, false);
+		}
+
+		/// <summary>
+		/// Moves the selection into Into, as its last child or as its first, so the order of the
+		/// tests shown does not change.
+		/// </summary>
+		private void MoveInto_(TreeNode Into, bool AsLast)
+		{
+			TreeNode Node = SelTests.SelectedNode;
+			TestCaseInfo Test = Node.Tag as TestCaseInfo;
+
+			if (Test == null || Into == null)
+				return;
+
+			// Move test out of the list that holds it, as RemoveSelected does
+			if (Node.Parent == null)
+				m_SuiteTests.Remove(Test);
+			else
+				((TestCaseInfo)Node.Parent.Tag).Remove(Test);
+			Node.Remove();
+
+			PlaceTest_(Node, Into, AsLast ? Into.Nodes.Count : 0);
 		}
 
 		private void UpdateSelectedTest_()
@@ -1370,6 +1450,9 @@ namespace CSShell
 
 		private void SuiteEditor_SizeChanged(object sender, System.EventArgs e)
 		{
+			// Mono resizes the form before Load has measured the sizing data.
+			if (SizeCache.LeftPad == 0)
+				return;
 			AvailTests.Height = ClientSize.Height - SizeCache.VarHeightTax;
 			// Both trees share the width left after the gap and the side pads. With the designer
 			// layout (600 client width, gap 352 - 248 = 104, pads 16 and 16), (600 - 104 - 16 -
@@ -1384,6 +1467,7 @@ namespace CSShell
 			EditButtons.Left = AvailTests.Right + SizeCache.TreeBtnOffset;
 
 			NodeProps.Width = ClientSize.Width - SizeCache.LeftPad - SizeCache.RightPad;
+			NodeProps.Top = AvailTests.Bottom + SizeCache.TreeTabOffset;
 			
 			NodeName.Width = ClientSize.Width - SizeCache.VarWidthTax;
 			NodeDesc.Width = NodeName.Width;

@@ -80,11 +80,11 @@ namespace CSShell
             m_Parent = null;
             m_Name = baseCopy.m_Name;
             m_Desc = baseCopy.m_Desc;
-            // LiveProps and Params are shared by reference with baseCopy, so editing a clone's
-            // dictionaries also changes the source. Result and Iterations are not copied: the copy
+            // LiveProps are shared by reference with baseCopy, and Params are copied, so editing a
+            // clone's parameters leaves the source alone. Result and Iterations are not copied: the copy
             // starts NotRun with one iteration.
             m_LiveProps = baseCopy.m_LiveProps;
-            m_Params = baseCopy.m_Params;
+            m_Params = new Hashtable(baseCopy.m_Params);
             m_ReverseResult = baseCopy.m_ReverseResult;
             m_ExitParOnFail = baseCopy.m_ExitParOnFail;
             m_RandomOrder = baseCopy.m_RandomOrder;
@@ -543,8 +543,7 @@ namespace CSShell
         /// </summary>
         bool ITextStorage.LoadFrom(IDictionary Data)
         {
-            // Clears the children and the Params dictionary before loading. Params was shared by
-            // reference with the base test, so this also empties the base test's parameters.
+            // Clears the children and the Params dictionary before loading.
             m_Children.Clear();
             m_Params.Clear();
             try
@@ -558,8 +557,7 @@ namespace CSShell
                 m_Iterations = int.Parse(Helper.GetObject(Data, "Iterations").ToString());
             }
             catch(NullReferenceException) { return false; }
-            // Reassigning Params here ends the sharing with the base test; a missing entry gives a
-            // new empty Hashtable.
+            // A missing entry gives a new empty Hashtable.
             m_Params = Helper.GetObject(Data, "Parameters") as IDictionary;
             if(m_Params == null) m_Params = new Hashtable();
             IDictionary kids = Helper.GetObject(Data, "Children") as IDictionary;

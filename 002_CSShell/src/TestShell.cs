@@ -391,7 +391,7 @@ namespace CSShell
                     m_RunRandom = bool.Parse(Helper.GetObject(TopLevel.Header, "RunRandom").ToString());
                     Logi("Run Random = " + m_RunRandom + "\n");
 
-                    m_RandSeed = int.Parse(Helper.GetObject(TopLevel.Header, "RandSeed").ToString());
+                    RandSeed = int.Parse(Helper.GetObject(TopLevel.Header, "RandSeed").ToString());
                     Logi("Random Seed = " + m_RandSeed + "\n");
 
                     m_RunAutomated = bool.Parse(Helper.GetObject(TopLevel.Header, "RunAutomated").ToString());
@@ -586,9 +586,10 @@ namespace CSShell
         public void RunTests()
         {
             m_Level = 0;
+            m_AbortRun.Reset();
             m_TopLevelStats.Reset(); m_TotalStats.Reset();
-            Log(0, "Starting Tests:" + m_Module.Name + ":[" + DateTime.Now.ToString("ddd MMM dd HH:mm:ss yyyy") + "]\n", LogStyle.Important);            
             BeforeSuite();
+            Log(0, "Starting Tests:" + m_Module.Name + ":[" + DateTime.Now.ToString("ddd MMM dd HH:mm:ss yyyy") + "]\n", LogStyle.Important);            
             try
             {
                 uint i;
