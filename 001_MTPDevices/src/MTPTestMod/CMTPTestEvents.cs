@@ -1570,6 +1570,7 @@ EXIT:
             // both read TestEventCode, and the handler reads m_nEventMode.
             TestEventCode = EventCode;
             m_nEventMode = nMode;
+            m_EventOccurred.Reset();   // an event that an earlier test left unawaited is not this test's
             // Manual tests need a tester at the prompts, so they are skipped under HCT and
             // reported as PASS. The jump goes to the cleanup label, so EndSession and EndMTP still
             // run.
