@@ -352,6 +352,14 @@ namespace MtpLib
 
         // Work for the event thread: events go out in the order they are raised, after the
         // operation that raised them has let go of the device.
+        // Waits until the events raised so far have gone out: a connection closes after them.
+        public void Flush()
+        {
+            ManualResetEvent Done = new ManualResetEvent(false);
+            Post(delegate { Done.Set(); });
+            Done.WaitOne(10000);
+        }
+
         private void Post(ThreadStart Work)
         {
             lock (m_Work)
@@ -796,10 +804,10 @@ namespace MtpLib
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_STORAGE_ID;
             if (Storage.m_bReadOnly)
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_STORE_READ_ONLY;
-            // A full store refuses before it looks at where the object would go.
+            // A full store refuses before it looks at where the object would go. It told of being
+            // full when it became so (AddObject): a refusal sends no StoreFull.
             if (luSize > FreeBytes(Storage))
             {
-                RaiseEvent(MTP_EVENTCODE.STOREFULL, uStorageId);
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_STORE_FULL;
             }
             return CheckParent(uStorageId, ref uParent);
@@ -874,7 +882,6 @@ namespace MtpLib
                 return INCOMPLETE_TRANSFER;
             if ((ulong)Data.Length > FreeBytes(FindStorage(Object.m_uStorageId)))
             {
-                RaiseEvent(MTP_EVENTCODE.STOREFULL, Object.m_uStorageId);
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_STORE_FULL;
             }
             SetData(Object, Data);
@@ -1330,7 +1337,6 @@ namespace MtpLib
                             break;
                         if ((ulong)Image.m_Data.Length > FreeBytes(FindStorage(uStorage)))
                         {
-                            RaiseEvent(MTP_EVENTCODE.STOREFULL, uStorage);
                             break;
                         }
                         SimObject Object = NewObject(uStorage, 0, MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG, null);

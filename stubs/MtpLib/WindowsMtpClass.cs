@@ -43,6 +43,7 @@ namespace MtpLib
 
         public void Close()
         {
+            Device.Flush();
             lock (Device)
                 m_Device.Disconnect(m_Callback, this);
             m_Device = null;
