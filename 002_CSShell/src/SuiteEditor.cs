@@ -228,15 +228,16 @@ namespace CSShell
 			// 
 			// ExitOnFail
 			// 
-			this.ExitOnFail.Location = new System.Drawing.Point(8, 128);
+			this.ExitOnFail.Location = new System.Drawing.Point(168, 88);
 			this.ExitOnFail.Name = "ExitOnFail";
+			this.ExitOnFail.Size = new System.Drawing.Size(144, 24);
 			this.ExitOnFail.TabIndex = 3;
 			this.ExitOnFail.Text = "Exit Parent on Failure";
 			// 
 			// ManualTest
 			// 
 			this.ManualTest.Enabled = false;
-			this.ManualTest.Location = new System.Drawing.Point(168, 128);
+			this.ManualTest.Location = new System.Drawing.Point(328, 96);
 			this.ManualTest.Name = "ManualTest";
 			this.ManualTest.TabIndex = 12;
 			this.ManualTest.Text = "Manual Test";
