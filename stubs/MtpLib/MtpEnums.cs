@@ -297,7 +297,7 @@ namespace MtpLib
         MTP_FMT_JPX = 0x3810,
         MTP_FORMATCODE_AllImages = 0xBF00,   // not an MTP code
         MTP_FORMATCODE_MTPDEVICE = 0xBF01,   // not an MTP code
-        MTP_FORMATCODE_UNKNOWN = 0xBF02,   // not an MTP code
+        MTP_FORMATCODE_UNKNOWN = 0x0,   // not an MTP code: the code uses it where any format will do
         MTP_OBJECTONLY = 0xBF03,   // not an MTP code
         MTP_FORMATCODE_VENDOR_EXTENSION_MAX = 0xFFFF,
         MTP_FORMATCODE_ALLOBJECTS = -1,   // 0xFFFFFFFF: all

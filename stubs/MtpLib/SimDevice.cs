@@ -533,7 +533,7 @@ namespace MtpLib
         private static void SetData(SimObject Object, byte[] Data)
         {
             Object.m_Data = Data;
-            if (MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG != Object.m_Format || 0 == Data.Length)
+            if ((MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG != Object.m_Format && MTP_FORMATCODE.MTP_TIFF != Object.m_Format) || 0 == Data.Length)
                 return;
             try
             {
@@ -1362,8 +1362,7 @@ namespace MtpLib
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_CAPTURE_ALREADY_TERMINATED;
             if (uTransactionId != m_uOpenCaptureTransaction)
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_TRANSACTION_ID;
-            m_bOpenCapture = false;
-            RaiseEvent(MTP_EVENTCODE.CAPTURECOMPLETE, uTransactionId);
+            m_bOpenCapture = false;   // CaptureComplete ends an InitiateCapture only
             return Response;
         }
 

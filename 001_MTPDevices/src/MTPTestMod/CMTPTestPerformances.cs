@@ -44,7 +44,7 @@ namespace MTPTestMod
 			{
 				// Check if the operation is supported in the device
 				ResponseCode = IsOperationSupported(OperationCode);
-				if(MTP_RESPONSECODE.OperationNotSupported == ResponseCode)
+				if(MTP_RESPONSECODE.INVALIDPARAMETER == ResponseCode)
 				{
 					// Check if the operation is Mandatory or Optional
 					if(true == IsMandatoryOperation(OperationCode))
@@ -186,7 +186,7 @@ namespace MTPTestMod
 
 		// Check if the operation is supported in the device
 		ResponseCode = IsOperationSupported(OperationCode);
-		if(MTP_RESPONSECODE.OperationNotSupported == ResponseCode)
+		if(MTP_RESPONSECODE.INVALIDPARAMETER == ResponseCode)
 		{
 			// Check if the operation is Mandatory or Optional
 			if(true == IsMandatoryOperation(OperationCode))
@@ -1699,7 +1699,7 @@ namespace MTPTestMod
 				// Properties without set support are skipped. Any other response that is not
 				// OperationResponded ends the test.
 				ResponseCode = IsSetSupported(PropCode);
-				if(MTP_RESPONSECODE.OperationNotSupported == ResponseCode)
+				if(MTP_RESPONSECODE.INVALIDPARAMETER == ResponseCode)
 				{	
 					// j counts properties without set support so they can be left out of the
 					// average and of the reported count.
@@ -2214,7 +2214,7 @@ namespace MTPTestMod
 		}
 		// Check if the operation is supported in the device
 		ResponseCode = IsOperationSupported(OperationCode);
-		if(MTP_RESPONSECODE.OperationNotSupported == ResponseCode)
+		if(MTP_RESPONSECODE.INVALIDPARAMETER == ResponseCode)
 		{
 			// Check if the operation is Mandatory or Optional
 			if(true == IsMandatoryOperation(OperationCode))
@@ -2373,7 +2373,7 @@ namespace MTPTestMod
 		}
 		// Check if the operation is supported in the device
 		ResponseCode = IsOperationSupported(OperationCode);
-		if(MTP_RESPONSECODE.OperationNotSupported == ResponseCode)
+		if(MTP_RESPONSECODE.INVALIDPARAMETER == ResponseCode)
 		{
 			// Check if the operation is Mandatory or Optional
 			if(true == IsMandatoryOperation(OperationCode))
@@ -2536,7 +2536,7 @@ namespace MTPTestMod
 		}
 		// Check if the operation is supported in the device
 		ResponseCode = IsOperationSupported(OperationCode);
-		if(MTP_RESPONSECODE.OperationNotSupported == ResponseCode)
+		if(MTP_RESPONSECODE.INVALIDPARAMETER == ResponseCode)
 		{
 			// Check if the operation is Mandatory or Optional
 			if(true == IsMandatoryOperation(OperationCode))
