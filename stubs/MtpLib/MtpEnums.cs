@@ -180,10 +180,10 @@ namespace MtpLib
         MTP_DEVICEPROPCODE_DeviceFriendlyName = 0xD402,
         MTP_DEVICEPROP_DeviceFriendlyNameWMDRAPI = 0xD402,
         HIGHRESOLUTIONIMAGECAPTUREENABLED = 0xDF00,   // not an MTP code
-        MTP_DEVICEPROPCODE_CAPTUREDCOUNT = 0xDF01,   // not an MTP code
-        MTP_DEVICEPROPCODE_CAPTUREMODE = 0xDF02,   // not an MTP code
-        MTP_DEVICEPROPCODE_DELAY = 0xDF03,   // not an MTP code
-        MTP_DEVICEPROPCODE_SECONDS = 0xDF04,   // not an MTP code
+        MTP_DEVICEPROPCODE_CAPTUREDCOUNT = 0x5018,   // the images a capture takes (its UINT16 value): BurstNumber
+        MTP_DEVICEPROPCODE_CAPTUREMODE = 0x5013,   // set to 2 (burst) as a UINT16: StillCaptureMode
+        MTP_DEVICEPROPCODE_DELAY = 0x5012,   // a UINT32 delay: CaptureDelay
+        MTP_DEVICEPROPCODE_SECONDS = 0x5019,   // the UINT16 time between images: BurstInterval
         MTP_DPC_QUAVILOR_CAPTURE_WAIT = 0xDF05,   // not an MTP code
         MTP_DPC_QUAVILOR_NUMBER_CAPTURE = 0xDF06,   // not an MTP code
         MTP_DPC_QUAVILOR_TRANS_STORE = 0xDF07,   // not an MTP code

@@ -45,7 +45,7 @@ namespace MtpLib
         private const MTP_RESPONSECODE INCOMPLETE_TRANSFER = (MTP_RESPONSECODE)0x2007;
         private const uint WRITABLE_STORE = 0x00010001, READONLY_STORE = 0x00020001, ALL = 0xFFFFFFFF;
         private const ulong WRITABLE_CAPACITY = 128 * 1024, READONLY_CAPACITY = 128 * 1024;
-        private const int THUMB_WIDTH = 160, THUMB_HEIGHT = 120;
+        private const int THUMB_WIDTH = 160, THUMB_HEIGHT = 120, FRAME_TIME = 200;   // ms an image takes at least
         private const string CLASS_KEY = "SYSTEM\\CurrentControlSet\\Control\\Class\\{EEC5AD98-8080-425f-922A-DABF3DE3F69A}";
 
         private static Dictionary<string, SimDevice> s_Devices = new Dictionary<string, SimDevice>(StringComparer.OrdinalIgnoreCase);
@@ -970,6 +970,7 @@ namespace MtpLib
                 SimObject Copy = NewObject(uStorageId, uNewParent, Original.m_Format, Original.m_szFileName);
                 Copy.m_AssociationType = Original.m_AssociationType;
                 Copy.m_szKeywords = Original.m_szKeywords;
+                Copy.m_szDateCreated = Original.m_szDateCreated;   // the same picture or song, taken when it was
                 Copy.m_Data = Original.m_Data;
                 Copy.m_Thumb = Original.m_Thumb;
                 Copy.m_uWidth = Original.m_uWidth; Copy.m_uHeight = Original.m_uHeight; Copy.m_uBitDepth = Original.m_uBitDepth;
@@ -1324,32 +1325,40 @@ namespace MtpLib
                 m_bOpenCapture = true;
                 m_uOpenCaptureTransaction = uTransactionId;
             }
-            Post(delegate
+            // Each image is taken by a work item of its own, queued after the events of the one
+            // before, and takes FRAME_TIME at least: the host hears of an image before the next
+            // is taken, and can stop an open capture in between.
+            int iTaken = 0;
+            ThreadStart TakeImage = null;
+            TakeImage = delegate
             {
-                Thread.Sleep(iDelay);
-                for (int i = 0; i < iCount; i++)
+                Thread.Sleep(0 == iTaken ? iDelay : Math.Max(iInterval, FRAME_TIME));
+                lock (this)
                 {
-                    if (0 < i)
-                        Thread.Sleep(iInterval);
-                    lock (this)
+                    if (bOpen && !m_bOpenCapture)
+                        return;
+                    if ((ulong)Image.m_Data.Length > FreeBytes(FindStorage(uStorage)))
+                        iTaken = iCount;
+                    else
                     {
-                        if (bOpen && !m_bOpenCapture)
-                            break;
-                        if ((ulong)Image.m_Data.Length > FreeBytes(FindStorage(uStorage)))
-                        {
-                            break;
-                        }
                         SimObject Object = NewObject(uStorage, 0, MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG, null);
                         Object.m_szFileName = string.Format("IMG_{0:D4}.JPG", Object.m_uHandle);
                         Object.m_Data = Image.m_Data;
                         Object.m_Thumb = Image.m_Thumb;
                         Object.m_uWidth = Image.m_uWidth; Object.m_uHeight = Image.m_uHeight; Object.m_uBitDepth = Image.m_uBitDepth;
                         AddObject(Object);
+                        iTaken++;
                     }
                 }
-                if (!bOpen)
+                if (iTaken < iCount)
+                    Post(TakeImage);
+                else if (!bOpen)
                     RaiseEvent(MTP_EVENTCODE.CAPTURECOMPLETE, uTransactionId);
-            });
+            };
+            if (0 == iDelay)
+                TakeImage();   // with no delay the first image is taken at once
+            else
+                Post(TakeImage);
             return Response;
         }
 
