@@ -1189,11 +1189,12 @@ namespace MtpLib
                         Objects.Add(Other);
                 }
             }
+            // Only the objects of the format count: none of them is no error.
+            Objects.RemoveAll(x => 0 != Format && x.m_Format != Format);
             foreach (SimObject Object in Objects)
-                if (0 == Format || Object.m_Format == Format)
-                    foreach (SimProp Prop in ObjectProps(Object.m_Format))
-                        if (MTP_OBJECTPROPCODE._OBJECT_ALL == PropCode || Prop.m_iCode == (int)PropCode)
-                            List.Add(new MTP_PROPLIST_ITEM { ObjectHandle = Object.m_uHandle, PropertyCode = (MTP_OBJECTPROPCODE)Prop.m_iCode, DataType = Prop.m_DataType, Value = ObjectPropValue(Object, Prop) });
+                foreach (SimProp Prop in ObjectProps(Object.m_Format))
+                    if (MTP_OBJECTPROPCODE._OBJECT_ALL == PropCode || Prop.m_iCode == (int)PropCode)
+                        List.Add(new MTP_PROPLIST_ITEM { ObjectHandle = Object.m_uHandle, PropertyCode = (MTP_OBJECTPROPCODE)Prop.m_iCode, DataType = Prop.m_DataType, Value = ObjectPropValue(Object, Prop) });
             if (MTP_OBJECTPROPCODE._OBJECT_ALL != PropCode && 0 == List.Count && 0 < Objects.Count)
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_Object_Prop_Not_Supported;
             Items = List.ToArray();

@@ -596,6 +596,8 @@ namespace MTPTestMod
                 Shell.Log(0, "\nSet Object PropList Failed ");
 
             }
+            else
+                iRetVal = 0;
 
             return iRetVal;
         }
@@ -677,6 +679,8 @@ namespace MTPTestMod
                 {
                     Shell.Log(0, "\nSend Object PropList Failed ");
                 }
+                else
+                    iRetVal = 0;
             }
 
             return iRetVal;
