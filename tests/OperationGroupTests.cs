@@ -116,11 +116,30 @@ namespace MTPTest.Tests
             Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Miscellaneous Tests", "MTPThumbVerificationTest"));
         }
 
-        // The player's writable store is filled, and SendObjectInfo then answers STORE_FULL. The
-        // store is emptied afterwards, for the tests that follow.
+        // The objects of the player's writable store, or (with a list) those not in it deleted.
+        uint[] PlayerObjects(uint[] uKeep)
+        {
+            Assert.True(StartMTPDevice(Device(3).szFileName));
+            BeginSession(DEFSESSIONID);
+            uint[] uStorageIDs, uHandles;
+            uint uCount;
+            GetStorageIDs(out uStorageIDs);
+            GetObjectHandles(uStorageIDs[0], 0, 0, out uCount, out uHandles, false);
+            if (null != uKeep)
+                foreach (uint uHandle in uHandles)
+                    if (Array.IndexOf(uKeep, uHandle) < 0)
+                        DeleteObject(uHandle, 0);
+            EndSession();
+            EndMTP();
+            return uHandles;
+        }
+
+        // The player's writable store is filled, and SendObjectInfo then answers STORE_FULL. What
+        // the test added is deleted afterwards, for the tests that follow.
         [Fact]
         public void StoreFullSendObjectInfoAnswersStoreFull()
         {
+            uint[] uBefore = PlayerObjects(null);
             try
             {
                 Assert.Equal(TestResult.Passed, Run(3, "Negative Tests", "Operations Tests", "StoreFull", "SendObjectInfoNegStoreFullOperationTest"));
@@ -128,13 +147,7 @@ namespace MTPTest.Tests
             }
             finally
             {
-                Assert.True(StartMTPDevice(Device(3).szFileName));
-                BeginSession(DEFSESSIONID);
-                uint[] uStorageIDs;
-                GetStorageIDs(out uStorageIDs);
-                FormatStore(uStorageIDs[0], MTP_FILESYSTEMTYPE.MTP_FILESYSTEMTYPE_UNDEFINED);
-                EndSession();
-                EndMTP();
+                PlayerObjects(uBefore);
             }
         }
 
