@@ -1298,7 +1298,7 @@ namespace MtpLib
         }
 
         // InitiateCapture takes one image (a burst in burst mode) and ends with CaptureComplete;
-        // InitiateOpenCapture takes a burst, unless TerminateOpenCapture stops it before. The
+        // InitiateOpenCapture takes a burst and ends when TerminateOpenCapture stops it. The
         // images come after the capture delay, BurstInterval apart, on the event thread.
         public MTP_RESPONSECODE InitiateCapture(uint uStorageId, MTP_FORMATCODE Format, bool bOpen)
         {
@@ -1350,8 +1350,6 @@ namespace MtpLib
                         AddObject(Object);
                         iTaken++;
                     }
-                    if (bOpen && iTaken == iCount)
-                        m_bOpenCapture = false;   // an open capture ends with its burst, if not terminated before
                 }
                 if (iTaken < iCount)
                     Post(TakeImage);
