@@ -305,13 +305,12 @@ namespace MtpLib
         }
 
         // Every operation but GetDeviceInfo and OpenSession starts here: the operation must be
-        // supported and a session open (a property's description is given without one, as the
-        // driver gives it); it then gets the next transaction ID.
+        // supported and a session open; it then gets the next transaction ID.
         private MTP_RESPONSECODE Start(MTP_OPCODE OpCode)
         {
             if (!SupportedOps().Contains(OpCode))
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_OPERATION_NOT_SUPPORTED;
-            if (0 == m_uSessionId && MTP_OPCODE.MTP_OPCODE_GETDEVICEPROPDESC != OpCode)
+            if (0 == m_uSessionId)
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_SESSIONNOTOPEN;
             m_uTransactionId++;
             return MTP_RESPONSECODE.MTP_RESPONSECODE_OK;

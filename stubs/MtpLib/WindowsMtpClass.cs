@@ -327,6 +327,7 @@ namespace MtpLib
             SimProp Prop;
             lock (Device) eResponseCode = m_Device.GetObjectPropDesc(PropertyCode, FormatCode, out Prop);
             pPropDesc = null == Prop ? null : new CMtpPropDesc(Prop);
+            NoDataset(Prop);
         }
 
         public void GetObjectPropValue(uint uObjectHandle, MTP_OBJECTPROPCODE PropertyCode, MTP_DATATYPE DataType, ref object PropValue, ref MTP_RESPONSECODE eResponseCode)

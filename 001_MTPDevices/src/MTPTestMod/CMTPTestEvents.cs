@@ -286,6 +286,14 @@ namespace MTPTestMod
                 Shell.Log(m_uShellLogLevel, "\n" + TestEventCode + " is supported by this device");
             }
 
+            // Session 1 is opened before the property checks: a device describes a property only
+            // within a session.
+            m_ResponseCode = BeginSession(1);
+            if (MTP_RESPONSECODE.OK != m_ResponseCode)//is a session open yet?
+            {
+                nRet = FAIL;
+                goto ENDSESSION;
+            }
             switch (TestEventCode)
             {
                 // DEVICEINFOCHANGED is driven by changing FUNCTIONALMODE. The property must
@@ -297,37 +305,31 @@ namespace MTPTestMod
                     {
                         nRet = NOT_SUPPORTED;
                         Shell.Log(m_uShellLogLevel, "\n" + m_TestProperty + " property is not supported on this device. So " + TestEventCode+" event cannot be tested");
-                        goto EXIT;
-                    }
-                    else if (MTP_RESPONSECODE.OK != m_ResponseCode)
-                    {
-                        Shell.Log(m_uShellLogLevel, "\n" + TestEventCode + " Event test is abandoned. ");
-                        nRet = FAIL;
-                        goto EXIT;
-                    }
-                    m_ResponseCode = IsSetSupported(m_TestProperty);
-                    if (MTP_RESPONSECODE.INVALIDPARAMETER == m_ResponseCode)
-                    {
-                        nRet = NOT_SUPPORTED;
-                        Shell.Log(m_uShellLogLevel, "\n" + m_TestProperty + " property does not support SET attribute .  So " + TestEventCode + " event can not be tested as Functional modecannot be changed");
-                        // This exit goes through ENDSESSION. EndSession and then EndMTP are both
-                        // called for this result.
                         goto ENDSESSION;
                     }
                     else if (MTP_RESPONSECODE.OK != m_ResponseCode)
                     {
                         Shell.Log(m_uShellLogLevel, "\n" + TestEventCode + " Event test is abandoned. ");
                         nRet = FAIL;
-                        goto EXIT;
+                        goto ENDSESSION;
+                    }
+                    m_ResponseCode = IsSetSupported(m_TestProperty);
+                    if (MTP_RESPONSECODE.INVALIDPARAMETER == m_ResponseCode)
+                    {
+                        nRet = NOT_SUPPORTED;
+                        Shell.Log(m_uShellLogLevel, "\n" + m_TestProperty + " property does not support SET attribute .  So " + TestEventCode + " event can not be tested as Functional modecannot be changed");
+                        goto ENDSESSION;
+                    }
+                    else if (MTP_RESPONSECODE.OK != m_ResponseCode)
+                    {
+                        Shell.Log(m_uShellLogLevel, "\n" + TestEventCode + " Event test is abandoned. ");
+                        nRet = FAIL;
+                        goto ENDSESSION;
                     }
                     break;
                 default:
                     break;
             }
-            // Session 1 is opened only after every support check has passed.
-            m_ResponseCode = BeginSession(1);
-            if (MTP_RESPONSECODE.OK != m_ResponseCode)//is a session open yet?
-                    nRet = FAIL;
 // The labels fall through in order. Any result other than PASS ends the session and then the
 // device, and PASS leaves both open.
 ENDSESSION:

@@ -40,7 +40,7 @@ namespace MTPTestMod
             //
             // Check if test can be proceeded further
             //
-            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_OPERATION_NOT_SUPPORTED)
+            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_INVALID_PARAMETER)
             {
                 //
                 // Check if the operation is mandatory
@@ -67,7 +67,7 @@ namespace MTPTestMod
             }
             else if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK)
             {
-                // Any answer other than OK or OPERATION_NOT_SUPPORTED means support could not be
+                // Any answer other than OK or INVALID_PARAMETER (the helper's "not listed") means support could not be
                 // determined, so the test ends with 1.
                 Shell.Log(LogCategory.AutoNegTest, "\n" + m_OperationCode.ToString() + " operation test is abandoned. ");
             }
@@ -188,7 +188,7 @@ namespace MTPTestMod
             //
             // Check if test can be proceeded further
             //
-            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_OPERATION_NOT_SUPPORTED)
+            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_INVALID_PARAMETER)
             {
                 // Same support and mandatory rules as the other tests: mandatory and unsupported
                 // fails, optional and unsupported is probed for the not-supported code.
@@ -345,7 +345,7 @@ namespace MTPTestMod
             //
             // Check if test can be proceeded further
             //
-            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_OPERATION_NOT_SUPPORTED)
+            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_INVALID_PARAMETER)
             {
                 // Mandatory and unsupported fails. Optional and unsupported must answer with the
                 // not-supported code.
@@ -503,7 +503,7 @@ namespace MTPTestMod
             //
             // Check if test can be proceeded further
             //
-            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_OPERATION_NOT_SUPPORTED)
+            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_INVALID_PARAMETER)
             {
                 //
                 // Check if the operation is mandatory
@@ -694,7 +694,7 @@ namespace MTPTestMod
             //
             // Check if test can be proceeded further
             //
-            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_OPERATION_NOT_SUPPORTED)
+            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_INVALID_PARAMETER)
             {
                 //
                 // Check if the operation is mandatory
@@ -884,7 +884,7 @@ namespace MTPTestMod
             //
             // Check if test can be proceeded further
             //
-            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_OPERATION_NOT_SUPPORTED)
+            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_INVALID_PARAMETER)
             {
                 //
                 // Check if the operation is mandatory
@@ -1036,7 +1036,7 @@ namespace MTPTestMod
             //
             // Check if test can be proceeded further
             //
-            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_OPERATION_NOT_SUPPORTED)
+            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_INVALID_PARAMETER)
             {
                 //
                 // Check if the operation is mandatory
@@ -1184,7 +1184,7 @@ namespace MTPTestMod
             //
             // Check if test can be proceeded further
             //
-            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_OPERATION_NOT_SUPPORTED)
+            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_INVALID_PARAMETER)
             {
                 //
                 // Check if the operation is mandatory
@@ -1340,7 +1340,7 @@ namespace MTPTestMod
             //
             // Check if test can be proceeded further
             //
-            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_OPERATION_NOT_SUPPORTED)
+            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_INVALID_PARAMETER)
             {
                 //
                 // Check if the operation is mandatory
@@ -1505,7 +1505,7 @@ namespace MTPTestMod
             //
             // Check if test can be proceeded further
             //
-            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_OPERATION_NOT_SUPPORTED)
+            if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_INVALID_PARAMETER)
             {
                 //
                 // Check if the operation is mandatory

@@ -67,9 +67,9 @@ namespace MTPTestMod
             // check if the device supports the requested operation
             eResponseCode = IsOperationSupported(OperationCode);
 
-            // OperationNotSupported is kept separate from the other errors. The caller maps it to
+            // Not listed (the helper answers INVALIDPARAMETER) is kept apart from the other errors. The caller maps it to
             // PASS, so a device lacking the operation is not counted as failing.
-            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OperationNotSupported == eResponseCode)
+            if (MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDPARAMETER == eResponseCode)
             {
                 nRetVal = NOT_SUPPORTED;
                 Shell.Log(m_uShellLogLevel, "\n" + OperationCode.ToString() + " is not supported on this device");
