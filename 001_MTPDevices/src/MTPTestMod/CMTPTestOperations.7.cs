@@ -315,7 +315,7 @@ EndTestInvalidStorageID:
 
 				case MTP_OPCODE.MTP_OPCODE_SET_OBJECT_PROTECTION:
 					m_ResponseCode = SetObjectProtection(m_uObjectHandles[0],
-                                                         m_ProtectionStatus);
+                                                         (MTP_PROTECTIONSTATUS)0xFFFF);   // a status MTP does not define
 					break;
 
 				// Unlike the other tests, an unknown opcode skips verification and returns

@@ -173,6 +173,10 @@ namespace MTPTestMod
                 case MTP_OPCODE.MTP_OPCODE_SETOBJECTREFERENCES: //MTP
                     m_ResponseCode = this.SetObjectReferences(m_uObjectHandles[0], m_uObjectCount, ref m_pObjectReferences);
                     break;
+                case MTP_OPCODE.MTP_OPCODE_SENDOBJECTPROPLIST: //MTP
+                    MTP_PROPLIST_ITEM PropListItem = new MTP_PROPLIST_ITEM();
+                    m_ResponseCode = this.SendObjectPropList(0, 0, m_FormatCode, 0, 0, out m_uFailedPropIndex, ref PropListItem, out m_uResultStorageID, out m_uResultParentHandle, out m_uResultHandle);
+                    break;
                 case MTP_OPCODE.MTP_OPCODE_GETINTERDEPENDENTPROPDESC: //MTP
                     IEnumMtpPropConfig ppEnumMtpPropConfig = null;
                     uint uRespLen = 0;
@@ -309,9 +313,9 @@ namespace MTPTestMod
                     break;
 
                 case MTP_OPCODE.MTP_OPCODE_SETOBJECTPROTECTION:
-                    // These cases use m_uObjectHandles from the caller, not the handles just read
-                    // from the read-only store; only the destination is the read-only store.
-                    m_ResponseCode = this.SetObjectProtection(m_uObjectHandles[0], m_ProtectionStatus);
+                    // An object of the read-only store is asked to change; for a move or copy the
+                    // read-only store is the destination.
+                    m_ResponseCode = this.SetObjectProtection(ObjectHandles[0], MTP_PROTECTIONSTATUS.MTP_PROTECTIONSTATUS_READ_ONLY);
                     break;
 
                 case MTP_OPCODE.MTP_OPCODE_MOVEOBJECT:
@@ -322,7 +326,7 @@ namespace MTPTestMod
                     m_ResponseCode = this.CopyObject(m_uObjectHandles[0], uStorageID, m_uDestinationFolder);
                     break;
                 case MTP_OPCODE.MTP_OPCODE_SETOBJECTREFERENCES: //MTP
-                    m_ResponseCode = this.SetObjectReferences(m_uObjectHandles[0], m_uObjectCount, ref m_pObjectReferences);
+                    m_ResponseCode = this.SetObjectReferences(ObjectHandles[0], m_uObjectCount, ref m_pObjectReferences);
                     break;
                 default:
                     m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNKNOWNERROR;
