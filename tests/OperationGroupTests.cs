@@ -157,5 +157,12 @@ namespace MTPTest.Tests
             Assert.Equal(TestResult.Passed, Run(3, "Negative Tests", "Operations Tests", "Automated", "FormatStoreNegAutoOperationTest"));
             Assert.Contains("Test for MTP_RESPONSE_PARAMETER_NOT_SUPPORTED succeeded.", m_Log.m_Text.ToString());
         }
+
+        [Fact]
+        public void NegativeDevicePropDescNeedsASession()
+        {
+            Assert.Equal(TestResult.Passed, Run(3, "Negative Tests", "Operations Tests", "Automated", "GetDevPropDescNegAutoOperationTest"));
+            Assert.Contains("Test for MTP_RESPONSECODE_SESSIONNOTOPEN succeeded.", m_Log.m_Text.ToString());
+        }
     }
 }
