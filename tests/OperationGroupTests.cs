@@ -151,6 +151,23 @@ namespace MTPTest.Tests
             }
         }
 
+        // The copy performance test copies within the writable store and takes the read-only store
+        // (no object deletion) for no destination. The copy is deleted afterwards.
+        [Fact]
+        public void PerformanceCopySkipsTheReadOnlyStore()
+        {
+            uint[] uBefore = PlayerObjects(null);
+            try
+            {
+                Assert.Equal(TestResult.Passed, Run(3, "Functional Tests", "Performances Tests", "CopyObjectPerfOperationTest"));
+                Assert.Contains("Store does not have Delete permission", m_Log.m_Text.ToString());
+            }
+            finally
+            {
+                PlayerObjects(uBefore);
+            }
+        }
+
         [Fact]
         public void NegativeFormatStoreAnswersEachBadRequest()
         {
