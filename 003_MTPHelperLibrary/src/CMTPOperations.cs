@@ -2075,7 +2075,7 @@ namespace MTPHelperLibrary
             while (true)
             {
                 ResponseCode = GetObjectHandles(uStorageID, FormatCode, uParentHandle, out uNumHandles, out ObjectHandles, false);
-                if ((MTP_RESPONSECODE.MTP_RESPONSE_OK != ResponseCode) || (0 == uNumHandles))
+                if ((MTP_RESPONSECODE.MTP_RESPONSE_OK != ResponseCode) || (0 == uNumHandles && ImageEnumAttemptsForMore))
                 {
                     uImageObjectHandles = new uint[0];
                     goto EXIT;
