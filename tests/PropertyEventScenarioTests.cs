@@ -20,19 +20,6 @@ namespace MTPTest.Tests
         const uint WRITABLE_STORE = 0x00010001;
         const MTP_RESPONSECODE OK = MTP_RESPONSECODE.MTP_RESPONSECODE_OK;
 
-        class TextLog : ILogging
-        {
-            public StringBuilder m_Text = new StringBuilder();
-            public string Name { get { return "text"; } }
-            public uint MaxLevel { get { return 99; } set { } }
-            public void Log(uint Level, string Text, LogStyle Style) { lock (m_Text) m_Text.Append(Text); }
-            public void BeforeTest(TestCaseInfo Test) { }
-            public void AfterTest(TestCaseInfo Test) { }
-            public void AfterChildTests(TestCaseInfo Test) { }
-            public void BeforeSuite(IList Tests) { }
-            public void AfterSuite(IList Tests) { }
-        }
-
         TestShell m_Shell = new TestShell(new TestModule());
         TextLog m_Log = new TextLog();
 
