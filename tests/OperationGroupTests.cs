@@ -25,64 +25,17 @@ namespace MTPTest.Tests
             m_Shell.LogDevices.Add(m_Log);
         }
 
-        MTPDEVICEDATA Device(long lDeviceType)
-        {
-            ArrayList llDevices = new ArrayList();
-            short shCameras, shPlayers, nDevices = 0;
-            new CDeviceEnum().GetDevice(llDevices, out shCameras, out shPlayers, ref nDevices);
-            foreach (MTPDEVICEDATA Data in llDevices)
-                if (lDeviceType == Data.lDeviceType)
-                    return Data;
-            throw new Exception("no device of type " + lDeviceType);
-        }
-
-        TestCaseInfo Suite(long lDeviceType)
-        {
-            MTPDEVICEDATA Data = Device(lDeviceType);
-            switch (lDeviceType)
-            {
-                case 2:
-                    CCamera Camera = new CCamera(m_Shell);
-                    Camera.InitializeCamera(Data.szFriendlyName);
-                    Camera.szDevFileName = Data.szFileName;
-                    Camera.m_szDeviceFriendlyName = Data.szFriendlyName;
-                    return Camera.TCICameraSuite;
-                default:
-                    CMediaPlayer Player = new CMediaPlayer(m_Shell);
-                    Player.InitializeMediaPlayer(Data.szFriendlyName);
-                    Player.szDevFileName = Data.szFileName;
-                    Player.m_szDeviceFriendlyName = Data.szFriendlyName;
-                    return Player.TCIMediaPlayerSuite;
-            }
-        }
-
-        // Runs the case at the path (group names, then the case name) as the shell does.
-        TestResult Run(long lDeviceType, params string[] szPath)
-        {
-            TestCaseInfo Test = Suite(lDeviceType);
-            foreach (string szName in szPath)
-            {
-                TestCaseInfo Child = null;
-                foreach (TestCaseInfo Candidate in Test.Children)
-                    if (szName == Candidate.Name)
-                        Child = Candidate;
-                Assert.NotNull(Child);
-                Test = Child;
-            }
-            return Test.Function(m_Shell, Test);
-        }
-
         [Fact]
         public void FunctionalOperationReadsPartOfAnObject()
         {
-            Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Operations Tests", "GetPartialObjectOperationTest"));
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Operations Tests", "GetPartialObjectOperationTest"));
             Assert.Contains("GetPartialObject operation with  size tobe read parameter as the complete object compressed size, succeeded", m_Log.m_Text.ToString());
         }
 
         [Fact]
         public void PerformanceTestLogsTheTimeOfItsOperation()
         {
-            Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Performances Tests", "GetObjectInfoPerfOperationTest"));
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Performances Tests", "GetObjectInfoPerfOperationTest"));
             Assert.Contains("AverageTime: ", m_Log.m_Text.ToString());
         }
 
@@ -91,7 +44,7 @@ namespace MTPTest.Tests
         [Fact]
         public void TransportDataRateTimesTransfersAndReadsTheBus()
         {
-            Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Transport Specific Tests", "USBDataTransferRateTest"));
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Transport Specific Tests", "USBDataTransferRateTest"));
             string szLog = m_Log.m_Text.ToString();
             Assert.Contains("Average Data Transfer Rate for SendObject", szLog);
             Assert.Contains("Underlying USB Specification Version is USB 2.0", szLog);
@@ -100,13 +53,13 @@ namespace MTPTest.Tests
         [Fact]
         public void MiscellaneousThumbVerificationChecksTheCameraThumbnails()
         {
-            Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Miscellaneous Tests", "MTPThumbVerificationTest"));
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Miscellaneous Tests", "MTPThumbVerificationTest"));
         }
 
         // The objects of the player's writable store, or (with a list) those not in it deleted.
         uint[] PlayerObjects(uint[] uKeep)
         {
-            Assert.True(StartMTPDevice(Device(3).szFileName));
+            Assert.True(StartMTPDevice(SimSuites.Device(3).szFileName));
             BeginSession(DEFSESSIONID);
             uint[] uStorageIDs, uHandles;
             uint uCount;
@@ -129,7 +82,7 @@ namespace MTPTest.Tests
             uint[] uBefore = PlayerObjects(null);
             try
             {
-                Assert.Equal(TestResult.Passed, Run(3, "Negative Tests", "Operations Tests", "StoreFull", "SendObjectInfoNegStoreFullOperationTest"));
+                Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Negative Tests", "Operations Tests", "StoreFull", "SendObjectInfoNegStoreFullOperationTest"));
                 Assert.Contains("Test for STOREFULL succeeded.", m_Log.m_Text.ToString());
             }
             finally
@@ -146,7 +99,7 @@ namespace MTPTest.Tests
             uint[] uBefore = PlayerObjects(null);
             try
             {
-                Assert.Equal(TestResult.Passed, Run(3, "Functional Tests", "Performances Tests", "CopyObjectPerfOperationTest"));
+                Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Functional Tests", "Performances Tests", "CopyObjectPerfOperationTest"));
                 Assert.Contains("Store does not have Delete permission", m_Log.m_Text.ToString());
             }
             finally
@@ -158,14 +111,14 @@ namespace MTPTest.Tests
         [Fact]
         public void NegativeFormatStoreAnswersEachBadRequest()
         {
-            Assert.Equal(TestResult.Passed, Run(3, "Negative Tests", "Operations Tests", "Automated", "FormatStoreNegAutoOperationTest"));
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Negative Tests", "Operations Tests", "Automated", "FormatStoreNegAutoOperationTest"));
             Assert.Contains("Test for MTP_RESPONSE_PARAMETER_NOT_SUPPORTED succeeded.", m_Log.m_Text.ToString());
         }
 
         [Fact]
         public void NegativeDevicePropDescNeedsASession()
         {
-            Assert.Equal(TestResult.Passed, Run(3, "Negative Tests", "Operations Tests", "Automated", "GetDevPropDescNegAutoOperationTest"));
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Negative Tests", "Operations Tests", "Automated", "GetDevPropDescNegAutoOperationTest"));
             Assert.Contains("Test for MTP_RESPONSECODE_SESSIONNOTOPEN succeeded.", m_Log.m_Text.ToString());
         }
     }

@@ -29,64 +29,12 @@ namespace MTPTest.Tests
             m_Shell.LogDevices.Add(m_Log);
         }
 
-        static string FileName(long lDeviceType)
-        {
-            ArrayList llDevices = new ArrayList();
-            short shCameras, shPlayers, nDevices = 0;
-            new CDeviceEnum().GetDevice(llDevices, out shCameras, out shPlayers, ref nDevices);
-            foreach (MTPDEVICEDATA Data in llDevices)
-                if (lDeviceType == Data.lDeviceType)
-                    return Data.szFileName;
-            throw new Exception("no device of type " + lDeviceType);
-        }
-
-        CCamera Camera()
-        {
-            CCamera Suite = new CCamera(m_Shell);
-            Suite.InitializeCamera("Simulated MTP Camera");
-            Suite.szDevFileName = FileName(2);
-            return Suite;
-        }
-
-        TestCaseInfo Suite(long lDeviceType)
-        {
-            if (2 == lDeviceType)
-                return Camera().TCICameraSuite;
-            if (3 == lDeviceType)
-            {
-                CMediaPlayer Player = new CMediaPlayer(m_Shell);
-                Player.InitializeMediaPlayer("Simulated MTP Media Player");
-                Player.szDevFileName = FileName(3);
-                return Player.TCIMediaPlayerSuite;
-            }
-            CCellphone Phone = new CCellphone(m_Shell);
-            Phone.InitializeCellphone("Simulated MTP Phone");
-            Phone.szDevFileName = FileName(4);
-            return Phone.TCICellphoneSuite;
-        }
-
-        // Runs the case at the path (group names, then the case name) as the shell does.
-        TestResult Run(long lDeviceType, params string[] szPath)
-        {
-            TestCaseInfo Test = Suite(lDeviceType);
-            foreach (string szName in szPath)
-            {
-                TestCaseInfo Child = null;
-                foreach (TestCaseInfo Candidate in Test.Children)
-                    if (szName == Candidate.Name)
-                        Child = Candidate;
-                Assert.NotNull(Child);
-                Test = Child;
-            }
-            return Test.Function(m_Shell, Test);
-        }
-
         // A second connection to the device, as its own controls would reach it: the session is
         // the one the test opened, or one of its own.
         static void OnDevice(long lDeviceType, bool bOwnSession, Action<IMtp> Act)
         {
             IMtp Device = new WindowsMtpClass();
-            Device.Open(FileName(lDeviceType), null, 0);
+            Device.Open(SimSuites.Device(lDeviceType).szFileName, null, 0);
             MTP_RESPONSECODE Response = 0;
             if (bOwnSession)
                 Device.OpenSession(1, ref Response);
@@ -114,7 +62,7 @@ namespace MTPTest.Tests
         [Fact]
         public void DevicePropertyIsSetCheckedAndReset()
         {
-            Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Device Property Tests", "WhiteBalancePropertyTest"));
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Device Property Tests", "WhiteBalancePropertyTest"));
             string szLog = m_Log.m_Text.ToString();
             Assert.Contains("Testing and validation for InValid values succeeded", szLog);
             Assert.Contains("Testing and validation for Reset Operation succeeded", szLog);
@@ -124,7 +72,7 @@ namespace MTPTest.Tests
         [Fact]
         public void DateTimeNameRunsTheDateTimeTest()
         {
-            Camera().RunDevicePropertyTestCase("DATETIMEPROPERTYTEST", m_Shell, null, false);
+            SimSuites.Camera(m_Shell).RunDevicePropertyTestCase("DATETIMEPROPERTYTEST", m_Shell, null, false);
             string szLog = m_Log.m_Text.ToString();
             Assert.Contains("DevProperty: DPC_MTP_DATE_TIME Automated Test succeeded", szLog);
             Assert.DoesNotContain("CONTRAST", szLog.ToUpper());
@@ -134,7 +82,7 @@ namespace MTPTest.Tests
         [Fact]
         public void ReadOnlyObjectPropertyRejectsSetsAndMatchesObjectInfo()
         {
-            Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Object Property Tests", "StorageIDObjectPropertyTest"));
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Object Property Tests", "StorageIDObjectPropertyTest"));
             string szLog = m_Log.m_Text.ToString();
             Assert.Contains("matched with current object value", szLog);
             Assert.Contains("which does not support SET operation", szLog);
@@ -144,7 +92,7 @@ namespace MTPTest.Tests
         [Fact]
         public void PlayerBatteryLevelIsTestedAtItsType()
         {
-            Assert.Equal(TestResult.Passed, Run(3, "Functional Tests", "Device Property Tests", "BatteryLevelPropertyTest"));
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Functional Tests", "Device Property Tests", "BatteryLevelPropertyTest"));
             Assert.Contains("Testing and validation for Set Operation succeeded for DevProperty", m_Log.m_Text.ToString());
         }
 
@@ -157,7 +105,7 @@ namespace MTPTest.Tests
             OnDevice(2, true, Device => uBefore = new List<uint>(Images(Device)));
             try
             {
-                Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Event Tests", "Automated", "StoreFullEventAutomatedTest"));
+                Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Event Tests", "Automated", "StoreFullEventAutomatedTest"));
                 Assert.Contains("Event MTP_EVENT_StoreFull has arrived", m_Log.m_Text.ToString());
             }
             finally
@@ -196,7 +144,7 @@ namespace MTPTest.Tests
             }, null, 500, 500);
             try
             {
-                Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Event Tests", "Manual", "ObjectInfoChangedEventManualTest"));
+                Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Event Tests", "Manual", "ObjectInfoChangedEventManualTest"));
                 Assert.True(bAsked);
                 Assert.Contains("Test and Verification of ObjectInfoChanged event succeeded", m_Log.m_Text.ToString());
             }
@@ -215,7 +163,7 @@ namespace MTPTest.Tests
         [Fact]
         public void PullScenarioListsAndPullsTheImages()
         {
-            Assert.Equal(TestResult.Passed, Run(2, "Functional Tests", "Scenarios Tests", "Pull Scenarios Test", "PullScenario1Test"));
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Scenarios Tests", "Pull Scenarios Test", "PullScenario1Test"));
             Assert.Contains("GetObjectData read", m_Log.m_Text.ToString());
         }
 
@@ -223,7 +171,7 @@ namespace MTPTest.Tests
         [Fact]
         public void PhonePullScenarioPullsEveryObject()
         {
-            Assert.Equal(TestResult.Passed, Run(4, "Functional Tests", "Scenarios Tests", "Pull Scenarios Test", "PullScenario2Test"));
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 4, "Functional Tests", "Scenarios Tests", "Pull Scenarios Test", "PullScenario2Test"));
             Assert.DoesNotContain("Invalid object handle", m_Log.m_Text.ToString());
         }
     }
