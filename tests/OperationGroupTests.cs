@@ -56,10 +56,10 @@ namespace MTPTest.Tests
             Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Miscellaneous Tests", "MTPThumbVerificationTest"));
         }
 
-        // The objects of the player's writable store, or (with a list) those not in it deleted.
-        uint[] PlayerObjects(uint[] uKeep)
+        // The objects of a device's writable store, or (with a list) those not in it deleted.
+        uint[] StoreObjects(long lDeviceType, uint[] uKeep)
         {
-            Assert.True(StartMTPDevice(SimSuites.Device(3).szFileName));
+            Assert.True(StartMTPDevice(SimSuites.Device(lDeviceType).szFileName));
             BeginSession(DEFSESSIONID);
             uint[] uStorageIDs, uHandles;
             uint uCount;
@@ -74,20 +74,21 @@ namespace MTPTest.Tests
             return uHandles;
         }
 
-        // The player's writable store is filled, and SendObjectInfo then answers STORE_FULL. What
-        // the test added is deleted afterwards, for the tests that follow.
+        // The camera's writable store is filled with as many small files as it has room for
+        // images, and a capture (of the pseudo format the test passes) then answers STORE_FULL.
+        // What the test added is deleted afterwards, for the tests that follow.
         [Fact]
-        public void StoreFullSendObjectInfoAnswersStoreFull()
+        public void StoreFullInitiateCaptureAnswersStoreFull()
         {
-            uint[] uBefore = PlayerObjects(null);
+            uint[] uBefore = StoreObjects(2, null);
             try
             {
-                Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Negative Tests", "Operations Tests", "StoreFull", "SendObjectInfoNegStoreFullOperationTest"));
+                Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Negative Tests", "Operations Tests", "StoreFull", "InitiateCaptureNegStoreFullOperationTest"));
                 Assert.Contains("Test for STOREFULL succeeded.", m_Log.m_Text.ToString());
             }
             finally
             {
-                PlayerObjects(uBefore);
+                StoreObjects(2, uBefore);
             }
         }
 
@@ -96,7 +97,7 @@ namespace MTPTest.Tests
         [Fact]
         public void PerformanceCopySkipsTheReadOnlyStore()
         {
-            uint[] uBefore = PlayerObjects(null);
+            uint[] uBefore = StoreObjects(3, null);
             try
             {
                 Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Functional Tests", "Performances Tests", "CopyObjectPerfOperationTest"));
@@ -104,7 +105,7 @@ namespace MTPTest.Tests
             }
             finally
             {
-                PlayerObjects(uBefore);
+                StoreObjects(3, uBefore);
             }
         }
 

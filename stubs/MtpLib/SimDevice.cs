@@ -44,7 +44,9 @@ namespace MtpLib
         public const MTP_FORMATCODE FORMAT_PLAYLIST = (MTP_FORMATCODE)0xBA05;        // Abstract Audio Video Playlist
         private const MTP_RESPONSECODE INCOMPLETE_TRANSFER = (MTP_RESPONSECODE)0x2007;
         private const uint WRITABLE_STORE = 0x00010001, READONLY_STORE = 0x00020001, ALL = 0xFFFFFFFF;
-        private const ulong WRITABLE_CAPACITY = 128 * 1024, READONLY_CAPACITY = 128 * 1024;
+        // A store is allotted in clusters, as a memory card's file system does: an object takes
+        // whole clusters, so a small file uses as much room as an image at the default size.
+        private const ulong CLUSTER = 32 * 1024, WRITABLE_CAPACITY = 64 * CLUSTER, READONLY_CAPACITY = 64 * CLUSTER;
         private const int THUMB_WIDTH = 160, THUMB_HEIGHT = 120, FRAME_TIME = 200;   // ms an image takes at least
         private const string CLASS_KEY = "SYSTEM\\CurrentControlSet\\Control\\Class\\{EEC5AD98-8080-425f-922A-DABF3DE3F69A}";
 
@@ -453,9 +455,9 @@ namespace MtpLib
             ulong luUsed = 0;
             foreach (SimObject Object in m_Objects.Values)
                 if (Object.m_uStorageId == Storage.m_uId)
-                    luUsed += (ulong)Object.m_Data.Length;
+                    luUsed += Clusters(Object.m_Data.Length);
             if (null != m_PendingObject && m_PendingObject.m_uStorageId == Storage.m_uId)
-                luUsed += (ulong)m_PendingObject.m_Data.Length;
+                luUsed += Clusters(m_PendingObject.m_Data.Length);
             return Storage.m_luCapacity - Math.Min(luUsed, Storage.m_luCapacity);
         }
 
@@ -467,7 +469,13 @@ namespace MtpLib
                 return 0;
             if (!Captures)
                 return ALL;
-            return (uint)(FreeBytes(Storage) / (ulong)CaptureImage().Length);
+            return (uint)(FreeBytes(Storage) / Clusters(CaptureImage().Length));
+        }
+
+        // The room that iLength bytes take on a store.
+        private static ulong Clusters(int iLength)
+        {
+            return ((ulong)iLength + CLUSTER - 1) / CLUSTER * CLUSTER;
         }
 
         public MTP_RESPONSECODE GetStorageInfo(uint uStorageId, out CMtpStorageInfo Info)
@@ -1306,8 +1314,6 @@ namespace MtpLib
                 return Response;
             if (m_bOpenCapture)
                 return MTP_RESPONSECODE.DeviceBusy;
-            if (0 != Format && Array.IndexOf(CaptureFormats(), Format) < 0)
-                return MTP_RESPONSECODE._RESPONSE_INVALID_OBJECT_FORMAT_CODE;
             // The image, its dimensions and thumbnail are made here, not on the event thread, so
             // that System.Drawing is used by one thread at a time.
             SimObject Image = new SimObject { m_Format = MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG };
@@ -1316,6 +1322,9 @@ namespace MtpLib
             Response = CheckDestination(ref uStorageId, ref uParent, (ulong)Image.m_Data.Length);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != Response)
                 return Response;
+            // A full store refuses before the format is looked at.
+            if (0 != Format && Array.IndexOf(CaptureFormats(), Format) < 0)
+                return MTP_RESPONSECODE._RESPONSE_INVALID_OBJECT_FORMAT_CODE;
             int iCount = (bOpen || 2 == DevPropInt(MTP_DEVICEPROPCODE.STILLCAPTUREMODE)) ? DevPropInt(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTNUMBER) : 1;
             int iInterval = DevPropInt(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTINTERVAL);
             int iDelay = DevPropInt(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_CAPTUREDELAY);
