@@ -1009,6 +1009,9 @@ namespace MtpLib
             Response = CheckWritable(Object);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != Response)
                 return Response;
+            // The references are kept on the object's store: a full one takes no new list.
+            if (0 == FreeBytes(FindStorage(Object.m_uStorageId)))
+                return MTP_RESPONSECODE.MTP_RESPONSECODE_STORE_FULL;
             foreach (uint uReference in uReferences)
                 if (null == FindObject(uReference))
                     return MTP_RESPONSECODE._RESPONSE_INVALID_OBJECT_HANDLE;
@@ -1037,10 +1040,24 @@ namespace MtpLib
             MTP_RESPONSECODE Response = Start(MTP_OPCODE.MTP_OPCODE_GETOBJECTPROPDESC);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != Response)
                 return Response;
+            Response = CheckObjectPropCode((int)PropCode);
+            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != Response)
+                return Response;
             if (!IsFormatSupported(Format))
                 return MTP_RESPONSECODE._RESPONSE_INVALID_OBJECT_FORMAT_CODE;
             Prop = FindObjectProp(Format, (int)PropCode);
             return null == Prop ? MTP_RESPONSECODE.MTP_RESPONSECODE_Object_Prop_Not_Supported : Response;
+        }
+
+        // A code that names no object property: the undefined code is a parameter the device does
+        // not take, a code below the object property range (0xDC00) a device property's code.
+        private static MTP_RESPONSECODE CheckObjectPropCode(int iPropCode)
+        {
+            if ((int)MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_UNDEFINED == iPropCode)
+                return MTP_RESPONSECODE.MTP_RESPONSECODE_PARAMETER_NOT_SUPPORTED;
+            if ((int)MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_UNDEFINED > iPropCode)
+                return MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_DEVICE_PROP_CODE;
+            return MTP_RESPONSECODE.MTP_RESPONSECODE_OK;
         }
 
         private static object ObjectPropValue(SimObject Object, SimProp Prop)
@@ -1081,6 +1098,8 @@ namespace MtpLib
             SimObject Object;
             Value = null;
             MTP_RESPONSECODE Response = StartOnObject(MTP_OPCODE.MTP_OPCODE_GETOBJECTPROPVALUE, uHandle, out Object);
+            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK == Response)
+                Response = CheckObjectPropCode((int)PropCode);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != Response)
                 return Response;
             SimProp Prop = FindObjectProp(Object.m_Format, (int)PropCode);
@@ -1096,11 +1115,16 @@ namespace MtpLib
         {
             SimObject Object;
             MTP_RESPONSECODE Response = StartOnObject(OpCode, uHandle, out Object);
+            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK == Response)
+                Response = CheckObjectPropCode(iPropCode);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != Response)
                 return Response;
             SimProp Prop = FindObjectProp(Object.m_Format, iPropCode);
             if (null == Prop)
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_Object_Prop_Not_Supported;
+            // A list written back as it was read changes nothing, read-only properties included.
+            if (MTP_OPCODE.MTP_OPCODE_SETOBJECTPROPLIST == OpCode && Equals(ObjectPropValue(Object, Prop), Value))
+                return Response;
             if (!Prop.m_bWritable)
                 return MTP_RESPONSECODE.MTP_RESPONSE_ACCESS_DENIED;
             Response = CheckWritable(Object);
