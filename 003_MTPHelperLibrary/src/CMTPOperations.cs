@@ -1756,7 +1756,8 @@ namespace MTPHelperLibrary
             IMtpObjectInfo pObjectInfo = null;
             uObjectHandle = 0;
 
-            ResponseCode = GetObjectHandles(uStorageID, FormatCode, 0, out uNumHandles, out ObjectHandles, false);
+            // The files of the store (one is added to a store of folders alone).
+            ResponseCode = GetNonAssociationObjectHandles(uStorageID, FormatCode, 0, out ObjectHandles);
             if (MTP_RESPONSECODE.MTP_RESPONSE_OK != ResponseCode)
                 Shell.Log(m_uShellLogLevel, "\nGetObjectHandles() failed.");
             else if (0 == ObjectHandles.Length)

@@ -538,6 +538,8 @@ namespace MTPTestMod
                 Log(KNormalLog, "\nThere are no object propvalues available for " + m_ObjectPropCode.ToString() + "Test is abandoned.");
                 goto DONE;
             }
+            // A valid value of the property, which the checks below send with their bad parameters.
+            m_PropValue = m_PropValues[0];
 
                        
 
@@ -748,14 +750,13 @@ namespace MTPTestMod
 
                         Log(KNormalLog, "\n" + m_OperationCode.ToString() + " is supported on this device");
 
-                        m_ResponseCode = TestSessionNotOpen(m_OperationCode);
+                        m_ResponseCode = TestParameterNotSupported(m_OperationCode);
 
                         if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                             goto DONE;
-                        
 
-
-                        m_ResponseCode = TestParameterNotSupported(m_OperationCode);
+                        // Last, because it ends the session.
+                        m_ResponseCode = TestSessionNotOpen(m_OperationCode);
 
                         if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                             goto DONE;

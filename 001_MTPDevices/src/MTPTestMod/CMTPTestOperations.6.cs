@@ -277,6 +277,18 @@ namespace MTPTestMod
                 return iRetVal;
             }
 
+            // The object's data is sent and the first store's objects are set as its references,
+            // the list that those read back are compared with.
+            m_ResponseCode = SendObject(OpaqueDataset, (uint)OpaqueDataset.Length);
+            if (MTP_RESPONSECODE._RESPONSE_OK == m_ResponseCode)
+                m_ResponseCode = GetObjectHandles(uStorageIDs[0], 0, 0, out m_uNumObjects, out ObjectHandles);
+            if (MTP_RESPONSECODE._RESPONSE_OK == m_ResponseCode)
+                m_ResponseCode = SetObjectReferences(ObjectHandle, (uint)ObjectHandles.Length, ref ObjectHandles[0]);
+            if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
+            {
+                return iRetVal;
+            }
+
             // The object was just created on the first store with parent 0, so it is the handle
             // whose references are read.
             m_ResponseCode = GetObjectReferences(ObjectHandle, out pReferences);

@@ -355,6 +355,8 @@ EndTestParameter:
 				// The last transaction ID plus one names no open capture, so the device should
 				// reject it. At uint.MaxValue the addition wraps to 0 in unchecked C#.
 				m_ResponseCode = TerminateOpenCapture(m_uTransactionId + 1);
+				/* Cleanup: the open capture is ended, for the tests that start one next */
+				TerminateOpenCapture(m_uTransactionId);
 				m_ResponseCode = VerifyResponseCode(m_ResponseCode, m_ExpResponseCode);
 			}
 
