@@ -32,6 +32,23 @@ namespace MTPTest.Tests
             Assert.Contains("GetPartialObject operation with  size tobe read parameter as the complete object compressed size, succeeded", m_Log.m_Text.ToString());
         }
 
+        // The test sets the new object's references before it reads them back. The object is
+        // deleted afterwards.
+        [Fact]
+        public void FunctionalObjectReferencesReadBackThoseSet()
+        {
+            uint[] uBefore = StoreObjects(3, null);
+            try
+            {
+                Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Functional Tests", "Operations Tests", "GetObjectReferencesOperationTest"));
+                Assert.Contains("Get Object Reference Operation Tested Successfully", m_Log.m_Text.ToString());
+            }
+            finally
+            {
+                StoreObjects(3, uBefore);
+            }
+        }
+
         [Fact]
         public void PerformanceTestLogsTheTimeOfItsOperation()
         {
@@ -114,6 +131,26 @@ namespace MTPTest.Tests
         {
             Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Negative Tests", "Operations Tests", "Automated", "FormatStoreNegAutoOperationTest"));
             Assert.Contains("Test for MTP_RESPONSE_PARAMETER_NOT_SUPPORTED succeeded.", m_Log.m_Text.ToString());
+        }
+
+        // The undefined object property code is a parameter not supported, a code below the
+        // object property range a device property's code.
+        [Fact]
+        public void NegativeObjectPropDescTellsTheUndefinedFromADevicePropertyCode()
+        {
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 4, "Negative Tests", "Operations Tests", "Automated", "GetObjectPropDescNegAutoOperationTest"));
+            string szLog = m_Log.m_Text.ToString();
+            Assert.Contains("Test for MTP_RESPONSE_PARAMETER_NOT_SUPPORTED succeeded.", szLog);
+            Assert.Contains("Test for MTP_RESPONSECODE_INVALID_DEVICE_PROP_CODE succeeded.", szLog);
+        }
+
+        // The invalid transaction probe ends the open capture it started, so the next probe can
+        // start its own.
+        [Fact]
+        public void NegativeTerminateOpenCaptureEndsEachCaptureItStarts()
+        {
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Negative Tests", "Operations Tests", "Automated", "TerminateOpenCaptureNegAutoOperationTest"));
+            Assert.Contains("Test for MTP_RESPONSECODE_CAPTURE_ALREADY_TERMINATED succeeded.", m_Log.m_Text.ToString());
         }
 
         [Fact]
