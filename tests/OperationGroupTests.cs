@@ -144,6 +144,17 @@ namespace MTPTest.Tests
             Assert.Contains("Test for MTP_RESPONSECODE_INVALID_DEVICE_PROP_CODE succeeded.", szLog);
         }
 
+        // A file name without an extension is no valid value, and a property that the object's
+        // format lacks is set on an object of the wrong format.
+        [Fact]
+        public void NegativeObjectPropValueRejectsBadValuesAndProperties()
+        {
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Negative Tests", "Operations Tests", "Automated", "SetObjectPropValueNegAutoOperationTest"));
+            string szLog = m_Log.m_Text.ToString();
+            Assert.Contains("Test for _RESPONSE_INVALID_PROPERTY_VALUE succeeded.", szLog);
+            Assert.Contains("Test for _RESPONSE_INVALID_OBJECT_FORMAT_CODE succeeded.", szLog);
+        }
+
         // The invalid transaction probe ends the open capture it started, so the next probe can
         // start its own.
         [Fact]

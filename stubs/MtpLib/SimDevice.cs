@@ -246,7 +246,9 @@ namespace MtpLib
                 Props.Add(new SimProp((int)MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_OBJECTFORMAT, MTP_DATATYPE.MTP_DATATYPE_UINT16, false, 0));
                 Props.Add(new SimProp((int)MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_PROTECTIONSTATUS, MTP_DATATYPE.MTP_DATATYPE_UINT16, false, 0).Enum(0, 1));
                 Props.Add(new SimProp((int)MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_OBJECTSIZE, MTP_DATATYPE.MTP_DATATYPE_UINT64, false, 0));
-                Props.Add(new SimProp((int)MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_OBJECTFILENAME, MTP_DATATYPE.MTP_DATATYPE_STR, true, "").Pattern("^[^/\\\\:*?\"<>|]+$"));
+                // A file's name keeps an extension, which tells its format; a folder's needs none.
+                Props.Add(new SimProp((int)MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_OBJECTFILENAME, MTP_DATATYPE.MTP_DATATYPE_STR, true, "")
+                              .Pattern(MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION == Format ? "^[^/\\\\:*?\"<>|]+$" : "^[^/\\\\:*?\"<>|]+\\.[^./\\\\:*?\"<>|]+$"));
                 Props.Add(new SimProp((int)MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_DATECREATED, MTP_DATATYPE.MTP_DATATYPE_STR, false, ""));
                 Props.Add(new SimProp((int)MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_DATEMODIFIED, MTP_DATATYPE.MTP_DATATYPE_STR, false, ""));
                 Props.Add(new SimProp((int)MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_PARENT, MTP_DATATYPE.MTP_DATATYPE_UINT32, false, 0));
@@ -1119,9 +1121,10 @@ namespace MtpLib
                 Response = CheckObjectPropCode(iPropCode);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != Response)
                 return Response;
+            // A property that the object's format does not have is set on an object of the wrong format.
             SimProp Prop = FindObjectProp(Object.m_Format, iPropCode);
             if (null == Prop)
-                return MTP_RESPONSECODE.MTP_RESPONSECODE_Object_Prop_Not_Supported;
+                return MTP_RESPONSECODE._RESPONSE_INVALID_OBJECT_FORMAT_CODE;
             // A list written back as it was read changes nothing, read-only properties included.
             if (MTP_OPCODE.MTP_OPCODE_SETOBJECTPROPLIST == OpCode && Equals(ObjectPropValue(Object, Prop), Value))
                 return Response;
