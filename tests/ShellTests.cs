@@ -133,6 +133,35 @@ namespace MTPTest.Tests
             Assert.Equal("PASSED: a", log.SelectedText);
         }
 
+        // Texts logged from a test's thread reach the window in the order they were logged, the
+        // closing NUL of a device's string left out.
+        [Fact]
+        public void WindowLogKeepsTheOrderOfATestThreadsTexts()
+        {
+            ShellWindow window = null;
+            ManualResetEvent shown = new ManualResetEvent(false);
+            Thread ui = new Thread(() => { window = new ShellWindow(); window.Load += (s, e) => shown.Set(); Application.Run(window); });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            shown.WaitOne();
+            string expected = "";
+            for (int i = 0; i < 200; i++)
+            {
+                ((ILogging)window).Log(0, "\nline " + i + (0 == i % 50 ? "\0" : ""), (LogStyle)(i % 3));
+                expected += "\nline " + i;
+                Thread.Sleep(1);
+            }
+            string text = "";
+            for (int i = 0; i < 100 && text.Length < expected.Length; i++)
+            {
+                Thread.Sleep(100);
+                text = ((string)window.Invoke(new Func<string>(() => window.Controls[0].Text))).Replace("\r\n", "\n");
+            }
+            window.Invoke(new Action(window.Close));
+            Assert.Equal(expected, text);
+        }
+
         static string Names(IList tests)
         {
             string s = "";

@@ -1041,6 +1041,24 @@ namespace CSShell
 			set { m_MaxLogLevel = value; }
 		}
 
+		private Queue m_LogQueue = new Queue();
+
+		// Writes the texts that other threads handed over, in the order they came.
+		private void LogQueued()
+		{
+			object[] Entry;
+			while (true)
+			{
+				lock (m_LogQueue)
+				{
+					if (0 == m_LogQueue.Count)
+						return;
+					Entry = (object[])m_LogQueue.Dequeue();
+				}
+				((ILogging)this).Log((uint)Entry[0], (string)Entry[1], (LogStyle)Entry[2]);
+			}
+		}
+
 		/// <summary>
 		/// Trims the log first, then appends Text in the colour and font chosen by Style. Trimming
 		/// happens before the append, so the log can briefly hold one entry more than the limit.
@@ -1050,10 +1068,13 @@ namespace CSShell
 			int i, j;
 
 			// The test thread hands the text to the window's thread without waiting for it, as
-			// Abort joins the test thread from the window's thread.
+			// Abort joins the test thread from the window's thread. Mono may run the handed calls
+			// out of order, so the texts wait in a queue that each call empties in order.
 			if (InvokeRequired)
 			{
-				BeginInvoke(new Action<uint, string, LogStyle>(((ILogging)this).Log), Level, Text, Style);
+				lock (m_LogQueue)
+					m_LogQueue.Enqueue(new object[] { Level, Text, Style });
+				BeginInvoke(new MethodInvoker(LogQueued));
 				return;
 			}
 
@@ -1109,9 +1130,10 @@ namespace CSShell
 			// The text goes in first and is then selected for the style, because Mono styles no
 			// empty selection after the leading spaces. Line breaks are first reduced to LF and then
 			// expanded to CRLF, so existing CRLF pairs are not doubled. For example, "a\r\nb" becomes
-			// "a\nb" and then "a\r\nb" again.
+			// "a\nb" and then "a\r\nb" again. A NUL (the end of a device's string) is left out: the
+			// box would count it in Text but not place it, and later text would land out of order.
 			i = ScreenLog.Text.Length;
-			ScreenLog.SelectedText = Text.Replace("\r\n", "\n").Replace("\n", "\r\n");
+			ScreenLog.SelectedText = Text.Replace("\0", "").Replace("\r\n", "\n").Replace("\n", "\r\n");
 			ScreenLog.Select(i, ScreenLog.Text.Length - i);
 			// Any style not listed here keeps whatever font and colour the selection already had.
 			switch (Style)
