@@ -2349,47 +2349,31 @@ namespace MTPHelperLibrary
         CleanUp:
             return eResponseCode;
         }
-        protected MTP_RESPONSECODE EnumerateObjectFormats(out MTP_FORMATCODE[] FormatCodes)
+        // The device info's codes of one kind (szString as GetDevCapabilities takes it) as the
+        // enum of that kind; the count is logged as szKind.
+        private MTP_RESPONSECODE GetDevCapabilities<TCode>(string szString, string szKind, out TCode[] Codes)
         {
             int[] iDevCaps = null;
-            FormatCodes = null;
-            MTP_RESPONSECODE eResponseCode = GetDevCapabilities("UnderstoodFormat", out iDevCaps);
+            Codes = null;
+            MTP_RESPONSECODE eResponseCode = GetDevCapabilities(szString, out iDevCaps);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK == eResponseCode)
             {
-                FormatCodes = new MTP_FORMATCODE[iDevCaps.Length];
-                for (int i = 0; i < iDevCaps.Length; i++)
-                    FormatCodes[i] = (MTP_FORMATCODE)iDevCaps[i];
-                Shell.Log(m_uShellLogLevel, "\nDevice supports " + FormatCodes.Length + " object formats");
+                Codes = Array.ConvertAll(iDevCaps, iCode => (TCode)Enum.ToObject(typeof(TCode), iCode));
+                Shell.Log(m_uShellLogLevel, "\nDevice supports " + Codes.Length + " " + szKind);
             }
             return eResponseCode;
+        }
+        protected MTP_RESPONSECODE EnumerateObjectFormats(out MTP_FORMATCODE[] FormatCodes)
+        {
+            return GetDevCapabilities("UnderstoodFormat", "object formats", out FormatCodes);
         }
         protected MTP_RESPONSECODE GetSupportedCaptureFmts(out MTP_FORMATCODE[] CaptureFormats)
         {
-            int[] iDevCaps = null;
-            CaptureFormats = null;
-            MTP_RESPONSECODE eResponseCode = GetDevCapabilities("CaptureFormat", out iDevCaps);
-            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK == eResponseCode)
-            {
-                CaptureFormats = new MTP_FORMATCODE[iDevCaps.Length];
-                for (int i = 0; i < iDevCaps.Length; i++)
-                    CaptureFormats[i] = (MTP_FORMATCODE)iDevCaps[i];
-                Shell.Log(m_uShellLogLevel, "\nDevice supports " + CaptureFormats.Length + " capture formats");
-            }
-            return eResponseCode;
+            return GetDevCapabilities("CaptureFormat", "capture formats", out CaptureFormats);
         }
         protected MTP_RESPONSECODE EnumerateProperties(out MTP_DEVICEPROPCODE[] PropCodes)
         {
-            int[] iDevCaps = null;
-            PropCodes = null;
-            MTP_RESPONSECODE eResponseCode = GetDevCapabilities("Property", out iDevCaps);
-            if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK == eResponseCode)
-            {
-                PropCodes = new MTP_DEVICEPROPCODE[iDevCaps.Length];
-                for (int i = 0; i < iDevCaps.Length; i++)
-                    PropCodes[i] = (MTP_DEVICEPROPCODE)iDevCaps[i];
-                Shell.Log(m_uShellLogLevel, "\nDevice supports " + PropCodes.Length + " device properties");
-            }
-            return eResponseCode;
+            return GetDevCapabilities("Property", "device properties", out PropCodes);
         }
         /// <summary>
         /// Returns OK when the device info lists the code, and INVALIDPARAMETER when it does not,

@@ -1752,7 +1752,6 @@ namespace MTPHelperLibrary
         {
             MTP_RESPONSECODE ResponseCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
             uint[] ObjectHandles = null;
-            uint uNumHandles = 0;
             IMtpObjectInfo pObjectInfo = null;
             uObjectHandle = 0;
 
