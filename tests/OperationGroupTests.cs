@@ -32,21 +32,12 @@ namespace MTPTest.Tests
             Assert.Contains("GetPartialObject operation with  size tobe read parameter as the complete object compressed size, succeeded", m_Log.m_Text.ToString());
         }
 
-        // The test sets the new object's references before it reads them back. The object is
-        // deleted afterwards.
+        // The test sets the new object's references before it reads them back.
         [Fact]
         public void FunctionalObjectReferencesReadBackThoseSet()
         {
-            uint[] uBefore = StoreObjects(3, null);
-            try
-            {
-                Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Functional Tests", "Operations Tests", "GetObjectReferencesOperationTest"));
-                Assert.Contains("Get Object Reference Operation Tested Successfully", m_Log.m_Text.ToString());
-            }
-            finally
-            {
-                StoreObjects(3, uBefore);
-            }
+            Assert.Equal(TestResult.Passed, RunKeepingStore(3, "Functional Tests", "Operations Tests", "GetObjectReferencesOperationTest"));
+            Assert.Contains("Get Object Reference Operation Tested Successfully", m_Log.m_Text.ToString());
         }
 
         [Fact]
@@ -91,39 +82,37 @@ namespace MTPTest.Tests
             return uHandles;
         }
 
-        // The camera's writable store is filled with as many small files as it has room for
-        // images, and a capture (of the pseudo format the test passes) then answers STORE_FULL.
-        // What the test added is deleted afterwards, for the tests that follow.
-        [Fact]
-        public void StoreFullInitiateCaptureAnswersStoreFull()
+        // Runs a test case of the device's suite, and deletes afterwards the objects it added to the
+        // writable store, for the tests that follow.
+        TestResult RunKeepingStore(long lDeviceType, params string[] szPath)
         {
-            uint[] uBefore = StoreObjects(2, null);
+            uint[] uBefore = StoreObjects(lDeviceType, null);
             try
             {
-                Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Negative Tests", "Operations Tests", "StoreFull", "InitiateCaptureNegStoreFullOperationTest"));
-                Assert.Contains("Test for STOREFULL succeeded.", m_Log.m_Text.ToString());
+                return SimSuites.Run(m_Shell, lDeviceType, szPath);
             }
             finally
             {
-                StoreObjects(2, uBefore);
+                StoreObjects(lDeviceType, uBefore);
             }
         }
 
+        // The camera's writable store is filled with as many small files as it has room for
+        // images, and a capture (of the pseudo format the test passes) then answers STORE_FULL.
+        [Fact]
+        public void StoreFullInitiateCaptureAnswersStoreFull()
+        {
+            Assert.Equal(TestResult.Passed, RunKeepingStore(2, "Negative Tests", "Operations Tests", "StoreFull", "InitiateCaptureNegStoreFullOperationTest"));
+            Assert.Contains("Test for STOREFULL succeeded.", m_Log.m_Text.ToString());
+        }
+
         // The copy performance test copies within the writable store and takes the read-only store
-        // (no object deletion) for no destination. The copy is deleted afterwards.
+        // (no object deletion) for no destination.
         [Fact]
         public void PerformanceCopySkipsTheReadOnlyStore()
         {
-            uint[] uBefore = StoreObjects(3, null);
-            try
-            {
-                Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Functional Tests", "Performances Tests", "CopyObjectPerfOperationTest"));
-                Assert.Contains("Store does not have Delete permission", m_Log.m_Text.ToString());
-            }
-            finally
-            {
-                StoreObjects(3, uBefore);
-            }
+            Assert.Equal(TestResult.Passed, RunKeepingStore(3, "Functional Tests", "Performances Tests", "CopyObjectPerfOperationTest"));
+            Assert.Contains("Store does not have Delete permission", m_Log.m_Text.ToString());
         }
 
         [Fact]
