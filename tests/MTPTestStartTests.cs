@@ -12,13 +12,18 @@ namespace MTPTest.Tests
     // AddDevice builds a suite for each and hands it to the shell, and the shell window opens.
     public class MTPTestStartTests
     {
-        static int CountTestCases(TestCaseInfo test)
+        // Counts the test cases, adding each one's GUID to guids (a profile finds them by GUID).
+        static int CountTestCases(TestCaseInfo test, Hashtable guids)
         {
             if (0 == test.Children.Count)
+            {
+                Assert.False(guids.Contains(test.GUID), test.Name + " repeats " + test.GUID);
+                guids[test.GUID] = test;
                 return 1;
+            }
             int n = 0;
             foreach (TestCaseInfo child in test.Children)
-                n += CountTestCases(child);
+                n += CountTestCases(child, guids);
             return n;
         }
 
@@ -52,6 +57,7 @@ namespace MTPTest.Tests
             Assert.Equal(3, llDevices.Count);
             Assert.Equal(llDevices.Count, suites.Count);
             long lTypes = 0;
+            Hashtable guids = new Hashtable();
             for (int i = 0; i < llDevices.Count; i++)
             {
                 MTPDEVICEDATA device = (MTPDEVICEDATA)llDevices[i];
@@ -61,7 +67,7 @@ namespace MTPTest.Tests
                 Assert.Equal(2, suite.Children.Count);
                 Assert.Equal("Functional Tests", ((TestCaseInfo)suite.Children[0]).Name);
                 Assert.Equal("Negative Tests", ((TestCaseInfo)suite.Children[1]).Name);
-                Assert.Equal(262, CountTestCases(suite));
+                Assert.Equal(262, CountTestCases(suite, guids));
             }
             Assert.Equal((1L << 2) | (1L << 3) | (1L << 4), lTypes);
         }

@@ -82,9 +82,9 @@ namespace MTPDevices
         this.TCIFunctionalTest.Add(TCIMTPPerformanceTests);
         TCIMTPPerformanceTests.Add(new CSShell.TestCaseInfo("CloseSessionPerfOperationTest", new TestCase(this.CloseSessionPerfOperation), "{40587c56-f22a-4ce6-98cf-e88d44cacb09}"));
         TCIMTPPerformanceTests.Add(new CSShell.TestCaseInfo("CopyObjectPerfOperationTest", new TestCase(this.CopyObjectPerfOperation), "{faa9dd68-5fe8-4656-8439-47cbef233a87}"));
-        TCIMTPPerformanceTests.Add(new CSShell.TestCaseInfo("DeleteObjectPerfOperationTest", new TestCase(this.DeleteObjectPerfOperation), "{5fb72a29-6584-422a-a0b0-c56cc8173cd6}"));
+        TCIMTPPerformanceTests.Add(new CSShell.TestCaseInfo("DeleteObjectPerfOperationTest", new TestCase(this.DeleteObjectPerfOperation), "{05024c6b-2e85-4a1e-affa-c10e4aa58eb7}"));
         TCIMTPPerformanceTests.Add(new CSShell.TestCaseInfo("FormatStorePerfOperationTest", new TestCase(this.FormatStorePerfOperation), "{c7b5f5f5-beed-47c0-a814-181c573eba22}"));
-        TCIMTPPerformanceTests.Add(new CSShell.TestCaseInfo("GetDeviceInfoPerfOperationTest", new TestCase(this.GetDeviceInfoPerfOperation), "{d589f873-8f49-44fa-a197-106cdd0919c1}"));
+        TCIMTPPerformanceTests.Add(new CSShell.TestCaseInfo("GetDeviceInfoPerfOperationTest", new TestCase(this.GetDeviceInfoPerfOperation), "{e066a6e8-ce32-41b6-af80-072d7a064cac}"));
         TCIMTPPerformanceTests.Add(new CSShell.TestCaseInfo("GetDevPropDescPerfOperationTest", new TestCase(this.GetDevPropDescPerfOperation), "{c69d4612-031c-4eb6-bef3-f686ecee67c2}"));
         TCIMTPPerformanceTests.Add(new CSShell.TestCaseInfo("GetDevPropValuePerfOperationTest", new TestCase(this.GetDevPropValuePerfOperation), "{d527f100-d8e1-47cf-9803-03281b7827f4}"));
         TCIMTPPerformanceTests.Add(new CSShell.TestCaseInfo("GetNumObjectsPerfOperationTest", new TestCase(this.GetNumObjectsPerfOperation), "{f6d7bf89-3d74-4212-b1ba-bf06d97d5503}"));
@@ -202,7 +202,7 @@ namespace MTPDevices
       TCIAutomated.Add(new CSShell.TestCaseInfo("GetNumObjectsNegAutoOperationTest", new TestCase(this.GetNumObjectsNegAutoOperation), "{4c587905-5b97-4571-9129-9b110b5fa771}"));
       TCIAutomated.Add(new CSShell.TestCaseInfo("GetObjectHandlesNegAutoOperationTest", new TestCase(this.GetObjectHandlesNegAutoOperation), "{d6bf52a1-5ae5-46c0-97c3-cdc51f3bb156}"));
       TCIAutomated.Add(new CSShell.TestCaseInfo("GetObjectInfoNegAutoOperationTest", new TestCase(this.GetObjectInfoNegAutoOperation), "{9d5ce560-a6b2-4bc6-a93f-80d8e7adaddb}"));
-      TCIAutomated.Add(new CSShell.TestCaseInfo("GetObjectNegAutoOperationTest", new TestCase(this.GetObjectNegAutoOperation), "{02f9eb02-b1ab-412c-b396-913557c89fa7}"));
+      TCIAutomated.Add(new CSShell.TestCaseInfo("GetObjectNegAutoOperationTest", new TestCase(this.GetObjectNegAutoOperation), "{6bd3f22f-1031-4ec8-950a-bd753d1817f8}"));
       TCIAutomated.Add(new CSShell.TestCaseInfo("GetPartialObjectNegAutoOperationTest", new TestCase(this.GetPartialObjectNegAutoOperation), "{4a802a36-a527-49a9-9786-8c9c4691100c}"));
       TCIAutomated.Add(new CSShell.TestCaseInfo("GetStorageIDsNegAutoOperationTest", new TestCase(this.GetStorageIDsNegAutoOperation), "{aff78c67-a919-4961-bcdb-ccb75445215c}"));
       TCIAutomated.Add(new CSShell.TestCaseInfo("GetStorageInfoNegAutoOperationTest", new TestCase(this.GetStorageInfoNegAutoOperation), "{7c3ffe38-e527-46e8-8e6b-6a102b3071a2}"));

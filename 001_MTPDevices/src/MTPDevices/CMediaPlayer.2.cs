@@ -224,7 +224,7 @@ namespace MTPDevices
             ManNegAutoOperations.Add(new CSShell.TestCaseInfo("GetObjectPropsSupportedNegAutoOperationTest", new CSShell.TestCase(GetObjectPropsSupportedNegAutoOperation), "{ffae4c19-caf8-4e46-8aa3-66ea04982232}"));
             ManNegAutoOperations.Add(new CSShell.TestCaseInfo("GetObjectPropDescNegAutoOperationTest", new CSShell.TestCase(GetObjectPropDescNegAutoOperation), "{2e68747e-3920-4cf1-a65f-bee3f4cc6b64}"));
             ManNegAutoOperations.Add(new CSShell.TestCaseInfo("GetObjectPropValueNegAutoOperationTest", new CSShell.TestCase(GetObjectPropValueNegAutoOperation), "{3cdeba57-3198-44d8-9eec-496b90acccb9}"));
-            ManNegAutoOperations.Add(new CSShell.TestCaseInfo("SetObjectPropValueNegAutoOperationTest", new CSShell.TestCase(SetObjectPropValueNegAutoOperation), "{4a4ec364-d1cc-46c1-80db-a5f87bcc39ca}"));
+            ManNegAutoOperations.Add(new CSShell.TestCaseInfo("SetObjectPropValueNegAutoOperationTest", new CSShell.TestCase(SetObjectPropValueNegAutoOperation), "{4f0ce2b4-b9af-448e-b81b-0b9650a56644}"));
             ManNegAutoOperations.Add(new CSShell.TestCaseInfo("GetObjectPropListNegAutoOperationTest", new CSShell.TestCase(GetObjectPropListNegAutoOperation), "{b4063fd4-2d84-46ff-847c-22db4dbef59a}"));
             ManNegAutoOperations.Add(new CSShell.TestCaseInfo("SetObjectPropListNegAutoOperationTest", new CSShell.TestCase(SetObjectPropListNegAutoOperation), "{ca477344-327f-4ba7-9a39-37d2b876cc39}"));
             ManNegAutoOperations.Add(new CSShell.TestCaseInfo("SendObjectPropListNegAutoOperationTest", new CSShell.TestCase(SendObjectPropListNegAutoOperation), "{6db78691-9cea-4d95-85b1-839866948309}"));

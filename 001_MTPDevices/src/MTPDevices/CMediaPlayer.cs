@@ -465,7 +465,7 @@ namespace MTPDevices
             ObjPropertiesFuncTest.Add(new TestCaseInfo("TotalBitRateObjPropertyTest", new TestCase(TotalBitRateObjProperty), "{80860229-e46e-4651-8de3-ccc699d8584e}"));
 
 
-            ObjPropertiesFuncTest.Add(new TestCaseInfo("BitrateTypeObjPropertyTest", new TestCase(BitrateTypeObjProperty), "{e9df53d0-2db1-44fa-afa4-c2f8b5c5e8be}"));
+            ObjPropertiesFuncTest.Add(new TestCaseInfo("BitrateTypeObjPropertyTest", new TestCase(BitrateTypeObjProperty), "{38d40714-5ccc-40a2-ba2b-b10b82e406e8}"));
 
 
             ObjPropertiesFuncTest.Add(new TestCaseInfo("SampleRateObjPropertyTest", new TestCase(SampleRateObjProperty), "{7bdd3b05-b8f1-4d52-b18e-bc4df8602ca0}"));
@@ -545,7 +545,7 @@ namespace MTPDevices
             // Manual and automated cases for the same event have separate GUIDs, so their results
             // are recorded apart from each other.
             EventManual.Add(new TestCaseInfo("DeviceInfoChagedEventManualTest",  new TestCase(DeviceInfoChagedEventManual), "{9583ad96-f725-46bf-82a0-ecf08d5865c2}"));
-            EventManual.Add(new TestCaseInfo("DevicePropChangedEventManualTest", new TestCase(DevicePropChangedEventManual), "{5e8b9dd2-d4de-4d5d-9907-a8203dcd323f}"));
+            EventManual.Add(new TestCaseInfo("DevicePropChangedEventManualTest", new TestCase(DevicePropChangedEventManual), "{88f82085-2d38-453f-b0ca-53aae65b3c62}"));
             EventManual.Add(new TestCaseInfo("ObjectAddedEventManualTest",       new TestCase(ObjectAddedEventManual), "{181b1cf9-b473-4301-b9ab-167f12f62bd6}"));
             EventManual.Add(new TestCaseInfo("ObjectInfoChangedEventManualTest", new TestCase(ObjectInfoChangedEventManual), "{19b5fbbb-409f-41f6-ba1a-8541df4cba90}"));
             // This display name drops the word Event that the other manual entries carry. Its
