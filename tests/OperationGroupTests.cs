@@ -62,6 +62,11 @@ namespace MTPTest.Tests
         public void MiscellaneousThumbVerificationChecksTheCameraThumbnails()
         {
             Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Miscellaneous Tests", "MTPThumbVerificationTest"));
+            // The case passes also when no thumbnail was checked: one must have been read and verified.
+            string szLog = m_Log.m_Text.ToString();
+            Assert.Contains("Checking the thumbnail generation convention for the image format", szLog);
+            Assert.Contains("GetThumb succeeded for Object: ", szLog);
+            Assert.DoesNotContain("Thumbnail convention verification can not be done", szLog);
         }
 
         // The objects of a device's writable store, or (with a list) those not in it deleted.

@@ -196,6 +196,7 @@ namespace CSShell
 			// SelTests
 			// 
 			this.SelTests.ImageIndex = -1;
+			this.SelTests.LabelEdit = true;
 			this.SelTests.Location = new System.Drawing.Point(352, 32);
 			this.SelTests.Name = "SelTests";
 			this.SelTests.SelectedImageIndex = -1;

@@ -353,8 +353,6 @@ namespace MtpLib
 
         public uint LastTransactionId { get { return m_uTransactionId; } }
 
-        // Work for the event thread: events go out in the order they are raised, after the
-        // operation that raised them has let go of the device.
         // Waits until the events raised so far have gone out: a connection closes after them.
         public void Flush()
         {
@@ -363,6 +361,8 @@ namespace MtpLib
             Done.WaitOne(10000);
         }
 
+        // Work for the event thread: events go out in the order they are raised, after the
+        // operation that raised them has let go of the device.
         private void Post(ThreadStart Work)
         {
             lock (m_Work)
@@ -1431,8 +1431,8 @@ namespace MtpLib
             return Response;
         }
 
-        // Self test type 0 is the default test, the only one the device has: it checks that each
-        // storage holds no more than its capacity.
+        // Self test type 0 is the default test, the only one the device has: it fails only for a
+        // storage that has no capacity and so no free bytes, which no simulated device has.
         public MTP_RESPONSECODE SelfTest(ushort uType)
         {
             MTP_RESPONSECODE Response = Start(MTP_OPCODE.MTP_OPCODE_SELFTEST);
