@@ -4,6 +4,7 @@ using MtpLib;
 using System.Collections;
 using System.Security.Cryptography;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 namespace MTPHelperLibrary
 {
     /// <summary>
@@ -59,6 +60,20 @@ namespace MTPHelperLibrary
             m_CaptureCompleteEvent = new System.Threading.AutoResetEvent(false);
             m_ObjectAddedEvent = new System.Threading.AutoResetEvent(false);
         }
+
+        /// <summary>
+        /// Asks the tester with a message box, shown by the shell window's thread while the window
+        /// runs: under Mono, a box run by the test thread and the window's log hang, both waiting on
+        /// the X server.
+        /// </summary>
+        protected DialogResult ShowMessage(string szText, string szCaption, MessageBoxButtons Buttons, MessageBoxIcon Icon)
+        {
+            Form Window = Shell.GetTestsMenu().GetMainMenu().GetForm();
+            if (null == Window || !Window.IsHandleCreated || !Window.InvokeRequired)
+                return MessageBox.Show(szText, szCaption, Buttons, Icon);
+            return (DialogResult)Window.Invoke(new Func<DialogResult>(delegate { return MessageBox.Show(Window, szText, szCaption, Buttons, Icon); }));
+        }
+
         /******************************************************************************
         * EventCallback
         * Totally Transparent Driver 

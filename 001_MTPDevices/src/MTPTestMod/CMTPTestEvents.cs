@@ -223,19 +223,6 @@ namespace MTPTestMod
         }//EventHandler End
 
         /// <summary>
-        /// Asks the tester with a message box, shown by the shell window's thread while the window
-        /// runs: under Mono, a box run by the test thread and the window's log hang, both waiting on
-        /// the X server.
-        /// </summary>
-        DialogResult ShowMessage(string szText, string szCaption, MessageBoxButtons Buttons, MessageBoxIcon Icon)
-        {
-            Form Window = Shell.GetTestsMenu().GetMainMenu().GetForm();
-            if (null == Window || !Window.IsHandleCreated || !Window.InvokeRequired)
-                return MessageBox.Show(szText, szCaption, Buttons, Icon);
-            return (DialogResult)Window.Invoke(new Func<DialogResult>(delegate { return MessageBox.Show(Window, szText, szCaption, Buttons, Icon); }));
-        }
-
-        /// <summary>
         /// This runs the setup in a fixed order: create the callback, start the device with it,
         /// confirm the event is supported, check any extra property needs, then open session 1.
         /// Each step needs the one before it. It returns PASS, FAIL or NOT_SUPPORTED. On PASS the

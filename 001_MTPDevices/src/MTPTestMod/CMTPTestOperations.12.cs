@@ -120,7 +120,7 @@ namespace MTPTestMod
                                 " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
 
             // Ask user to remove store. Block till user removes store or cancel test exection.
-            if (MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
+            if (ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
                                     MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(0, "\nUser cancelled the test execution. The Test is aborted");
@@ -157,7 +157,7 @@ namespace MTPTestMod
             }
 
             // Ask to insert back the store.
-            MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
+            ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
                                     MessageBoxIcon.Information);
 
 cleanup:
@@ -214,7 +214,7 @@ cleanup:
                                     " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
 
             // Ask user to remove store. Block till user removes store or cancel test exection.
-            if (MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
+            if (ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
                                     MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(0, "\nUser cancelled the test execution. The Test is aborted");
@@ -247,7 +247,7 @@ cleanup:
             }
 
             // Ask to insert back the store.
-            MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
+            ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
                                     MessageBoxIcon.Information);
 
 cleanup:
@@ -304,7 +304,7 @@ cleanup:
                                     " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
 
             // Ask user to remove store. Block till user removes store or cancel test exection.
-            if (MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
+            if (ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
                                     MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(0, "\nUser cancelled the test execution. The Test is aborted");
@@ -337,7 +337,7 @@ cleanup:
             }
 
             // Ask to insert back the store.
-            MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
+            ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
                                     MessageBoxIcon.Information);
 
 cleanup:
@@ -406,7 +406,7 @@ cleanup:
                                     " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
 
             // Ask user to remove store. Block till user removes store or cancel test exection.
-            if (MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
+            if (ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
                                     MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(0, "\nUser cancelled the test execution. The Test is aborted");
@@ -439,7 +439,7 @@ cleanup:
             }
 
             // Ask to insert back the store.
-            MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
+            ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
                                     MessageBoxIcon.Information);
 
 cleanup:
@@ -552,7 +552,7 @@ cleanup:
                                     " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
 
             // Ask user to remove store. Block till user removes store or cancel test exection.
-            if (MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
+            if (ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
                                     MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(0, "\nUser cancelled the test execution. The Test is aborted");
@@ -589,7 +589,7 @@ cleanup:
             }
 
             // Ask to insert back the store.
-            MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
+            ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
                                     MessageBoxIcon.Information);
 
 cleanup:
@@ -695,7 +695,7 @@ cleanup:
                                     " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
 
             // Ask user to remove store. Block till user removes store or cancel test exection.
-            if (MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
+            if (ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
                                     MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(0, "\nUser cancelled the test execution. The Test is aborted");
@@ -723,7 +723,7 @@ cleanup:
             }
 
             // Ask to insert back the store.
-            MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
+            ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
                                     MessageBoxIcon.Information);
 
 cleanup:
@@ -761,7 +761,7 @@ cleanup:
                                     " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
 
             // Ask user to remove store. Block till user removes store or cancel test exection.
-            if (MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
+            if (ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
                                     MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(0, "\nUser cancelled the test execution. The Test is aborted");
@@ -796,7 +796,7 @@ cleanup:
             }
 
             // Ask to insert back the store.
-            MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
+            ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
                                     MessageBoxIcon.Information);
 
 cleanup:
@@ -873,7 +873,7 @@ cleanup:
                                     " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
 
             // Ask user to remove store. Block till user removes store or cancel test exection.
-            if (MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
+            if (ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool",
                                     MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(0, "\nUser cancelled the test execution. The Test is aborted");
@@ -909,7 +909,7 @@ cleanup:
             }
 
             // Ask to insert back the store.
-            MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
+            ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK,
                                     MessageBoxIcon.Information);
 
 cleanup:
@@ -948,7 +948,7 @@ cleanup:
                                     " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
 
             // Ask user to remove store. Block till user removes store or cancel test exection.
-            if (MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "PTP Compliance Tool",
+            if (ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "PTP Compliance Tool",
                                     MessageBoxButtons.OKCancel, MessageBoxIcon.Information) == DialogResult.Cancel)
             {
                 Shell.Log(0, "\nUser cancelled the test execution. The Test is aborted");
@@ -985,7 +985,7 @@ cleanup:
             }
 
             // Ask to insert back the store.
-            MessageBox.Show("Insert back the store(s) now\n", "PTP Compliance Tool", MessageBoxButtons.OK,
+            ShowMessage("Insert back the store(s) now\n", "PTP Compliance Tool", MessageBoxButtons.OK,
                                     MessageBoxIcon.Information);
 cleanup:
             return iRetVal;

@@ -44,7 +44,7 @@ namespace MTPTestMod
 
             Shell.Log(MSG_LOG, "\nTesting " + m_OperationCode.ToString() + " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
             DialogResult diagResult;
-            diagResult = MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "PTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+            diagResult = ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "PTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 
             // Cancel returns SKIP_TEST and does not ask for the store to be put back, because the
             // operator never removed it.
@@ -82,7 +82,7 @@ namespace MTPTestMod
             }
             // The reinsert prompt is modal and comes before the return, so the next test does not
             // start until the operator has put the storage back.
-            MessageBox.Show("Insert back the store(s) now\n", "PTP Compliance Tool", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            ShowMessage("Insert back the store(s) now\n", "PTP Compliance Tool", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             return iRetVal;
         }
@@ -211,7 +211,7 @@ namespace MTPTestMod
 
             Shell.Log(MSG_LOG,"\nTesting " + m_OperationCode.ToString() + " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
             DialogResult diagResult;
-            diagResult = MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+            diagResult = ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 
             if (diagResult == DialogResult.Cancel)
             {
@@ -233,7 +233,7 @@ namespace MTPTestMod
                 {
                     Shell.Log(MSG_LOG, "\n" + m_OperationCode.ToString() + " Operation returned response code " + m_ResponseCode.ToString() + ". It is expected to return MTP_RESPONSECODE_STORENOTAVAILABLE.");
                 }
-                MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             return iRetVal;
         }
@@ -296,7 +296,7 @@ namespace MTPTestMod
 
             Shell.Log(MSG_LOG,"\nTesting " + m_OperationCode.ToString() + " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
             DialogResult diagResult;
-            diagResult = MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+            diagResult = ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 
             if (diagResult == DialogResult.Cancel)
             {
@@ -334,7 +334,7 @@ namespace MTPTestMod
                 {
                     Shell.Log(MSG_LOG, "\n" + m_OperationCode.ToString() + " Operation returned response code " + m_ResponseCode.ToString() + ". It is expected to return MTP_RESPONSECODE_STORENOTAVAILABLE.");
                 }
-                MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             return iRetVal;
         }
@@ -422,7 +422,7 @@ namespace MTPTestMod
 
             Shell.Log(MSG_LOG,"\nTesting " + m_OperationCode.ToString() + " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
             DialogResult diagResult;
-            diagResult = MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+            diagResult = ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 
             if (diagResult == DialogResult.Cancel)
             {
@@ -444,7 +444,7 @@ namespace MTPTestMod
                 {
                     Shell.Log(MSG_LOG, "\n" + m_OperationCode.ToString() + " Operation returned response code " + m_ResponseCode.ToString() + ". It is expected to return MTP_RESPONSECODE_STORENOTAVAILABLE.");
                 }
-                MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             return iRetVal;
         }
@@ -543,7 +543,7 @@ namespace MTPTestMod
 
             Shell.Log(MSG_LOG,"\nTesting " + m_OperationCode.ToString() + " operation for MTP_RESPONSECODE_STORENOTAVAILABLE ResponseCode");
             DialogResult diagResult;
-            diagResult = MessageBox.Show("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
+            diagResult = ShowMessage("Please remove the store(s) now... \nAfter removing the store, click on OK", "MTP Compliance Tool", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);
 
             if (diagResult == DialogResult.Cancel)
             {
@@ -564,7 +564,7 @@ namespace MTPTestMod
                 {
                     Shell.Log(MSG_LOG, "\n" + m_OperationCode.ToString() + " Operation returned response code " + m_ResponseCode.ToString() + ". It is expected to return MTP_RESPONSECODE_STORENOTAVAILABLE.");
                 }
-                MessageBox.Show("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                ShowMessage("Insert back the store(s) now\n", "MTP Compliance Tool", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             return iRetVal;
         }

@@ -819,7 +819,7 @@ namespace MTPTestMod {
 
             // Shown only on pass. It blocks until the user acknowledges, giving time to power the
             // device back on before later tests.
-            System.Windows.Forms.MessageBox.Show(
+            ShowMessage(
                 "Device has been powered down. To continue runningtestcases, please power up the Device.",
                 "MTP Compliance Tool", System.Windows.Forms.MessageBoxButtons.OK,
                 System.Windows.Forms.MessageBoxIcon.Information);
