@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Text;
+using System.Threading;
+using System.Windows.Forms;
 using CSShell;
 using MTPDevices;
 using MTPHelperLibrary;
@@ -38,6 +40,38 @@ namespace MTPTest.Tests
         {
             Assert.Equal(TestResult.Passed, RunKeepingStore(3, "Functional Tests", "Operations Tests", "GetObjectReferencesOperationTest"));
             Assert.Contains("Get Object Reference Operation Tested Successfully", m_Log.m_Text.ToString());
+        }
+
+        // PowerDown asks the tester to power the device up again, by a box that the shell window's
+        // thread shows (a box run by the test thread hangs under Mono); OK lets the test pass.
+        [Fact]
+        public void FunctionalPowerDownAsksFromTheWindowsThread()
+        {
+            TestShell Shell = null;
+            ManualResetEvent Shown = new ManualResetEvent(false);
+            Thread Ui = new Thread(() =>
+            {
+                Shell = new TestShell(new TestModule());
+                Form Window = Shell.GetTestsMenu().GetMainMenu().GetForm();
+                Window.Load += (s, e) => Shown.Set();
+                Application.Run(Window);
+            });
+            Ui.SetApartmentState(ApartmentState.STA);
+            Ui.IsBackground = true;
+            Ui.Start();
+            Shown.WaitOne();
+            Thread BoxThread = null;
+            System.Threading.Timer Tester = new System.Threading.Timer(delegate
+            {
+                foreach (Form Box in new ArrayList(Application.OpenForms))
+                    if (Box.GetType().Name.Contains("MessageBox") && null == BoxThread)
+                        Box.Invoke(new MethodInvoker(delegate { BoxThread = Thread.CurrentThread; Box.Close(); }));
+            }, null, 500, 500);
+            TestResult Result = SimSuites.Run(Shell, 2, "Functional Tests", "Operations Tests", "PowerDownOperationTest");
+            Tester.Dispose();
+            Shell.GetTestsMenu().GetMainMenu().GetForm().Invoke(new MethodInvoker(Application.ExitThread));
+            Assert.Equal(TestResult.Passed, Result);
+            Assert.Same(Ui, BoxThread);
         }
 
         [Fact]

@@ -135,8 +135,8 @@ namespace MTPTest.Tests
 
         // Texts logged from a test's thread reach the window in the order they were logged, the
         // closing NUL of a device's string left out.
-        [Fact]
-        public void WindowLogKeepsTheOrderOfATestThreadsTexts()
+        // A shell window, run by a thread of its own as a program runs it.
+        static ShellWindow RunWindow()
         {
             ShellWindow window = null;
             ManualResetEvent shown = new ManualResetEvent(false);
@@ -145,6 +145,13 @@ namespace MTPTest.Tests
             ui.IsBackground = true;
             ui.Start();
             shown.WaitOne();
+            return window;
+        }
+
+        [Fact]
+        public void WindowLogKeepsTheOrderOfATestThreadsTexts()
+        {
+            ShellWindow window = RunWindow();
             string expected = "";
             for (int i = 0; i < 200; i++)
             {
@@ -160,6 +167,25 @@ namespace MTPTest.Tests
             }
             window.Invoke(new Action(window.Close));
             Assert.Equal(expected, text);
+        }
+
+        // A test's thread that logs faster than the window writes is held back, and the window's
+        // thread still answers (a menu opens, Abort can be chosen) while it logs.
+        [Fact]
+        public void WindowAnswersWhileATestThreadFloodsTheLog()
+        {
+            ShellWindow window = RunWindow();
+            Thread flood = new Thread(() => { for (int i = 0; i < 600; i++) ((ILogging)window).Log(0, "\nline " + i, LogStyle.Normal); });
+            flood.Start();
+            Thread.Sleep(500);
+            DateTime start = DateTime.Now;
+            window.Invoke(new MethodInvoker(delegate { }));
+            TimeSpan answer = DateTime.Now - start;
+            bool held = flood.IsAlive;
+            flood.Join();
+            window.Invoke(new Action(window.Close));
+            Assert.True(answer < TimeSpan.FromSeconds(1), "answered after " + answer);
+            Assert.True(held);
         }
 
         static string Names(IList tests)

@@ -95,6 +95,10 @@ namespace CSShell
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			m_LogTimer = new Timer(components);
+			m_LogTimer.Interval = 20;
+			m_LogTimer.Tick += new EventHandler(LogQueued);
+			m_LogTimer.Start();
 		}
 
 		/// <summary>
@@ -1042,15 +1046,20 @@ namespace CSShell
 		}
 
 		private Queue m_LogQueue = new Queue();
+		private Timer m_LogTimer;
 
-		// Writes the texts that other threads handed over, in the order they came.
-		private void LogQueued()
+		// Writes the texts that other threads handed over, in the order they came, for a tenth of
+		// a second at most a tick. The timer ticks only when the window's thread is idle, so that
+		// it takes input and paints between the ticks.
+		private void LogQueued(object sender, EventArgs e)
 		{
 			object[] Entry;
-			while (true)
+			DateTime End = DateTime.Now.AddMilliseconds(100);
+			while (DateTime.Now < End)
 			{
 				lock (m_LogQueue)
 				{
+					System.Threading.Monitor.PulseAll(m_LogQueue);
 					if (0 == m_LogQueue.Count)
 						return;
 					Entry = (object[])m_LogQueue.Dequeue();
@@ -1067,14 +1076,18 @@ namespace CSShell
 		{
 			int i, j;
 
-			// The test thread hands the text to the window's thread without waiting for it, as
-			// Abort joins the test thread from the window's thread. Mono may run the handed calls
-			// out of order, so the texts wait in a queue that each call empties in order.
+			// The test thread hands the text to the window's thread without waiting for it to be
+			// written, as Abort joins the test thread from the window's thread: the texts wait in a
+			// queue that the window's timer empties in order. A full queue holds the test thread back
+			// until the window's thread has written some, a second at most, so that it stays bounded.
 			if (InvokeRequired)
 			{
 				lock (m_LogQueue)
+				{
+					if (m_LogQueue.Count >= 250)
+						System.Threading.Monitor.Wait(m_LogQueue, 1000);
 					m_LogQueue.Enqueue(new object[] { Level, Text, Style });
-				BeginInvoke(new MethodInvoker(LogQueued));
+				}
 				return;
 			}
 
