@@ -48,18 +48,13 @@ namespace MTPTest.Tests
         public void FunctionalPowerDownAsksFromTheWindowsThread()
         {
             TestShell Shell = null;
-            ManualResetEvent Shown = new ManualResetEvent(false);
-            Thread Ui = new Thread(() =>
+            Thread Ui = null;
+            Form Window = ShellTests.RunWindow(() =>
             {
+                Ui = Thread.CurrentThread;
                 Shell = new TestShell(new TestModule());
-                Form Window = Shell.GetTestsMenu().GetMainMenu().GetForm();
-                Window.Load += (s, e) => Shown.Set();
-                Application.Run(Window);
+                return Shell.GetTestsMenu().GetMainMenu().GetForm();
             });
-            Ui.SetApartmentState(ApartmentState.STA);
-            Ui.IsBackground = true;
-            Ui.Start();
-            Shown.WaitOne();
             Thread BoxThread = null;
             System.Threading.Timer Tester = new System.Threading.Timer(delegate
             {
@@ -69,7 +64,7 @@ namespace MTPTest.Tests
             }, null, 500, 500);
             TestResult Result = SimSuites.Run(Shell, 2, "Functional Tests", "Operations Tests", "PowerDownOperationTest");
             Tester.Dispose();
-            Shell.GetTestsMenu().GetMainMenu().GetForm().Invoke(new MethodInvoker(Application.ExitThread));
+            Window.Invoke(new MethodInvoker(Application.ExitThread));
             Assert.Equal(TestResult.Passed, Result);
             Assert.Same(Ui, BoxThread);
         }

@@ -133,14 +133,12 @@ namespace MTPTest.Tests
             Assert.Equal("PASSED: a", log.SelectedText);
         }
 
-        // Texts logged from a test's thread reach the window in the order they were logged, the
-        // closing NUL of a device's string left out.
-        // A shell window, run by a thread of its own as a program runs it.
-        static ShellWindow RunWindow()
+        // A window that makeWindow creates, run by a thread of its own as a program runs it.
+        internal static Form RunWindow(Func<Form> makeWindow)
         {
-            ShellWindow window = null;
+            Form window = null;
             ManualResetEvent shown = new ManualResetEvent(false);
-            Thread ui = new Thread(() => { window = new ShellWindow(); window.Load += (s, e) => shown.Set(); Application.Run(window); });
+            Thread ui = new Thread(() => { window = makeWindow(); window.Load += (s, e) => shown.Set(); Application.Run(window); });
             ui.SetApartmentState(ApartmentState.STA);
             ui.IsBackground = true;
             ui.Start();
@@ -148,10 +146,12 @@ namespace MTPTest.Tests
             return window;
         }
 
+        // Texts logged from a test's thread reach the window in the order they were logged, the
+        // closing NUL of a device's string left out.
         [Fact]
         public void WindowLogKeepsTheOrderOfATestThreadsTexts()
         {
-            ShellWindow window = RunWindow();
+            Form window = RunWindow(() => new ShellWindow());
             string expected = "";
             for (int i = 0; i < 200; i++)
             {
@@ -174,7 +174,7 @@ namespace MTPTest.Tests
         [Fact]
         public void WindowAnswersWhileATestThreadFloodsTheLog()
         {
-            ShellWindow window = RunWindow();
+            Form window = RunWindow(() => new ShellWindow());
             Thread flood = new Thread(() => { for (int i = 0; i < 600; i++) ((ILogging)window).Log(0, "\nline " + i, LogStyle.Normal); });
             flood.Start();
             Thread.Sleep(500);

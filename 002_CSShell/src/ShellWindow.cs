@@ -95,10 +95,10 @@ namespace CSShell
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
-			m_LogTimer = new Timer(components);
-			m_LogTimer.Interval = 20;
-			m_LogTimer.Tick += new EventHandler(LogQueued);
-			m_LogTimer.Start();
+			Timer LogTimer = new Timer(components);
+			LogTimer.Interval = 20;
+			LogTimer.Tick += new EventHandler(LogQueued);
+			LogTimer.Start();
 		}
 
 		/// <summary>
@@ -1046,7 +1046,6 @@ namespace CSShell
 		}
 
 		private Queue m_LogQueue = new Queue();
-		private Timer m_LogTimer;
 
 		// Writes the texts that other threads handed over, in the order they came, for a tenth of
 		// a second at most a tick. The timer ticks only when the window's thread is idle, so that
