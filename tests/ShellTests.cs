@@ -169,23 +169,29 @@ namespace MTPTest.Tests
             Assert.Equal(expected, text);
         }
 
-        // A test's thread that logs faster than the window writes is held back, and the window's
-        // thread still answers (a menu opens, Abort can be chosen) while it logs.
+        // A test's thread that logs while the window's thread is busy is held back once the queue is
+        // full, and the window's thread, let go with a backlog, answers before it has written it all.
         [Fact]
         public void WindowAnswersWhileATestThreadFloodsTheLog()
         {
             Form window = RunWindow(() => new ShellWindow());
-            Thread flood = new Thread(() => { for (int i = 0; i < 600; i++) ((ILogging)window).Log(0, "\nline " + i, LogStyle.Normal); });
+            ManualResetEvent busy = new ManualResetEvent(false), release = new ManualResetEvent(false);
+            window.BeginInvoke(new MethodInvoker(delegate { busy.Set(); release.WaitOne(); }));
+            busy.WaitOne();
+            int logged = 0;
+            bool stop = false;
+            Thread flood = new Thread(() => { for (; !stop && logged < 20000; logged++) ((ILogging)window).Log(0, "\nline " + logged, LogStyle.Normal); });
             flood.Start();
-            Thread.Sleep(500);
-            DateTime start = DateTime.Now;
-            window.Invoke(new MethodInvoker(delegate { }));
-            TimeSpan answer = DateTime.Now - start;
+            while (flood.IsAlive && 0 == (flood.ThreadState & ThreadState.WaitSleepJoin))
+                Thread.Sleep(1);
             bool held = flood.IsAlive;
+            release.Set();
+            bool answered = (bool)window.Invoke(new Func<bool>(() => !window.Controls[0].Text.EndsWith("line " + (logged - 1))));
+            stop = true;
             flood.Join();
             window.Invoke(new Action(window.Close));
-            Assert.True(answer < TimeSpan.FromSeconds(1), "answered after " + answer);
-            Assert.True(held);
+            Assert.True(held, "the logging thread got through its lines");
+            Assert.True(answered, "the window answered after writing the whole backlog");
         }
 
         static string Names(IList tests)
