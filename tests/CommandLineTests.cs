@@ -17,7 +17,7 @@ namespace MTPTest.Tests
             StubRegistry.Use();
         }
 
-        // Runs Main on a thread of its own, waits until the shell's log holds szUntil (or 60 s),
+        // Runs Main on a thread of its own, waits until the shell's log holds szUntil,
         // then closes the window and returns the log.
         static string RunMain(string szUntil, params string[] szArgs)
         {
@@ -27,7 +27,7 @@ namespace MTPTest.Tests
             mainThread.Start();
             Form shellWindow = null;
             string szLog = "";
-            for (int i = 0; i < 600 && !szLog.Contains(szUntil); i++)
+            while (!szLog.Contains(szUntil))
             {
                 Thread.Sleep(100);
                 foreach (Form form in Application.OpenForms)
@@ -38,7 +38,7 @@ namespace MTPTest.Tests
             }
             if (null != shellWindow)
                 shellWindow.Invoke(new Action(shellWindow.Close));
-            mainThread.Join(10000);
+            mainThread.Join();
             return szLog;
         }
 

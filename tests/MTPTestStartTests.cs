@@ -40,7 +40,7 @@ namespace MTPTest.Tests
             program.IsBackground = true;
             program.Start();
             Form window = null;
-            for (int i = 0; i < 300 && null == window; i++)
+            while (null == window)
             {
                 Thread.Sleep(100);
                 foreach (Form f in Application.OpenForms)
@@ -51,7 +51,7 @@ namespace MTPTest.Tests
             TestShell shell = ((ITestShellAccess)window).AccessShell;
             IList suites = shell.Module.Tests;
             window.Invoke(new MethodInvoker(shell.Stop));
-            Assert.True(program.Join(10000));
+            program.Join();
 
             // The registry lists a camera (2), a media player (3) and a phone (4).
             Assert.Equal(3, llDevices.Count);

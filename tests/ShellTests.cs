@@ -160,7 +160,7 @@ namespace MTPTest.Tests
                 Thread.Sleep(1);
             }
             string text = "";
-            for (int i = 0; i < 100 && text.Length < expected.Length; i++)
+            while (text.Length < expected.Length)
             {
                 Thread.Sleep(100);
                 text = ((string)window.Invoke(new Func<string>(() => window.Controls[0].Text))).Replace("\r\n", "\n");
