@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Threading;
 using System.Windows.Forms;
@@ -50,7 +51,9 @@ namespace MTPTest.Tests
             Assert.NotNull(window);
             TestShell shell = ((ITestShellAccess)window).AccessShell;
             IList suites = shell.Module.Tests;
-            window.Invoke(new MethodInvoker(shell.Stop));
+            // Closed as a user closes it: Stop's Application.Exit closes the forms of every thread, and
+            // beside the other tests' windows the program's loop at times went on under Mono.
+            window.Invoke(new Action(window.Close));
             program.Join();
 
             // The registry lists a camera (2), a media player (3) and a phone (4).
