@@ -48,7 +48,6 @@ namespace MTPTest.Tests
                     if (f is ShellWindow && f.Visible)
                         window = f;
             }
-            Assert.NotNull(window);
             TestShell shell = ((ITestShellAccess)window).AccessShell;
             IList suites = shell.Module.Tests;
             // Closed as a user closes it: Stop's Application.Exit closes the forms of every thread, and
