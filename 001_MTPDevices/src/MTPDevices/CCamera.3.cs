@@ -621,9 +621,9 @@ namespace MTPDevices
 		
 		public TestResult Corrupt_UnplayableObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			// 0xD000 lies outside the 0xDCxx block that every other property here uses, and UINT8
+			// 0xDC50 lies in the 0xDCxx block that every other property here uses, and UINT8
 			// is the data type this check expects.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xD000, MTP_DATATYPE.MTP_DATATYPE_UINT8);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC50, MTP_DATATYPE.MTP_DATATYPE_UINT8);
 			Shell.Log("\nDeviceUnderTest: Corrupt/Unplayable Object Property\n");
 				
 			if (nRes == 0)
