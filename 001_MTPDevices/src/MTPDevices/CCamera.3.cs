@@ -524,8 +524,7 @@ namespace MTPDevices
 		
 		public TestResult UseCountObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			// UseCount is UINT32, while SkipCount below is UINT16. Each width is tied to its own
-			// code.
+			// UseCount is UINT32, as is SkipCount below.
 			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC91, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: UseCount Object Property\n");	
 
@@ -537,7 +536,7 @@ namespace MTPDevices
 
 		public TestResult SkipCountObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC92, MTP_DATATYPE.MTP_DATATYPE_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC92, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: SkipCount Object Property\n");	
 
 			if (nRes == 0)

@@ -751,7 +751,7 @@ namespace MTPDevices
           
 
             // test
-            iRetVal = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_SkipCount, MTP_DATATYPE.MTP_TYPE_UINT16);
+            iRetVal = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_SkipCount, MTP_DATATYPE.MTP_TYPE_UINT32);
             Shell.Log("\nCellphone SkipCount Object Property\n");
 
             if (iRetVal == 0)

@@ -760,7 +760,7 @@ namespace MTPDevices
             int FailCount;
 
             //Run Specific test
-            FailCount = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_SKIPCOUNT, MTP_DATATYPE.MTP_DATATYPE_UINT16);
+            FailCount = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_SKIPCOUNT, MTP_DATATYPE.MTP_DATATYPE_UINT32);
             Shell.Log("\nMediaPlayer SkipCount Object Property\n");
 
             if (FailCount != 0)
