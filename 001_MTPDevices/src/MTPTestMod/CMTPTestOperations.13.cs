@@ -699,12 +699,12 @@ namespace MTPTestMod
              uDestinationParent = m_ObjectInfo.GetParentHandle();
             
 
-            // Enumerate all the object handles to find a new destination handle.
+            // Enumerate all the folder handles to find a new destination handle.
             uint[] uFolderHandles = null;
 
-            // The same handle query is run again, and its results are used as destination
+            // The folder (association) handles of the same store are used as destination
             // candidates. The response code is checked, but the count is not.
-            m_ResponseCode = GetObjectHandles(m_uDestinationStorageID, MTP_FORMATCODE.MTP_OBJECTONLY, 0, out uObjectHandleCount, out uFolderHandles);
+            m_ResponseCode = GetObjectHandles(m_uDestinationStorageID, MTP_FORMATCODE.MTP_ASSOCIATION, 0, out uObjectHandleCount, out uFolderHandles);
             if(MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
             {
                 return iRetVal;
