@@ -90,6 +90,7 @@ namespace MTPTestMod
 
             // A store formatted in the first pass may be formatted again here, because this loop
             // restarts from the first store ID.
+            nRetVal = 1;
             Shell.Log(0, "\nTesting FormatStore with filesystem type as 0x0000 started.");
             /* For all store Ids, format the store.*/
             foreach (UInt32 uStorageID in StoreIds)
@@ -128,9 +129,9 @@ namespace MTPTestMod
                 break;
             }
             
-            // nRetVal is still 1 only when neither pass reached a formatted, empty store, for
-            // example when every store returned STORE_READ_ONLY. Any success in either pass has
-            // already set it to 0.
+            // nRetVal is still 1 only when the second pass did not reach a formatted, empty store,
+            // for example when every store returned STORE_READ_ONLY. A success in the second pass
+            // has already set it to 0.
             if(1 == nRetVal)
                 Shell.Log(0, "\nNo stores are available for formatting.");
             else
@@ -661,7 +662,7 @@ namespace MTPTestMod
 
                 // When the store has no associations, the whole per-parent section is skipped for
                 // every remaining store, not just this one. Setting nRetVal to 0 here has no
-                // lasting effect, because it is set to 0 again at the end.
+                // lasting effect, because it is set back to 1 at Skip and to 0 only at the end.
                 if((ObjectHandles == null) || (ObjectHandles.Length == 0))
                 {
                     nRetVal = 0;
@@ -711,6 +712,7 @@ namespace MTPTestMod
                 Shell.Log(0,"\nGetNumObject Test with valid Parent Handle succeeded.");
 
             Skip:
+            nRetVal = 1;
             Shell.Log(0,"\nTest GetNumObjects with Parenthandle as 0xFFFFFFFF started.");
 
             bParentHandleNotSupported = false;
