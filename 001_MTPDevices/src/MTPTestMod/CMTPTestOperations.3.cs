@@ -1104,6 +1104,7 @@ namespace MTPTestMod
             {
                 Shell.Log(0u,
                     "\nNo capture formats are supported on this device. This test case is skipped");
+                hResult = 0;
             }
             else
             {
