@@ -856,9 +856,7 @@ namespace MTPTestMod
                 }
                 else
                 {
-                    // The unboxing cast requires the stored value to be a boxed uint; a value of
-                    // another boxed type throws here.
-                    numCapturedImages = (uint)valtoGetBurstNumber;
+                    numCapturedImages = System.Convert.ToUInt32(valtoGetBurstNumber);
                 }
             }
             object valueToSetBurstInterval = System.Convert.ToUInt16(0);

@@ -78,7 +78,7 @@ namespace MTPTestMod {
                 if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                     uIndividualSize = 1;
                 } else {
-                    uIndividualSize = (uint)uImagePropValue;
+                    uIndividualSize = Convert.ToUInt32(uImagePropValue);
                 }
             }
             // Burst interval (UInt16) and capture delay (UInt32) are set to 0 so the capture
@@ -693,6 +693,7 @@ namespace MTPTestMod {
                     "\nThere are no multiple stores in this device or other stores are write-protected. Moving objects across multiple stores cannot be tested.");
                 iRetVal = 0;
             } else {
+                iRetVal = FAIL;
                 // The cross-store candidate is a non-association object under parent 0 in the
                 // source store, fetched fresh because the earlier object may already have moved.
                 this.m_ResponseCode = this.GetNonAssociationObjectHandles(uSrcStoreId,
