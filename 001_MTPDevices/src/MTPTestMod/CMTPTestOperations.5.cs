@@ -218,6 +218,7 @@ namespace MTPTestMod
 
                     }
                 TestAssociation:
+                    iRetVal = FAIL;
                     //Test SendObjectInfo for creating association.
                     Shell.Log(Shell.INFO, "\nTesting SendObjectInfo for association creation.");
                     uint[] BeforeAssociations = null;
@@ -697,7 +698,7 @@ namespace MTPTestMod
                 if (MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                     nObjectsRequested = 1;
                 else
-                    nObjectsRequested = (UInt32)TempValue;
+                    nObjectsRequested = System.Convert.ToUInt32(TempValue);
             }
 
             Arg = System.Convert.ToUInt16(0);
