@@ -381,6 +381,11 @@ namespace MTPTestMod
             if (m_ResponseCode != MTP_RESPONSECODE.OK)
                 goto EXIT;
 
+            // A session is open before a second one is asked for.
+            m_ResponseCode = BeginSession(DEFSESSIONID);
+            if (m_ResponseCode != MTP_RESPONSECODE.OK)
+                goto EXIT;
+
             m_ResponseCode = TestSessionAlreadyOpen();
             if (m_ResponseCode != MTP_RESPONSECODE.OK)
                 goto EXIT;

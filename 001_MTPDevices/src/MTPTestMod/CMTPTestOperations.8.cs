@@ -217,9 +217,9 @@ namespace MTPTestMod
             // so invert the response and return a FAIL if the second BeginSession fails
             m_ResponseCode = this.BeginSession(uNewSessionID);
 
-            // Any reply other than SESSIONALREADYOPEN, including OK, is treated as the device
-            // allowing a second session and counts as a pass.
-            if (m_ExpResponseCode != m_ResponseCode)
+            // SESSIONALREADYOPEN means the device refused the second session and counts as a
+            // pass; any other reply, including OK, is treated as the device allowing a second session.
+            if (m_ExpResponseCode == m_ResponseCode)
             {
                 Shell.Log(0, "\nDevice does not support multiple sessions.");
                 m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_OK;
@@ -438,11 +438,11 @@ namespace MTPTestMod
                         goto CleanUp;
                     }
                     // Storage and parent are zero here, leaving placement to the device; the
-                    // object info must be accepted, since SendObject is the step that should
-                    // report the full store.
+                    // device may already report the full store for the object info, otherwise
+                    // SendObject is the step that should report it.
                     m_ResponseCode = this.SendObjectInfo(0, 0, pObjectInfo, out m_uResultStorageID, out m_uResultParentHandle, out m_uResultHandle);
                     if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
-                        goto CleanUp;
+                        break;
                     uBytesSent = (uint)pBuF.Length;
                     m_ResponseCode = this.SendObject(pBuF, uBytesSent);
                     break;
