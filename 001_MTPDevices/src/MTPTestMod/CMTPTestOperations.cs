@@ -784,6 +784,12 @@ namespace MTPTestMod
                             Shell.Log(m_uShellLogLevel, "\nDeleteObject with format code: " + FormatCode + " verification succeeded");
                             break;
                         }
+                        if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
+                        {
+                            Shell.Log(m_uShellLogLevel, "\nDeleteObject with format code: " + FormatCode + " verification failed." +
+                                                        " Objects of this format exist after Delete operation");
+                            return iRetVal;
+                        }
                         // A failed enumeration means the deletion cannot be checked, so this is
                         // recorded like an unsupported parameter and not as a failure.
                         if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
