@@ -52,11 +52,12 @@ namespace MTPTestMod
 						// Mandatory operation should be supported by the device 
 						// otherwise it is a failure
 						Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
+						iReturn = FAIL;
 					}
 					else
 					{
 						// Implying Vendor extension operation
-						iReturn = PASS;
+						iReturn = NOT_SUPPORTED;
 						Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
 					}
 				}
@@ -448,9 +449,8 @@ namespace MTPTestMod
 				else 
 				{
 					RefTime = DateTime.Now;
-					// dwParent comes from the same-store step and is reused as the parent in the
-					// other store.
-					ResponseCode = CopyObject(aHandles[0],uStorageInAnotherParentSameWithWrTest,dwParent);
+					// Parent 0 places the copy at the top level of the other store.
+					ResponseCode = CopyObject(aHandles[0],uStorageInAnotherParentSameWithWrTest,0);
 					TimeSpan diff = DateTime.Now-RefTime;
 					server_time = diff.TotalMilliseconds;
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
@@ -2047,6 +2047,8 @@ namespace MTPTestMod
 			iReturn = PASS;
 		}
 	FAIL_EXIT:		
+	  if(null != value)
+	    SetDevicePropValue(propCode,ref value);
 	  return iReturn;
 	}// SetDevPropValueOperationPerfTest
 
