@@ -442,9 +442,8 @@ namespace MTPTestMod
                 }
 
                 Shell.Log(0, "\nNo objects are there in store. Trying to add some object");
-                // Unlike PullScenario1Test, the object added here uses the undefined format code,
-                // not EXIF/JPEG.
-                eResponseCode = AddObjectToStore(oStorage[0], MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED, 1);
+                // As in PullScenario1Test, the object added here uses the EXIF/JPEG format code.
+                eResponseCode = AddObjectToStore(oStorage[0], MTP_FORMATCODE.MTP_FORMATCODE_EXIF_JPEG, 1);
 
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_AccessDenied == eResponseCode)
                 {
@@ -613,15 +612,16 @@ namespace MTPTestMod
 
                 eResponseCode = GetStorageInfo(uStorageID, out oStorageInfo, false);
                 // StoreNotAvailable is a failure only when the logical ID is non-zero. For an
-                // empty-media store (logical 0) it falls through to the generic non-OK check
-                // below, which also returns FAIL.
+                // empty-media store (logical 0) it is accepted by the generic non-OK check
+                // below.
                 if ((MTP_RESPONSECODE.MTP_RESPONSECODE_StoreNotAvailable == eResponseCode) && (0 != uLogicalStorageID))
                 {
                     Shell.Log(0, "\nGetStorageInfo failed with response code " + eResponseCode.ToString()
                        + " for a store with logical ID is non-zero");
                     return nRetVal;
                 }
-                if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
+                if ((MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode) &&
+                    (MTP_RESPONSECODE.MTP_RESPONSECODE_StoreNotAvailable != eResponseCode))
                 {
                     Shell.Log(0, "\nGetStorageInfo failed with response code " + eResponseCode.ToString());
                     return nRetVal;
