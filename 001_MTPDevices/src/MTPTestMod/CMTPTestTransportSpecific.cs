@@ -585,17 +585,14 @@ namespace MTPTestMod
                     mResponseCode = base.BeginSendObject(uWriteDataSize);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
-                    // The data written is taken from the read buffer, not from ObjData, so its
-                    // contents are whatever the cancelled read left there. The buffer was sized to
-                    // the read object's length. If the new object is larger than that, an index
-                    // past the end throws.
-                    mResponseCode = base.WriteDataChunk(ref byObjectBuffer[0], uWriteDataSize / 3);
+                    // The data written is taken from ObjData, the new object's own data.
+                    mResponseCode = base.WriteDataChunk(ref ObjData[0], uWriteDataSize / 3);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
                     // The second third starts at uWriteDataSize / 3. Integer division means any
                     // remainder bytes are never sent, for example 10,000 bytes gives two chunks of
                     // 3,333.
-                    mResponseCode = base.WriteDataChunk(ref byObjectBuffer[uWriteDataSize / 3], uWriteDataSize / 3);
+                    mResponseCode = base.WriteDataChunk(ref ObjData[uWriteDataSize / 3], uWriteDataSize / 3);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
                     mResponseCode = base.CancelTransfer();
@@ -603,7 +600,7 @@ namespace MTPTestMod
 
                     // After the cancel, the same second-chunk write is attempted again. Success
                     // there is treated as failure.
-                    mResponseCode = base.WriteDataChunk(ref byObjectBuffer[uWriteDataSize / 3], uWriteDataSize / 3);
+                    mResponseCode = base.WriteDataChunk(ref ObjData[uWriteDataSize / 3], uWriteDataSize / 3);
                     if (mResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                     {
                         Shell.Log(m_uShellLogLevel, "\nFailed to cancel transfer" +
@@ -767,13 +764,13 @@ namespace MTPTestMod
                         TimeSpan CancelRecoveryTime = DTEnd - DTStart;
                         Shell.Log(m_uShellLogLevel, "\nRead Cancel recovery time is " + CancelRecoveryTime.TotalSeconds + " Seconds");
                         // A read recovery sets PASS, and the label at the end sets PASS anyway. If
-                        // the read side never recovers, the test still goes on to the write cancel
-                        // and ends with PASS.
+                        // the read side never recovers, the test ends with FAIL.
                         iResult = PASS;
                     }
                     else
                     {
                         Shell.Log(m_uShellLogLevel, "\nThe device has not recovered to its normal state even after " + uExpectedRecoveryTime + " minutes");
+                        goto ENUMERATE_OFC_FAILED;
                     }
 
                     //
@@ -794,10 +791,10 @@ namespace MTPTestMod
                     mResponseCode = base.BeginSendObject(uWriteDataSize);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
-                    mResponseCode = base.WriteDataChunk(ref byObjectBuffer[0], uWriteDataSize / 3);
+                    mResponseCode = base.WriteDataChunk(ref ObjData[0], uWriteDataSize / 3);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
-                    mResponseCode = base.WriteDataChunk(ref byObjectBuffer[uWriteDataSize / 3], uWriteDataSize / 3);
+                    mResponseCode = base.WriteDataChunk(ref ObjData[uWriteDataSize / 3], uWriteDataSize / 3);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
                     mResponseCode = base.CancelTransfer();
@@ -846,6 +843,8 @@ namespace MTPTestMod
                     else
                     {
                         Shell.Log(m_uShellLogLevel, "\nThe device has not recovered to its normal state even after " + uExpectedRecoveryTime + " minutes");
+                        iResult = FAIL;
+                        goto ENUMERATE_OFC_FAILED;
                     }
 
                     goto FUNCTION_EXIT;
@@ -862,7 +861,7 @@ namespace MTPTestMod
             }
 
         // Every case that reaches this label leaves with PASS, because this assignment overwrites
-        // whatever iResult held. That includes the recovery cases where the device never came
+        // whatever iResult held. That includes the cancel request case where the device never came
         // back. A failure result only survives through the error labels below, which skip this
         // line.
         FUNCTION_EXIT:
