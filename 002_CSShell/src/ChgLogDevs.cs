@@ -92,7 +92,7 @@ namespace CSShell
 			// 
 			// Browse
 			// 
-			this.Browse.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+			this.Browse.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
 			this.Browse.Location = new System.Drawing.Point(304, 8);
 			this.Browse.Name = "Browse";
 			this.Browse.Size = new System.Drawing.Size(72, 24);
@@ -146,7 +146,7 @@ namespace CSShell
 			// 
 			// m_Show
 			// 
-			this.m_Show.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
+			this.m_Show.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right);
 			this.m_Show.Location = new System.Drawing.Point(384, 8);
 			this.m_Show.Name = "m_Show";
 			this.m_Show.Size = new System.Drawing.Size(72, 24);
