@@ -304,6 +304,7 @@ namespace CSShell
         // Setting Checked raises CheckedChanged, which runs TrimByChanged to enable only the
         // active group of fields.
         TrimByLine.Checked = m_LogTrim.ByLine;
+        TrimByChar.Checked = !m_LogTrim.ByLine;
         TrimLinesBy.Text = m_LogTrim.TrimLinesBy.ToString();
         MaxLines.Text = m_LogTrim.MaxLines.ToString();
         TrimCharsBy.Text = m_LogTrim.TrimCharsBy.ToString();
@@ -352,12 +353,14 @@ namespace CSShell
       if( m_LogTrim != null )
       {
         m_LogTrim.ByLine = TrimByLine.Checked;
-        // Parse throws FormatException on non-numeric text and OverflowException on negative or
-        // oversized values. These fields hold numbers whenever m_LogTrim is non-null.
-        m_LogTrim.TrimLinesBy = uint.Parse( TrimLinesBy.Text );
-        m_LogTrim.MaxLines = uint.Parse( MaxLines.Text );
-        m_LogTrim.TrimCharsBy = ulong.Parse( TrimCharsBy.Text );
-        m_LogTrim.MaxChars = ulong.Parse( MaxChars.Text );
+        // Non-numeric, negative or oversized text is ignored, so the device keeps its previous
+        // value for that field.
+        uint u;
+        ulong ul;
+        if( uint.TryParse( TrimLinesBy.Text, out u ) ) m_LogTrim.TrimLinesBy = u;
+        if( uint.TryParse( MaxLines.Text, out u ) ) m_LogTrim.MaxLines = u;
+        if( ulong.TryParse( TrimCharsBy.Text, out ul ) ) m_LogTrim.TrimCharsBy = ul;
+        if( ulong.TryParse( MaxChars.Text, out ul ) ) m_LogTrim.MaxChars = ul;
       }
 
       if( m_GUIExts != null )
@@ -496,7 +499,8 @@ namespace CSShell
       chg.ShowDialog( this );
 
       Devices = prev;
-      QuerySetupInfo();
+      if( prev == null )
+        QuerySetupInfo();
     }
 
     private void LogOpts_Resize( object sender, System.EventArgs e )
