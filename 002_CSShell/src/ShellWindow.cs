@@ -1109,10 +1109,10 @@ namespace CSShell
 					}
 
 					ScreenLog.Select(0, i);
-					// ReadOnly is lifted only around the Cut, because a read-only box does not
-					// remove text on Cut. Cut also places the trimmed text on the clipboard.
+					// ReadOnly is lifted only around the removal, because a read-only box does not
+					// remove the selected text. The clipboard is left untouched.
 					ScreenLog.ReadOnly = false;
-					ScreenLog.Cut();
+					ScreenLog.SelectedText = "";
 					ScreenLog.ReadOnly = true;
 				}
 			}
@@ -1125,7 +1125,7 @@ namespace CSShell
 				{
 					ScreenLog.Select(0, (int)m_TrimCharsBy);
 					ScreenLog.ReadOnly = false;
-					ScreenLog.Cut();
+					ScreenLog.SelectedText = "";
 					ScreenLog.ReadOnly = true;
 				}
 			}
