@@ -124,7 +124,7 @@ namespace CSShell {
 			do {
 				if(xReader.NodeType == XmlNodeType.Element) {
 					object child = Helper.GetObject(Table, xReader.Name);
-					if(child != null) {
+					if(child != null || Table.Contains(xReader.Name)) {
 						if(child is IList) {
 							((IList) child).Add(ReadXmlNode_(xReader));
 						}
