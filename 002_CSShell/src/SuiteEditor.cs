@@ -21,6 +21,7 @@ namespace CSShell
 			public int VarWidthTax;
 			public int VarHeightTax;
 			public int NodeArgsWidthTax;
+			public int TreeLblOffset;
 		};
 		private System.Windows.Forms.TreeView AvailTests;
 		private System.Windows.Forms.Label lblAvailTests;
@@ -204,6 +205,7 @@ namespace CSShell
 			this.SelTests.TabIndex = 5;
 			this.SelTests.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.SelTests_AfterSelect);
 			this.SelTests.BeforeSelect += new System.Windows.Forms.TreeViewCancelEventHandler(this.SelTests_BeforeSelect);
+			this.SelTests.AfterLabelEdit += new System.Windows.Forms.NodeLabelEditEventHandler(this.SelTests_AfterLabelEdit);
 			// 
 			// lblIterations
 			// 
@@ -790,6 +792,12 @@ namespace CSShell
 			ReflectSelectedTest_();
 		}
 
+		private void SelTests_AfterLabelEdit(object sender, System.Windows.Forms.NodeLabelEditEventArgs e)
+		{
+			if (e.Label != null && e.Node == SelTests.SelectedNode)
+				NodeName.Text = e.Label;
+		}
+
 		private void NodeProps_TabIndexChanged(object sender, System.EventArgs e)
 		{
 			ReflectSelectedTest_();
@@ -1208,9 +1216,14 @@ namespace CSShell
 				SelTests.SelectedNode.Text = Test.Name;
 			Test.Desc = NodeDesc.Text;
 
-			// Int32.Parse throws when the text is empty or not a number, and the exception is not
-			// caught here.
-			Test.Iterations = Int32.Parse(Iterations.Text);
+			// Int32.Parse throws when the text is empty or not a number, and the previous value is
+			// then kept.
+			try
+			{
+				Test.Iterations = Int32.Parse(Iterations.Text);
+			}
+			catch (FormatException) { }
+			catch (OverflowException) { }
 			Test.RandomOrder = RandomOrder.Checked;
 			Test.ReverseResult = ReverseResult.Checked;
 			Test.ExitParOnFail = ExitOnFail.Checked;
@@ -1447,6 +1460,7 @@ namespace CSShell
 			SizeCache.LeftPad = AvailTests.Left;
 			SizeCache.TreeBtnOffset = EditButtons.Left - AvailTests.Right;
 			SizeCache.TreeTabOffset = NodeProps.Top - AvailTests.Bottom;
+			SizeCache.TreeLblOffset = lblLastResult.Top - SelTests.Bottom;
 			SizeCache.NodeArgsWidthTax = tabParams.ClientRectangle.Width - NodeArgs.Width;
 		}
 
@@ -1467,6 +1481,7 @@ namespace CSShell
 			lblSelTests.Left = SelTests.Left;
 
 			EditButtons.Left = AvailTests.Right + SizeCache.TreeBtnOffset;
+			lblLastResult.Top = SelTests.Bottom + SizeCache.TreeLblOffset;
 
 			NodeProps.Width = ClientSize.Width - SizeCache.LeftPad - SizeCache.RightPad;
 			NodeProps.Top = AvailTests.Bottom + SizeCache.TreeTabOffset;
