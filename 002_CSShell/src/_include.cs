@@ -204,9 +204,10 @@ namespace CSShell
 				// the whole suite.
 				m_Writer = new StreamWriter( m_FileName, false );
 			}
-			catch
+			catch ( Exception ex )
 			{
 				m_Writer = null;
+				Trace.WriteLine( "TextFileLog: cannot open log file '" + m_FileName + "': " + ex.Message );
 			}
 		}
 
