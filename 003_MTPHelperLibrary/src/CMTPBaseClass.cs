@@ -492,6 +492,8 @@ namespace MTPHelperLibrary
             catch
             {
                 Shell.Log(m_uShellLogLevel, "\nDeleteObject failed. Response code returned: " + dwRetVal);
+                if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK == dwRetVal)
+                    dwRetVal = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
             }
             return dwRetVal;
         }
@@ -1029,9 +1031,9 @@ namespace MTPHelperLibrary
             uint uReadbytes = 0;
             MTP_RESPONSECODE dwRetVal = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALIDRESPONSECODE;
 
-            // For example, uBytesToRead 4000 with uOffset 1000 gives a 3000-byte buffer.
+            // For example, uBytesToRead 4000 gives a 4000-byte buffer, whatever the offset.
             if (uBytesToRead != 0xFFFFFFFF)
-                uReadbytes = uBytesToRead - uOffset;
+                uReadbytes = uBytesToRead;
             else
             {
                 IMtpObjectInfo Info = null;
@@ -1321,19 +1323,18 @@ namespace MTPHelperLibrary
             }
             Shell.Log(m_uShellLogLevel, "\nDatatype " + DataType.ToString());
 
-            // For an enumeration form, the description fills a block whose first four bytes are
+            // For an enumeration form, the description fills a pointer-sized block that is
             // read back as a native address. That address is the start of NumValues native
             // variants, which are then turned into managed objects.
             if (MTP_FORMFLAGS.MTP_FORMFLAGS_ENUM == Form)
             {
                 try
                 {
-                    IntPtr pEnums = Marshal.AllocHGlobal(4);
+                    IntPtr pEnums = Marshal.AllocHGlobal(IntPtr.Size);
                     PropDesc.GetEnumValues(ref NumValues, pEnums);
-                    // The address is read as a 32-bit integer and widened back to a pointer. The
-                    // conversion therefore depends on the pointer fitting in 32 bits.
-                    int Address = Marshal.ReadInt32(pEnums);
-                    PropValues = Marshal.GetObjectsForNativeVariants((IntPtr)Address, NumValues);
+                    // The address is read at the full native pointer width.
+                    IntPtr Address = Marshal.ReadIntPtr(pEnums);
+                    PropValues = Marshal.GetObjectsForNativeVariants(Address, NumValues);
                     Shell.Log(m_uShellLogLevel, "\nProperty " + PropertyCode + " is of type " + Form);
                     Shell.Log(m_uShellLogLevel, "\nProperty Values Supported: ");
                     foreach (object PropVal in PropValues)
@@ -1787,10 +1788,10 @@ namespace MTPHelperLibrary
             {
                 try
                 {
-                    IntPtr pEnums = Marshal.AllocHGlobal(4);
+                    IntPtr pEnums = Marshal.AllocHGlobal(IntPtr.Size);
                     PropDesc.GetEnumValues(ref NumValues, pEnums);
-                    int Address = Marshal.ReadInt32(pEnums);
-                    PropValues = Marshal.GetObjectsForNativeVariants((IntPtr)Address, NumValues);
+                    IntPtr Address = Marshal.ReadIntPtr(pEnums);
+                    PropValues = Marshal.GetObjectsForNativeVariants(Address, NumValues);
                     Shell.Log(m_uShellLogLevel, "\nObject Property " + PropertyCode + " is of type " + Form);
                     Shell.Log(m_uShellLogLevel, "\nObject Property Values Supported: ");
                     foreach (object PropVal in PropValues)

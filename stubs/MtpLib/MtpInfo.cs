@@ -197,7 +197,7 @@ namespace MtpLib
                 throw new InvalidOperationException("the property has no range form");
             MinVal = m_Prop.m_Min; MaxVal = m_Prop.m_Max; StepVal = m_Prop.m_Step;
         }
-        // Writes into pEnums the 32-bit address of iNumValues native VARIANTs.
+        // Writes into pEnums the address of iNumValues native VARIANTs.
         public void GetEnumValues(ref int iNumValues, IntPtr pEnums)
         {
             if (MTP_FORMFLAGS.MTP_FORMFLAGS_ENUM != m_Prop.m_Form)
@@ -207,7 +207,7 @@ namespace MtpLib
             for (int i = 0; i < m_Prop.m_Enum.Length; i++)
                 Marshal.GetNativeVariantForObject(m_Prop.m_Enum[i], new IntPtr(pVariants.ToInt64() + i * iStride));
             iNumValues = m_Prop.m_Enum.Length;
-            Marshal.WriteInt32(pEnums, (int)pVariants.ToInt64());
+            Marshal.WriteIntPtr(pEnums, pVariants);
         }
     }
 
