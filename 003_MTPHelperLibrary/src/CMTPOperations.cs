@@ -495,7 +495,7 @@ namespace MTPHelperLibrary
                 {
                     ResponseCode = MTP_RESPONSECODE.MTP_RESPONSE_OK;
                     uObjectHandles = new uint[0];
-                    goto EXIT;
+                    continue;
                 }
                 //Enumerate all objects on the storage
 
@@ -553,6 +553,12 @@ namespace MTPHelperLibrary
                 goto EXIT;
             }
 
+            if (MTP_RESPONSECODE.MTP_RESPONSE_OK != ResponseCode)
+            {
+                Shell.Log(m_uShellLogLevel, "\nGetObjectInfo failed with response " + ResponseCode.ToString());
+                goto EXIT;
+            }
+
             // The compressed size from the object info is the allocation size, so the device must
             // report it before the transfer.
             uFileSize = pObjectInfo.GetCompressedSize();
@@ -605,6 +611,11 @@ namespace MTPHelperLibrary
             catch (Exception e)
             {
                 Shell.Log(m_uShellLogLevel, "\nGetObjectInfo failed. Exception: " + e.Message);
+                goto EXIT;
+            }
+            if (MTP_RESPONSECODE.MTP_RESPONSE_OK != ResponseCode)
+            {
+                Shell.Log(m_uShellLogLevel, "\nGetObjectInfo failed with response " + ResponseCode.ToString());
                 goto EXIT;
             }
             //Check the object format code 
@@ -746,6 +757,11 @@ namespace MTPHelperLibrary
                     Shell.Log(m_uShellLogLevel, "\nGetStorageInfo failed. Exception: " + e.Message);
                     goto EXIT;
                 }
+                if (MTP_RESPONSECODE.MTP_RESPONSE_OK != ResponseCode)
+                {
+                    Shell.Log(m_uShellLogLevel, "\nGetStorageInfo failed with response " + ResponseCode.ToString());
+                    goto EXIT;
+                }
                 //Check whether the storage is Read-Only storage or not
                 if (MTP_STORAGEACCESSCAPABILITY.MTP_STORAGE_READWRITE != pStorageInfo.GetAccessCapability())
                 {
@@ -806,6 +822,7 @@ namespace MTPHelperLibrary
                     Shell.Log(m_uShellLogLevel, "\nInitiateCapture failed with response " + ResponseCode.ToString());
                     goto EXIT;
                 }
+                goto EXIT;
             }
 
             //Device Might Support Open Capture
@@ -855,7 +872,7 @@ namespace MTPHelperLibrary
                     // A device that rejects the optional format parameter is retried with format
                     // 0. The limit is raised by one so the rejected attempt does not count toward
                     // uNumImages.
-                    if (ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_PARAMETER_NOT_SUPPORTED)
+                    if (ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_PARAMETER_NOT_SUPPORTED && 0 != FormatCode)
                     {
                         //Try capturing without the optional format code  
                         Shell.Log(m_uShellLogLevel, "\nCapture object of default format based on Device Settings");
@@ -903,7 +920,7 @@ namespace MTPHelperLibrary
                 while (true)
                 {
                     ResponseCode = InitiateOpenCapture(uStorageId, FormatCode);
-                    if (ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_PARAMETER_NOT_SUPPORTED)
+                    if (ResponseCode == MTP_RESPONSECODE.MTP_RESPONSE_PARAMETER_NOT_SUPPORTED && 0 != FormatCode)
                     {
                         //Try capturing without the optional format code  
                         FormatCode = 0;
@@ -1250,7 +1267,7 @@ namespace MTPHelperLibrary
                         uTotalFreeSpace = OtherStores.GetFreeSpaceInObjects();
                         //If Space Available is Unknown or Known But Not enough, then search another store
                         if (uint.MaxValue == uTotalFreeSpace)
-                            break;
+                            continue;
                         if (uTotalFreeSpace < 1)
                             continue;
                         //This Storage is Good to Move Objects
@@ -1644,7 +1661,7 @@ namespace MTPHelperLibrary
                 //Retrieve all the Object Handles From the Store
                 ResponseCode = GetObjectHandles(uStorageID, FormatCode, 0, out uNumHandles, out ObjectHandles, false);
                 // ObjectHandles must be non-null on OK, or Length throws.
-                if (MTP_RESPONSECODE.MTP_RESPONSE_OK != ResponseCode || 0 == ObjectHandles.Length)
+                if (MTP_RESPONSECODE.MTP_RESPONSE_OK != ResponseCode)
                 {
                     Shell.Log(m_uShellLogLevel, "\nGetObjectHandles() failed.");
                     goto EXIT;
@@ -2306,7 +2323,7 @@ namespace MTPHelperLibrary
             //Send the association info for creating an association object
             //Though it sends Buffer as Null, Device Sends Only Object Info
             //Only for associations
-            ResponseCode = SendObjectInfo(uStorageID, 0, NewObjectInfo, out ObjectID, out uParentHandle2Given, out iNumObjs);
+            ResponseCode = SendObjectInfo(uStorageID, uParentHandle, NewObjectInfo, out ObjectID, out uParentHandle2Given, out iNumObjs);
             // Without support for the optional storage id, no association is made and
             // PARAMETER_NOT_SUPPORTED is returned, with AssociationHandle 0.
             if (MTP_RESPONSECODE.MTP_RESPONSE_PARAMETER_NOT_SUPPORTED == ResponseCode)
