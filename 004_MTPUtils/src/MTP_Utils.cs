@@ -98,8 +98,7 @@ namespace MTPUtils
 					{
 						MessageBox.Show("Couldn't GetValue InfPath from SubKey in DeviceEnum Exception: " + e.Message);
 					}
-					if (oRet != null)
-						sInfData = oRet.ToString();
+					sInfData = (oRet != null) ? oRet.ToString() : "";
 					try
 					{
 						oRet = oSubKey.GetValue("MatchingDeviceId");
@@ -108,12 +107,10 @@ namespace MTPUtils
 					{
 						MessageBox.Show("Couldn't GetValue MatchingDeviceId from SubKey in DeviceEnum  Exception: " + e.Message);
 					}
-					if (oRet != null)
-						sMatchId = oRet.ToString();
+					sMatchId = (oRet != null) ? oRet.ToString() : "";
 
-					// Both values come from the registry key being walked; a key with neither
-					// value leaves the earlier key's strings in place, so the test and the stored
-					// paths can reflect a previous device.
+					// Both values come from the registry key being walked; a missing value is
+					// treated as an empty string.
 					if ("WPDMTP.INF" == sInfData.ToUpper() || "USB\\CLASS_06&SUBCLASS_01&PROT_01" == sMatchId.ToUpper())
 					{
 						//Retreive the unknown filename for connected portable device. 
@@ -122,7 +119,7 @@ namespace MTPUtils
 
 						try
 						{
-							sFileName = oSubKey.GetValue("CreateFileName").ToString();
+							sFileName = Convert.ToString(oSubKey.GetValue("CreateFileName"));
 						}
 						catch (System.Exception e)
 						{
