@@ -80,6 +80,8 @@ namespace MTPTest.Tests
             shell.RandSeed = 1234;
             Helper.InstallLogDevice(shell.LogDevices, new EmptyLogTemplate());
             Assert.True(shell.SaveToFile(file));
+            // Two empty elements of one name load as a list, as two full ones do.
+            File.WriteAllText(file, File.ReadAllText(file).Replace("</CSSHELL>", "<Note /><Note /></CSSHELL>"));
             shell.RandSeed = 99;
             Assert.True(shell.LoadFromFile(file));
             File.Delete(file);
@@ -239,6 +241,12 @@ namespace MTPTest.Tests
             // A copy's parameters are its own.
             ((TestCaseInfo)suite[1]).Params["p"] = "2";
             Assert.Equal("1", a.Params["p"]);
+
+            // A count that is not a number keeps the node's count when the selection moves on.
+            sel.SelectedNode = sel.Nodes[1];
+            ((TextBox)editor.Controls.Find("Iterations", true)[0]).Text = "x";
+            sel.SelectedNode = sel.Nodes[0];
+            Assert.Equal(1, ((TestCaseInfo)suite[1]).Iterations);
             editor.Close();
         }
     }
