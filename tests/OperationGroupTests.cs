@@ -187,6 +187,14 @@ namespace MTPTest.Tests
             Assert.Contains("Test for MTP_RESPONSECODE_CAPTURE_ALREADY_TERMINATED succeeded.", m_Log.m_Text.ToString());
         }
 
+        // A device that refuses a second session keeps the one that is open.
+        [Fact]
+        public void NegativeOpenSessionKeepsTheOpenSession()
+        {
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Negative Tests", "Operations Tests", "Automated", "OpenSessionNegAutoOperationTest"));
+            Assert.Contains("Device does not support multiple sessions.", m_Log.m_Text.ToString());
+        }
+
         [Fact]
         public void NegativeDevicePropDescNeedsASession()
         {
