@@ -1,4 +1,4 @@
-// LOGTYPE: the log levels that CMTPTestOperations.10.cs hands to Shell.Log(uint, string),
+// LOGTYPE: the log levels that CMTPTestOperations.AutoNegCaptureAndSendTests.cs hands to Shell.Log(uint, string),
 // given as the shell's own LogLevel numbers.
 namespace MTPTest
 {
