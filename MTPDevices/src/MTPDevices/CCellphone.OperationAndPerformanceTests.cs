@@ -22,7 +22,7 @@ namespace MTPDevices
 		{
 			// Only a return value of exactly 0 counts as a pass. Any other value, negative or
 			// positive, is reported as a failure.
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_FormatStore) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_FormatStore) ;
 
 			// The name is logged after the run has finished, so it appears below anything the
 			// runner wrote while it ran. Move this line above the run if the name must come first
@@ -43,7 +43,7 @@ namespace MTPDevices
 		/// </summary>
 		public TestResult GetDeviceInfoOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_GetDeviceInfo) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_GetDeviceInfo) ;
 
 			Shell.Log("\nCellphone Get Device Info Operation Test\n");
 			if(ret == 0)
@@ -58,7 +58,7 @@ namespace MTPDevices
 
 		public TestResult GetDevPropDescOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_GetDevicePropDesc) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_GetDevicePropDesc) ;
 
 			Shell.Log("\nCellphone Get Dev Prop Desc Operation Test\n");
 			if(ret == 0)
@@ -73,7 +73,7 @@ namespace MTPDevices
 
 		public TestResult GetDevPropValueOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_GetDevicePropValue) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_GetDevicePropValue) ;
 
 			Shell.Log("\nCellphone Get Dev Prop Value Operation Test\n");
 			if(ret == 0)
@@ -88,7 +88,7 @@ namespace MTPDevices
 
 		public TestResult GetNumObjectsOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_GetNumObjects	) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_GetNumObjects	) ;
 
 			Shell.Log("\nCellphone Get Num Objects Operation Test\n");
 			if(ret == 0)
@@ -103,7 +103,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectHandlesOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_GetObjectHandles) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_GetObjectHandles) ;
 
 			Shell.Log("\nCellphone Get Obj Handles Operation Test\n");
 			if(ret == 0)
@@ -118,7 +118,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectInfoOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_GetObjectInfo) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_GetObjectInfo) ;
 
 			Shell.Log("\nCellphone Get Object Info  Operation Test\n");
 			if(ret == 0)
@@ -133,7 +133,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_GetObject) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_GetObject) ;
 
 			Shell.Log("\nCellphone Get Object  Operation Test\n");
 			if(ret == 0)
@@ -148,7 +148,7 @@ namespace MTPDevices
 
 		public TestResult GetPartialObjectOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_GetPartialObject) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_GetPartialObject) ;
 
 			Shell.Log("\nCellphone Get Partial Object Operation Test\n");
 			if(ret == 0)
@@ -163,7 +163,7 @@ namespace MTPDevices
 
 		public TestResult GetStorageIDsOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_GetStorageIDs) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_GetStorageIDs) ;
 
 			Shell.Log("\nCellphone Get Storage IDs Operation Test\n");
 			if(ret == 0)
@@ -178,7 +178,7 @@ namespace MTPDevices
 
 		public TestResult GetStorageInfoOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_GetStorageInfo) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_GetStorageInfo) ;
 
 			Shell.Log("\nCellphone Get Storage Info Operation Test\n");
 			if(ret == 0)
@@ -193,7 +193,7 @@ namespace MTPDevices
 
 		public TestResult GetThumbOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_GetThumb ) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_GetThumb ) ;
 
 			Shell.Log("\nCellphone Get Thumb Operation Test\n");
 			if(ret == 0)
@@ -208,7 +208,7 @@ namespace MTPDevices
 
 		public TestResult InitiateCaptureOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_InitiateCapture ) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_InitiateCapture ) ;
 
 			Shell.Log("\nCellphone Initiate Capture Operation Test\n");
 			if(ret == 0)
@@ -223,7 +223,7 @@ namespace MTPDevices
 
 		public TestResult InitiateOpenCaptureOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_InitiateOpenCapture) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_InitiateOpenCapture) ;
 
 			Shell.Log("\nCellphone Initiate Open Capture Operation Test\n");
 			if(ret == 0)
@@ -238,7 +238,7 @@ namespace MTPDevices
 
 		public TestResult MoveObjectOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_MoveObject	) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_MoveObject	) ;
 
 			Shell.Log("\nCellphone Move Object Operation Test\n");
 			if(ret == 0)
@@ -253,7 +253,7 @@ namespace MTPDevices
 
 		public TestResult OpenSessionOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_OpenSession ) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_OpenSession ) ;
 
 			Shell.Log("\nCellphone Open Session Operation Test\n");
 			if(ret == 0)
@@ -268,7 +268,7 @@ namespace MTPDevices
 
 		public TestResult PowerDownOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_PowerDown) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_PowerDown) ;
 
 			Shell.Log("\nCellphone Power Down Operation Test\n");
 			if(ret == 0)
@@ -283,7 +283,7 @@ namespace MTPDevices
 
 		public TestResult ResetDeviceOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_ResetDevice	) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_ResetDevice	) ;
 
 			Shell.Log("\nCellphone Reset Device Operation Test\n");
 			if(ret == 0)
@@ -298,7 +298,7 @@ namespace MTPDevices
 
 		public TestResult ResetDevPropValueOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_ResetDevicePropValue) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_ResetDevicePropValue) ;
 
 			Shell.Log("\nCellphone Reset Dev Prop Value Operation Test\n");
 			if(ret == 0)
@@ -313,7 +313,7 @@ namespace MTPDevices
 
 		public TestResult SelfTestOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_SelfTest ) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_SelfTest ) ;
 
 			Shell.Log("\nCellphone Self Test  Operation \n");
 			if(ret == 0)
@@ -328,7 +328,7 @@ namespace MTPDevices
 
 		public TestResult SendObjectInfoOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_SendObjectInfo ) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_SendObjectInfo ) ;
 
 			Shell.Log("\nCellphone Send Object Info  Operation Test \n");
 			if(ret == 0)
@@ -343,7 +343,7 @@ namespace MTPDevices
 
 		public TestResult SendObjectOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_SendObject) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_SendObject) ;
 
 			Shell.Log("\nCellphone Send Object Operation Test \n");
 			if(ret == 0)
@@ -358,7 +358,7 @@ namespace MTPDevices
 
 		public TestResult SetDevPropValueOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_SetDevicePropValue) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_SetDevicePropValue) ;
 
 			Shell.Log("\nCellphone Set Dev Prop Value Operation Test \n");
 			if(ret == 0)
@@ -373,7 +373,7 @@ namespace MTPDevices
 
 		public TestResult SetObjectProtectionOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_SetObjectProtection ) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_SetObjectProtection ) ;
 
 			Shell.Log("\nCellphone Set Object Protection Operation Test \n");
 			if(ret == 0)
@@ -388,7 +388,7 @@ namespace MTPDevices
 
 		public TestResult TerminateOpenCaptureOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_TerminateOpenCapture ) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_TerminateOpenCapture ) ;
 
 			Shell.Log("\nCellphone Terminate Open Caputre Operation Test \n");
 			if(ret == 0)
@@ -403,7 +403,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectPropsSuppOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_GetObjectPropsSupported) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_MTP_GetObjectPropsSupported) ;
 
 			Shell.Log("\nCellphone Get Object Props Supported Operation Test\n");
 			if(ret == 0)
@@ -418,7 +418,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectPropDescOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_GetObjectPropDesc ) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_MTP_GetObjectPropDesc ) ;
 
 			Shell.Log("\nCellphone Get Object Prop Desc Operation Test\n");
 			if(ret == 0)
@@ -433,7 +433,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectPropValueOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_GetObjectPropValue) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_MTP_GetObjectPropValue) ;
 
 			Shell.Log("\nCellphone Get Object Prop Value Operation Test\n");
 			if(ret == 0)
@@ -448,7 +448,7 @@ namespace MTPDevices
 
 		public TestResult SetObjectPropValueOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_SetObjectPropValue) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_MTP_SetObjectPropValue) ;
 
 			Shell.Log("\nCellphone Set Object Prop Value Operation Test\n");
 			if(ret == 0)
@@ -463,7 +463,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectPropListOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_GetObjectPropList) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_MTP_GetObjectPropList) ;
 
 			Shell.Log("\nCellphone Get Object Prop List Operation Test\n");
 			if(ret == 0)
@@ -478,7 +478,7 @@ namespace MTPDevices
 
 		public TestResult SetObjectPropListOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_SetObjectPropList	) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_MTP_SetObjectPropList	) ;
 
 			Shell.Log("\nCellphone Set Object Prop List Operation Test\n");
 			if(ret == 0)
@@ -493,7 +493,7 @@ namespace MTPDevices
 
 		public TestResult SendObjectPropListOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_SendObjectPropList) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_MTP_SendObjectPropList) ;
 
 			Shell.Log("\nCellphone Send Object Prop List Operation Test\n");
 			if(ret == 0)
@@ -508,7 +508,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectReferencesOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_GetObjectReferences	) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_MTP_GetObjectReferences	) ;
 
 			Shell.Log("\nCellphone Get Object References Operation Test\n");
 			if(ret == 0)
@@ -523,7 +523,7 @@ namespace MTPDevices
 
 		public TestResult SetObjectReferencesOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_SetObjectReferences) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_MTP_SetObjectReferences) ;
 
 			Shell.Log("\nCellphone Set Object References Operation Test\n");
 			if(ret == 0)
@@ -538,7 +538,7 @@ namespace MTPDevices
 
 		public TestResult GetInterdependentPropDescOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_GetInterdependentPropDesc ) ;
+			int ret = MTPTestOperations.RunTestCase(szDevFileName, false, 0, false, MTP_OPCODE.OC_MTP_GetInterdependentPropDesc ) ;
 
 			Shell.Log("\nCellphone Get Interdependent Prop Desc Operation Test\n");
 			if(ret == 0)
@@ -563,7 +563,7 @@ namespace MTPDevices
 		{
 			// Each timed case runs a single opcode in isolation, so it does not depend on the
 			// OpenSession test having run first.
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_CloseSession) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_CloseSession) ;
 
 			Shell.Log("\nCellphone Close Session Perf Operation Test\n");
 			if(ret == 0)
@@ -578,7 +578,7 @@ namespace MTPDevices
 
 		public TestResult CopyObjectPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_CopyObject) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_CopyObject) ;
 
 			Shell.Log("\nCellphone Copy Object Perf Operation Test\n");
 			if(ret == 0)
@@ -593,7 +593,7 @@ namespace MTPDevices
 
 		public TestResult DeleteObjectPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_DeleteObject) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_DeleteObject) ;
 
 			Shell.Log("\nCellphone Delete Object Perf Operation Test\n");
 			if(ret == 0)
@@ -608,7 +608,7 @@ namespace MTPDevices
 
 		public TestResult FormatStorePerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_FormatStore) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_FormatStore) ;
 
 			Shell.Log("\nCellphone Format Store Perf Operation Test\n");
 			if (ret == 0)
@@ -623,7 +623,7 @@ namespace MTPDevices
 
 		public TestResult GetDeviceInfoPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_GetDeviceInfo) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_GetDeviceInfo) ;
 
 			Shell.Log("\nCellphone Get Device Info Perf Operation Test\n");
 			if(ret == 0)
@@ -638,7 +638,7 @@ namespace MTPDevices
 
 		public TestResult GetDevPropDescPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_GetDevicePropDesc) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_GetDevicePropDesc) ;
 
 			Shell.Log("\nCellphone Get Dev Prop Desc Perf Operation Test\n");
 			if(ret == 0)
@@ -653,7 +653,7 @@ namespace MTPDevices
 
 		public TestResult GetDevPropValuePerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_GetDevicePropValue) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_GetDevicePropValue) ;
 
 			Shell.Log("\nCellphone Get Dev Prop Value Perf Operation Test\n");
 			if(ret == 0)
@@ -668,7 +668,7 @@ namespace MTPDevices
 
 		public TestResult GetNumObjectsPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_GetNumObjects	) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_GetNumObjects	) ;
 
 			Shell.Log("\nCellphone Get Num Objects Perf Operation Test\n");
 			if(ret == 0)
@@ -683,7 +683,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectHandlesPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_GetObjectHandles) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_GetObjectHandles) ;
 
 			Shell.Log("\nCellphone Get Obj Handles Perf Operation Test\n");
 			if(ret == 0)
@@ -698,7 +698,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectInfoPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_GetObjectInfo) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_GetObjectInfo) ;
 
 			Shell.Log("\nCellphone Get Object Info Perf Operation Test\n");
 			if(ret == 0)
@@ -713,7 +713,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_GetObject) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_GetObject) ;
 
 			Shell.Log("\nCellphone Get Object Perf Operation Test\n");
 			if(ret == 0)
@@ -728,7 +728,7 @@ namespace MTPDevices
 
 		public TestResult GetPartialObjectPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_GetPartialObject) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_GetPartialObject) ;
 
 			Shell.Log("\nCellphone Get Partial Object Perf Operation Test\n");
 			if(ret == 0)
@@ -743,7 +743,7 @@ namespace MTPDevices
 
 		public TestResult GetStorageIDsPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_GetStorageIDs	) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_GetStorageIDs	) ;
 
 			Shell.Log("\nCellphone Get Storage IDs Perf Operation Test\n");
 			if(ret == 0)
@@ -758,7 +758,7 @@ namespace MTPDevices
 
 		public TestResult GetStorageInfoPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_GetStorageInfo) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_GetStorageInfo) ;
 
 			Shell.Log("\nCellphone Get Storage Info Perf Operation Test\n");
 			if(ret == 0)
@@ -773,7 +773,7 @@ namespace MTPDevices
 
 		public TestResult GetThumbPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_GetThumb ) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_GetThumb ) ;
 
 			Shell.Log("\nCellphone Get Thumb Perf Operation Test\n");
 			if(ret == 0)
@@ -788,7 +788,7 @@ namespace MTPDevices
 
 		public TestResult InitiateCapturePerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_InitiateCapture ) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_InitiateCapture ) ;
 
 			Shell.Log("\nCellphone Initiate Capture Perf Operation Test\n");
 			if(ret == 0)
@@ -803,7 +803,7 @@ namespace MTPDevices
 
 		public TestResult InitiateOpenCapturePerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_InitiateOpenCapture) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_InitiateOpenCapture) ;
 
 			Shell.Log("\nCellphone Initiate Open Capture Perf Operation Test\n");
 			if(ret == 0)
@@ -818,7 +818,7 @@ namespace MTPDevices
 
 		public TestResult MoveObjectPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_MoveObject	) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_MoveObject	) ;
 
 			Shell.Log("\nCellphone Move Object Perf Operation Test\n");
 			if(ret == 0)
@@ -833,7 +833,7 @@ namespace MTPDevices
 
 		public TestResult OpenSessionPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_OpenSession) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_OpenSession) ;
 
 			Shell.Log("\nCellphone Open Session Perf Operation Test\n");
 			if(ret == 0)
@@ -848,7 +848,7 @@ namespace MTPDevices
 
 		public TestResult ResetDevicePerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_ResetDevice) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_ResetDevice) ;
 
 			Shell.Log("\nCellphone Reset Device Perf Operation Test\n");
 			if(ret == 0)
@@ -863,7 +863,7 @@ namespace MTPDevices
 
 		public TestResult ResetDevPropValuePerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_ResetDevicePropValue) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_ResetDevicePropValue) ;
 
 			Shell.Log("\nCellphone Reset Dev Prop Value Perf Operation Test\n");
 			if(ret == 0)
@@ -878,7 +878,7 @@ namespace MTPDevices
 
 		public TestResult SelfTestPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_SelfTest) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_SelfTest) ;
 
 			Shell.Log("\nCellphone Self Test Perf Operation \n");
 			if(ret == 0)
@@ -893,7 +893,7 @@ namespace MTPDevices
 
 		public TestResult SendObjectInfoPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_SendObjectInfo ) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_SendObjectInfo ) ;
 
 			Shell.Log("\nCellphone Send Object Info Perf Operation Test \n");
 			if(ret == 0)
@@ -908,7 +908,7 @@ namespace MTPDevices
 
 		public TestResult SendObjectPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_SendObject) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_SendObject) ;
 
 			Shell.Log("\nCellphone Send Object Perf Operation Test \n");
 			if(ret == 0)
@@ -923,7 +923,7 @@ namespace MTPDevices
 
 		public TestResult SetDevPropValuePerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_SetDevicePropValue) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_SetDevicePropValue) ;
 
 			Shell.Log("\nCellphone Set Dev Prop Value Perf Operation Test \n");
 			if(ret == 0)
@@ -938,7 +938,7 @@ namespace MTPDevices
 
 		public TestResult SetObjectProtectionPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_SetObjectProtection ) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_SetObjectProtection ) ;
 
 			Shell.Log("\nCellphone Set Object Protection Perf Operation Test \n");
 			if(ret == 0)
@@ -953,7 +953,7 @@ namespace MTPDevices
 
 		public TestResult TerminateOpenCapturePerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_TerminateOpenCapture ) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_TerminateOpenCapture ) ;
 
 			Shell.Log("\nCellphone Terminate Open Caputre Perf Operation Test \n");
 			if(ret == 0)
@@ -968,7 +968,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectPropsSuppPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_GetObjectPropsSupported) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_MTP_GetObjectPropsSupported) ;
 
 			Shell.Log("\nCellphone Get Object Props Supported Perf Operation Test\n");
 			if(ret == 0)
@@ -983,7 +983,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectPropDescPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_GetObjectPropDesc ) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_MTP_GetObjectPropDesc ) ;
 
 			Shell.Log("\nCellphone Get Object Prop Desc Perf Operation Test\n");
 			if(ret == 0)
@@ -998,7 +998,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectPropValuePerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_GetObjectPropValue) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_MTP_GetObjectPropValue) ;
 
 			Shell.Log("\nCellphone Get Object Prop Value Perf Operation Test\n");
 			if(ret == 0)
@@ -1013,7 +1013,7 @@ namespace MTPDevices
 
 		public TestResult SetObjectPropValuePerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_SetObjectPropValue) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_MTP_SetObjectPropValue) ;
 
 			Shell.Log("\nCellphone Set Object Prop Value Perf Operation Test\n");
 			if(ret == 0)
@@ -1028,7 +1028,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectPropListPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_GetObjectPropList) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_MTP_GetObjectPropList) ;
 
 			Shell.Log("\nCellphone Get Object Prop List Perf Operation Test\n");
 			if(ret == 0)
@@ -1043,7 +1043,7 @@ namespace MTPDevices
 
 		public TestResult SetObjectPropListPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_SetObjectPropList	) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_MTP_SetObjectPropList	) ;
 
 			Shell.Log("\nCellphone Set Object Prop List Perf Operation Test\n");
 			if(ret == 0)
@@ -1058,7 +1058,7 @@ namespace MTPDevices
 
 		public TestResult SendObjectPropListPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_SendObjectPropList) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_MTP_SendObjectPropList) ;
 
 			Shell.Log("\nCellphone Send Object Prop List Perf Operation Test\n");
 			if(ret == 0)
@@ -1073,7 +1073,7 @@ namespace MTPDevices
 
 		public TestResult GetObjectReferencesPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_GetObjectReferences	) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_MTP_GetObjectReferences	) ;
 
 			Shell.Log("\nCellphone Get Object References Perf Operation Test\n");
 			if(ret == 0)
@@ -1088,7 +1088,7 @@ namespace MTPDevices
 
 		public TestResult SetObjectReferencesPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_SetObjectReferences) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_MTP_SetObjectReferences) ;
 
 			Shell.Log("\nCellphone Set Object References Perf Operation Test\n");
 			if(ret == 0)
@@ -1107,7 +1107,7 @@ namespace MTPDevices
 		/// </summary>
 		public TestResult GetInterdependentPropDescPerfOperation(TestShell Shell, TestCaseInfo test)
 		{
-			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, (MTP_OPCODE)MTP_OPCODE.OC_MTP_GetInterdependentPropDesc ) ;
+			int ret = MTPTestPerformances.RunTestCase(szDevFileName, false, MTP_OPCODE.OC_MTP_GetInterdependentPropDesc ) ;
 
 			Shell.Log("\nCellphone Get Interdependent Prop Desc Operation Test\n");
 			if(ret == 0)

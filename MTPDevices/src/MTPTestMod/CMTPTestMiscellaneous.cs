@@ -218,7 +218,7 @@ namespace MTPTestMod
                                     Shell.Log(m_uShellLogLevel,"\nToo many objects with improper Sequence numbers.");
                                     goto END;
                                 }
-                                    uPrevSeqNo = (uint)(uPrevSeqNo - (ImagesPerRow * 2));
+                                    uPrevSeqNo = uPrevSeqNo - (ImagesPerRow * 2);
                             }
                             if (SeqNo != uPrevSeqNo + 1)
                             {
@@ -592,7 +592,7 @@ namespace MTPTestMod
                             uint FreeSpaceObj = pStorageInfo.GetFreeSpaceInObjects();
                             // 0xFFFFFFFF in a field means the value is not reported. The case
                             // fails only when both free-space fields carry it.
-                            if (0xFFFFFFFF == FreeSpace && Convert.ToUInt32(0xFFFFFFFF) == FreeSpaceObj)
+                            if (0xFFFFFFFF == FreeSpace && 0xFFFFFFFF == FreeSpaceObj)
                             {
                                 Shell.Log(m_uShellLogLevel,"\nThis device reports both ulFreeSpaceInBytes and uFreeSpaceInobjects as 0xFFFFFFFF. Atleast one should hold the valid values.");
                                 goto ENDSESSION;
@@ -603,7 +603,7 @@ namespace MTPTestMod
                                     pStorageInfo.GetMaxCapacity().ToString()+ " bytes");
                                 // Each free-space field is logged only when it carries a real
                                 // value.
-                                if (Convert.ToUInt32(0xFFFFFFFF) != FreeSpaceObj)
+                                if (0xFFFFFFFF != FreeSpaceObj)
                                     Shell.Log(m_uShellLogLevel, "\nFree space in objects is " + FreeSpaceObj.ToString());
                                 if (0xFFFFFFFF != FreeSpace)
                                     Shell.Log(m_uShellLogLevel,"\nFree space in bytes is " + FreeSpace.ToString());

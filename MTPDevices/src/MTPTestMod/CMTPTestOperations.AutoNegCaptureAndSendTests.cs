@@ -278,7 +278,7 @@ namespace MTPTestMod
 
             // The parent handle is kept so the destination chosen below differs from it. Zero
             // means the object sits at the store root.
-            uSourceFolder = (UInt32)m_ObjectInfo.GetParentHandle();
+            uSourceFolder = m_ObjectInfo.GetParentHandle();
 
             UInt32[] uHandlesList = null;
             uCount = 0;

@@ -94,7 +94,7 @@ namespace MTPTestMod
                             byte[] OpaqueDataset = null;
                             IMtpObjectInfo ObjectInfo = null;
 
-                            m_ResponseCode = NewObject((uint)0, ParentHandle, ExpectedFormat, "A",
+                            m_ResponseCode = NewObject(0, ParentHandle, ExpectedFormat, "A",
 														out ObjectInfo, out OpaqueDataset);
                             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                             {
@@ -263,7 +263,7 @@ namespace MTPTestMod
                 return iRetVal;
             }
             //create a new object
-            m_ResponseCode = NewObject((uint)0, 0, SupportedFormats[0],
+            m_ResponseCode = NewObject(0, 0, SupportedFormats[0],
                                         "A", out ObjectInfo, out OpaqueDataset);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
@@ -397,7 +397,7 @@ namespace MTPTestMod
             if ((null == pAssociationHandles) || (0 >= pAssociationHandles.Length))
             {
                 //create a new object
-                m_ResponseCode = NewObject((uint)0, 0, SupportedFormats[0],
+                m_ResponseCode = NewObject(0, 0, SupportedFormats[0],
                                             "A", out ObjectInfo, out OpaqueDataset);
                 if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                 {
@@ -913,7 +913,7 @@ namespace MTPTestMod
         {
             // A boxed int that GetObjectPropValue receives by reference as the slot for the value
             // read.
-            object o=(object) 32;
+            object o=32;
             uint uResponseHandle = 0;
             uint[] pReferences = null;
             m_ResponseCode = MTP_RESPONSECODE._RESPONSE_UNDEFINED;
@@ -1155,7 +1155,7 @@ namespace MTPTestMod
                     uint CreatedObjectSize = 0;
                     uint FormatCode = 0;
                     uint ObjectHandle = 0;
-                    m_ResponseCode = SendObjectInfo((uint)0, pNegativeParentHandle, ObjectInfo,
+                    m_ResponseCode = SendObjectInfo(0, pNegativeParentHandle, ObjectInfo,
                                                     out CreatedObjectSize, out FormatCode,
                                                     out ObjectHandle);
                     // A device that does not accept a parent parameter in SendObjectInfo cannot

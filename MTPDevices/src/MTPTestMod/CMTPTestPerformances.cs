@@ -14,12 +14,12 @@ namespace MTPTestMod
 	public class CMTPTestPerformances:CMTPOperations
 	{
 		const uint m_uShellLogLevel = 0;
-		const int PASS = (int)0;
-		const int FAIL = (int)1;
-		const int ABORTED = (int)2;
-		const int NOT_SUPPORTED = (int)3;
-		const int AUTOMATED = (int)0;
-		const int MANUAL = (int)1;
+		const int PASS = 0;
+		const int FAIL = 1;
+		const int ABORTED = 2;
+		const int NOT_SUPPORTED = 3;
+		const int AUTOMATED = 0;
+		const int MANUAL = 1;
 		MTP_OPCODE OperationCode = MTP_OPCODE.Undefined;
 		MTP_RESPONSECODE ResponseCode = MTP_RESPONSECODE.Undefined;
 		public CMTPTestPerformances(CSShell.TestShell tShell)
@@ -36,7 +36,7 @@ namespace MTPTestMod
 		{
 			int iReturn = PASS;
 			// Start the MTP device
-			if(!StartMTPDevice((string)szDevFileName))
+			if(!StartMTPDevice(szDevFileName))
 			{
 				iReturn = FAIL;
 			}
@@ -51,27 +51,27 @@ namespace MTPTestMod
 					{
 						// Mandatory operation should be supported by the device 
 						// otherwise it is a failure
-						Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
+						Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
 						iReturn = FAIL;
 					}
 					else
 					{
 						// Implying Vendor extension operation
 						iReturn = NOT_SUPPORTED;
-						Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
+						Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
 					}
 				}
 				else if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" operation test is abandoned. ");
+					Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" operation test is abandoned. ");
 					iReturn = FAIL;
 				}
 				else
 				{
 					// Initiator is sure that the operation is supported, by responder
-					Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is supported on this device");
+					Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is supported on this device");
 					// Nevertheless, Initiator should 'begin' a transaction for this operation to proceed
-					ResponseCode = BeginSession((uint)DEFSESSIONID);
+					ResponseCode = BeginSession(DEFSESSIONID);
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 						iReturn = FAIL;
 				}
@@ -114,17 +114,17 @@ namespace MTPTestMod
 
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nGetDeviceInfo operation outside the session failed");
+				Shell.Log(m_uShellLogLevel,"\nGetDeviceInfo operation outside the session failed");
 				goto FAIL_EXIT;
 			}
 		}
 		// With 10 samples totalling 50 ms, the average is 5 ms.
 		double avg_time_response = total_time_response / nNumIterations;
-		Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetDeviceInfo operation without OpenSession");
-		Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
+		Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetDeviceInfo operation without OpenSession");
+		Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
 		//send basic request
 		//basic request without session
-		ResponseCode = BeginSession((uint)DEFSESSIONID);
+		ResponseCode = BeginSession(DEFSESSIONID);
 		if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			goto FAIL_EXIT;
 
@@ -148,21 +148,21 @@ namespace MTPTestMod
 			total_time_response += server_time;
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
-				Shell.Log((uint)0,"\nGetDeviceInfo operation inside the session failed");
+				Shell.Log(0,"\nGetDeviceInfo operation inside the session failed");
 				goto FAIL_EXIT;
 			}
 		}
 
 		avg_time_response = total_time_response / nNumIterations;
-		Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetDeviceInfo operation within OpenSession");
-		Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
+		Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetDeviceInfo operation within OpenSession");
+		Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
 
 		iReturn = PASS;
 		FAIL_EXIT:
 		if(PASS == iReturn )
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation Performance Test succeeded\n");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation Performance Test succeeded\n");
 		else 
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation Performance Test failed\n");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation Performance Test failed\n");
 
 		return iReturn;
 	}// GetDeviceInfoOperationPerfTest
@@ -194,30 +194,30 @@ namespace MTPTestMod
 			{
 				// Mandatory operation should be supported by the device 
 				// otherwise it is a failure
-				Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
+				Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
 			}
 			else
 			{
 				// Implying Vendor extension operation
 				iReturn = PASS;
-				Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
+				Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
 			}
 			goto FAIL_EXIT;
 		}
 		else if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" operation test is abandoned. ");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" operation test is abandoned. ");
 		}
 		else
 		{
 			// Initiator is sure that the operation is supported, by responder
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is supported on this device");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is supported on this device");
 			int i = 0;
 			for(; i < nNumIterations; i++)
 			{
 				RefTime = DateTime.Now;
 				// Only BeginSession is timed. EndSession runs outside the sample.
-				ResponseCode = BeginSession((uint)DEFSESSIONID);	
+				ResponseCode = BeginSession(DEFSESSIONID);	
 				server_time = (DateTime.Now-RefTime).TotalMilliseconds;
 				if (i == 0) 
 					min_time_response = max_time_response = server_time;
@@ -236,16 +236,16 @@ namespace MTPTestMod
 				EndSession();
 			}
 			double avg_time_response = total_time_response / nNumIterations;
-			Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for OpenSession operation");
-			Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. ");
+			Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for OpenSession operation");
+			Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. ");
 			iReturn = PASS;
 		}
 		
 		FAIL_EXIT:
 		if(PASS == iReturn )
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation Performance Test succeeded\n");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation Performance Test succeeded\n");
 		else 
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation Performance Test failed\n");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation Performance Test failed\n");
 
 		return iReturn;
 	}// OpenSessionOperationPerfTest
@@ -264,7 +264,7 @@ namespace MTPTestMod
 		for(; i < nNumIterations; i++)
 		{
 			// Begin Session is needed for closing the session
-			ResponseCode = BeginSession((uint)DEFSESSIONID);
+			ResponseCode = BeginSession(DEFSESSIONID);
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
 				goto FAIL_EXIT;
@@ -282,13 +282,13 @@ namespace MTPTestMod
 			total_time_response += server_time;
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nCloseSession operation has failed");
+				Shell.Log(m_uShellLogLevel,"\nCloseSession operation has failed");
 				goto FAIL_EXIT;
 			}
 		}
 		double avg_time_response = total_time_response / nNumIterations;
-		Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for CloseSession operation");
-		Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
+		Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for CloseSession operation");
+		Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
 		iReturn = PASS;
 
 		FAIL_EXIT:
@@ -317,7 +317,7 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			// The first store is the source for copying. The loop looks for a different store to
@@ -337,7 +337,7 @@ namespace MTPTestMod
 				// The first other store is taken.
 				if(MTP_STORAGEACCESSCAPABILITY.SAC_DELETE == pStorageInfo.GetAccessCapability())
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nStore does not have Delete permission");
+					Shell.Log(m_uShellLogLevel,"\nStore does not have Delete permission");
 				}
 				else
 				{
@@ -350,7 +350,7 @@ namespace MTPTestMod
 			if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 				goto FAIL_EXIT;
 			if((null == afcFormatCodes) || (0 == afcFormatCodes.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			else
 			{
 				// Get a object handle to copy
@@ -362,14 +362,14 @@ namespace MTPTestMod
 				if(0 == uStorageInParent)
 				{
 					// Even after trying to add objects, objects are not added in the store
-					Shell.Log((uint)m_uShellLogLevel,"\nNo objects are there in store. Trying to add some object");
+					Shell.Log(m_uShellLogLevel,"\nNo objects are there in store. Trying to add some object");
 					ResponseCode = AddObjectToStore(dwParentWithWrTest,afcFormatCodes[0], 1);	
 					// A PartialDeletion response ends the test without a further log line.
 					if(MTP_RESPONSECODE.PartialDeletion == ResponseCode)
 						goto FAIL_EXIT;
 					if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nAddObjectToStore failed.");
+						Shell.Log(m_uShellLogLevel,"\nAddObjectToStore failed.");
 						goto FAIL_EXIT;
 					}
 					else
@@ -377,12 +377,12 @@ namespace MTPTestMod
 						ResponseCode = EnumObjectsOfSpecficAttrib(dwParentWithWrTest, afcFormatCodes[0], 0, out uStorageInParent, out aHandles);
 						if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nEnumObjectsOfSpecficAttrib failed.");
+							Shell.Log(m_uShellLogLevel,"\nEnumObjectsOfSpecficAttrib failed.");
 							goto FAIL_EXIT;
 						}
 						else if((null == aHandles) || (0 == aHandles.Length))
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nThere are no objects in Store. CopyObject performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nThere are no objects in Store. CopyObject performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 					}			
@@ -402,7 +402,7 @@ namespace MTPTestMod
 					goto FAIL_EXIT;
 				if((null == aAssociationHandlesStore) || (0 == aAssociationHandlesStore.Length))
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nThere are no associations available in the store.The test is abandoned.");
+					Shell.Log(m_uShellLogLevel,"\nThere are no associations available in the store.The test is abandoned.");
 				}
 				else 
 				{
@@ -416,7 +416,7 @@ namespace MTPTestMod
 					// This could result when there is no other associations other than root
 					if((0 == dwParent)&&(0 == dwObjectParent))
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nDoes not contain associations other than root. Can not test CopyObject in same store");
+						Shell.Log(m_uShellLogLevel,"\nDoes not contain associations other than root. Can not test CopyObject in same store");
 					}
 					else
 					{
@@ -426,7 +426,7 @@ namespace MTPTestMod
 						server_time = diff.TotalMilliseconds;
 						if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 							goto FAIL_EXIT;
-						Shell.Log((uint)m_uShellLogLevel,"\nTime taken by CopyObject Operation to copy object in the same store : " + server_time.ToString() + " ms.");
+						Shell.Log(m_uShellLogLevel,"\nTime taken by CopyObject Operation to copy object in the same store : " + server_time.ToString() + " ms.");
 					}
 				}
 
@@ -434,7 +434,7 @@ namespace MTPTestMod
 				// copying is skipped and the test passes.
 				if(0 == uStorageInAnotherParentSameWithWrTest)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nThere are no multiple stores in this device. Copying objects across multiple stores cannot be tested.");
+					Shell.Log(m_uShellLogLevel,"\nThere are no multiple stores in this device. Copying objects across multiple stores cannot be tested.");
 					iReturn = PASS;
 					// Same-store results are already logged, so this early exit still reports
 					// PASS.
@@ -445,7 +445,7 @@ namespace MTPTestMod
 				if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 					goto FAIL_EXIT;
 				else if((null == aHandles) || (0 == aHandles.Length))
-					Shell.Log((uint)m_uShellLogLevel,"\nNo non-association objects to move. MoveObject across stores cannot be tested.");
+					Shell.Log(m_uShellLogLevel,"\nNo non-association objects to move. MoveObject across stores cannot be tested.");
 				else 
 				{
 					RefTime = DateTime.Now;
@@ -455,7 +455,7 @@ namespace MTPTestMod
 					server_time = diff.TotalMilliseconds;
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 						goto FAIL_EXIT;
-					Shell.Log((uint)m_uShellLogLevel,"\nTime taken by CopyObject Operation to copy object across stores : " + server_time.ToString() + " ms.");
+					Shell.Log(m_uShellLogLevel,"\nTime taken by CopyObject Operation to copy object across stores : " + server_time.ToString() + " ms.");
 					iReturn = PASS;
 				}
 			} // check#16 : ensuring that some object formats are supported
@@ -484,7 +484,7 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			// Get the object formats supported by the device
@@ -492,7 +492,7 @@ namespace MTPTestMod
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
 			if((null == afcFormatCodes) || (0 == afcFormatCodes.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			else
 			{
 				ResponseCode = EnumerateObjects(aStoreHandles, afcFormatCodes, out aHandles);
@@ -501,15 +501,15 @@ namespace MTPTestMod
 				if((null == aHandles) || (0 == aHandles.Length))
 				{
 					// Even after trying to add objects, objects are not added in the store
-					Shell.Log((uint)m_uShellLogLevel,"\nNo objects are there in store. Trying to add some object");
+					Shell.Log(m_uShellLogLevel,"\nNo objects are there in store. Trying to add some object");
 					// With nothing to delete, two objects are added and the stores are enumerated
 					// again.
-					ResponseCode = AddObjectToStore((uint)0,(MTP_FORMATCODE)0, 2);	
+					ResponseCode = AddObjectToStore(0,(MTP_FORMATCODE)0, 2);	
 					if(MTP_RESPONSECODE.PartialDeletion == ResponseCode)
 						goto FAIL_EXIT;
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nAddObjectToStore failed.");
+						Shell.Log(m_uShellLogLevel,"\nAddObjectToStore failed.");
 						goto FAIL_EXIT;
 					}
 					else
@@ -517,12 +517,12 @@ namespace MTPTestMod
 						ResponseCode = EnumerateObjects(aStoreHandles, afcFormatCodes, out aHandles);
 						if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 						{	
-							Shell.Log((uint)m_uShellLogLevel,"\nEnumerateObjects failed.");
+							Shell.Log(m_uShellLogLevel,"\nEnumerateObjects failed.");
 							goto FAIL_EXIT;
 						}
 						else if((null == aHandles) || (0 == aHandles.Length))
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nThere are no objects in Store. DeletObject performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nThere are no objects in Store. DeletObject performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 					}			
@@ -550,15 +550,15 @@ namespace MTPTestMod
 
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nGetObject Operation Functional Test failed\n");
+						Shell.Log(m_uShellLogLevel,"\nGetObject Operation Functional Test failed\n");
 						goto FAIL_EXIT;
 					}
 				}
 				// The divisor is the number of objects deleted, one sample each. Twelve objects
 				// totalling 36 ms give 3 ms.
 				double avg_time_response = total_time_response / aHandles.Length;
-				Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for DeleteObject operation");
-				Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aHandles.Length.ToString());
+				Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for DeleteObject operation");
+				Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aHandles.Length.ToString());
 				iReturn = PASS;
 			} // check#16 : ensuring that some object formats are supported
 		} // check#0 : ensuring that there exists some stores
@@ -581,7 +581,7 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			//ForEach storeHandle get the storage info and formt one by one till the format is successful
@@ -597,20 +597,20 @@ namespace MTPTestMod
 				}
 				else if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nGetStorageInfo failed with response code "+ResponseCode.ToString());
+					Shell.Log(m_uShellLogLevel,"\nGetStorageInfo failed with response code "+ResponseCode.ToString());
 					goto FAIL_EXIT;
 				}
 				RefTime = DateTime.Now;
 				// Attempt to format this store
-				ResponseCode = FormatStore(dwStoreHandle,(MTP_FILESYSTEMTYPE)pStorageInfo.GetFileSystemType());
+				ResponseCode = FormatStore(dwStoreHandle,pStorageInfo.GetFileSystemType());
 				TimeSpan diff = DateTime.Now-RefTime;
 				server_time = diff.TotalMilliseconds;
 				if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nFormatStore failed with response code "+ResponseCode.ToString());
+					Shell.Log(m_uShellLogLevel,"\nFormatStore failed with response code "+ResponseCode.ToString());
 					goto FAIL_EXIT;
 				}
-				Shell.Log((uint)m_uShellLogLevel,"\nTime taken by FormatStore Operation : " + server_time.ToString() + " ms.");
+				Shell.Log(m_uShellLogLevel,"\nTime taken by FormatStore Operation : " + server_time.ToString() + " ms.");
 
 				// Formatting one store is enough for the performance measurement
 				iReturn = PASS;
@@ -624,7 +624,7 @@ namespace MTPTestMod
 				// If code reaches here then it is clear that all the stores are read only 
 				// or none of the stores support formatting 
 				iReturn = PASS;
-				Shell.Log((uint)m_uShellLogLevel,"\nNo stores are available for formatting.");
+				Shell.Log(m_uShellLogLevel,"\nNo stores are available for formatting.");
 			
 			} // check#1 : ensuring that there exists atleast one store which is writable
 			else
@@ -651,10 +651,10 @@ namespace MTPTestMod
 		{
 		}
 		else if(null == adPropCodes)
-			Shell.Log((uint)m_uShellLogLevel,"\nNo supported properties available. GetDevicePropDesc performance test is abandoned");
+			Shell.Log(m_uShellLogLevel,"\nNo supported properties available. GetDevicePropDesc performance test is abandoned");
 		else
 		{	
-			Shell.Log((uint)m_uShellLogLevel,"\nPerformance is measured for all supported properties");
+			Shell.Log(m_uShellLogLevel,"\nPerformance is measured for all supported properties");
 			// go through all the supported properties
 			IMtpDevicePropDesc pPropDesc = null;
 			// Every property is timed whatever its response. A failing call still adds to the
@@ -685,8 +685,8 @@ namespace MTPTestMod
 			// The divisor is the number of property codes, one sample each, including calls whose
 			// response was not OperationResponded.
 			double avg_time_response = total_time_response / adPropCodes.Length;
-			Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetDevicePropDesc operation");
-			Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Properties: "+ adPropCodes.Length.ToString());
+			Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetDevicePropDesc operation");
+			Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Properties: "+ adPropCodes.Length.ToString());
 			iReturn = PASS;
 		} // check#0 : ensuring that there exists some supported properties
 		return iReturn;
@@ -711,18 +711,18 @@ namespace MTPTestMod
 		{
 		}
 		else if(null == adPropCodes)
-			Shell.Log((uint)m_uShellLogLevel,"\nNo supported properties available. GetDevicePropValue performance test is abandoned");
+			Shell.Log(m_uShellLogLevel,"\nNo supported properties available. GetDevicePropValue performance test is abandoned");
 		else
 		{	
 			object value = null;
-			Shell.Log((uint)m_uShellLogLevel,"\nPerformance is measured for all supported properties");
+			Shell.Log(m_uShellLogLevel,"\nPerformance is measured for all supported properties");
 			// go through all the supported properties
 			foreach (MTP_DEVICEPROPCODE propCode in adPropCodes)
 			{
 				ResponseCode = GetDataType(propCode,out datatype);
 				if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				{	
-					Shell.Log((uint)m_uShellLogLevel,"\nUnable to get property data type Continue with next supported property");
+					Shell.Log(m_uShellLogLevel,"\nUnable to get property data type Continue with next supported property");
 					// j counts properties whose data type could not be read, so they are left out
 					// of the divisor and of the reported count.
 					j++;
@@ -754,9 +754,9 @@ namespace MTPTestMod
 			double avg_time_response=max_time_response;
 			if(adPropCodes.Length != j)
 			  avg_time_response = total_time_response / (adPropCodes.Length-j);
-			Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetDevicePropValue operation");
+			Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetDevicePropValue operation");
 			int totalcount = adPropCodes.Length-j;
-			Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Properties: "+ totalcount.ToString());
+			Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Properties: "+ totalcount.ToString());
 			iReturn = PASS;
 		} // check#0 : ensuring that there exists some supported propw
 		FAIL_EXIT:
@@ -786,7 +786,7 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			// Get the object formats supported by the device
@@ -794,10 +794,10 @@ namespace MTPTestMod
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
 			if((null == afcFormatCodes) || (0 == afcFormatCodes.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			else
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nTest GetNumObjects with FormatCode as 0x00000000 started.");
+				Shell.Log(m_uShellLogLevel,"\nTest GetNumObjects with FormatCode as 0x00000000 started.");
 				//Get iNumIterations*No Of Stores times
 				for(int j=0; j<nNumIterations; j++)
 				{
@@ -826,9 +826,9 @@ namespace MTPTestMod
 				}
 				// 10 passes over 2 stores give 20 samples, so the total is divided by 20.
 				double avg_time_response = total_time_response / (nNumIterations*aStoreHandles.Length);
-				Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetNumObjects operation");
+				Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetNumObjects operation");
 				// The figure logged as the number of objects is the store count.
-				Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aStoreHandles.Length.ToString());
+				Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aStoreHandles.Length.ToString());
 				iReturn = PASS;
 			} // check#16 : ensuring that some object formats are supported
 		} // check#0 : ensuring that there exists some stores
@@ -858,10 +858,10 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nTest GetObjectHandles with single StorageID and format code not specified.");
+			Shell.Log(m_uShellLogLevel,"\nTest GetObjectHandles with single StorageID and format code not specified.");
 			//Get iNumIterations*No Of Stores times
 			for(int j=0; j<nNumIterations; j++)
 			{
@@ -890,8 +890,8 @@ namespace MTPTestMod
 			}
 			// 10 passes over 3 stores divide the total by 30.
 			double avg_time_response = total_time_response / (nNumIterations*aStoreHandles.Length);
-			Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetObjectHandles operation");
-			Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aStoreHandles.Length.ToString());					
+			Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetObjectHandles operation");
+			Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aStoreHandles.Length.ToString());					
 			iReturn = PASS;
 		} // check#0 : ensuring that there exists some stores
 		FAIL_EXIT:
@@ -928,19 +928,19 @@ namespace MTPTestMod
 			if( 0 == uObjectCount)
 			{
 				// Even after trying to add objects, objects are not added in the store
-				Shell.Log((uint)m_uShellLogLevel,"\nNo objects are there in store. Trying to add some object");
-				ResponseCode = AddObjectToStore((uint)0,(MTP_FORMATCODE)0, 1);	
+				Shell.Log(m_uShellLogLevel,"\nNo objects are there in store. Trying to add some object");
+				ResponseCode = AddObjectToStore(0,(MTP_FORMATCODE)0, 1);	
 				if(MTP_RESPONSECODE.PartialDeletion == ResponseCode)
 					goto FAIL_EXIT;
 				if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nAddObjectToStore failed.");
+					Shell.Log(m_uShellLogLevel,"\nAddObjectToStore failed.");
 					goto FAIL_EXIT;	
 				}
 				ResponseCode = GetObjectHandles(0xFFFFFFFF,(MTP_FORMATCODE)0,0,out uObjectCount, out aObjectHandles);
 				if ( (MTP_RESPONSECODE.OperationResponded != ResponseCode) || ( 0 == uObjectCount) || ( null == aObjectHandles))
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nGetObjectHandles failed.");
+					Shell.Log(m_uShellLogLevel,"\nGetObjectHandles failed.");
 					goto FAIL_EXIT;
 				}				
 			}
@@ -973,8 +973,8 @@ namespace MTPTestMod
 			}
 			// The divisor is passes times handles: 10 passes over 4 objects divide by 40.
 			double avg_time_response = total_time_response / (nNumIterations*aObjectHandles.Length);
-			Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetObjectInfo operation");
-			Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aObjectHandles.Length.ToString());				
+			Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetObjectInfo operation");
+			Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aObjectHandles.Length.ToString());				
 			iReturn = PASS;
 		} // check#0 : ensuring that there exists some stores
 		FAIL_EXIT:
@@ -1004,7 +1004,7 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			// Get the object formats supported by the device
@@ -1012,37 +1012,37 @@ namespace MTPTestMod
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
 			if((null == afcFormatCodes) || (0 == afcFormatCodes.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			else
 			{
 				// Get an enumerated object handle
 				uint objectcount = 0;
 				ResponseCode = GetNonAssociationObjectHandles(aStoreHandles[0],0x00000000, nMaxSupportedObjects, out objectcount, out aHandles);
 				if (MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
-					Shell.Log((uint)m_uShellLogLevel,"\nGetNonAssociationObjectHandles failed. GetObject Performance test is abandoned.");
+					Shell.Log(m_uShellLogLevel,"\nGetNonAssociationObjectHandles failed. GetObject Performance test is abandoned.");
 				else
 				{
 					// Even after trying to add objects, objects are not added in the store
 					if((0 == objectcount) || (null == aHandles))
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nNo objects are there in store. Trying to add object.");
+						Shell.Log(m_uShellLogLevel,"\nNo objects are there in store. Trying to add object.");
 						// An object is added using the supported format list, then the store is
 						// enumerated again with the same limit.
 						ResponseCode = AddObjectToStore(aStoreHandles[0], afcFormatCodes);	
 						if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nUnable to add objects to store " + aStoreHandles[0].ToString() + "GetObject Performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nUnable to add objects to store " + aStoreHandles[0].ToString() + "GetObject Performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 						ResponseCode = GetNonAssociationObjectHandles(aStoreHandles[0], 0x00000000,nMaxSupportedObjects, out objectcount, out aHandles);
 						if (MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nGetNonAssociationObjectHandles failed. GetObject Performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nGetNonAssociationObjectHandles failed. GetObject Performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 						if((null == aHandles) || (0 == objectcount))
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nThere are no objects in Store. GetObject Performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nThere are no objects in Store. GetObject Performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 					}
@@ -1060,7 +1060,7 @@ namespace MTPTestMod
 					{
 						// An allocation failure is caught and logged, and the test ends as FAIL
 						// before any timing.
-						Shell.Log((uint)m_uShellLogLevel,"\nGetObject Buffer allocation failed.Can not proceed with GetObject performance test. Exception: "+objExcept.Message);
+						Shell.Log(m_uShellLogLevel,"\nGetObject Buffer allocation failed.Can not proceed with GetObject performance test. Exception: "+objExcept.Message);
 						goto FAIL_EXIT;
 					}
 					for(int j=0; j<nNumIterations; j++)
@@ -1092,8 +1092,8 @@ namespace MTPTestMod
 					}
 					// 10 passes over 5 objects divide the total by 50.
 					double avg_time_response = total_time_response / (nNumIterations*aHandles.Length);
-					Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetObject operation");
-					Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aHandles.Length.ToString());
+					Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetObject operation");
+					Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aHandles.Length.ToString());
 					iReturn = PASS;
 				}
 			} // check#16 : ensuring that some object formats are supported
@@ -1126,7 +1126,7 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			// Get the object formats supported by the device
@@ -1134,37 +1134,37 @@ namespace MTPTestMod
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
 			if((null == afcFormatCodes) || (0 == afcFormatCodes.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			else
 			{
 				// Get an enumerated object handle
 				uint objectcount = 0;
 				ResponseCode = GetNonAssociationObjectHandles(aStoreHandles[0],0x00000000, uMaxHandlesSupported, out objectcount, out aHandles);
 				if (MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
-					Shell.Log((uint)m_uShellLogLevel,"\nGetNonAssociationObjectHandles failed. GetPartialObject Performance test is abandoned.");
+					Shell.Log(m_uShellLogLevel,"\nGetNonAssociationObjectHandles failed. GetPartialObject Performance test is abandoned.");
 				else
 				{
 					// Even after trying to add objects, objects are not added in the store
 					if((0 == objectcount) || (null == aHandles))
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nNo objects are there in store. Trying to add object.");
+						Shell.Log(m_uShellLogLevel,"\nNo objects are there in store. Trying to add object.");
 						// Objects are added only when the first enumeration found none, and the
 						// handles are then fetched again.
 						ResponseCode = AddObjectToStore(aStoreHandles[0], afcFormatCodes);	
 						if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nUnable to add objects to store " + aStoreHandles[0].ToString() + "GetPartialObject Performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nUnable to add objects to store " + aStoreHandles[0].ToString() + "GetPartialObject Performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 						ResponseCode = GetNonAssociationObjectHandles(aStoreHandles[0], 0x00000000,uMaxHandlesSupported, out objectcount, out aHandles);
 						if (MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nGetNonAssociationObjectHandles failed. GetPartialObject Performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nGetNonAssociationObjectHandles failed. GetPartialObject Performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 						if((null == aHandles) || (0 == objectcount))
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nThere are no objects in Store. GetPartialObject Performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nThere are no objects in Store. GetPartialObject Performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 					}
@@ -1176,7 +1176,7 @@ namespace MTPTestMod
 					}
 					catch(Exception objExcept)
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nObjectBuffer allocation failed.Can not proceed with GetPartialObject performance test.  Exception: "+objExcept.Message);
+						Shell.Log(m_uShellLogLevel,"\nObjectBuffer allocation failed.Can not proceed with GetPartialObject performance test.  Exception: "+objExcept.Message);
 						goto FAIL_EXIT;
 					}
 					//For each available object handle, do partialGetObject
@@ -1208,8 +1208,8 @@ namespace MTPTestMod
 					} 
 					// The divisor is the handle count. Three objects totalling 9 ms give 3 ms.
 					double avg_time_response = total_time_response / aHandles.Length;
-					Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetPartialObject operation");
-					Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aHandles.Length.ToString());
+					Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetPartialObject operation");
+					Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aHandles.Length.ToString());
 					iReturn = PASS;
 				} 
 			} // check#16 : ensuring that some object formats are supported
@@ -1250,13 +1250,13 @@ namespace MTPTestMod
 			// responded.
 			if((null == aStoreHandles) || (0 == aStoreHandles.Length))
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nNo stores are found");
+				Shell.Log(m_uShellLogLevel,"\nNo stores are found");
 				goto FAIL_EXIT;
 			}
 		}
 		double avg_time_response = total_time_response / nNumIterations;
-		Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetStorageIDs operation");
-		Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
+		Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetStorageIDs operation");
+		Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
 		iReturn = PASS;
 
 		FAIL_EXIT:
@@ -1283,7 +1283,7 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			//Get nNumIterations times setoftest on available stores
@@ -1312,7 +1312,7 @@ namespace MTPTestMod
 					total_time_response += server_time;
 					if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nGetStorageInfo failed with response code "+ResponseCode.ToString());
+						Shell.Log(m_uShellLogLevel,"\nGetStorageInfo failed with response code "+ResponseCode.ToString());
 						goto FAIL_EXIT;
 					}
 				} // go through individual storage id
@@ -1323,7 +1323,7 @@ namespace MTPTestMod
 			// test passes.
 			if(0 == total_time_response)
 			{
-			  Shell.Log((uint)m_uShellLogLevel,"\nGetStorageInfo can not be tested as no valid stores are available");
+			  Shell.Log(m_uShellLogLevel,"\nGetStorageInfo can not be tested as no valid stores are available");
 			  iReturn = PASS;
 			}
 			else
@@ -1331,8 +1331,8 @@ namespace MTPTestMod
 			  // The divisor counts every store on every pass. With 10 passes over 3 stores the
 			  // total is divided by 30.
 			  avg_time_response= total_time_response / (nNumIterations*aStoreHandles.Length);
-			  Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetStorageInfo operation");
-			  Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no of Stores: "+aStoreHandles.Length);
+			  Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetStorageInfo operation");
+			  Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no of Stores: "+aStoreHandles.Length);
 			  iReturn = PASS;
 			}
 		} // check#0 : ensuring that there exists some stores
@@ -1365,7 +1365,7 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			// Get the object formats supported by the device
@@ -1373,36 +1373,36 @@ namespace MTPTestMod
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
 			if((null == afcFormatCodes) || (0 == afcFormatCodes.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			else
 			{
 				// Get an enumerated object handle
 				ResponseCode = EnumerateImageObjects(aStoreHandles[0],uMaxHandlesSupported, out aHandles);
 				if (MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
-					Shell.Log((uint)m_uShellLogLevel,"\nEnumerateImageObjects failed. GetThumb Performance test is abandoned.");
+					Shell.Log(m_uShellLogLevel,"\nEnumerateImageObjects failed. GetThumb Performance test is abandoned.");
 				else
 				{
 					// Even after trying to add objects, objects are not added in the store
 					if((null == aHandles) || (0 == aHandles.Length))
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nNo objects are there in store. Trying to add object.");
+						Shell.Log(m_uShellLogLevel,"\nNo objects are there in store. Trying to add object.");
 						// An object is added when no image was found, and the image handles are
 						// enumerated again.
 						ResponseCode = AddObjectToStore(aStoreHandles[0], afcFormatCodes);	
 						if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nUnable to add images to store " + aStoreHandles[0].ToString() + "GetThumb Performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nUnable to add images to store " + aStoreHandles[0].ToString() + "GetThumb Performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 						ResponseCode = EnumerateImageObjects(aStoreHandles[0],uMaxHandlesSupported, out aHandles);
 						if (MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nEnumerateImageObjects failed. GetThumb Performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nEnumerateImageObjects failed. GetThumb Performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 						if((null == aHandles) || (0 == aHandles.Length))
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nThere are no images in Store. GetThumb Performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nThere are no images in Store. GetThumb Performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 					}
@@ -1413,7 +1413,7 @@ namespace MTPTestMod
 					}
 					catch(Exception objExcept)
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nThumbBuffer allocation failed.Can not proceed with GetThumb performance test.  Exception: "+objExcept.Message);
+						Shell.Log(m_uShellLogLevel,"\nThumbBuffer allocation failed.Can not proceed with GetThumb performance test.  Exception: "+objExcept.Message);
 						goto FAIL_EXIT;
 					}
 
@@ -1456,10 +1456,10 @@ namespace MTPTestMod
 					// Only one object is fetched on every pass, so the divisor is the pass count
 					// alone.
 					double avg_time_response = total_time_response / (nNumIterations*1);
-					Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetThumb operation");
+					Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetThumb operation");
 					// The object count logged is the number of handles enumerated, not the single
 					// one measured.
-					Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aHandles.Length.ToString());				
+					Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aHandles.Length.ToString());				
 					iReturn = PASS;
 				}
 			} // check#16 : ensuring that some object formats are supported
@@ -1490,7 +1490,7 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			// The first store is the source for moving. A different store with a capability other
@@ -1508,7 +1508,7 @@ namespace MTPTestMod
 					goto FAIL_EXIT;
 				if(MTP_STORAGEACCESSCAPABILITY.SAC_DELETE == pStorageInfo.GetAccessCapability())
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nStore does not have Delete permission");
+					Shell.Log(m_uShellLogLevel,"\nStore does not have Delete permission");
 				}
 				else
 				{
@@ -1521,7 +1521,7 @@ namespace MTPTestMod
 			if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 				goto FAIL_EXIT;
 			if((null == afcFormatCodes) || (0 == afcFormatCodes.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			else
 			{
 				// Get a object handle to move
@@ -1531,13 +1531,13 @@ namespace MTPTestMod
 				if(0 == uObjectCount)
 				{
 					// Even after trying to add objects, objects are not added in the store
-					Shell.Log((uint)m_uShellLogLevel,"\nNo objects are there in store. Trying to add some object");
+					Shell.Log(m_uShellLogLevel,"\nNo objects are there in store. Trying to add some object");
 					ResponseCode = AddObjectToStore(dwParentWithWrTest,afcFormatCodes[0], 1);	
 					if(MTP_RESPONSECODE.PartialDeletion == ResponseCode)
 						goto FAIL_EXIT;
 					if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nAddObjectToStore failed.");
+						Shell.Log(m_uShellLogLevel,"\nAddObjectToStore failed.");
 						goto FAIL_EXIT;
 					}
 					else
@@ -1545,12 +1545,12 @@ namespace MTPTestMod
 						ResponseCode = EnumObjectsOfSpecficAttrib(dwParentWithWrTest, afcFormatCodes[0], 0, out uObjectCount, out aHandles);
 						if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nEnumObjectsOfSpecficAttrib failed.");
+							Shell.Log(m_uShellLogLevel,"\nEnumObjectsOfSpecficAttrib failed.");
 							goto FAIL_EXIT;
 						}
 						else if((null == aHandles) || (0 == aHandles.Length))
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nThere are no objects in Store. MoveObject performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nThere are no objects in Store. MoveObject performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 					}			
@@ -1571,7 +1571,7 @@ namespace MTPTestMod
 					goto FAIL_EXIT;
 				if((null == aAssociationHandlesStore) || (0 == aAssociationHandlesStore.Length))
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nThere are no associations available in the store.The test is abandoned.");
+					Shell.Log(m_uShellLogLevel,"\nThere are no associations available in the store.The test is abandoned.");
 					// With no associations the same-store move is skipped. PASS is set here but
 					// can still change in the cross-store step below.
 					iReturn = PASS;
@@ -1590,7 +1590,7 @@ namespace MTPTestMod
 					{
 						// Both values at 0 mean no association other than the object's own top
 						// level, so no move within the store is possible.
-						Shell.Log((uint)m_uShellLogLevel,"\nDoes not contain associations other than root. Can not test MoveObject in same store");
+						Shell.Log(m_uShellLogLevel,"\nDoes not contain associations other than root. Can not test MoveObject in same store");
 					}
 					else
 					{
@@ -1600,7 +1600,7 @@ namespace MTPTestMod
 						server_time = diff.TotalMilliseconds;
 						if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 							goto FAIL_EXIT;
-						Shell.Log((uint)m_uShellLogLevel,"\nTime taken by MoveObject Operation to move object in the same store : " + server_time.ToString() + " ms.");
+						Shell.Log(m_uShellLogLevel,"\nTime taken by MoveObject Operation to move object in the same store : " + server_time.ToString() + " ms.");
 					}
 				}
 
@@ -1608,7 +1608,7 @@ namespace MTPTestMod
 				// the test passes.
 				if(0 == uStorageInAnotherParentSameWithWrTest)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nThere are no multiple stores in this device or other stores are write-protected. Moving objects across multiple stores cannot be tested.");
+					Shell.Log(m_uShellLogLevel,"\nThere are no multiple stores in this device or other stores are write-protected. Moving objects across multiple stores cannot be tested.");
 					iReturn = PASS;
 					goto FAIL_EXIT;
 				}
@@ -1617,7 +1617,7 @@ namespace MTPTestMod
 				if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 					goto FAIL_EXIT;
 				else if((null == aHandles) || (0 == aHandles.Length))
-					Shell.Log((uint)m_uShellLogLevel,"\nNo non-association objects to move. MoveObject across stores cannot be tested.");
+					Shell.Log(m_uShellLogLevel,"\nNo non-association objects to move. MoveObject across stores cannot be tested.");
 				else 
 				{
 					RefTime = DateTime.Now;
@@ -1627,7 +1627,7 @@ namespace MTPTestMod
 					server_time = diff.TotalMilliseconds;
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 						goto FAIL_EXIT;
-					Shell.Log((uint)m_uShellLogLevel,"\nTime taken by MoveObject Operation to move object across stores : " + server_time.ToString() + " ms.");
+					Shell.Log(m_uShellLogLevel,"\nTime taken by MoveObject Operation to move object across stores : " + server_time.ToString() + " ms.");
 					iReturn = PASS;
 				}
 			} // check#16 : ensuring that some object formats are supported
@@ -1651,7 +1651,7 @@ namespace MTPTestMod
 		}
 		else
 		{	
-			Shell.Log((uint)m_uShellLogLevel,"\nTime taken to ResetDevice is : " + server_time.ToString() + " ms.");
+			Shell.Log(m_uShellLogLevel,"\nTime taken to ResetDevice is : " + server_time.ToString() + " ms.");
 			iReturn = PASS;
 			//Get the available storeIDs in this device
 			//to check the reset is successful or not
@@ -1689,10 +1689,10 @@ namespace MTPTestMod
 		{
 		}
 		else if(null == adPropCodes)
-			Shell.Log((uint)m_uShellLogLevel,"\nNo supported properties are available. ResetDevicePropValue performance test is abandoned");
+			Shell.Log(m_uShellLogLevel,"\nNo supported properties are available. ResetDevicePropValue performance test is abandoned");
 		else
 		{	
-			Shell.Log((uint)m_uShellLogLevel,"\nPerformance is measured for all supported properties with set attribute");
+			Shell.Log(m_uShellLogLevel,"\nPerformance is measured for all supported properties with set attribute");
 			// go through all the supported properties
 			foreach (MTP_DEVICEPROPCODE PropCode in adPropCodes)
 			{
@@ -1704,12 +1704,12 @@ namespace MTPTestMod
 					// j counts properties without set support so they can be left out of the
 					// average and of the reported count.
 					j++;
-					Shell.Log((uint)m_uShellLogLevel,"\nSet is not supported Continue with next supported property");
+					Shell.Log(m_uShellLogLevel,"\nSet is not supported Continue with next supported property");
 					continue;
 				}
 				else if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				{	
-					Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation performance test is abandoned. ");
+					Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation performance test is abandoned. ");
 					goto FAIL_EXIT;
 				}
 				RefTime = DateTime.Now;
@@ -1738,18 +1738,18 @@ namespace MTPTestMod
 			double avg_time_response=max_time_response;
 			if(adPropCodes.Length != j)
 			  avg_time_response = total_time_response / (adPropCodes.Length-j);
-			Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for ResetDevicePropValue operation");
+			Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for ResetDevicePropValue operation");
 			int totalcount = adPropCodes.Length-j;
-			Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Properties: "+ totalcount.ToString());
+			Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Properties: "+ totalcount.ToString());
 			iReturn = PASS;
 		} // check#0 : ensuring that there exists some supported properties
 		FAIL_EXIT:
 			if(null != value)
 				ResponseCode = SetDevicePropValue(propCode,ref value);
 			if(PASS == iReturn )
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation Performance Test succeeded\n");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation Performance Test succeeded\n");
 			else 
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation Performance Test failed\n");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" Operation Performance Test failed\n");
 		return iReturn;
 
 	} // ResetDevPropValueOperationPerfTest
@@ -1784,8 +1784,8 @@ namespace MTPTestMod
 			}
 		}
 		double avg_time_response = total_time_response / nNumIterations;
-		Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for SelfTest operation");
-		Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
+		Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for SelfTest operation");
+		Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
 		iReturn = PASS;
 
 		FAIL_EXIT:
@@ -1813,7 +1813,7 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			// Get the object formats supported by the device
@@ -1821,7 +1821,7 @@ namespace MTPTestMod
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
 			if((null == afcFormatCodes) || (0 == afcFormatCodes.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			else
 			{
 				ulong FreeSpace = 0;	
@@ -1830,9 +1830,9 @@ namespace MTPTestMod
 				ResponseCode = MakeRoomForCapturingImages(aStoreHandles[0],5,out FreeSpace);
 				// There is no space in the store
 				if(MTP_RESPONSECODE.PartialDeletion == ResponseCode)
-					Shell.Log((uint)m_uShellLogLevel,"\nThere is no space in the store.No deletion operations are supported.Test is abandoned.");
+					Shell.Log(m_uShellLogLevel,"\nThere is no space in the store.No deletion operations are supported.Test is abandoned.");
 				else if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
-					Shell.Log((uint)m_uShellLogLevel,"\nMakeRoomForCapturingImages failed.");
+					Shell.Log(m_uShellLogLevel,"\nMakeRoomForCapturingImages failed.");
 				else
 				{
 					uint dwObjHandle = NEMTPULONG_MAX;
@@ -1863,8 +1863,8 @@ namespace MTPTestMod
 						}
 					}
 					double avg_time_response = total_time_response / nNumIterations;
-					Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for SendObjectInfo operation");
-					Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
+					Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for SendObjectInfo operation");
+					Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
 					iReturn = PASS;
 				}
 			} // check#16 : ensuring that some object formats are supported
@@ -1896,7 +1896,7 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device. Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device. Test is abandoned.");
 		else
 		{
 			// Get the object formats supported by the device
@@ -1906,7 +1906,7 @@ namespace MTPTestMod
 
 			if((null == afcFormatCodes) || (0 == afcFormatCodes.Length))
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 				goto FAIL_EXIT;
 			}
 			else
@@ -1915,9 +1915,9 @@ namespace MTPTestMod
 				ResponseCode = MakeRoomForCapturingImages(aStoreHandles[0],5,out FreeSpace);
 				// There is no space in the store
 				if(MTP_RESPONSECODE.PartialDeletion == ResponseCode)
-					Shell.Log((uint)m_uShellLogLevel,"\nThere is no space in the store.No deletion operations are supported.Test is abandoned.");
+					Shell.Log(m_uShellLogLevel,"\nThere is no space in the store.No deletion operations are supported.Test is abandoned.");
 				else if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
-					Shell.Log((uint)m_uShellLogLevel,"\nMakeRoomForCapturingImages failed.");
+					Shell.Log(m_uShellLogLevel,"\nMakeRoomForCapturingImages failed.");
 				else
 				{
 					// Get a new object and send it nNumIterations times
@@ -1931,7 +1931,7 @@ namespace MTPTestMod
 						ResponseCode = NewObject(aStoreHandles[0],dwObjHandle, afcFormatCodes[0],j.ToString(),out pObjectInfo,out pBuffer);
 						if((MTP_RESPONSECODE.OperationResponded != ResponseCode) || (null == pObjectInfo) || (null == pBuffer))
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nError in creating new object. SendObject performance test is abandoned.");
+							Shell.Log(m_uShellLogLevel,"\nError in creating new object. SendObject performance test is abandoned.");
 							goto FAIL_EXIT;
 						}
 						// Call SendObjectInfo with the same object previously obtained
@@ -1968,8 +1968,8 @@ namespace MTPTestMod
 						}
 					}// iNumIterations times
 					double avg_time_response = total_time_response / nNumIterations;
-					Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for SendObject operation");
-					Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
+					Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for SendObject operation");
+					Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString());
 					iReturn = PASS;
 				}
 			} // check#16 : ensuring that some object formats are supported
@@ -1994,11 +1994,11 @@ namespace MTPTestMod
 		// Without a property that can be set, the test passes without measuring.
 		if(!(GetAPropertyWithSetAttrib(out propCode)))
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nNo property with SET Attribute is supported by this device. Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nNo property with SET Attribute is supported by this device. Test is abandoned.");
 			iReturn = PASS;
 			goto FAIL_EXIT;
 		}
-		Shell.Log((uint)m_uShellLogLevel,"\nProperty "+propCode.ToString()+ " is Used for testing.");
+		Shell.Log(m_uShellLogLevel,"\nProperty "+propCode.ToString()+ " is Used for testing.");
 		// Get the datatype of this property
 		ResponseCode = GetDataType(propCode, out datatype);
 		if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
@@ -2020,7 +2020,7 @@ namespace MTPTestMod
 			goto FAIL_EXIT;
 		}
 		if((null == aPropValues) || (0 == aPropValues.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nNo supported values are available for "+propCode.ToString()+"SetDevicePropValue performance test is abandoned");
+			Shell.Log(m_uShellLogLevel,"\nNo supported values are available for "+propCode.ToString()+"SetDevicePropValue performance test is abandoned");
 		else
 		{
 			for (int i = 0; i < aPropValues.Length; ++i)
@@ -2042,8 +2042,8 @@ namespace MTPTestMod
 			}
 			// The divisor is the number of values set. Four values totalling 8 ms give 2 ms.
 			double avg_time_response = total_time_response / aPropValues.Length;
-			Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for SetDevicePropValue operation");
-			Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Prop Values: "+aPropValues.Length.ToString());
+			Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for SetDevicePropValue operation");
+			Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Prop Values: "+aPropValues.Length.ToString());
 			iReturn = PASS;
 		}
 	FAIL_EXIT:		
@@ -2071,7 +2071,7 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			// Get the object formats supported by the device
@@ -2079,7 +2079,7 @@ namespace MTPTestMod
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
 			if((null == afcFormatCodes) || (0 == afcFormatCodes.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			else
 			{
 				// 0xFFFFFFFF as the storage ID asks for objects in all stores. Format 0 means any
@@ -2090,13 +2090,13 @@ namespace MTPTestMod
 				if( 0 == uObjectCount)
 				{
 					// Even after trying to add objects, objects are not added in the store
-					Shell.Log((uint)m_uShellLogLevel,"\nNo objects are there in store. Trying to add some object");
-					ResponseCode = AddObjectToStore((uint)0,(MTP_FORMATCODE)0, 1);	
+					Shell.Log(m_uShellLogLevel,"\nNo objects are there in store. Trying to add some object");
+					ResponseCode = AddObjectToStore(0,(MTP_FORMATCODE)0, 1);	
 					if(MTP_RESPONSECODE.PartialDeletion == ResponseCode)
 						goto FAIL_EXIT;
 					if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nAddObjectToStore failed.");
+						Shell.Log(m_uShellLogLevel,"\nAddObjectToStore failed.");
 						goto FAIL_EXIT;
 					}
 					else
@@ -2104,12 +2104,12 @@ namespace MTPTestMod
 						ResponseCode = GetObjectHandles(0xFFFFFFFF,(MTP_FORMATCODE)0, 0, out uObjectCount, out aHandles);
 						if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nEnumerateObjects failed.");
+							Shell.Log(m_uShellLogLevel,"\nEnumerateObjects failed.");
 							goto FAIL_EXIT;
 						}
 						if((0==uObjectCount) || (null == aHandles))
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nNo objects are present. Unable to test SetObjectProtection performance Test");
+							Shell.Log(m_uShellLogLevel,"\nNo objects are present. Unable to test SetObjectProtection performance Test");
 							goto FAIL_EXIT;
 						}
 					}			
@@ -2126,7 +2126,7 @@ namespace MTPTestMod
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 						goto FAIL_EXIT;
 					ezNonProtected = pObjInfo.GetProtectionStatus();
-					Shell.Log((uint)m_uShellLogLevel,"\nCurrent Protection status of the object is "+ezNonProtected);
+					Shell.Log(m_uShellLogLevel,"\nCurrent Protection status of the object is "+ezNonProtected);
 					// The target is reset for every object, so the previous object's choice never
 					// carries over.
 					ezProperProtectionStatus = MTP_PROTECTIONSTATUS.ReadOnly;
@@ -2154,14 +2154,14 @@ namespace MTPTestMod
 
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nSetObjectProtection Operation failed");
+						Shell.Log(m_uShellLogLevel,"\nSetObjectProtection Operation failed");
 						goto FAIL_EXIT;
 					}
 				}
 				// One sample per object, so the total is divided by the handle count.
 				double avg_time_response = total_time_response / aHandles.Length;
-				Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for SetObjectProtection operation");
-				Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aHandles.Length.ToString());
+				Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for SetObjectProtection operation");
+				Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects: "+ aHandles.Length.ToString());
 				iReturn = PASS;
 			} // check#16 : ensuring that some object formats are supported
 		} // check#0 : ensuring that there exists some stores
@@ -2223,24 +2223,24 @@ namespace MTPTestMod
 			{
 				// Mandatory operation should be supported by the device 
 				// otherwise it is a failure
-				Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
+				Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
 			}
 			else
 			{
 				// Implying Vendor extension operation
 				iReturn = PASS;
-				Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
+				Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
 			}
 			goto FAIL_EXIT;
 		}
 		else if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" operation test is abandoned. ");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" operation test is abandoned. ");
 			iReturn = FAIL;
 		}
 		else
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is supported on this device");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is supported on this device");
 			// Capture tests open their own session because they bypass PreRequisites.
 			ResponseCode = BeginSession(DEFSESSIONID);
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
@@ -2249,7 +2249,7 @@ namespace MTPTestMod
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
 			if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 			else
 			{
 				ulong FreeSpace = 0;
@@ -2259,12 +2259,12 @@ namespace MTPTestMod
 				// There is no space in the store
 				if(MTP_RESPONSECODE.PartialDeletion == ResponseCode)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nThere is no space in the store.No deletion operations are supported.Test is abandoned.");
+					Shell.Log(m_uShellLogLevel,"\nThere is no space in the store.No deletion operations are supported.Test is abandoned.");
 					goto FAIL_EXIT;
 				}
 				else if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nMakeRoomForCapturingImages failed.");
+					Shell.Log(m_uShellLogLevel,"\nMakeRoomForCapturingImages failed.");
 					goto FAIL_EXIT;
 				}
 
@@ -2272,15 +2272,15 @@ namespace MTPTestMod
 				uStorageInParent = 1;
 
 				UInt16 uHighResolutionImageCapture = 1;				
-				object oHighResolutionImageCapture = (object) Convert.ToUInt16(uHighResolutionImageCapture);
+				object oHighResolutionImageCapture = Convert.ToUInt16(uHighResolutionImageCapture);
 				// The returns of these property writes are not checked. A device that rejects one
 				// still goes on to capture.
 				SetDevicePropValue(MTP_DEVICEPROPCODE.HIGHRESOLUTIONIMAGECAPTUREENABLED, ref oHighResolutionImageCapture);
-				object oStillCaptureMode = (object) Convert.ToUInt16(uStorageInParent);
+				object oStillCaptureMode = Convert.ToUInt16(uStorageInParent);
 				SetDevicePropValue(MTP_DEVICEPROPCODE.STILLCAPTUREMODE, ref oStillCaptureMode);
-				object oOrphanHandle = (object) Convert.ToUInt16(0);
+				object oOrphanHandle = Convert.ToUInt16(0);
 				SetDevicePropValue(MTP_DEVICEPROPCODE.ORPHANOBJECTHANDLE, ref oOrphanHandle);
-				object oParentObjectHandle = (object) Convert.ToUInt32(0);
+				object oParentObjectHandle = Convert.ToUInt32(0);
 				SetDevicePropValue(MTP_DEVICEPROPCODE.PARENTOBJECTHANDLE, ref oParentObjectHandle);
 
 				for(uint uCaptureCount=0; uCaptureCount<nNumIterations; uCaptureCount++)
@@ -2293,7 +2293,7 @@ namespace MTPTestMod
 					// the capture finished, not the response alone.
 					if(!m_CaptureCompleteEvent.WaitOne(WAITFOR_CAPTURECOMPLETE_IN_MS, false))
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nWait for capture complete event timed out. Test is a FAIL");
+						Shell.Log(m_uShellLogLevel,"\nWait for capture complete event timed out. Test is a FAIL");
 						goto FAIL_EXIT;
 					}
 					server_time = (DateTime.Now-RefTime).TotalMilliseconds;
@@ -2303,7 +2303,7 @@ namespace MTPTestMod
 					{
 						if (uCaptureCount == 0)
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nCould not perform operationatleast once");
+							Shell.Log(m_uShellLogLevel,"\nCould not perform operationatleast once");
 							goto FAIL_EXIT;
 						}
 						// Post-decrement: nNumIterations takes the number of captures already
@@ -2333,8 +2333,8 @@ namespace MTPTestMod
 				// The divisor is the number of captures actually timed: 5 normally, fewer when
 				// DeviceBusy cut the loop short.
 				double avg_time_response = total_time_response / nNumIterations;
-				Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for InitiateCapture operation");
-				Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects Captured: "+ nNumIterations.ToString());
+				Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for InitiateCapture operation");
+				Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects Captured: "+ nNumIterations.ToString());
 				iReturn = PASS;
 			}
 		}
@@ -2364,7 +2364,7 @@ namespace MTPTestMod
 		}
 		catch(Exception objExcept)
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nEVENTHANDLER instantiation failed  Exception: "+objExcept.Message);
+			Shell.Log(m_uShellLogLevel,"\nEVENTHANDLER instantiation failed  Exception: "+objExcept.Message);
 			goto FAIL_EXIT;
 		}
 		// Start the MTP device
@@ -2382,23 +2382,23 @@ namespace MTPTestMod
 			{
 				// Mandatory operation should be supported by the device 
 				// otherwise it is a failure
-				Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
+				Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
 			}
 			else
 			{
 				// Implying Vendor extension operation
 				iReturn = PASS;
-				Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
+				Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
 			}
 			goto FAIL_EXIT;
 		}
 		else if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" operation test is abandoned. ");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" operation test is abandoned. ");
 		}
 		else
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is supported on this device");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is supported on this device");
 			ResponseCode = BeginSession(DEFSESSIONID);
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
@@ -2407,7 +2407,7 @@ namespace MTPTestMod
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
 			if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device. Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device. Test is abandoned.");
 			else
 			{
 				ulong FreeSpace = 0;
@@ -2419,24 +2419,24 @@ namespace MTPTestMod
 				// There is no space in the store
 				if(MTP_RESPONSECODE.PartialDeletion == ResponseCode)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nThere is no space in the store. No deletion operations are supported.Test is abandoned.");
+					Shell.Log(m_uShellLogLevel,"\nThere is no space in the store. No deletion operations are supported.Test is abandoned.");
 					goto FAIL_EXIT;
 				}
 				else if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nMakeRoomForCapturingImages failed.");
+					Shell.Log(m_uShellLogLevel,"\nMakeRoomForCapturingImages failed.");
 					goto FAIL_EXIT;
 				}
 				uint uStillCaptureMode = 2;
 				UInt16 uHighResolutionImageCapture = 2;
 				
-				object oHighResolutionImageCapture = (object) Convert.ToUInt16 (uHighResolutionImageCapture);
+				object oHighResolutionImageCapture = Convert.ToUInt16 (uHighResolutionImageCapture);
 				SetDevicePropValue(MTP_DEVICEPROPCODE.HIGHRESOLUTIONIMAGECAPTUREENABLED, ref oHighResolutionImageCapture);
-				object oStillCaptureMode = (object) Convert.ToUInt16(uStillCaptureMode);
+				object oStillCaptureMode = Convert.ToUInt16(uStillCaptureMode);
 				SetDevicePropValue(MTP_DEVICEPROPCODE.STILLCAPTUREMODE, ref oStillCaptureMode);
-				object oOrphanHandle = (object) Convert.ToUInt16(0);
+				object oOrphanHandle = Convert.ToUInt16(0);
 				SetDevicePropValue(MTP_DEVICEPROPCODE.ORPHANOBJECTHANDLE, ref oOrphanHandle);
-				object oParentObjectHandle = (object) Convert.ToUInt32(0);
+				object oParentObjectHandle = Convert.ToUInt32(0);
 				SetDevicePropValue(MTP_DEVICEPROPCODE.PARENTOBJECTHANDLE, ref oParentObjectHandle);
 
 				for(uint uOpenCaptureIter=0; uOpenCaptureIter<uOpenCaptureCount; uOpenCaptureIter++)
@@ -2449,7 +2449,7 @@ namespace MTPTestMod
 					// open capture appears.
 					if(!m_ObjectAddedEvent.WaitOne(WAITFOR_OBJECTADDED_IN_MS, false))
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nNo object was added. Test is FAIL");
+						Shell.Log(m_uShellLogLevel,"\nNo object was added. Test is FAIL");
 						goto FAIL_EXIT;
 					}
 					// The time is read after the event wait, so a DeviceBusy response is detected
@@ -2461,7 +2461,7 @@ namespace MTPTestMod
 					{
 						if (uOpenCaptureIter == 0)
 						{
-							Shell.Log((uint)m_uShellLogLevel,"\nCould not perform operationatleast once");
+							Shell.Log(m_uShellLogLevel,"\nCould not perform operationatleast once");
 							goto FAIL_EXIT;
 						}
 						// Post-decrement: uOpenCaptureCount takes the number of completed captures
@@ -2490,20 +2490,20 @@ namespace MTPTestMod
 					ResponseCode = GetLastTransactionId(out uLastTransactionID);
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nGetLastTransactionId failed with response "+ResponseCode.ToString());
+						Shell.Log(m_uShellLogLevel,"\nGetLastTransactionId failed with response "+ResponseCode.ToString());
 						goto FAIL_EXIT;
 					}
 					ResponseCode = TerminateOpenCapture(uLastTransactionID);
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nTerminateOpenCapture failed with response "+ResponseCode.ToString());
+						Shell.Log(m_uShellLogLevel,"\nTerminateOpenCapture failed with response "+ResponseCode.ToString());
 						goto FAIL_EXIT;
 					}
 				}
 				// With one capture the average equals the single sample.
 				double avg_time_response = total_time_response / uOpenCaptureCount;
-				Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for InitiateOpenCapture operation");
-				Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects Captured: "+ uOpenCaptureCount.ToString());
+				Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for InitiateOpenCapture operation");
+				Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString()+ " ms. Total no of Objects Captured: "+ uOpenCaptureCount.ToString());
 				iReturn = PASS;
 			}
 		}
@@ -2527,7 +2527,7 @@ namespace MTPTestMod
 		}
 		catch(Exception objExcept)
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nEVENTHANDLER instantiation failed  Exception: "+objExcept.Message);
+			Shell.Log(m_uShellLogLevel,"\nEVENTHANDLER instantiation failed  Exception: "+objExcept.Message);
 			goto FAIL_EXIT;
 		}
 		// Start the MTP device
@@ -2545,23 +2545,23 @@ namespace MTPTestMod
 			{
 				// Mandatory operation should be supported by the device 
 				// otherwise it is a failure
-				Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
+				Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
 			}
 			else
 			{
 				// Implying Vendor extension operation
 				iReturn = PASS;
-				Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
+				Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is not supported on this device");
 			}
 			goto FAIL_EXIT;
 		}
 		else if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" operation test is abandoned. ");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" operation test is abandoned. ");
 		}
 		else
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\n"+OperationCode.ToString()+" is supported on this device");
+			Shell.Log(m_uShellLogLevel,"\n"+OperationCode.ToString()+" is supported on this device");
 			ResponseCode = BeginSession(DEFSESSIONID);
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
@@ -2571,7 +2571,7 @@ namespace MTPTestMod
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
 			if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 			else
 			{
 				ulong FreeSpace = 0;
@@ -2579,9 +2579,9 @@ namespace MTPTestMod
 				ResponseCode = MakeRoomForCapturingImages(aStoreHandles[0],5,out FreeSpace);
 				// There is no space in the store
 				if(MTP_RESPONSECODE.PartialDeletion == ResponseCode)
-					Shell.Log((uint)m_uShellLogLevel,"\nThere is no space in the store.No deletion operations are supported.Test is abandoned.");
+					Shell.Log(m_uShellLogLevel,"\nThere is no space in the store.No deletion operations are supported.Test is abandoned.");
 				else if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
-					Shell.Log((uint)m_uShellLogLevel,"\nMakeRoomForCapturingImages failed.");
+					Shell.Log(m_uShellLogLevel,"\nMakeRoomForCapturingImages failed.");
 				else
 				{
 					// uStorageInParent is reused as the value written to STILLCAPTUREMODE.
@@ -2589,13 +2589,13 @@ namespace MTPTestMod
 					
 					UInt16 uHighResolutionImageCapture = 2;
 					
-					object oHighResolutionImageCapture = (object) Convert.ToUInt16(uHighResolutionImageCapture);
+					object oHighResolutionImageCapture = Convert.ToUInt16(uHighResolutionImageCapture);
 					SetDevicePropValue(MTP_DEVICEPROPCODE.HIGHRESOLUTIONIMAGECAPTUREENABLED, ref oHighResolutionImageCapture);
-					object oStillCaptureMode = (object) Convert.ToUInt16(uStorageInParent);
+					object oStillCaptureMode = Convert.ToUInt16(uStorageInParent);
 					SetDevicePropValue(MTP_DEVICEPROPCODE.STILLCAPTUREMODE, ref oStillCaptureMode);
-					object oOrphanHandle = (object) Convert.ToUInt16(0);
+					object oOrphanHandle = Convert.ToUInt16(0);
 					SetDevicePropValue(MTP_DEVICEPROPCODE.ORPHANOBJECTHANDLE, ref oOrphanHandle);
-					object oParentObjectHandle = (object) Convert.ToUInt32(0);
+					object oParentObjectHandle = Convert.ToUInt32(0);
 					SetDevicePropValue(MTP_DEVICEPROPCODE.PARENTOBJECTHANDLE, ref oParentObjectHandle);
 
 					// The open capture targets the first store, unlike the InitiateOpenCapture
@@ -2608,13 +2608,13 @@ namespace MTPTestMod
 					// Without ObjectAdded within the wait, the test ends with FAIL and
 					// TerminateOpenCapture is never measured.
 					if(!m_ObjectAddedEvent.WaitOne(WAITFOR_OBJECTADDED_IN_MS, false))
-						Shell.Log((uint)m_uShellLogLevel,"\nNo object was added. Test is FAIL");
+						Shell.Log(m_uShellLogLevel,"\nNo object was added. Test is FAIL");
 					else
 					{
 						uint uLastTransactionID = 0;
 						ResponseCode = GetLastTransactionId(out uLastTransactionID);
 						if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
-							Shell.Log((uint)m_uShellLogLevel,"\nGetLastTransactionId failed with response "+ResponseCode.ToString());
+							Shell.Log(m_uShellLogLevel,"\nGetLastTransactionId failed with response "+ResponseCode.ToString());
 						else
 						{
 							// Only TerminateOpenCapture is timed. Setup, the capture start and the
@@ -2623,12 +2623,12 @@ namespace MTPTestMod
 							ResponseCode = TerminateOpenCapture(uLastTransactionID);
 							server_time = (DateTime.Now-RefTime).TotalMilliseconds;
 							if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
-								Shell.Log((uint)m_uShellLogLevel,"\nTerminateOpenCapture failed with response "+ResponseCode.ToString());
+								Shell.Log(m_uShellLogLevel,"\nTerminateOpenCapture failed with response "+ResponseCode.ToString());
 							else if (true == m_CaptureCompleteEvent.WaitOne(WAITFOR_CAPTURECOMPLETE_IN_MS, false))
-								Shell.Log((uint)m_uShellLogLevel,"\nCaptureComplete Event arrived. We terminated the capture earlier with TerminateCapture. It has not worked. The Test is FAIL");
+								Shell.Log(m_uShellLogLevel,"\nCaptureComplete Event arrived. We terminated the capture earlier with TerminateCapture. It has not worked. The Test is FAIL");
 							else
 							{
-								Shell.Log((uint)m_uShellLogLevel,"\nTime taken by TerminateOpenCapture operation:" + server_time.ToString() + " ms.");
+								Shell.Log(m_uShellLogLevel,"\nTime taken by TerminateOpenCapture operation:" + server_time.ToString() + " ms.");
 								iReturn = PASS;
 							}								
 						}
@@ -2655,7 +2655,7 @@ namespace MTPTestMod
 			goto FAIL_EXIT;
 		if((null == aeSupportedFormats) || (0 == aeSupportedFormats.Length))
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			goto FAIL_EXIT;
 		}
 		iNumIterate = 0;
@@ -2668,7 +2668,7 @@ namespace MTPTestMod
 		  ResponseCode = GetObjectPropsSupported(ezFormat,out apAllProperties);
 		  if((null == apAllProperties) || (0 == apAllProperties.Length))
 		  {
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no object properties supported by this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no object properties supported by this device.Test is abandoned.");
 		  goto FAIL_EXIT;
 		  }
 		  if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
@@ -2691,8 +2691,8 @@ namespace MTPTestMod
 		double avg_time_response=0;
 		if( 0 != iNumIterate)
 			avg_time_response = total_time_response / iNumIterate;
-		Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetObjectPropsSupported Operation");
-		Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no of Properties: " + iNumIterate.ToString());
+		Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetObjectPropsSupported Operation");
+		Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no of Properties: " + iNumIterate.ToString());
 		iReturn = PASS;
 		
 	FAIL_EXIT:
@@ -2714,7 +2714,7 @@ namespace MTPTestMod
 			goto FAIL_EXIT;
 		if((null == aeSupportedFormats) || (0 == aeSupportedFormats.Length))
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			goto FAIL_EXIT;
 		}
 		iNumIterate = 0;
@@ -2724,10 +2724,10 @@ namespace MTPTestMod
 		ResponseCode = GetObjectPropsSupported(aeSupportedFormats[0],out ezPropCodes);	
 		if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nGetObjectPropsSupported Failed: ");
+			Shell.Log(m_uShellLogLevel,"\nGetObjectPropsSupported Failed: ");
 		} else if((null == ezPropCodes) || ( 0 == ezPropCodes.Length ))
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no object properties supported by this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no object properties supported by this device.Test is abandoned.");
 		} 
 		else
 		{
@@ -2750,21 +2750,21 @@ namespace MTPTestMod
 				++iNumIterate;
 				if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nGetObjectPropDesc Failed: ");
+					Shell.Log(m_uShellLogLevel,"\nGetObjectPropDesc Failed: ");
 					goto FAIL_EXIT;
 				}
 
 				if(null == pObjPropDesc)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nObject property desc not supported by this device.Test is abandoned.");
+					Shell.Log(m_uShellLogLevel,"\nObject property desc not supported by this device.Test is abandoned.");
 					goto FAIL_EXIT;
 				}
 			}
 			double avg_time_response=0;
 			if( 0 != iNumIterate)
 				avg_time_response = total_time_response / iNumIterate;
-			Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetObjectPropDesc Operation");
-			Shell.Log((uint)m_uShellLogLevel,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no of Properties: " + iNumIterate.ToString());
+			Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetObjectPropDesc Operation");
+			Shell.Log(m_uShellLogLevel,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no of Properties: " + iNumIterate.ToString());
 			iReturn = PASS;
 		}
 
@@ -2798,14 +2798,14 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			ResponseCode = EnumerateObjectFormats(out aeSupportedFormats);
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
 			if((null == aeSupportedFormats) || (0 == aeSupportedFormats.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			else
 			{
 				// The first format that has a property with GET attribute is chosen, together with
@@ -2814,14 +2814,14 @@ namespace MTPTestMod
 						if(GetAObjectPropWithGetAttrib(ezFormat, out ezObjPropCode) )
 						{
 							ezDesiredFormat = ezFormat;
-							Shell.Log((uint)m_uShellLogLevel,"\n" + ezObjPropCode.ToString() + " object property with GET Attribute is used for testing. Verification is not done.");
+							Shell.Log(m_uShellLogLevel,"\n" + ezObjPropCode.ToString() + " object property with GET Attribute is used for testing. Verification is not done.");
 							break;
 						}
 				// 0x3000 is the starting value of ezDesiredFormat. Finding it unchanged means no
 				// format yielded a property with GET attribute.
 				if((MTP_FORMATCODE)0x3000 == ezDesiredFormat)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nNo object property with GET Attribute is supported by this device for the format " + ezDesiredFormat.ToString());
+					Shell.Log(m_uShellLogLevel,"\nNo object property with GET Attribute is supported by this device for the format " + ezDesiredFormat.ToString());
 					iReturn = PASS;
 				} else
 				{
@@ -2843,7 +2843,7 @@ namespace MTPTestMod
 					// measurement.
 					if(null == aHandles || 0 >= aHandles.Length) 
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nZero Object Handles supported Test is abandoned");
+						Shell.Log(m_uShellLogLevel,"\nZero Object Handles supported Test is abandoned");
 						iReturn = PASS;
 						goto FAIL_EXIT;
 					}
@@ -2851,7 +2851,7 @@ namespace MTPTestMod
 					ResponseCode = GetObjectDataType(ezObjPropCode, ezDesiredFormat, out ezDataType);
 					// A data type of 0 is treated like a failed lookup, and nothing is measured.
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode || ezDataType == (MTP_DATATYPE) 0 )
-						Shell.Log((uint)m_uShellLogLevel,"\nGetObjectDataType Failed");
+						Shell.Log(m_uShellLogLevel,"\nGetObjectDataType Failed");
 					else
 					{
 						// Get the value for this particular property with this particular data type on this handle
@@ -2878,9 +2878,9 @@ namespace MTPTestMod
 						double avg_time_response=0;
 						if( 0 != j)
 							avg_time_response = total_time_response / j;
-						Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for GetObjectPropValue Operation");
-						Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no of Properties: " + j.ToString());
-						Shell.Log((uint)m_uShellLogLevel,"\nFor all the supported property values,GET operation succeeded.");
+						Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for GetObjectPropValue Operation");
+						Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no of Properties: " + j.ToString());
+						Shell.Log(m_uShellLogLevel,"\nFor all the supported property values,GET operation succeeded.");
 						iReturn = PASS;
 					}
 				}
@@ -2913,14 +2913,14 @@ namespace MTPTestMod
 		{
 		}
 		else if((null == aStoreHandles) || (0 == aStoreHandles.Length))
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 		else
 		{
 			ResponseCode = EnumerateObjectFormats(out aeSupportedFormats);
 			if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
 			if((null == aeSupportedFormats) || (0 == aeSupportedFormats.Length))
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			else
 			{
 				foreach (MTP_FORMATCODE ezFormat in aeSupportedFormats)
@@ -2934,7 +2934,7 @@ namespace MTPTestMod
 				// measuring.
 				if((MTP_FORMATCODE)0x3000 == ezDesiredFormat)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nNo object property with SET Attribute is supported by this device.");
+					Shell.Log(m_uShellLogLevel,"\nNo object property with SET Attribute is supported by this device.");
 					iReturn = PASS;
 				} else
 				{
@@ -2956,7 +2956,7 @@ namespace MTPTestMod
 					} 
 					if(null == aHandles || 0 >= aHandles.Length) 
 					{
-						Shell.Log((uint)m_uShellLogLevel,"\nZero object Handles found Test is abandoned");
+						Shell.Log(m_uShellLogLevel,"\nZero object Handles found Test is abandoned");
 						iReturn = PASS;
 						goto FAIL_EXIT;
 					}
@@ -3001,9 +3001,9 @@ namespace MTPTestMod
 					double avg_time_response=0;
 					if( 0 != j)
 						avg_time_response = total_time_response / j;
-					Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for SetObjectPropValue Operation");
-					Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no of Properties: " + j.ToString());
-					Shell.Log((uint)m_uShellLogLevel,"\nSet Object Prop Value Operation Successful");
+					Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for SetObjectPropValue Operation");
+					Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no of Properties: " + j.ToString());
+					Shell.Log(m_uShellLogLevel,"\nSet Object Prop Value Operation Successful");
 					iReturn = PASS;
 				}
 			}
@@ -3034,7 +3034,7 @@ namespace MTPTestMod
 			goto FAIL_EXIT;
 		if((null == aStoreHandles) || (0 == aStoreHandles.Length))
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 			goto FAIL_EXIT;
 		}
 		MTP_FORMATCODE[] aeSupportedFormats= null;
@@ -3043,7 +3043,7 @@ namespace MTPTestMod
 			goto FAIL_EXIT;
 		if((null == aeSupportedFormats) || (0 == aeSupportedFormats.Length))
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 			goto FAIL_EXIT;
 		}
 
@@ -3054,7 +3054,7 @@ namespace MTPTestMod
 			ResponseCode = EnumerateAssociationObjects(ulStorageID, out aHandleList);
 			if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nUnable to get assocation handles");
+				Shell.Log(m_uShellLogLevel,"\nUnable to get assocation handles");
 				goto FAIL_EXIT;
 			}
 			// The first store that has associations supplies the parent. Later stores are not
@@ -3092,7 +3092,7 @@ namespace MTPTestMod
 			// The failure check sits inside the timed span, so each sample also includes it.
 			if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nGet Object Reference Failed");
+				Shell.Log(m_uShellLogLevel,"\nGet Object Reference Failed");
 				goto FAIL_EXIT;
 			}
 			TimeSpan diff = DateTime.Now-RefTime;
@@ -3108,12 +3108,12 @@ namespace MTPTestMod
 		double avg_time_response=0;
 		if( 0 != j)
 			avg_time_response = total_time_response / j;
-		Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for SetObjectPropValue Operation");
-		Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no of Properties: " + j.ToString());
-		Shell.Log((uint)m_uShellLogLevel,"\nSet Object Prop Value Operation Successful");
+		Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for SetObjectPropValue Operation");
+		Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no of Properties: " + j.ToString());
+		Shell.Log(m_uShellLogLevel,"\nSet Object Prop Value Operation Successful");
 		iReturn = PASS;
 
-		Shell.Log((uint)m_uShellLogLevel,"\nGet Object Reference Operation Tested Successfully");
+		Shell.Log(m_uShellLogLevel,"\nGet Object Reference Operation Tested Successfully");
 		iReturn = PASS;
 		FAIL_EXIT:
 		return iReturn;
@@ -3136,7 +3136,7 @@ namespace MTPTestMod
 			goto FAIL_EXIT;
 		if((null == aStoreHandles) || (0 == aStoreHandles.Length))
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
+			Shell.Log(m_uShellLogLevel,"\nThere are no stores available on this device.Test is abandoned.");
 			goto FAIL_EXIT;
 		}
 
@@ -3146,13 +3146,13 @@ namespace MTPTestMod
 			ResponseCode = EnumerateAssociationObjects(ulStorageID, out aHandleList);
 			if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nUnable to create new assocation handles");
+				Shell.Log(m_uShellLogLevel,"\nUnable to create new assocation handles");
 				goto FAIL_EXIT;
 			}
 			// A store without associations is logged and the next one is tried. Only the first
 			// store with associations is used.
 			if (aHandleList == null || 0 >= aHandleList.Length)
-				Shell.Log((uint)m_uShellLogLevel,"\nUnable to create new Association handles for StorageID: " + ulStorageID.ToString());
+				Shell.Log(m_uShellLogLevel,"\nUnable to create new Association handles for StorageID: " + ulStorageID.ToString());
 			else
 				break; // no need to search other storages
 		}
@@ -3169,7 +3169,7 @@ namespace MTPTestMod
 			ResponseCode = SetObjectReferences(aHandleList[0], (uint) aHandleList.Length, ref aHandleList[0]);
 			if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nUnable SetObjectReferences for associations");
+				Shell.Log(m_uShellLogLevel,"\nUnable SetObjectReferences for associations");
 				goto FAIL_EXIT;
 			}
 			TimeSpan diff = DateTime.Now-RefTime;
@@ -3186,9 +3186,9 @@ namespace MTPTestMod
 		double avg_time_response=0;
 		if( 0 != j)
 			avg_time_response = total_time_response / j;
-		Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for SetObjectReferences Operation");
-		Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no times test carred out: " + j.ToString());
-		Shell.Log((uint)m_uShellLogLevel,"\nSet Object Reference  Successful");
+		Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for SetObjectReferences Operation");
+		Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no times test carred out: " + j.ToString());
+		Shell.Log(m_uShellLogLevel,"\nSet Object Reference  Successful");
 		iReturn = PASS;
 		FAIL_EXIT:
 		return iReturn;
@@ -3216,7 +3216,7 @@ namespace MTPTestMod
 				(MTP_PROPERTYGROUP) 0x00000000, 0, out apObjPropList);
 			if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nGet Object Prop List Failed");
+				Shell.Log(m_uShellLogLevel,"\nGet Object Prop List Failed");
 				goto FAIL_EXIT;
 			}
 
@@ -3234,9 +3234,9 @@ namespace MTPTestMod
 		double avg_time_response=0;
 		if( 0 != uNumTestIterations)
 			avg_time_response = total_time_response / uNumTestIterations;
-		Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for Get Object Prop List Operation");
-		Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no times test carred out: " + uNumTestIterations.ToString());
-		Shell.Log((uint)m_uShellLogLevel,"\nGet Object Prop List Operation succeeded.");
+		Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for Get Object Prop List Operation");
+		Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no times test carred out: " + uNumTestIterations.ToString());
+		Shell.Log(m_uShellLogLevel,"\nGet Object Prop List Operation succeeded.");
 
 		iReturn = PASS;
 		FAIL_EXIT:
@@ -3262,12 +3262,12 @@ namespace MTPTestMod
 			(MTP_PROPERTYGROUP) 0x00000000, 0, out apObjPropList);
 		if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nGet Object Prop List Failed ");
-			Shell.Log((uint)m_uShellLogLevel,"\nSet Object Prop List Performance Test Abandoned");
+			Shell.Log(m_uShellLogLevel,"\nGet Object Prop List Failed ");
+			Shell.Log(m_uShellLogLevel,"\nSet Object Prop List Performance Test Abandoned");
 		}
 		else if((null == apObjPropList) || 0 == apObjPropList.Length)
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nGet Object Prop List returned zero objects,Test is abandoned");
+			Shell.Log(m_uShellLogLevel,"\nGet Object Prop List returned zero objects,Test is abandoned");
 			iReturn = PASS;
 		} else
 		{
@@ -3284,14 +3284,14 @@ namespace MTPTestMod
 			ResponseCode = SetObjectPropList(MTP_PROPLIST_ITEMCount, out puNumErrors, apObjPropList[0]);
 			if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nSet Object PropList Failed ");
+				Shell.Log(m_uShellLogLevel,"\nSet Object PropList Failed ");
 				goto FAIL_EXIT;
 			}
 
 			// A responding call that reports item errors still counts as a failure.
 			if (0 < puNumErrors)
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nSet Object PropList Failed ");
+				Shell.Log(m_uShellLogLevel,"\nSet Object PropList Failed ");
 				goto FAIL_EXIT;
 			}
 				TimeSpan diff = DateTime.Now-RefTime;
@@ -3308,9 +3308,9 @@ namespace MTPTestMod
 			double avg_time_response = 0;
 			if( 0 != uNumTestIterations)
 				avg_time_response = total_time_response / uNumTestIterations;
-			Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for Set Object Prop List Operation");
-			Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no times test carred out: " + uNumTestIterations.ToString());
-			Shell.Log((uint)m_uShellLogLevel,"\nSet Object Prop List Operation succeeded.");
+			Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for Set Object Prop List Operation");
+			Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no times test carred out: " + uNumTestIterations.ToString());
+			Shell.Log(m_uShellLogLevel,"\nSet Object Prop List Operation succeeded.");
 			iReturn = PASS;
 		}
 
@@ -3336,12 +3336,12 @@ namespace MTPTestMod
 			(MTP_PROPERTYGROUP) 0x00000000, 0, out apObjPropList);
 		if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nGet Object Prop List Failed ");
-			Shell.Log((uint)m_uShellLogLevel,"\nSet Object Prop List Performance Test Abandoned");
+			Shell.Log(m_uShellLogLevel,"\nGet Object Prop List Failed ");
+			Shell.Log(m_uShellLogLevel,"\nSet Object Prop List Performance Test Abandoned");
 		}
 		else if((null == apObjPropList) || 0 == apObjPropList.Length)
 		{
-			Shell.Log((uint)m_uShellLogLevel,"\nGet Object Prop List returned zero objects,Test is abandoned");
+			Shell.Log(m_uShellLogLevel,"\nGet Object Prop List returned zero objects,Test is abandoned");
 			iReturn = PASS;
 		} else
 		{
@@ -3356,13 +3356,13 @@ namespace MTPTestMod
 			ResponseCode = SetObjectPropList(MTP_PROPLIST_ITEMCount, out puNumErrors, apObjPropList[0]);
 			if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nSet Object PropList Failed ");
+				Shell.Log(m_uShellLogLevel,"\nSet Object PropList Failed ");
 				goto FAIL_EXIT;
 			}
 			// Item errors reported by the device count as a failure even when the call responded.
 			if (0 < puNumErrors)
 			{
-				Shell.Log((uint)m_uShellLogLevel,"\nSet Object PropList Failed ");
+				Shell.Log(m_uShellLogLevel,"\nSet Object PropList Failed ");
 				goto FAIL_EXIT;
 			}
 				TimeSpan diff = DateTime.Now-RefTime;
@@ -3379,9 +3379,9 @@ namespace MTPTestMod
 			double avg_time_response=0;
 			if( 0 != uNumTestIterations)
 				avg_time_response = total_time_response / uNumTestIterations;
-			Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for Send Object Prop List Operation");
-			Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no times test carred out: " + uNumTestIterations.ToString());
-			Shell.Log((uint)m_uShellLogLevel,"\nSend Object Prop List Operation succeeded.");
+			Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for Send Object Prop List Operation");
+			Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no times test carred out: " + uNumTestIterations.ToString());
+			Shell.Log(m_uShellLogLevel,"\nSend Object Prop List Operation succeeded.");
 			iReturn = PASS;
 		}
 
@@ -3411,7 +3411,7 @@ namespace MTPTestMod
 			if ((null == aFormats) || 0 == aFormats.Length)
 			{
 
-				Shell.Log((uint)m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
+				Shell.Log(m_uShellLogLevel,"\nThere are no object formats supported by this device.Test is abandoned.");
 				goto FAIL_EXIT;
 			}
 
@@ -3425,7 +3425,7 @@ namespace MTPTestMod
 				ResponseCode = GetInterdependentPropDesc(aFormats[0], out propDescriptors, out puNumProps);
 				if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				{
-					Shell.Log((uint)m_uShellLogLevel,"\nGet Interdependent Prop Desc Failed");
+					Shell.Log(m_uShellLogLevel,"\nGet Interdependent Prop Desc Failed");
 					goto FAIL_EXIT;
 				}
 				TimeSpan diff = DateTime.Now-RefTime;
@@ -3442,9 +3442,9 @@ namespace MTPTestMod
 		double avg_time_response=0;
 			if( 0 != uNumTestIterations)
 			avg_time_response = total_time_response / uNumTestIterations;
-		Shell.Log((uint)m_uShellLogLevel,"\nMeasurement parameters for Get Interdependent Prop Desc Operation");
-		Shell.Log((uint)0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no times test carred out: " + uNumTestIterations.ToString());
-		Shell.Log((uint)m_uShellLogLevel,"\nGet Interdependent Prop Desc Operation succeeded.");
+		Shell.Log(m_uShellLogLevel,"\nMeasurement parameters for Get Interdependent Prop Desc Operation");
+		Shell.Log(0,"\nAverageTime: " + avg_time_response.ToString() +" ms. MinimumTime : " + min_time_response.ToString() +" ms. MaximumTime : " + max_time_response.ToString() + " ms. Total no times test carred out: " + uNumTestIterations.ToString());
+		Shell.Log(m_uShellLogLevel,"\nGet Interdependent Prop Desc Operation succeeded.");
 		iReturn = PASS;
 	} 
 
@@ -3635,7 +3635,7 @@ namespace MTPTestMod
 
 					default:
 						iReturn = FAIL;
-						Shell.Log((uint)m_uShellLogLevel,"\nThis Peroformace operation is not supported: " + OperationCode.ToString());
+						Shell.Log(m_uShellLogLevel,"\nThis Peroformace operation is not supported: " + OperationCode.ToString());
 						break;
 				}
 				break;

@@ -592,8 +592,8 @@ namespace MTPTestMod
                 // The 32-bit store ID is split into a physical half (upper 16 bits) and a logical
                 // half (lower 16 bits). For example, 0x00010001 gives physical 1 and logical 1,
                 // while 0x00020000 gives physical 2 and logical 0.
-                uPhysicalStorageID = (UInt32)((uStorageID & 0xFFFF0000) >> 16);
-                uLogicalStorageID = (UInt32)(uStorageID & 0x0000FFFF);
+                uPhysicalStorageID = (uStorageID & 0xFFFF0000) >> 16;
+                uLogicalStorageID = uStorageID & 0x0000FFFF;
                 // A physical ID of zero ends the test as a failure. A logical ID of zero only
                 // means a store with no removable media inserted, so it is logged and still
                 // queried.
@@ -818,8 +818,8 @@ namespace MTPTestMod
                 // The store ID is split the same way as in PullScenario4Test. Here, however,
                 // empty-media stores (logical 0) are skipped with continue, because nothing can be
                 // written to them.
-                UInt32 uPhysicalStorageID = (UInt32)((uStorageID & 0xFFFF0000) >> 16);
-                UInt32 uLogicalStorageID = (UInt32)(uStorageID & 0x0000FFFF);
+                UInt32 uPhysicalStorageID = (uStorageID & 0xFFFF0000) >> 16;
+                UInt32 uLogicalStorageID = uStorageID & 0x0000FFFF;
 
                 if (0 < uPhysicalStorageID)
                 {
