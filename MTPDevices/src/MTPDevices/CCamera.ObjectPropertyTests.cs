@@ -62,7 +62,7 @@ namespace MTPDevices
 			// type the value is expected to have. Only a return of 0 counts as a pass; any other
 			// value, positive or negative, fails the case. The log line is written after the run,
 			// so it follows any output the run itself produced.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC01, MTP_DATATYPE.MTP_DATATYPE_UINT32);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_StorageID, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: StorageID Object Property\n\n");
 
 			if (nRes == 0)
@@ -75,7 +75,7 @@ namespace MTPDevices
 		{
 			// Same pattern as StorageID: a code and a data type go in, 0 passes and anything else
 			// fails.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC02, MTP_DATATYPE.MTP_DATATYPE_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_ObjectFormat, MTP_DATATYPE.MTP_DATATYPE_UINT16);
 			Shell.Log("\nDeviceUnderTest: ObjectFormat Object Property\n\n");
 
 			if (nRes == 0)
@@ -86,7 +86,7 @@ namespace MTPDevices
 
 		public TestResult ProtectionStatusObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC03, MTP_DATATYPE.MTP_DATATYPE_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_ProtectionStatus, MTP_DATATYPE.MTP_DATATYPE_UINT16);
 			Shell.Log("\nDeviceUnderTest: ProtectionStatus Object Property\n\n");
 
 			if (nRes == 0)
@@ -99,7 +99,7 @@ namespace MTPDevices
 		{
 			// ObjectSize is the only UINT64 check. With a narrower type, sizes over 4294967295
 			// bytes could not be expressed.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC04, MTP_DATATYPE.MTP_DATATYPE_UINT64);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_ObjectSize, MTP_DATATYPE.MTP_DATATYPE_UINT64);
 			Shell.Log("\nDeviceUnderTest: ObjectSize Object Property\n\n");
 			
 			if (nRes == 0)
@@ -110,7 +110,7 @@ namespace MTPDevices
 
 		public TestResult AssociationTypeObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC05, MTP_DATATYPE.MTP_DATATYPE_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_AssociationType, MTP_DATATYPE.MTP_DATATYPE_UINT16);
 			Shell.Log("\nDeviceUnderTest: AssociationType Object Property\n\n");
 			
 			if (nRes == 0)
@@ -122,7 +122,7 @@ namespace MTPDevices
 		public TestResult AssociationDescObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
 			// AssociationDesc is checked as UINT32, while AssociationType just above is UINT16.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC06, MTP_DATATYPE.MTP_DATATYPE_UINT32);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_AssociationDesc, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: AssociationDesc Object Property\n\n");
 			
 			if (nRes == 0)
@@ -134,7 +134,7 @@ namespace MTPDevices
 		public TestResult ObjectFileNameObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
 			// ObjectFileName is checked as a string, like most of the text properties that follow.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC07, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_ObjectFileName, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: ObjectFileName Object Property\n\n");
 			
 			if (nRes == 0)
@@ -147,7 +147,7 @@ namespace MTPDevices
 		{
 			// DateCreated, DateModified, DateAuthored, DateAdded, LastAccessed and
 			// OriginalReleaseDate are all checked as STR, not as a numeric time.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC08, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_DateCreated, MTP_DATATYPE.MTP_DATATYPE_STR);
 			// From here on the log line ends with one newline, not the two used above. This
 			// changes only the spacing in the log.
 			Shell.Log("\nDeviceUnderTest: DateCreated Object Property\n");
@@ -162,7 +162,7 @@ namespace MTPDevices
 		
 		public TestResult DateModifiedObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC09, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_DateModified, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: DateModified Object Property\n");
 
 			if (nRes == 0)
@@ -173,7 +173,7 @@ namespace MTPDevices
 		
 		public TestResult KeywordsObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC0A, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Keywords, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: Keywords Object Property\n");
 
 			if (nRes == 0)
@@ -185,7 +185,7 @@ namespace MTPDevices
 		public TestResult ParentObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
 			// Parent holds an object handle, so it uses the same UINT32 type as StorageID.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC0B, MTP_DATATYPE.MTP_DATATYPE_UINT32);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Parent, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: Parent Object Property\n");
 
 			if (nRes == 0)
@@ -198,7 +198,7 @@ namespace MTPDevices
 		{
 			// This is the only property checked as a 128-bit value. The code and the data type
 			// must change together, because RunTestCase is told to expect this exact width.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC41, MTP_DATATYPE.MTP_DATATYPE_UINT128);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_PersistentUniqueObjectIdentifier, MTP_DATATYPE.MTP_DATATYPE_UINT128);
 			Shell.Log("\nDeviceUnderTest: PersisUniObjId Object Property\n");
 				
 			if (nRes == 0)
@@ -210,7 +210,7 @@ namespace MTPDevices
 		public TestResult SyncIDObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
 			// SyncID is checked as STR, unlike the numeric identifiers above.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC42, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_SyncID, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: SyncID Object Property\n");
 
 			if (nRes == 0)
@@ -221,7 +221,7 @@ namespace MTPDevices
 		
 		public TestResult PropertyBagObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC43, MTP_DATATYPE.MTP_DATATYPE_ARRAY_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_PropertyBag, MTP_DATATYPE.MTP_DATATYPE_ARRAY_UINT16);
 			Shell.Log("\nDeviceUnderTest: PropertyBag Object Property\n");	
 
 			if (nRes == 0)
@@ -232,7 +232,7 @@ namespace MTPDevices
 		
 		public TestResult NameObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC44, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Name, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: Name Object Property\n");	
 
 			if (nRes == 0)
@@ -243,7 +243,7 @@ namespace MTPDevices
 
 		public TestResult CreatedByObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC45, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_CreatedBy, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: CreatedBy Object Property\n");	
 
 			if (nRes == 0)
@@ -254,7 +254,7 @@ namespace MTPDevices
 		
 		public TestResult ArtistObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC46, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Artist, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: Artist Object Property\n");	
 
 			if (nRes == 0)
@@ -265,7 +265,7 @@ namespace MTPDevices
 		
 		public TestResult DateAuthoredObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC47, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_DateAuthored, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: DateAuthored Object Property\n");	
 
 			if (nRes == 0)
@@ -276,7 +276,7 @@ namespace MTPDevices
 
 		public TestResult DescriptionObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC48, MTP_DATATYPE.MTP_DATATYPE_ARRAY_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Description, MTP_DATATYPE.MTP_DATATYPE_ARRAY_UINT16);
 			Shell.Log("\nDeviceUnderTest: Description Object Property\n");		
 
 			if (nRes == 0)
@@ -287,7 +287,7 @@ namespace MTPDevices
 		
 		public TestResult URLReferenceObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC49, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_URLReference, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: URLReference Object Property\n");	
 
 			if (nRes == 0)
@@ -298,7 +298,7 @@ namespace MTPDevices
 		
 		public TestResult LanguageLocaleObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC4A, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_LanguageLocale, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: Language-Locale Object Property\n");	
 
 			if (nRes == 0)
@@ -309,7 +309,7 @@ namespace MTPDevices
 		
 		public TestResult CopyrightInformationObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC4B, MTP_DATATYPE.MTP_DATATYPE_ARRAY_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_CopyrightInformation, MTP_DATATYPE.MTP_DATATYPE_ARRAY_UINT16);
 			Shell.Log("\nDeviceUnderTest: CopyrightInformation Object Property\n");	
 
 			if (nRes == 0)
@@ -320,7 +320,7 @@ namespace MTPDevices
 
 		public TestResult SourceObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC4C, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Source, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: Source Object Property\n");	
 
 			if (nRes == 0)
@@ -331,7 +331,7 @@ namespace MTPDevices
 		
 		public TestResult OriginLocationObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC4D, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_OriginLocation, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: OriginLocation Object Property\n");	
 
 			if (nRes == 0)
@@ -342,7 +342,7 @@ namespace MTPDevices
 		
 		public TestResult DateAddedObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC4E, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_DateAdded, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: DateAdded Object Property\n");
 
 			if (nRes == 0)
@@ -355,7 +355,7 @@ namespace MTPDevices
 		{
 			// RepSampleFormat is UINT16, the same width as ObjectFormat. The size, height, width
 			// and duration of the sample that follow are UINT32.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC81, MTP_DATATYPE.MTP_DATATYPE_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_RepresentativeSampleFormat, MTP_DATATYPE.MTP_DATATYPE_UINT16);
 			Shell.Log("\nDeviceUnderTest: RepSampleFormat Object Property\n");
 
 			if (nRes == 0)
@@ -366,7 +366,7 @@ namespace MTPDevices
 		
 		public TestResult RepSampleSizeObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC82, MTP_DATATYPE.MTP_DATATYPE_UINT32);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_RepresentativeSampleSize, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: RepSampleSize Object Property\n");	
 
 			if (nRes == 0)
@@ -377,7 +377,7 @@ namespace MTPDevices
 		
 		public TestResult RepSampleHeightObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC83, MTP_DATATYPE.MTP_DATATYPE_UINT32);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_RepresentativeSampleHeight, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: RepSampleHeight Object Property\n");	
 
 			if (nRes == 0)
@@ -388,7 +388,7 @@ namespace MTPDevices
 		
 		public TestResult RepSampleWidthObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC84, MTP_DATATYPE.MTP_DATATYPE_UINT32);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_RepresentativeSampleWidth, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: RepSampleWidth Object Property\n");	
 
 			if (nRes == 0)
@@ -399,7 +399,7 @@ namespace MTPDevices
 		
 		public TestResult RepSampleDurationObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC85, MTP_DATATYPE.MTP_DATATYPE_UINT32);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_RepresentativeSampleDuration, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: RepSampleDuration Object Property\n");	
 
 			if (nRes == 0)
@@ -411,7 +411,7 @@ namespace MTPDevices
 		public TestResult RepSampleDataObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
 			// RepSampleData is the only property checked as an array of UINT8.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC86, MTP_DATATYPE.MTP_DATATYPE_ARRAY_UINT8);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_RepresentativeSampleData, MTP_DATATYPE.MTP_DATATYPE_ARRAY_UINT8);
 			Shell.Log("\nDeviceUnderTest: RepSampleData Object Property\n");
 
 			if (nRes == 0)
@@ -424,7 +424,7 @@ namespace MTPDevices
 		{
 			// Width, Height and Duration of the object use UINT32, matching their RepSample
 			// counterparts.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC87, MTP_DATATYPE.MTP_DATATYPE_UINT32);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Width, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: Width Object Property\n");	
 
 			if (nRes == 0)
@@ -435,7 +435,7 @@ namespace MTPDevices
 		
 		public TestResult HeightObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC88, MTP_DATATYPE.MTP_DATATYPE_UINT32);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Height, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: Height Object Property\n");	
 
 			if (nRes == 0)
@@ -446,7 +446,7 @@ namespace MTPDevices
 		
 		public TestResult DurationObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC89, MTP_DATATYPE.MTP_DATATYPE_UINT32);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Duration, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: Duration Object Property\n");	
 
 			if (nRes == 0)
@@ -458,7 +458,7 @@ namespace MTPDevices
 		public TestResult TrackObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
 			// Track is checked as UINT16, narrower than the UINT32 used for Duration just above.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC8B, MTP_DATATYPE.MTP_DATATYPE_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Track, MTP_DATATYPE.MTP_DATATYPE_UINT16);
 			Shell.Log("\nDeviceUnderTest: Track Object Property\n");	
 
 			if (nRes == 0)
@@ -469,7 +469,7 @@ namespace MTPDevices
 		
 		public TestResult GenreObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC8C, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Genre, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: Genre Object Property\n");	
 
 			if (nRes == 0)
@@ -480,7 +480,7 @@ namespace MTPDevices
 		
 		public TestResult CreditsObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC8D, MTP_DATATYPE.MTP_DATATYPE_ARRAY_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Credits, MTP_DATATYPE.MTP_DATATYPE_ARRAY_UINT16);
 			Shell.Log("\nDeviceUnderTest: Credits Object Property\n");
 
 			if (nRes == 0)
@@ -491,7 +491,7 @@ namespace MTPDevices
 		
 		public TestResult LyricsObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC8E, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Lyrics, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: Lyrics Object Property\n");
 
 			if (nRes == 0)
@@ -502,7 +502,7 @@ namespace MTPDevices
 		
 		public TestResult SubscriptionConIDObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC8F, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_SubscriptionContentID, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: Subscription ContentID Object Property\n");	
 
 			if (nRes == 0)
@@ -513,7 +513,7 @@ namespace MTPDevices
 		
 		public TestResult ProducedByObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC90, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_ProducedBy, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: Produced By Object Property\n");
 
 			if (nRes == 0)
@@ -525,7 +525,7 @@ namespace MTPDevices
 		public TestResult UseCountObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
 			// UseCount is UINT32, as is SkipCount below.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC91, MTP_DATATYPE.MTP_DATATYPE_UINT32);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_UseCount, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: UseCount Object Property\n");	
 
 			if (nRes == 0)
@@ -536,7 +536,7 @@ namespace MTPDevices
 
 		public TestResult SkipCountObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC92, MTP_DATATYPE.MTP_DATATYPE_UINT32);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_SkipCount, MTP_DATATYPE.MTP_DATATYPE_UINT32);
 			Shell.Log("\nDeviceUnderTest: SkipCount Object Property\n");	
 
 			if (nRes == 0)
@@ -547,7 +547,7 @@ namespace MTPDevices
 		
 		public TestResult LastAccessedObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC93, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_LastAccessed, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: LastAccessed Object Property\n");	
 
 			if (nRes == 0)
@@ -559,7 +559,7 @@ namespace MTPDevices
 		public TestResult ParentalRatingObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
 			// ParentalRating is checked as STR, while UserRating and EffectiveRating are UINT16.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC94, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_ParentalRating, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: ParentalRating Object Property\n");	
 
 			if (nRes == 0)
@@ -572,7 +572,7 @@ namespace MTPDevices
 		{
 			// IsCropped and IsColourCorrected share the 0xDCDx range and are both checked as
 			// UINT16.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDCD1, MTP_DATATYPE.MTP_DATATYPE_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_IsCropped, MTP_DATATYPE.MTP_DATATYPE_UINT16);
 			Shell.Log("\nDeviceUnderTest: IsCropped Object Property\n");	
 
 			if (nRes == 0)
@@ -583,7 +583,7 @@ namespace MTPDevices
 		
 		public TestResult IsColourCorrObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDCD2, MTP_DATATYPE.MTP_DATATYPE_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_IsColourCorrected, MTP_DATATYPE.MTP_DATATYPE_UINT16);
 			Shell.Log("\nDeviceUnderTest: IsColourCorrected Object Property\n");
 
 			if (nRes == 0)
@@ -596,7 +596,7 @@ namespace MTPDevices
 		{
 			// The method is named UserRating and the log says Rating. Its code 0xDC8A sits between
 			// Duration (0xDC89) and Track (0xDC8B), not in the order of this file.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC8A, MTP_DATATYPE.MTP_DATATYPE_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Rating, MTP_DATATYPE.MTP_DATATYPE_UINT16);
 			Shell.Log("\nDeviceUnderTest: Rating Object Property\n");
 
 			if (nRes == 0)
@@ -609,7 +609,7 @@ namespace MTPDevices
 		{
 			// NonConsumable is checked as a single UINT8, narrower than the UINT16 used for flags
 			// such as IsCropped.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC4F, MTP_DATATYPE.MTP_DATATYPE_UINT8);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_NonConsumable, MTP_DATATYPE.MTP_DATATYPE_UINT8);
 			Shell.Log("\nDeviceUnderTest: NonConsumable Object Property\n");
 
 			if (nRes == 0)
@@ -622,7 +622,7 @@ namespace MTPDevices
 		{
 			// 0xDC50 lies in the 0xDCxx block that every other property here uses, and UINT8
 			// is the data type this check expects.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC50, MTP_DATATYPE.MTP_DATATYPE_UINT8);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Corrupt_Unplayable, MTP_DATATYPE.MTP_DATATYPE_UINT8);
 			Shell.Log("\nDeviceUnderTest: Corrupt/Unplayable Object Property\n");
 				
 			if (nRes == 0)
@@ -634,7 +634,7 @@ namespace MTPDevices
 		public TestResult MetaGenreObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
 			// MetaGenre is UINT16, while Genre is STR. Both are passed to RunTestCase unchanged.
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC95, MTP_DATATYPE.MTP_DATATYPE_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_MetaGenre, MTP_DATATYPE.MTP_DATATYPE_UINT16);
 			Shell.Log("\nDeviceUnderTest: MetaGenre Object Property\n");
 
 			if (nRes == 0)
@@ -645,7 +645,7 @@ namespace MTPDevices
 		
 		public TestResult ComposerObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC96, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Composer, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: Composer Object Property\n");	
 
 			if (nRes == 0)
@@ -656,7 +656,7 @@ namespace MTPDevices
 		
 		public TestResult EffectiveRatingObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC97, MTP_DATATYPE.MTP_DATATYPE_UINT16);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_EffectiveRating, MTP_DATATYPE.MTP_DATATYPE_UINT16);
 			Shell.Log("\nDeviceUnderTest: EffectiveRating Object Property\n");
 
 			if (nRes == 0)
@@ -667,7 +667,7 @@ namespace MTPDevices
 		
 		public TestResult SubtitleObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC98, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_Subtitle, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: Subtitle Object Property\n");
 
 			if (nRes == 0)
@@ -678,7 +678,7 @@ namespace MTPDevices
 		
 		public TestResult OriginalReleaseDateObjProperty(CSShell.TestShell Shell, TestCaseInfo test)
 		{
-			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, (MTP_OBJECTPROPCODE)0xDC99, MTP_DATATYPE.MTP_DATATYPE_STR);
+			int nRes = MTPTestObjProperties.RunTestCase(szDevFileName, MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_OriginalReleaseDate, MTP_DATATYPE.MTP_DATATYPE_STR);
 			Shell.Log("\nDeviceUnderTest: OriginalReleaseDate Object Property\n");	
 
 			if (nRes == 0)
