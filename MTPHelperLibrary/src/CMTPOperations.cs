@@ -33,7 +33,7 @@ namespace MTPHelperLibrary
         /// Default test event code until StartMTPDevice replaces it. Any event with a different
         /// code is only logged.
         /// </summary>
-        protected MTP_EVENTCODE m_TestEventCode = (MTP_EVENTCODE)0x4000;
+        protected MTP_EVENTCODE m_TestEventCode = MTP_EVENTCODE.MTP_EVENTCODE_UNDEFINED;
 
         /******************************************************************************
          * Constructor
@@ -1437,7 +1437,7 @@ namespace MTPHelperLibrary
         protected MTP_RESPONSECODE GetInvalidPropCode(MTP_DEVICEPROPCODE[] SupportedProps, out MTP_DEVICEPROPCODE PropCode)
         {
             MTP_RESPONSECODE ResponseCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
-            PropCode = (MTP_DEVICEPROPCODE)0x5000;//Undefined device property code
+            PropCode = MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_UNDEFINED;
             try
             {
                 if (null == SupportedProps)

@@ -161,7 +161,7 @@ EndTestInvalidStorageID:
 			object PropValue = 32;
 			// Starting code that GetInvalidPropCode adjusts until it is absent from
 			// m_SupportedProperties.
-			MTP_DEVICEPROPCODE DevPropCode = (MTP_DEVICEPROPCODE)0x5000;
+			MTP_DEVICEPROPCODE DevPropCode = MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_UNDEFINED;
 
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
 			m_ExpResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_DEVICE_PROP_CODE;

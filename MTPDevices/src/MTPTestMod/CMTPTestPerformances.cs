@@ -3212,8 +3212,8 @@ namespace MTPTestMod
 			RefTime = DateTime.Now;
 			// 0xFFFFFFFF as the object handle and the all-ones property code ask for every
 			// property of every object. Group 0 and depth 0 are passed unchanged each pass.
-			ResponseCode = GetObjectPropList(0xFFFFFFFF, (MTP_FORMATCODE) 0x00000000, (MTP_OBJECTPROPCODE) (-1),
-				(MTP_PROPERTYGROUP) 0x00000000, 0, out apObjPropList);
+			ResponseCode = GetObjectPropList(0xFFFFFFFF, MTP_FORMATCODE.MTP_FORMATCODE_NOTUSED, MTP_OBJECTPROPCODE._OBJECT_ALL,
+				MTP_PROPERTYGROUP._GROUP_NOTUSED, 0, out apObjPropList);
 			if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
 				Shell.Log(m_uShellLogLevel,"\nGet Object Prop List Failed");
@@ -3258,8 +3258,8 @@ namespace MTPTestMod
 		uint uNumTestIterations = 5;
 		// The property list is fetched once, outside the timing, and then written back unchanged
 		// on every pass.
-		ResponseCode = GetObjectPropList(0xFFFFFFFF, (MTP_FORMATCODE) 0x00000000, (MTP_OBJECTPROPCODE) (-1),
-			(MTP_PROPERTYGROUP) 0x00000000, 0, out apObjPropList);
+		ResponseCode = GetObjectPropList(0xFFFFFFFF, MTP_FORMATCODE.MTP_FORMATCODE_NOTUSED, MTP_OBJECTPROPCODE._OBJECT_ALL,
+			MTP_PROPERTYGROUP._GROUP_NOTUSED, 0, out apObjPropList);
 		if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 		{
 			Shell.Log(m_uShellLogLevel,"\nGet Object Prop List Failed ");
@@ -3332,8 +3332,8 @@ namespace MTPTestMod
 		double total_time_response = 0.0;
 		uint uNumTestIterations = 5;
 		// The list is fetched once and written back on each pass with SetObjectPropList.
-		ResponseCode = GetObjectPropList(0xFFFFFFFF, (MTP_FORMATCODE) 0x00000000, (MTP_OBJECTPROPCODE) (-1),
-			(MTP_PROPERTYGROUP) 0x00000000, 0, out apObjPropList);
+		ResponseCode = GetObjectPropList(0xFFFFFFFF, MTP_FORMATCODE.MTP_FORMATCODE_NOTUSED, MTP_OBJECTPROPCODE._OBJECT_ALL,
+			MTP_PROPERTYGROUP._GROUP_NOTUSED, 0, out apObjPropList);
 		if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 		{
 			Shell.Log(m_uShellLogLevel,"\nGet Object Prop List Failed ");
