@@ -37,7 +37,7 @@ namespace MTPDevices
                         {
                             // Jumping here skips "return 1". New cases must do the same on
                             // failure, or a failing check would be reported as passing.
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -51,7 +51,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -65,7 +65,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -79,7 +79,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -93,7 +93,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -107,7 +107,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -121,7 +121,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -135,7 +135,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -149,7 +149,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -163,7 +163,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -177,7 +177,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -191,7 +191,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -205,7 +205,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -219,7 +219,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -238,7 +238,7 @@ namespace MTPDevices
             return 1;
 
         // This label is reached only from a failing known case, never by falling through.
-        TESTCASE_NOTFOUND:
+        TESTCASE_FAILED:
             return 0;
         }
 

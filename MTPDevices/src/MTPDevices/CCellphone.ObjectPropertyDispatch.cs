@@ -38,7 +38,7 @@ namespace MTPDevices
                             // Jumping here skips "return 1". Every property case depends on this
                             // jump to report a failure, so a new case that only breaks would turn
                             // every failure into a pass.
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -52,7 +52,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -66,7 +66,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -80,7 +80,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -94,7 +94,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -108,7 +108,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -122,7 +122,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -136,7 +136,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -150,7 +150,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -164,7 +164,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -178,7 +178,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -192,7 +192,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -206,7 +206,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -220,7 +220,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -234,7 +234,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -248,7 +248,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -262,7 +262,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -276,7 +276,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -290,7 +290,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -304,7 +304,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -318,7 +318,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -332,7 +332,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -346,7 +346,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -360,7 +360,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -374,7 +374,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -388,7 +388,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -402,7 +402,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -416,7 +416,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -430,7 +430,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -444,7 +444,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -458,7 +458,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -472,7 +472,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -486,7 +486,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -500,7 +500,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -514,7 +514,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -528,7 +528,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -542,7 +542,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -556,7 +556,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -570,7 +570,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -584,7 +584,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -598,7 +598,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -612,7 +612,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -626,7 +626,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -640,7 +640,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -654,7 +654,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -668,7 +668,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -682,7 +682,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -696,7 +696,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -713,7 +713,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -727,7 +727,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -741,7 +741,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -755,7 +755,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -769,7 +769,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -783,7 +783,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -797,7 +797,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -811,7 +811,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -825,7 +825,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -839,7 +839,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -853,7 +853,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -867,7 +867,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -881,7 +881,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -895,7 +895,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -909,7 +909,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -923,7 +923,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -937,7 +937,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -951,7 +951,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -965,7 +965,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -979,7 +979,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -993,7 +993,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -1009,7 +1009,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -1023,7 +1023,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -1037,7 +1037,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -1051,7 +1051,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -1072,7 +1072,7 @@ namespace MTPDevices
 
         // This label is reached only from a failing known property case. The return just above
         // keeps normal flow from falling into it.
-        TESTCASE_NOTFOUND:
+        TESTCASE_FAILED:
             return 0;
         }
 

@@ -27,9 +27,8 @@ namespace MTPDevices
             switch (szTestCase.ToUpper())
             {
                 // Every case below follows the same rule. A Pass result leaves the empty branch
-                // and breaks to return 1. Any other result jumps to TESTCASE_NOTFOUND and returns
-                // 0. Despite the label's name, that jump means a known test ran and did not pass,
-                // not that the test was missing.
+                // and breaks to return 1. Any other result jumps to TESTCASE_FAILED and returns
+                // 0: a known test ran and did not pass.
                 case "CLOSESESSIONPERFOPERATION":
                     {
                         #region "CloseSessionPerfOperation"
@@ -45,7 +44,7 @@ namespace MTPDevices
                             // The goto skips the break and the shared "return 1", which makes 0
                             // the failure return for this switch. Any new case must jump here on
                             // failure, or a failing check would be reported as passing.
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -59,7 +58,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -73,7 +72,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -87,7 +86,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -101,7 +100,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -115,7 +114,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -129,7 +128,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -143,7 +142,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -157,7 +156,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -171,7 +170,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -185,7 +184,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -199,7 +198,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -213,7 +212,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -227,7 +226,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -241,7 +240,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -255,7 +254,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -269,7 +268,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -283,7 +282,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -297,7 +296,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -311,7 +310,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -325,7 +324,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -339,7 +338,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -353,7 +352,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -367,7 +366,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -381,7 +380,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -395,7 +394,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -409,13 +408,13 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
                     }
                 // The property-related performance cases from here on use the same Pass, else goto
-                // TESTCASE_NOTFOUND pattern as the cases above. Adding a case only needs the
+                // TESTCASE_FAILED pattern as the cases above. Adding a case only needs the
                 // upper-case label and a call to the matching check.
                 case "GETOBJECTPROPSSUPPPERFOPERATION":
                     {
@@ -426,7 +425,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -440,7 +439,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -454,7 +453,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -468,7 +467,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -482,7 +481,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -496,7 +495,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -510,7 +509,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -524,7 +523,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -538,7 +537,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -552,7 +551,7 @@ namespace MTPDevices
                         }
                         else
                         {
-                            goto TESTCASE_NOTFOUND;
+                            goto TESTCASE_FAILED;
                         }
                         #endregion
                         break;
@@ -576,7 +575,7 @@ namespace MTPDevices
 
         // This label is reached only through a goto from a case whose check did not pass. Normal
         // flow never falls into it, because the return just above always exits first.
-        TESTCASE_NOTFOUND:
+        TESTCASE_FAILED:
             return 0;
         }
 

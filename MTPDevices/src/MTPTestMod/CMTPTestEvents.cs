@@ -713,8 +713,8 @@ EXIT:
         {
             uint[] StorageIdArr = null;
             IMtpObjectInfo ObjInfo = null;
-            MTP_PROTECTIONSTATUS CurrentProtectionStatus;
-            MTP_PROTECTIONSTATUS OldProtectionStatus = MTP_PROTECTIONSTATUS.NOTPROTECTED;
+            MTP_PROTECTIONSTATUS OriginalProtectionStatus;
+            MTP_PROTECTIONSTATUS NewProtectionStatus = MTP_PROTECTIONSTATUS.NOTPROTECTED;
             MTP_FORMATCODE[] SupportedObjFormats = null;
 
             m_ChangedObjectHandle = 0;
@@ -785,16 +785,16 @@ EXIT:
             {
                 goto OBJECTINFOCHANGEDAUTOMATEDTESTEXIT;
             }
-            CurrentProtectionStatus = ObjInfo.GetProtectionStatus();
+            OriginalProtectionStatus = ObjInfo.GetProtectionStatus();
 
             // The status is toggled to its opposite: READONLY becomes NOTPROTECTED, and anything
-            // else becomes READONLY. Despite its name, OldProtectionStatus holds the new value
-            // that is expected later.
-            OldProtectionStatus = MTP_PROTECTIONSTATUS.READONLY;
-            if (MTP_PROTECTIONSTATUS.READONLY == CurrentProtectionStatus)
-                OldProtectionStatus = MTP_PROTECTIONSTATUS.NOTPROTECTED;
+            // else becomes READONLY. NewProtectionStatus holds the new value that is expected
+            // later.
+            NewProtectionStatus = MTP_PROTECTIONSTATUS.READONLY;
+            if (MTP_PROTECTIONSTATUS.READONLY == OriginalProtectionStatus)
+                NewProtectionStatus = MTP_PROTECTIONSTATUS.NOTPROTECTED;
 
-            m_ResponseCode = SetObjectProtection(ObjectHandles[0], OldProtectionStatus);
+            m_ResponseCode = SetObjectProtection(ObjectHandles[0], NewProtectionStatus);
             if (MTP_RESPONSECODE.OPERATIONNOTSUPPORTED == m_ResponseCode)
             {
                 Shell.Log(m_uShellLogLevel, "\nSetObjectProtection is not supported by the device");
@@ -849,7 +849,7 @@ EXIT:
                 goto OBJECTINFOCHANGEDAUTOMATEDTESTEXIT;
             }
             MTP_PROTECTIONSTATUS OtherProtStatus = ObjInfo.GetProtectionStatus();
-            if (OtherProtStatus != OldProtectionStatus)
+            if (OtherProtStatus != NewProtectionStatus)
             {
                 Shell.Log(m_uShellLogLevel, "\nProtection status verification failed.");
                 goto OBJECTINFOCHANGEDAUTOMATEDTESTEXIT;
@@ -860,7 +860,7 @@ EXIT:
 
             // The object's protection is set back only after a successful verification. m_nRet is
             // already PASS, so a restore failure does not change the result.
-            m_ResponseCode = SetObjectProtection(ObjectHandles[0], CurrentProtectionStatus);
+            m_ResponseCode = SetObjectProtection(ObjectHandles[0], OriginalProtectionStatus);
             if (MTP_RESPONSECODE.OK != m_ResponseCode)
             {
                 Shell.Log(m_uShellLogLevel, "\nSetObjectProtection failed with error " + m_ResponseCode);

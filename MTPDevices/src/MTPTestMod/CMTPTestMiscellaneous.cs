@@ -463,7 +463,7 @@ namespace MTPTestMod
                                 ResponseCode = GetObjectInfo(dwHandle, out Info);
                                 if (ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                                     goto ENDSESSION;
-                                bool bNoParent = false;
+                                bool bFoundInParent = false;
                                 MTP_ASSOCIATIONTYPE eAssocType = Info.GetAssociationType();
                                 // Any defined association type counts as an association, and its
                                 // children are checked by VerififyAssociation.
@@ -499,10 +499,10 @@ namespace MTPTestMod
                                         {
                                             // Set when the object is found among its parent's
                                             // children, which is the passing condition.
-                                            bNoParent = true;
+                                            bFoundInParent = true;
                                             break;
                                         }
-                                    if (!bNoParent)
+                                    if (!bFoundInParent)
                                     {
                                         Shell.Log(m_uShellLogLevel,"\nParent handle doesn't contain the object of which the Object info is retrieved");
                                         goto ENDSESSION;

@@ -658,9 +658,9 @@ namespace MTPTestMod {
                             "\nDestination parent doesn't contain object moved. MoveObject in the same store failed");
                         goto EXIT_FAIL;
                     }
-                    // Despite its name, fFailFlag becomes true when a matching object is found,
-                    // which means the move was verified.
-                    bool fFailFlag = false;
+                    // fFoundFlag becomes true when a matching object is found, which means the
+                    // move was verified.
+                    bool fFoundFlag = false;
 
                     foreach (uint uObjHandle in auRootObjects) {
                         this.m_ResponseCode = GetObjectInfo(uObjHandle, out pFileInfoNew);
@@ -672,11 +672,11 @@ namespace MTPTestMod {
                         // VerifyIntegrity compares each candidate against the info captured before
                         // the move. The first match is enough.
                         if (true == VerifyIntegrity(pFileInfoNew, pParentInfo)) {
-                            fFailFlag = true;
+                            fFoundFlag = true;
                             break;
                         }
                     }
-                    if (!fFailFlag) {
+                    if (!fFoundFlag) {
                         Shell.Log(0,
                             "\nMoveObject operation within the same store failed,");
                         goto EXIT_FAIL;
