@@ -735,9 +735,9 @@ namespace MTPHelperLibrary
         protected MTP_RESPONSECODE SendObjectToStore(uint uStorageID, MTP_FORMATCODE ObjectFormatCode, uint uParentObjectHandle, uint uNumObjects)
         {
             MTP_RESPONSECODE ResponseCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
-            uint ObjectID = 0;
-            uint uParentObjHandle = 0;
-            uint uNumOfObjects = 0;
+            uint uResultStorageId = 0;
+            uint uResultParentHandle = 0;
+            uint uResultHandle = 0;
             uint i = 0;
             uint uBufSize = 0;
             byte[] pBuffer = null;
@@ -780,7 +780,7 @@ namespace MTPHelperLibrary
                 }
 
                 //Send object info
-                ResponseCode = SendObjectInfo(uStorageID, uParentObjectHandle, pNewObjectInfo, out ObjectID, out uParentObjHandle, out uNumOfObjects);
+                ResponseCode = SendObjectInfo(uStorageID, uParentObjectHandle, pNewObjectInfo, out uResultStorageId, out uResultParentHandle, out uResultHandle);
                 if (MTP_RESPONSECODE.MTP_RESPONSE_OK != ResponseCode)
                 {
                     break;
@@ -2309,9 +2309,9 @@ namespace MTPHelperLibrary
             uint[] pAssociationHandles = null;
             byte[] Buffer = null;
             IMtpObjectInfo NewObjectInfo = null;
-            uint ObjectID;
-            uint uParentHandle2Given;
-            uint iNumObjs;
+            uint uResultStorageId;
+            uint uResultParentHandle;
+            uint uResultHandle;
 
             AssociationHandle = 0;
 
@@ -2323,7 +2323,7 @@ namespace MTPHelperLibrary
             //Send the association info for creating an association object
             //Though it sends Buffer as Null, Device Sends Only Object Info
             //Only for associations
-            ResponseCode = SendObjectInfo(uStorageID, uParentHandle, NewObjectInfo, out ObjectID, out uParentHandle2Given, out iNumObjs);
+            ResponseCode = SendObjectInfo(uStorageID, uParentHandle, NewObjectInfo, out uResultStorageId, out uResultParentHandle, out uResultHandle);
             // Without support for the optional storage id, no association is made and
             // PARAMETER_NOT_SUPPORTED is returned, with AssociationHandle 0.
             if (MTP_RESPONSECODE.MTP_RESPONSE_PARAMETER_NOT_SUPPORTED == ResponseCode)
