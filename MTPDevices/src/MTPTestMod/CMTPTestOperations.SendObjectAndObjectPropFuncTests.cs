@@ -23,8 +23,8 @@ namespace MTPTestMod
             int iRetVal = FAIL;
             UInt32 uObjSize = 0;
             UInt32 uReqObjHandle = 0;
-            UInt32 uActobjHandle = 0;
-            UInt32 uActStorageID = 0;
+            UInt32 uResultStorageID = 0;
+            UInt32 uResultParentHandle = 0;
             UInt32[] StorageIDs = null;
             MtpLib.MTP_FORMATCODE[] Formats = null;
             m_ResponseCode = MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
@@ -73,7 +73,7 @@ namespace MTPTestMod
                 goto BailOut; //bail out
             }
             m_ResponseCode = SendObjectInfo(StorageIDs[0], uReqParentHandle, ptrObjInfo,
-                out uActobjHandle, out uActStorageID, out uReqObjHandle);
+                out uResultStorageID, out uResultParentHandle, out uReqObjHandle);
             if (MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_PARAMETERNOTSUPPORTED == m_ResponseCode ||
                 MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_SPECIFICATIONOFDESTINATIONUNSUPPORTED == m_ResponseCode)
             {
@@ -123,7 +123,7 @@ namespace MTPTestMod
                 goto BailOut;   //bail out
             m_ResponseCode = SendObjectInfo((UInt32)MtpLib.MTP_PARAMETER.MTP_PARAMETER_UNDEFINED,
                 (UInt32)MtpLib.MTP_PARAMETER.MTP_PARAMETER_UNDEFINED, ptrObjInfo,
-                out uActobjHandle, out uActStorageID, out uReqObjHandle);
+                out uResultStorageID, out uResultParentHandle, out uReqObjHandle);
             if(MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto BailOut;   //bail out
 
@@ -172,8 +172,8 @@ namespace MTPTestMod
                         if (MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                             goto BailOut;   //bail out
                         m_ResponseCode = SendObjectInfo(StorageIDs[0], Associations[0],
-                            ptrObjInfo, out uActobjHandle,
-                            out uActStorageID, out uReqObjHandle);
+                            ptrObjInfo, out uResultStorageID,
+                            out uResultParentHandle, out uReqObjHandle);
                         if (MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_PARAMETERNOTSUPPORTED == m_ResponseCode ||
                             MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_SPECIFICATIONOFDESTINATIONUNSUPPORTED == m_ResponseCode)
                         {
@@ -239,8 +239,8 @@ namespace MTPTestMod
                         goto BailOut; //bail out
                     m_ResponseCode = SendObjectInfo(StorageIDs[0],
                         (UInt32)MtpLib.MTP_PARAMETER.MTP_PARAMETER_UNDEFINED,
-                        ptrObjInfo, out uActobjHandle,
-                            out uActStorageID, out uReqObjHandle);
+                        ptrObjInfo, out uResultStorageID,
+                            out uResultParentHandle, out uReqObjHandle);
 
                     // If the device refuses a specific store here, the test is treated as passed,
                     // because the optional parameter is not required.
@@ -288,9 +288,9 @@ namespace MTPTestMod
             int iRetVal = FAIL;
             UInt32 uObjSize = 0;
             UInt32 uReqObjHandle = 0;
-            UInt32 uActObjHandle = 0;
-            UInt32 uActName = 0;
-            UInt32 uRetObjHandle = 0;
+            UInt32 uResultStorageID = 0;
+            UInt32 uResultParentHandle = 0;
+            UInt32 uBytesRead = 0;
             UInt32[] Associations = null;
             UInt32[] StorageIDs = null;
             
@@ -350,7 +350,7 @@ namespace MTPTestMod
             }
             
             m_ResponseCode = SendObjectInfo(StorageIDs[0], uReqParentHandle, ptrObjInfo,
-                out uActObjHandle, out uActName, out uReqObjHandle);            
+                out uResultStorageID, out uResultParentHandle, out uReqObjHandle);            
             
             if (MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_PARAMETERNOTSUPPORTED == m_ResponseCode ||
                 MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_SPECIFICATIONOFDESTINATIONUNSUPPORTED == m_ResponseCode)
@@ -370,16 +370,15 @@ namespace MTPTestMod
 
             Shell.Log(Shell.INFO, "\nVerify SendObject by GetObject operation on the result handle = " +
                 uReqObjHandle + " returned by SendObjectInfo");
-            m_ResponseCode = GetObject(uReqObjHandle, out uRetObjHandle);
-            if (MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode || 0 == uRetObjHandle)
+            m_ResponseCode = GetObject(uReqObjHandle, out uBytesRead);
+            if (MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode || 0 == uBytesRead)
             {
                 Shell.Log(Shell.LOGERR, "\nSendObject with specific store and Parent handle as ROOT (0xFFFFFFFF) failed.");
                 goto BailOut;   //bail out
             }
-            // GetObject returns a value in uRetObjHandle that is compared to the byte count sent,
-            // so for this check it stands for the size read back, not a handle. A zero is treated
-            // as failure above, so an empty DataBlock can never pass.
-            if (uRetObjHandle != uObjSize)
+            // GetObject returns in uBytesRead the size read back, which is compared to the byte
+            // count sent. A zero is treated as failure above, so an empty DataBlock can never pass.
+            if (uBytesRead != uObjSize)
             {
                 Shell.Log(Shell.LOGERR, "\nObject size sent through SendObject doesn't match object read by GetObject");
                 Shell.Log(Shell.LOGERR, "\nSendObject with specific store and Parent handle as ROOT (0xFFFFFFFF) failed.");
@@ -398,7 +397,7 @@ namespace MTPTestMod
                 goto BailOut;   //bail out
             m_ResponseCode = SendObjectInfo((UInt32)MtpLib.MTP_PARAMETER.MTP_PARAMETER_UNDEFINED,
                 (UInt32)MtpLib.MTP_PARAMETER.MTP_PARAMETER_UNDEFINED, ptrObjInfo,
-                out uActObjHandle, out uActName, out uReqObjHandle);
+                out uResultStorageID, out uResultParentHandle, out uReqObjHandle);
             if(MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 goto BailOut;   //bail out
 
@@ -409,12 +408,12 @@ namespace MTPTestMod
                 goto BailOut; //bail out
             Shell.Log(Shell.INFO, "\nVerify SendObject by GetObject operation on " +
                 "the result handle=0x{0} returned by SendObjectInfo " + uReqObjHandle);
-            m_ResponseCode = GetObject(uReqObjHandle, out uRetObjHandle);
-            if (MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode || 0 == uRetObjHandle)
+            m_ResponseCode = GetObject(uReqObjHandle, out uBytesRead);
+            if (MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode || 0 == uBytesRead)
                 Shell.Log(Shell.LOGERR, "\nSendObject with storeId as 0x0000000 (ANY STORE)" +
                     "and Parent handle as 0x00000000 (ANY PARENT) failed.");
             else
-                if(uRetObjHandle != uObjSize)
+                if(uBytesRead != uObjSize)
                 {
                     Shell.Log(Shell.LOGERR, "\nObject size sent through SendObject doesn't match object read by GetObject");
                     Shell.Log(Shell.LOGERR, "\nSendObject with storeId as 0x0000000 (ANY STORE)" +
@@ -435,8 +434,8 @@ namespace MTPTestMod
                         goto BailOut;   //bail out
                     m_ResponseCode = SendObjectInfo(StorageIDs[0],
                         (UInt32)MtpLib.MTP_PARAMETER.MTP_PARAMETER_UNDEFINED,
-                        ptrObjInfo, out uActObjHandle,
-                            out uActName, out uReqObjHandle);
+                        ptrObjInfo, out uResultStorageID,
+                            out uResultParentHandle, out uReqObjHandle);
                     if (MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_PARAMETERNOTSUPPORTED == m_ResponseCode ||
                         MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_SPECIFICATIONOFDESTINATIONUNSUPPORTED == m_ResponseCode)
                     {
@@ -459,13 +458,13 @@ namespace MTPTestMod
 
                     Shell.Log(Shell.INFO, "\nVerify SendObject by GetObject operation on " +
                         "the result handle = " + uReqObjHandle + " returned by SendObjectInfo");
-                    m_ResponseCode = GetObject(uReqObjHandle, out uRetObjHandle);
+                    m_ResponseCode = GetObject(uReqObjHandle, out uBytesRead);
                     if (MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode ||
-                        0 == uRetObjHandle)
+                        0 == uBytesRead)
                         Shell.Log(Shell.LOGERR, "\nSendObject with both " +
                                 "specific storeId and specific Parent handle failed.");
                     else
-                        if (uRetObjHandle != uObjSize)
+                        if (uBytesRead != uObjSize)
                         {
                             Shell.Log(Shell.LOGERR, "\nObject size sent through SendObject doesn't match object read by GetObject");
                             Shell.Log(Shell.LOGERR, "\nSendObject with both " +
@@ -939,8 +938,8 @@ namespace MTPTestMod
             UInt32[] StorageIDs = null;
             Byte[] DataBlock = null;
             UInt32[] ObjectHandles = null;
-            UInt32 uActObjHandle = 0;
-            UInt32 uActualName = 0;
+            UInt32 uResultStorageID = 0;
+            UInt32 uResultParentHandle = 0;
             MtpLib.IMtpObjectInfo ptrObjInfo = null;
             UInt32 uGetPropValueToBeChecked = 10;
             MtpLib.MTP_FORMATCODE[] FormatCodes = null;
@@ -1028,7 +1027,7 @@ namespace MTPTestMod
                         //SendObjectInfo
                         m_ResponseCode = SendObjectInfo(StorageIDs[0],
                             (UInt32)MtpLib.MTP_PARAMETER.MTP_PARAMETER_UNDEFINED, ptrObjInfo,
-                            out uActObjHandle, out uActualName, out uObjHandle);
+                            out uResultStorageID, out uResultParentHandle, out uObjHandle);
                         if (MtpLib.MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                             goto BailOut; //bail out
                 }
