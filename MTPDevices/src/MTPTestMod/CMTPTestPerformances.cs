@@ -298,9 +298,9 @@ namespace MTPTestMod
 	int CopyObjectOperationPerfTest()
 	{
 		int iReturn = FAIL;
-		uint uStorageInParent = 0;
-		uint uStorageInAnotherParentSameWithWrTest = 0;
-		uint dwParentWithWrTest = 0;
+		uint uObjectCount = 0;
+		uint uDestStorage = 0;
+		uint dwSourceStorage = 0;
 		uint dwParent = 0;
 		uint[] aStoreHandles = null;
 		uint[] aHandles = null;
@@ -322,11 +322,11 @@ namespace MTPTestMod
 		{
 			// The first store is the source for copying. The loop looks for a different store to
 			// act as a cross-store destination.
-			dwParentWithWrTest = aStoreHandles[0];
+			dwSourceStorage = aStoreHandles[0];
 			// Get the write accessible storeHandle to copy an object in it
 			foreach (uint dwStoreHandle in aStoreHandles)
 			{
-				if(dwStoreHandle == dwParentWithWrTest)
+				if(dwStoreHandle == dwSourceStorage)
 				{
 					continue;
 				}
@@ -341,7 +341,7 @@ namespace MTPTestMod
 				}
 				else
 				{
-					uStorageInAnotherParentSameWithWrTest = dwStoreHandle;
+					uDestStorage = dwStoreHandle;
 					break;				
 				}
 			}
@@ -354,16 +354,16 @@ namespace MTPTestMod
 			else
 			{
 				// Get a object handle to copy
-				ResponseCode = EnumObjectsOfSpecficAttrib(dwParentWithWrTest, afcFormatCodes[0], 0, out uStorageInParent, out aHandles);
+				ResponseCode = EnumObjectsOfSpecficAttrib(dwSourceStorage, afcFormatCodes[0], 0, out uObjectCount, out aHandles);
 				if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 					goto FAIL_EXIT;
 				// With no object of the first format in the source store, one is added and the
 				// store is enumerated again before copying.
-				if(0 == uStorageInParent)
+				if(0 == uObjectCount)
 				{
 					// Even after trying to add objects, objects are not added in the store
 					Shell.Log(m_uShellLogLevel,"\nNo objects are there in store. Trying to add some object");
-					ResponseCode = AddObjectToStore(dwParentWithWrTest,afcFormatCodes[0], 1);	
+					ResponseCode = AddObjectToStore(dwSourceStorage,afcFormatCodes[0], 1);	
 					// A PartialDeletion response ends the test without a further log line.
 					if(MTP_RESPONSECODE.PartialDeletion == ResponseCode)
 						goto FAIL_EXIT;
@@ -374,7 +374,7 @@ namespace MTPTestMod
 					}
 					else
 					{
-						ResponseCode = EnumObjectsOfSpecficAttrib(dwParentWithWrTest, afcFormatCodes[0], 0, out uStorageInParent, out aHandles);
+						ResponseCode = EnumObjectsOfSpecficAttrib(dwSourceStorage, afcFormatCodes[0], 0, out uObjectCount, out aHandles);
 						if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 						{
 							Shell.Log(m_uShellLogLevel,"\nEnumObjectsOfSpecficAttrib failed.");
@@ -396,8 +396,8 @@ namespace MTPTestMod
 				uint dwObjectParent = pObjectInfo.GetParentHandle();
 
 				uint[] aAssociationHandlesStore = null;
-				uStorageInParent = 0;
-				ResponseCode = EnumerateAssociationObjects(dwParentWithWrTest, out aAssociationHandlesStore);
+				uObjectCount = 0;
+				ResponseCode = EnumerateAssociationObjects(dwSourceStorage, out aAssociationHandlesStore);
 				if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 					goto FAIL_EXIT;
 				if((null == aAssociationHandlesStore) || (0 == aAssociationHandlesStore.Length))
@@ -421,7 +421,7 @@ namespace MTPTestMod
 					else
 					{
 						RefTime = DateTime.Now;
-						ResponseCode = CopyObject(aHandles[0],dwParentWithWrTest,dwParent);
+						ResponseCode = CopyObject(aHandles[0],dwSourceStorage,dwParent);
 						TimeSpan diff = DateTime.Now-RefTime;
 						server_time = diff.TotalMilliseconds;
 						if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
@@ -432,7 +432,7 @@ namespace MTPTestMod
 
 				// A 0 here means the store loop found no writable second store, so cross-store
 				// copying is skipped and the test passes.
-				if(0 == uStorageInAnotherParentSameWithWrTest)
+				if(0 == uDestStorage)
 				{
 					Shell.Log(m_uShellLogLevel,"\nThere are no multiple stores in this device. Copying objects across multiple stores cannot be tested.");
 					iReturn = PASS;
@@ -441,7 +441,7 @@ namespace MTPTestMod
 					goto FAIL_EXIT;
 				}
 				// Get a object handle to copy
-				ResponseCode = GetNonAssociationObjectHandles(dwParentWithWrTest,0, out aHandles);
+				ResponseCode = GetNonAssociationObjectHandles(dwSourceStorage,0, out aHandles);
 				if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 					goto FAIL_EXIT;
 				else if((null == aHandles) || (0 == aHandles.Length))
@@ -450,7 +450,7 @@ namespace MTPTestMod
 				{
 					RefTime = DateTime.Now;
 					// Parent 0 places the copy at the top level of the other store.
-					ResponseCode = CopyObject(aHandles[0],uStorageInAnotherParentSameWithWrTest,0);
+					ResponseCode = CopyObject(aHandles[0],uDestStorage,0);
 					TimeSpan diff = DateTime.Now-RefTime;
 					server_time = diff.TotalMilliseconds;
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
@@ -1474,8 +1474,8 @@ namespace MTPTestMod
 		uint uObjectCount =0;
 		DateTime RefTime;
 		double server_time = 0.0;
-		uint uStorageInAnotherParentSameWithWrTest = 0;
-		uint dwParentWithWrTest = 0;
+		uint uDestStorage = 0;
+		uint dwSourceStorage = 0;
 		uint dwParent = 0;
 		uint[] aStoreHandles = null;
 		uint[] aHandles = null;
@@ -1495,11 +1495,11 @@ namespace MTPTestMod
 		{
 			// The first store is the source for moving. A different store with a capability other
 			// than SAC_DELETE becomes the cross-store target.
-			dwParentWithWrTest = aStoreHandles[0];
+			dwSourceStorage = aStoreHandles[0];
 			// Get the write accessible storeHandle to move an object in it
 			foreach (uint dwStoreHandle in aStoreHandles)
 			{
-				if(dwStoreHandle == dwParentWithWrTest)
+				if(dwStoreHandle == dwSourceStorage)
 				{
 					continue;
 				}
@@ -1512,7 +1512,7 @@ namespace MTPTestMod
 				}
 				else
 				{
-					uStorageInAnotherParentSameWithWrTest = dwStoreHandle;
+					uDestStorage = dwStoreHandle;
 					break;				
 				}
 			}
@@ -1525,14 +1525,14 @@ namespace MTPTestMod
 			else
 			{
 				// Get a object handle to move
-				ResponseCode = EnumObjectsOfSpecficAttrib(dwParentWithWrTest, afcFormatCodes[0], 0, out uObjectCount, out aHandles);
+				ResponseCode = EnumObjectsOfSpecficAttrib(dwSourceStorage, afcFormatCodes[0], 0, out uObjectCount, out aHandles);
 				if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 					goto FAIL_EXIT;
 				if(0 == uObjectCount)
 				{
 					// Even after trying to add objects, objects are not added in the store
 					Shell.Log(m_uShellLogLevel,"\nNo objects are there in store. Trying to add some object");
-					ResponseCode = AddObjectToStore(dwParentWithWrTest,afcFormatCodes[0], 1);	
+					ResponseCode = AddObjectToStore(dwSourceStorage,afcFormatCodes[0], 1);	
 					if(MTP_RESPONSECODE.PartialDeletion == ResponseCode)
 						goto FAIL_EXIT;
 					if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
@@ -1542,7 +1542,7 @@ namespace MTPTestMod
 					}
 					else
 					{
-						ResponseCode = EnumObjectsOfSpecficAttrib(dwParentWithWrTest, afcFormatCodes[0], 0, out uObjectCount, out aHandles);
+						ResponseCode = EnumObjectsOfSpecficAttrib(dwSourceStorage, afcFormatCodes[0], 0, out uObjectCount, out aHandles);
 						if(MTP_RESPONSECODE.OperationResponded !=  ResponseCode)
 						{
 							Shell.Log(m_uShellLogLevel,"\nEnumObjectsOfSpecficAttrib failed.");
@@ -1566,7 +1566,7 @@ namespace MTPTestMod
 				
 				uint[] aAssociationHandlesStore = null;
 				uObjectCount = 0;
-				ResponseCode = EnumerateAssociationObjects(dwParentWithWrTest, out aAssociationHandlesStore);
+				ResponseCode = EnumerateAssociationObjects(dwSourceStorage, out aAssociationHandlesStore);
 				if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 					goto FAIL_EXIT;
 				if((null == aAssociationHandlesStore) || (0 == aAssociationHandlesStore.Length))
@@ -1595,7 +1595,7 @@ namespace MTPTestMod
 					else
 					{
 						RefTime = DateTime.Now;
-						ResponseCode = MoveObject(aHandles[0],dwParentWithWrTest,dwParent);
+						ResponseCode = MoveObject(aHandles[0],dwSourceStorage,dwParent);
 						TimeSpan diff = DateTime.Now-RefTime;
 						server_time = diff.TotalMilliseconds;
 						if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
@@ -1606,14 +1606,14 @@ namespace MTPTestMod
 
 				// 0 means no writable second store was found, so cross-store moving is skipped and
 				// the test passes.
-				if(0 == uStorageInAnotherParentSameWithWrTest)
+				if(0 == uDestStorage)
 				{
 					Shell.Log(m_uShellLogLevel,"\nThere are no multiple stores in this device or other stores are write-protected. Moving objects across multiple stores cannot be tested.");
 					iReturn = PASS;
 					goto FAIL_EXIT;
 				}
 				// Get a object handle to move
-				ResponseCode = GetNonAssociationObjectHandles(dwParentWithWrTest,0, out aHandles);
+				ResponseCode = GetNonAssociationObjectHandles(dwSourceStorage,0, out aHandles);
 				if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
 					goto FAIL_EXIT;
 				else if((null == aHandles) || (0 == aHandles.Length))
@@ -1622,7 +1622,7 @@ namespace MTPTestMod
 				{
 					RefTime = DateTime.Now;
 					// Parent 0 places the object at the top level of the other store.
-					ResponseCode = MoveObject(aHandles[0],uStorageInAnotherParentSameWithWrTest,0);
+					ResponseCode = MoveObject(aHandles[0],uDestStorage,0);
 					TimeSpan diff = DateTime.Now-RefTime;
 					server_time = diff.TotalMilliseconds;
 					if(MTP_RESPONSECODE.OperationResponded != ResponseCode)
@@ -2198,7 +2198,7 @@ namespace MTPTestMod
 	int InitiateCaptureOperationPerfTest(string szDevFileName)
 	{
 		int iReturn = FAIL;
-		uint uStorageInParent = 0;
+		uint uStillCaptureMode = 0;
 		uint[] aStoreHandles = null;
 		ResponseCode = MTP_RESPONSECODE.Undefined;
 		// Capture 5 objects at max
@@ -2268,15 +2268,15 @@ namespace MTPTestMod
 					goto FAIL_EXIT;
 				}
 
-				// uStorageInParent is reused here as the value written to STILLCAPTUREMODE.
-				uStorageInParent = 1;
+				// The value written to STILLCAPTUREMODE.
+				uStillCaptureMode = 1;
 
 				UInt16 uHighResolutionImageCapture = 1;				
 				object oHighResolutionImageCapture = Convert.ToUInt16(uHighResolutionImageCapture);
 				// The returns of these property writes are not checked. A device that rejects one
 				// still goes on to capture.
 				SetDevicePropValue(MTP_DEVICEPROPCODE.HIGHRESOLUTIONIMAGECAPTUREENABLED, ref oHighResolutionImageCapture);
-				object oStillCaptureMode = Convert.ToUInt16(uStorageInParent);
+				object oStillCaptureMode = Convert.ToUInt16(uStillCaptureMode);
 				SetDevicePropValue(MTP_DEVICEPROPCODE.STILLCAPTUREMODE, ref oStillCaptureMode);
 				object oOrphanHandle = Convert.ToUInt16(0);
 				SetDevicePropValue(MTP_DEVICEPROPCODE.ORPHANOBJECTHANDLE, ref oOrphanHandle);
@@ -2514,7 +2514,7 @@ namespace MTPTestMod
 	int TerminateCaptureOperationPerfTest(string szDevFileName)
 	{
 		int iReturn = FAIL;
-		uint uStorageInParent = 0;
+		uint uStillCaptureMode = 0;
 		uint[] aStoreHandles = null;
 		DateTime RefTime;
 		double server_time = 0.0;
@@ -2584,14 +2584,14 @@ namespace MTPTestMod
 					Shell.Log(m_uShellLogLevel,"\nMakeRoomForCapturingImages failed.");
 				else
 				{
-					// uStorageInParent is reused as the value written to STILLCAPTUREMODE.
-					uStorageInParent = 3;
+					// The value written to STILLCAPTUREMODE.
+					uStillCaptureMode = 3;
 					
 					UInt16 uHighResolutionImageCapture = 2;
 					
 					object oHighResolutionImageCapture = Convert.ToUInt16(uHighResolutionImageCapture);
 					SetDevicePropValue(MTP_DEVICEPROPCODE.HIGHRESOLUTIONIMAGECAPTUREENABLED, ref oHighResolutionImageCapture);
-					object oStillCaptureMode = Convert.ToUInt16(uStorageInParent);
+					object oStillCaptureMode = Convert.ToUInt16(uStillCaptureMode);
 					SetDevicePropValue(MTP_DEVICEPROPCODE.STILLCAPTUREMODE, ref oStillCaptureMode);
 					object oOrphanHandle = Convert.ToUInt16(0);
 					SetDevicePropValue(MTP_DEVICEPROPCODE.ORPHANOBJECTHANDLE, ref oOrphanHandle);
