@@ -341,8 +341,8 @@ namespace MTPTestMod
             uint[] uCopiedObjectHandles = null;
             uint[] uObjHandles = null;
             MTP_FORMATCODE[] FormatCodes = null;
-            uint uSourceStorage = 0;
-            uint uDestStorage = 0;
+            uint uOtherStorage = 0;
+            uint uFirstStorage = 0;
             Boolean bcopied = false;
             Boolean bSkipWithinStore = false;
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
@@ -363,12 +363,12 @@ namespace MTPTestMod
                 }
                 // The first store is the one used for the within-store copy. The loop picks the
                 // first other store whose access capability is not read-only-without-deletion as
-                // the target for the cross-store copy. uSourceStorage stays 0 when there is no
+                // the target for the cross-store copy. uOtherStorage stays 0 when there is no
                 // such store.
-                uDestStorage = uStorageIDs[0];
+                uFirstStorage = uStorageIDs[0];
                 foreach (var temp in uStorageIDs)
                 {
-                    if (temp == uDestStorage)
+                    if (temp == uFirstStorage)
                         continue;
                     m_ResponseCode = GetStorageInfo(temp, out objStorageInfo);
                     if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
@@ -377,7 +377,7 @@ namespace MTPTestMod
                     }
                     if (objStorageInfo.GetAccessCapability() != MTP_STORAGEACCESSCAPABILITY.MTP_STORAGEACCESSCAPABILITY_READONLY_WITHOUT_OBJECTDELETION)
                     {
-                        uSourceStorage = temp;
+                        uOtherStorage = temp;
                         break;
                     }
                     Shell.Log(m_uShellLogLevel, "\nStore does not have Delete permission");
@@ -397,7 +397,7 @@ namespace MTPTestMod
 
                 // A parent of 0 lists objects of the first supported format at the root of the
                 // store.
-                m_ResponseCode = EnumObjectsOfSpecficAttrib(uDestStorage, FormatCodes[0], 0, out uObjectsFound, out uObjectHandles);
+                m_ResponseCode = EnumObjectsOfSpecficAttrib(uFirstStorage, FormatCodes[0], 0, out uObjectsFound, out uObjectHandles);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -405,7 +405,7 @@ namespace MTPTestMod
                 if (uObjectsFound == 0)
                 {
                     Shell.Log(m_uShellLogLevel, "\nNo objects are there in store. Trying to add some object");
-                    m_ResponseCode = AddObjectToStore(uDestStorage, FormatCodes[0], 1);
+                    m_ResponseCode = AddObjectToStore(uFirstStorage, FormatCodes[0], 1);
                     if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OPERATIONNOTSUPPORTED)
                     {
                         break;
@@ -415,7 +415,7 @@ namespace MTPTestMod
                         Shell.Log(m_uShellLogLevel, "\nAddObjectToStore failed.");
                         break;
                     }
-                    m_ResponseCode = EnumObjectsOfSpecficAttrib(uDestStorage, FormatCodes[0], 0, out uObjectsFound, out uObjectHandles);
+                    m_ResponseCode = EnumObjectsOfSpecficAttrib(uFirstStorage, FormatCodes[0], 0, out uObjectsFound, out uObjectHandles);
                     if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                     {
                         break;
@@ -438,7 +438,7 @@ namespace MTPTestMod
                 uObjectsFound = 0;
                 // The destination association must differ from the object's current parent, or the
                 // copy would land beside the original.
-                m_ResponseCode = EnumerateAssociationObjects(uDestStorage, out uAssociations);
+                m_ResponseCode = EnumerateAssociationObjects(uFirstStorage, out uAssociations);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -448,7 +448,7 @@ namespace MTPTestMod
                     Shell.Log(m_uShellLogLevel, "\nNo Associations could be found. Trying to create an association");
                     // A parent of 0 creates the new association at the root. Its handle becomes
                     // the copy destination.
-                    m_ResponseCode = CreateAssociation(uDestStorage, 0, out uCopiedParentHandle);
+                    m_ResponseCode = CreateAssociation(uFirstStorage, 0, out uCopiedParentHandle);
                     if (m_ResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OPERATIONNOTSUPPORTED)
                     {
                         Shell.Log(m_uShellLogLevel, "\nUnable to create an association. CopyObject 'within store test' variation is abandoned");
@@ -482,14 +482,14 @@ namespace MTPTestMod
                     else
                     {
                         //copy the object to the same store
-                        m_ResponseCode = CopyObject(uObjectHandles[0], uDestStorage, uCopiedParentHandle);
+                        m_ResponseCode = CopyObject(uObjectHandles[0], uFirstStorage, uCopiedParentHandle);
                         if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                         {
                             break;
                         }
                         uObjectsFound = 0;
                         //Verify that the copy operation has succeeded. Enumerate objects of the same format on the copied parent handle
-                        m_ResponseCode = EnumObjectsOfSpecficAttrib(uDestStorage, objObjectInfo.GetFormatCode(), uCopiedParentHandle,
+                        m_ResponseCode = EnumObjectsOfSpecficAttrib(uFirstStorage, objObjectInfo.GetFormatCode(), uCopiedParentHandle,
                                          out uObjectsFound, out uCopiedObjectHandles);
                         if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                         {
@@ -526,7 +526,7 @@ namespace MTPTestMod
                         Shell.Log(m_uShellLogLevel, "\nCopyObject operation within the same store succeeded,");
                     }
                 }
-                if (uSourceStorage == 0)
+                if (uOtherStorage == 0)
                 {
                     Shell.Log(m_uShellLogLevel, "\nThere are no multiple stores in this device. Moving objects across multiple " +
                                                 "stores cannot be tested.");
@@ -535,7 +535,7 @@ namespace MTPTestMod
                 }
                 // Objects taken from the root (parent 0) of the first store are copied to the
                 // other store.
-                m_ResponseCode = GetNonAssociationObjectHandles(uDestStorage, 0, out uObjHandles);
+                m_ResponseCode = GetNonAssociationObjectHandles(uFirstStorage, 0, out uObjHandles);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -556,7 +556,7 @@ namespace MTPTestMod
                 //chk whether there is an association in the current storage
                 uCopiedParentHandle = 0;
                 uObjectsFound = 0;
-                m_ResponseCode = EnumerateAssociationObjects(uSourceStorage, out uAssociations);
+                m_ResponseCode = EnumerateAssociationObjects(uOtherStorage, out uAssociations);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
@@ -566,14 +566,14 @@ namespace MTPTestMod
                 if ((uAssociations != null) && (uAssociations.Length > 0))
                     uCopiedParentHandle = uAssociations[0];
                 //copy the object across stores
-                m_ResponseCode = CopyObject(uObjHandles[0], uSourceStorage, uCopiedParentHandle);
+                m_ResponseCode = CopyObject(uObjHandles[0], uOtherStorage, uCopiedParentHandle);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
                     break;
                 }
                 //Verify that the copy operation has succeeded. Enumerate objects of the same format on the copied parent handle
                 uCopiedObjectHandles = null;
-                m_ResponseCode = EnumObjectsOfSpecficAttrib(uSourceStorage, objSourceObjInfo.GetFormatCode(),
+                m_ResponseCode = EnumObjectsOfSpecficAttrib(uOtherStorage, objSourceObjInfo.GetFormatCode(),
                                  uCopiedParentHandle, out uObjectsFound, out uCopiedObjectHandles);
                 if (m_ResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
                 {
