@@ -89,8 +89,8 @@ namespace MTPTestMod
                             // the first store with parent 0. This gives the format at least one
                             // object to work on.
                             uint ParentHandle = 0;
-                            uint CreatedObjectSize = 0;
-                            uint CreatedObjectFormat = 0;
+                            uint uResultStorageId = 0;
+                            uint uResultParentHandle = 0;
                             byte[] OpaqueDataset = null;
                             IMtpObjectInfo ObjectInfo = null;
 
@@ -103,7 +103,7 @@ namespace MTPTestMod
                             // Creation of the object goes to the first store whatever store is
                             // being searched. The handle returned becomes ObjectHandle.
                             m_ResponseCode = SendObjectInfo(uStorageIDs[0], ParentHandle, ObjectInfo,
-                                                            out CreatedObjectSize, out CreatedObjectFormat, out  ObjectHandle);
+                                                            out uResultStorageId, out uResultParentHandle, out  ObjectHandle);
                             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                             {
                                     return iRetVal;
@@ -230,7 +230,7 @@ namespace MTPTestMod
             uint[] pReferences = null;
             uint[] ObjectHandles = null;
             uint ObjectHandle = 0;
-            uint CreatedObjectSize = 0;
+            uint uResultStorageId = 0;
             uint FormatCode = 0;
             IMtpObjectInfo ObjectInfo = null;
             MTP_FORMATCODE[] SupportedFormats = null;
@@ -270,7 +270,7 @@ namespace MTPTestMod
                 return iRetVal;
             }
 
-            m_ResponseCode = SendObjectInfo(uStorageIDs[0], 0, ObjectInfo, out CreatedObjectSize, 
+            m_ResponseCode = SendObjectInfo(uStorageIDs[0], 0, ObjectInfo, out uResultStorageId, 
                                             out  FormatCode, out  ObjectHandle);
             if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
             {
@@ -339,7 +339,7 @@ namespace MTPTestMod
             uint[] pReferences = null;
             IMtpObjectInfo ObjectInfo = null;
             uint ObjectHandle = 0;
-            uint CreatedObjectSize = 0;
+            uint uResultStorageId = 0;
             MTP_FORMATCODE[] SupportedFormats = null;
             m_ResponseCode = MTP_RESPONSECODE._RESPONSE_UNDEFINED;
 
@@ -406,7 +406,7 @@ namespace MTPTestMod
 
                 // The handle of the new object is used as the parent filter in the
                 // GetObjectHandles call below.
-                m_ResponseCode = SendObjectInfo(uStorageIDs[0], 0, ObjectInfo, out CreatedObjectSize,
+                m_ResponseCode = SendObjectInfo(uStorageIDs[0], 0, ObjectInfo, out uResultStorageId,
                                                 out ObjectHandle, out m_uNumObjects);
                 if (MTP_RESPONSECODE._RESPONSE_OK != m_ResponseCode)
                 {
@@ -1152,11 +1152,11 @@ namespace MTPTestMod
                         Shell.Log(0, "\nTest for " + m_ExpResponseCode.ToString() + " response code failed" );
                         return m_ResponseCode;
                     }
-                    uint CreatedObjectSize = 0;
+                    uint uResultStorageId = 0;
                     uint FormatCode = 0;
                     uint ObjectHandle = 0;
                     m_ResponseCode = SendObjectInfo(0, pNegativeParentHandle, ObjectInfo,
-                                                    out CreatedObjectSize, out FormatCode,
+                                                    out uResultStorageId, out FormatCode,
                                                     out ObjectHandle);
                     // A device that does not accept a parent parameter in SendObjectInfo cannot
                     // produce this error. The case is reported as OK instead of failed.
