@@ -836,8 +836,8 @@ namespace MTPHelperLibrary
                 this.SetDevicePropValue(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTNUMBER, ref NumberOfObjectsToCapture);
                 object TimeLapse = Convert.ToUInt16(0);
                 this.SetDevicePropValue(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTINTERVAL, ref TimeLapse);
-                object bAsynchronous = Convert.ToUInt32(0);
-                this.SetDevicePropValue(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_CAPTUREDELAY, ref bAsynchronous);
+                object oCaptureDelay = Convert.ToUInt32(0);
+                this.SetDevicePropValue(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_CAPTUREDELAY, ref oCaptureDelay);
 
                 //Initiate Open Capture
                 ResponseCode = InitiateOpenCapture(uStorageId, 0);
@@ -914,8 +914,8 @@ namespace MTPHelperLibrary
                 this.SetDevicePropValue(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTNUMBER, ref NumberOfObjectsToCapture);
                 object TimeLapse = Convert.ToUInt16 (0);
                 this.SetDevicePropValue(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTINTERVAL, ref TimeLapse);
-                object bAsynchronous = Convert.ToUInt32 (0);
-                this.SetDevicePropValue(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_CAPTUREDELAY, ref bAsynchronous);
+                object oCaptureDelay = Convert.ToUInt32 (0);
+                this.SetDevicePropValue(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_CAPTUREDELAY, ref oCaptureDelay);
                 //Initiate Open Capture
                 while (true)
                 {
@@ -2210,7 +2210,7 @@ namespace MTPHelperLibrary
         {
             MTP_RESPONSECODE ResponseCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
             uint[] TmpImageObjectHandles = null;
-            uint uAllImageObjectHandles = 0;
+            uint uNumHandles = 0;
             uImageObjectHandles = null;
 
             ResponseCode = EnumerateImageObjects(uStorageID, out TmpImageObjectHandles);
@@ -2222,13 +2222,13 @@ namespace MTPHelperLibrary
                 ResponseCode = MTP_RESPONSECODE.MTP_RESPONSE_OK;
                 goto EXIT;
             }
-            uAllImageObjectHandles = uNumObjectRequired;
+            uNumHandles = uNumObjectRequired;
             //Fill out the available handles in the out parameter
             if (uNumObjectRequired > TmpImageObjectHandles.Length)
             {
-                uAllImageObjectHandles = (uint)TmpImageObjectHandles.Length;
-                uImageObjectHandles = new uint[uAllImageObjectHandles];
-                for (uint i = 0; i < uAllImageObjectHandles; i++)
+                uNumHandles = (uint)TmpImageObjectHandles.Length;
+                uImageObjectHandles = new uint[uNumHandles];
+                for (uint i = 0; i < uNumHandles; i++)
                     uImageObjectHandles[i] = TmpImageObjectHandles[i];
             }
             else
@@ -2241,15 +2241,15 @@ namespace MTPHelperLibrary
                 ArrayList uOrder = new ArrayList();
                 int iIndex = 0;
                 Random rnd = new Random(0);
-                uImageObjectHandles = new uint[uAllImageObjectHandles];
-                if (1 == uAllImageObjectHandles)//If number of object handles required is only 1 then return any last object handle
+                uImageObjectHandles = new uint[uNumHandles];
+                if (1 == uNumHandles)//If number of object handles required is only 1 then return any last object handle
                 {
                     uImageObjectHandles[0] = TmpImageObjectHandles[TmpImageObjectHandles.Length - 1];
                     ResponseCode = MTP_RESPONSECODE.MTP_RESPONSE_OK;
                     goto EXIT;
                 }
                 //Based on the length  of the number of objectshandles , do a randomized search for object handle
-                for (uint i = 0; i < uAllImageObjectHandles; i++)
+                for (uint i = 0; i < uNumHandles; i++)
                 {
                     iIndex = rnd.Next(TmpImageObjectHandles.Length);
                     while (true)
@@ -2385,7 +2385,7 @@ namespace MTPHelperLibrary
         /******************************************************************************
          * EnumObjectsOfSpecficAttrib
          * ***************************************************************************/
-        protected MTP_RESPONSECODE EnumObjectsOfSpecficAttrib(uint uStorageID, MTP_FORMATCODE FormatCode, uint uParentHandle, out uint uNumObjectHandle, out uint[] uNumObjectHandles)
+        protected MTP_RESPONSECODE EnumObjectsOfSpecficAttrib(uint uStorageID, MTP_FORMATCODE FormatCode, uint uParentHandle, out uint uNumObjectHandles, out uint[] uObjectHandles)
         {
             MTP_RESPONSECODE ResponseCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
             uint uNumHandles = 0;
@@ -2393,8 +2393,8 @@ namespace MTPHelperLibrary
             ArrayList ObjectHandles = new ArrayList();
             MTP_FORMATCODE Format = MTP_FORMATCODE.MTP_FORMATCODE_UNDEFINED;
             uint[] pHandles = null;
-            uNumObjectHandle = 0;
-            uNumObjectHandles = null;
+            uNumObjectHandles = 0;
+            uObjectHandles = null;
 
             //Enumerate Available Object Handles sandwiched between Format Checks and Parent Checks
             ResponseCode = GetObjectHandles(uStorageID, 0, 0, out uNumHandles, out pHandles, false);
@@ -2435,26 +2435,26 @@ namespace MTPHelperLibrary
 
             try
             {
-                uNumObjectHandle = (uint)ObjectHandles.Count;
+                uNumObjectHandles = (uint)ObjectHandles.Count;
             }
             catch
             {
                 goto EXIT;
             }
 
-            if (uNumObjectHandle > 0)
+            if (uNumObjectHandles > 0)
             {
                 uint index = 0;
-                uNumObjectHandles = new uint[uNumObjectHandle];
+                uObjectHandles = new uint[uNumObjectHandles];
                 foreach (uint ObjHandle in ObjectHandles)
                 {
-                    uNumObjectHandles[index] = ObjHandle;
+                    uObjectHandles[index] = ObjHandle;
                     index++;
                 }
             }
             else
             {
-                uNumObjectHandles = new uint[0];
+                uObjectHandles = new uint[0];
             }
         EXIT:
             return ResponseCode;
