@@ -57,18 +57,18 @@ namespace MTPTestMod {
             if (null != auStoreRootObjects && 0 < auStoreRootObjects.Length) {
                 uRootObjects = (uint) auStoreRootObjects.Length;
             }
-            uint uIndividualSize = 2;
+            uint uBurstNumber = 2;
             // Still capture mode is set to 2, boxed as a UInt16. The response is not checked, so a
             // device without this property does not stop the test.
-            object uFileSize = Convert.ToUInt16(2);
+            object oPropValue = Convert.ToUInt16(2);
             SetDevicePropValue(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_STILLCAPTUREMODE,
-                ref uFileSize);
-            uFileSize = Convert.ToUInt16(uIndividualSize);
+                ref oPropValue);
+            oPropValue = Convert.ToUInt16(uBurstNumber);
 
             object uImagePropValue = null;
-            // The burst number is requested as 2 (uIndividualSize), sent as a UInt16.
+            // The burst number is requested as 2 (uBurstNumber), sent as a UInt16.
             this.m_ResponseCode = this.SetDevicePropValue(
-                 MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTNUMBER, ref uFileSize);
+                 MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTNUMBER, ref oPropValue);
 
             // If the burst number cannot be set, the current value is read instead. If that read
             // also fails, a burst of 1 is assumed.
@@ -76,20 +76,20 @@ namespace MTPTestMod {
                 this.m_ResponseCode = GetCurrentValue(
                     MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTNUMBER, out uImagePropValue);
                 if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
-                    uIndividualSize = 1;
+                    uBurstNumber = 1;
                 } else {
-                    uIndividualSize = Convert.ToUInt32(uImagePropValue);
+                    uBurstNumber = Convert.ToUInt32(uImagePropValue);
                 }
             }
             // Burst interval (UInt16) and capture delay (UInt32) are set to 0 so the capture
             // completes promptly. Their responses are ignored.
-            uFileSize = Convert.ToUInt16(0);
+            oPropValue = Convert.ToUInt16(0);
             SetDevicePropValue(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_BURSTINTERVAL,
-                 ref uFileSize);
+                 ref oPropValue);
 
-            uFileSize = Convert.ToUInt32(0);
+            oPropValue = Convert.ToUInt32(0);
             SetDevicePropValue(MTP_DEVICEPROPCODE.MTP_DEVICEPROPCODE_CAPTUREDELAY,
-                 ref uFileSize);
+                 ref oPropValue);
 
             Shell.Log(0, "\nTesting InitiateOpenCapture with specific store and format code as 0x00000000.");
             // A format code of 0 lets the device pick the capture format for the given store.
@@ -481,12 +481,12 @@ namespace MTPTestMod {
         /// </summary>
         private int MoveObjectFuncTest() {
             IMtpObjectInfo pFileInfoNew = null;
-            IMtpObjectInfo pFileInfoOld = null;
+            IMtpObjectInfo pCandidateInfo = null;
             int iRetVal = FAIL;
 
-            uint uNumberOfFormats = 0;
+            uint uNumObjects = 0;
             IMtpStorageInfo pStoreInfo = null;
-            IMtpObjectInfo pParentInfo = null;
+            IMtpObjectInfo pMovedObjectInfo = null;
             uint[] auStoreIDS = null;
             uint[] auObjectHandles = null;
             MTP_FORMATCODE[] auFormatCode = null;
@@ -549,14 +549,14 @@ namespace MTPTestMod {
             // count is non-zero.
             this.m_ResponseCode =
                 EnumObjectsOfSpecficAttrib(uSrcStoreId, auFormatCode[0],
-                    uSrcParentObjectHandle, out uNumberOfFormats, out auObjectHandles);
+                    uSrcParentObjectHandle, out uNumObjects, out auObjectHandles);
 
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                 goto EXIT_FAIL;
             }
 
             // Only when the count is zero is an object added and the store re-enumerated.
-            if (0 == uNumberOfFormats) {
+            if (0 == uNumObjects) {
                 Shell.Log(0,
                     "\nNo objects are there in store. Trying to add some object");
 
@@ -574,7 +574,7 @@ namespace MTPTestMod {
                 }
 
                 this.m_ResponseCode = EnumObjectsOfSpecficAttrib(uSrcStoreId,
-                    auFormatCode[0], 0, out uNumberOfFormats, out auObjectHandles);
+                    auFormatCode[0], 0, out uNumObjects, out auObjectHandles);
 
                 if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                     Shell.Log(0, "\nEnumObjectsOfSpecficAttrib failed.");
@@ -589,21 +589,21 @@ namespace MTPTestMod {
             }
             uint uParentObject = 0;
 
-            // pParentInfo holds the info of the object about to be moved, taken before the move.
+            // pMovedObjectInfo holds the info of the object about to be moved, taken before the move.
             // Its parent handle is the object's current location, and VerifyIntegrity later
             // compares against it.
-            this.m_ResponseCode = GetObjectInfo(auObjectHandles[0], out pParentInfo);
+            this.m_ResponseCode = GetObjectInfo(auObjectHandles[0], out pMovedObjectInfo);
 
-            if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == pParentInfo) {
+            if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == pMovedObjectInfo) {
                 goto EXIT_FAIL;
             }
             // Store this parent ID and traverse all the assocations in the source store.
             // If there is an association, during the move operation move the file to
             // some folder in the source store.
-            uParentObject = pParentInfo.GetParentHandle();
+            uParentObject = pMovedObjectInfo.GetParentHandle();
             // Destination association 0 is the fallback when no other association is found.
             uint uDestAssoc = 0;
-            uNumberOfFormats = 0;
+            uNumObjects = 0;
 
             this.m_ResponseCode =
                 this.EnumerateAssociationObjects(uSrcStoreId, out auRootObjects);
@@ -644,11 +644,11 @@ namespace MTPTestMod {
                     }
                     // optional. But we will do this so that we can do some RnD as well as
                     // verify that the file got moved to the new location correctly.
-                    uNumberOfFormats = 0;
+                    uNumObjects = 0;
                     // auRootObjects is reused to hold the handles of objects with the moved
                     // object's format under the destination parent.
                     this.m_ResponseCode = EnumObjectsOfSpecficAttrib(uSrcStoreId,
-                        pParentInfo.GetFormatCode(), uDestAssoc, out uNumberOfFormats,
+                        pMovedObjectInfo.GetFormatCode(), uDestAssoc, out uNumObjects,
                         out auRootObjects);
                     if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                         goto EXIT_FAIL;
@@ -671,7 +671,7 @@ namespace MTPTestMod {
 
                         // VerifyIntegrity compares each candidate against the info captured before
                         // the move. The first match is enough.
-                        if (true == VerifyIntegrity(pFileInfoNew, pParentInfo)) {
+                        if (true == VerifyIntegrity(pFileInfoNew, pMovedObjectInfo)) {
                             fFoundFlag = true;
                             break;
                         }
@@ -708,20 +708,20 @@ namespace MTPTestMod {
                         "\nNo non-association objects to move. MoveObject across stores cannot be tested.");
                     iRetVal = 0;
                 } else {
-                    // pParentInfo is cleared so that a stale value from the same-store part cannot
+                    // pMovedObjectInfo is cleared so that a stale value from the same-store part cannot
                     // survive a failed lookup.
-                    pParentInfo = null;
-                    this.m_ResponseCode = GetObjectInfo(auObjectHandles[0], out pParentInfo);
+                    pMovedObjectInfo = null;
+                    this.m_ResponseCode = GetObjectInfo(auObjectHandles[0], out pMovedObjectInfo);
 
-                    if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == pParentInfo) {
+                    if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == pMovedObjectInfo) {
                         goto EXIT_FAIL;
                     }
                     // Store this parent ID and traverse all the assocations in the source store.
                     // If there is an association, during the move operation move the file to
                     // some folder in the source store.
-                    uParentObject = pParentInfo.GetParentHandle();
+                    uParentObject = pMovedObjectInfo.GetParentHandle();
                     uDestAssoc = 0;
-                    uNumberOfFormats = 0;
+                    uNumObjects = 0;
                     this.m_ResponseCode = EnumerateAssociationObjects(uDestStoreId,
                         out auRootObjects);
 
@@ -744,7 +744,7 @@ namespace MTPTestMod {
                     // The search is limited to the destination store, the moved object's format
                     // and the chosen parent.
                     m_ResponseCode = EnumObjectsOfSpecficAttrib(uDestStoreId,
-                        pParentInfo.GetFormatCode(), uDestAssoc, out uNumberOfFormats,
+                        pMovedObjectInfo.GetFormatCode(), uDestAssoc, out uNumObjects,
                         out auBirthPlace);
 
                     if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
@@ -760,13 +760,13 @@ namespace MTPTestMod {
                         bool fFoundExpectedItem = false;
 
                         foreach (uint uObjHandle in auBirthPlace) {
-                            m_ResponseCode = GetObjectInfo(uObjHandle, out pFileInfoOld);
+                            m_ResponseCode = GetObjectInfo(uObjHandle, out pCandidateInfo);
 
                             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode) {
                                 goto EXIT_FAIL;
                             }
 
-                            if (true == VerifyIntegrity(pFileInfoOld, pParentInfo)) {
+                            if (true == VerifyIntegrity(pCandidateInfo, pMovedObjectInfo)) {
                                 fFoundExpectedItem = true;
                                 break;
                             }
@@ -838,7 +838,7 @@ namespace MTPTestMod {
             int iRetVal = FAIL;
             uint[] auStorageIDs = null;
             object oOldValue = null;
-            object oNewValue = null;
+            object oDefaultValue = null;
             object oAlteredValue = null;
             object oRefetchedValue = null;
             bool fChanged = true;
@@ -874,7 +874,7 @@ namespace MTPTestMod {
             // are fool proof and accurate.
             this.m_ResponseCode = this.GetCurrentValue(sPropCode, out oOldValue);
 
-            // oOldValue is the current value and oNewValue the default. Both must be non-null
+            // oOldValue is the current value and oDefaultValue the default. Both must be non-null
             // because Equals is called on them later.
             if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == oOldValue) {
                 goto EXIT_FAIL;
@@ -883,9 +883,9 @@ namespace MTPTestMod {
             // It is assumed that the Default value will be handled correctly by the device.
             // if it doesnt match the current property value, the device is supposed to throw an
             // error which we will address in the ResetDevicePropValue case.
-            this.m_ResponseCode = this.GetDefaultValue(sPropCode, out oNewValue);
+            this.m_ResponseCode = this.GetDefaultValue(sPropCode, out oDefaultValue);
 
-            if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == oNewValue) {
+            if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == oDefaultValue) {
                 goto EXIT_FAIL;
             }
 
@@ -911,7 +911,7 @@ namespace MTPTestMod {
             // When the current value equals the default, the first supported value that differs is
             // set, so that a reset of the property would show. When it already differs, the
             // current value serves as the altered value.
-            if (oOldValue.Equals(oNewValue)) {
+            if (oOldValue.Equals(oDefaultValue)) {
                 // Determine the settings that can be done. In FORM, we dont want to change and in
                 // ENUM, we want to set na new value. List values are not touched now.
                 // List values can be set using the new XMl interface that we have.
@@ -979,7 +979,7 @@ namespace MTPTestMod {
                         goto EXIT_FAIL;
                     }
                     // Now that the property setting is confirmed, verify the reset after that.
-                    if (oRefetchedValue.Equals(oNewValue)) {
+                    if (oRefetchedValue.Equals(oDefaultValue)) {
                         Shell.Log(0,
                             "\nResetDevice Operation has done Reset on the Property also.It is a failure on part of ResetDevice Operation");
                         goto EXIT_FAIL;
@@ -1010,7 +1010,7 @@ namespace MTPTestMod {
         private int ResetDevicePropValueFuncTest() {
             int iRetVal = FAIL;
             object oOldValue = null;
-            object oNewValue = null;
+            object oDefaultValue = null;
             object oAlteredValue = null;
             object oRefetchedValue = null;
             bool fChanged = true;
@@ -1051,9 +1051,9 @@ namespace MTPTestMod {
             // It is assumed that the Default value will be handled correctly by the device.
             // if it doesnt match the current property value, the device is supposed to throw an
             // error which we will address in the ResetDevicePropValue case.
-            this.m_ResponseCode = this.GetDefaultValue(sPropCode, out oNewValue);
+            this.m_ResponseCode = this.GetDefaultValue(sPropCode, out oDefaultValue);
 
-            if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == oNewValue) {
+            if (CMTPConstCodes.MTP_RESPONSE_OK != m_ResponseCode || null == oDefaultValue) {
                 goto EXIT_FAIL;
             }
 
@@ -1085,7 +1085,7 @@ namespace MTPTestMod {
             }
             // SET is sent only when the current value equals the default. In that case the first
             // supported value that differs is used.
-            if (oOldValue.Equals(oNewValue)) {
+            if (oOldValue.Equals(oDefaultValue)) {
                 // Determine the settings that can be done. In FORM, we dont want to change and in
                 // ENUM, we want to set na new value. List values are not touched now.
                 // List values can be set using the new XMl interface that we have.
@@ -1142,7 +1142,7 @@ namespace MTPTestMod {
             if (fChanged) {
                 // After a reset of the single property, GET must return the default read at the
                 // start.
-                if (false == oRefetchedValue.Equals(oNewValue)) {
+                if (false == oRefetchedValue.Equals(oDefaultValue)) {
                     Shell.Log(0,
                         "\nThe default property value and value returned through GET operation after the ResetDevicePropvalue call did not match ");
                     goto EXIT_FAIL;
@@ -1168,7 +1168,7 @@ namespace MTPTestMod {
             }
             if (fChanged) {
                 // A reset of all properties must also bring this property back to its default.
-                if (false == oRefetchedValue.Equals(oNewValue)) {
+                if (false == oRefetchedValue.Equals(oDefaultValue)) {
                     Shell.Log(0,
                         "\nThe default property value and value returned through GET operation after the ResetDevicePropvalue call did not match ");
                     goto EXIT_FAIL;
