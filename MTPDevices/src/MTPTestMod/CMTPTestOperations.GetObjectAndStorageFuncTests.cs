@@ -778,8 +778,8 @@ namespace MTPTestMod
             const int FAIL = 1;
             int hResult = FAIL;
             uint numImages, numCapturedImages, numImagesAfter;
-            ulong objSizeBefore = 0;
-            ulong objSizeAfter = 0;
+            ulong ulFreeSpaceBefore = 0;
+            ulong ulFreeSpaceAfter = 0;
             m_uStorageIDs = null;
 
             uint noOfObjsForVerification = 5;
@@ -801,9 +801,9 @@ namespace MTPTestMod
             // The image size property is reset first so the free-space figures reflect current
             // capture settings.
             ResetDevicePropValue(MTP_DEVICEPROPCODE.DPC_ImageSize);
-            // Only the first store is cleared; objSizeBefore receives its free space, which the
+            // Only the first store is cleared; ulFreeSpaceBefore receives its free space, which the
             // check after capture compares against.
-            m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, out objSizeBefore);
+            m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, out ulFreeSpaceBefore);
             // NOT_SUPPORTED means the store is full and nothing can be deleted, so capture cannot
             // be tested.
             if(MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_SUPPORTED == m_ResponseCode)
@@ -915,14 +915,14 @@ namespace MTPTestMod
                         "\nVerfication of InitiateCapture with specific store and format code as 0x00000000 , failed");
                     return hResult;
                 }
-                m_ResponseCode = GetFreeSpaceInObjectsOrBytes(m_uStorageIDs[0], out objSizeAfter);
+                m_ResponseCode = GetFreeSpaceInObjectsOrBytes(m_uStorageIDs[0], out ulFreeSpaceAfter);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                 {
                     return hResult;
                 }
 
                 // Free space must have dropped below the value measured after room was made.
-                if (objSizeAfter >= objSizeBefore)
+                if (ulFreeSpaceAfter >= ulFreeSpaceBefore)
                 {
                     Shell.Log(0u,
                         "\nFree Space is not updated according to the images captured. Free space seems to be not calculated based on current image capture settings.");
@@ -953,7 +953,7 @@ namespace MTPTestMod
             }
             else
             {
-                m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, out objSizeBefore);
+                m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, out ulFreeSpaceBefore);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_SUPPORTED == m_ResponseCode)
                 {
                     Shell.Log(0u,
@@ -1023,7 +1023,7 @@ namespace MTPTestMod
 
             // Case 3: room is still made only in the first store, though capture may go to any
             // store.
-            m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, out objSizeBefore);
+            m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, out ulFreeSpaceBefore);
             if(MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_SUPPORTED == m_ResponseCode)
             {
                 Shell.Log(0u, "\nThere is no space in the store. No deletion operations are supported. So Test is abandoned.");
@@ -1106,7 +1106,7 @@ namespace MTPTestMod
             }
             else
             {
-                m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, out objSizeBefore);
+                m_ResponseCode = MakeRoomForCapturingImages(m_uStorageIDs[0], noOfObjsForVerification, out ulFreeSpaceBefore);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_NOT_SUPPORTED == m_ResponseCode)
                 {
                     Shell.Log(0u,
@@ -1165,13 +1165,13 @@ namespace MTPTestMod
                         }
                         else
                         {
-                            m_ResponseCode = GetFreeSpaceInObjectsOrBytes(m_uStorageIDs[0], out objSizeAfter);
+                            m_ResponseCode = GetFreeSpaceInObjectsOrBytes(m_uStorageIDs[0], out ulFreeSpaceAfter);
                             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != m_ResponseCode)
                             {
                                 return hResult;
                             }
 
-                            if (objSizeAfter >= objSizeBefore)
+                            if (ulFreeSpaceAfter >= ulFreeSpaceBefore)
                             {
                                 Shell.Log(0u,
                                     "\nFree Space is not updated according to the images captured. Free space seems to be not calculated based on current image capture settings.");

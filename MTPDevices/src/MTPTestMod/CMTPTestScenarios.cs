@@ -794,7 +794,7 @@ namespace MTPTestMod
             MTP_FORMATCODE[] oSupportedFormats = null;
             UInt32 uCount = 3;
 
-            UInt32 uMaxStorageCapability = 0;
+            UInt32 uWritableStorageID = 0;
             UInt32 uNewAssociation = 0;
 
             IMtpStorageInfo oInfo = null;
@@ -843,20 +843,20 @@ namespace MTPTestMod
                 // RWD = 0
                 if (0 == oInfo.GetAccessCapability())
                 {
-                    uMaxStorageCapability = uStorageID;
+                    uWritableStorageID = uStorageID;
                     break;
                 }
             }
 
-            // uMaxStorageCapability stays 0 when no store qualified, because a store ID with
+            // uWritableStorageID stays 0 when no store qualified, because a store ID with
             // physical part zero aborts earlier. Having no writable store counts as a pass, not a
             // failure.
-            if (0 == uMaxStorageCapability)
+            if (0 == uWritableStorageID)
             {
                 Shell.Log(0, "\nNo RWD store available. Test is abandoned");
                 return nRetVal = PASS;
             }
-            eResponseCode = EnumObjectsOfSpecficAttrib(uMaxStorageCapability, MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION, 0,
+            eResponseCode = EnumObjectsOfSpecficAttrib(uWritableStorageID, MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION, 0,
                 out dummy1, out oAssociations);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
             {
@@ -870,7 +870,7 @@ namespace MTPTestMod
             {
 
                 Shell.Log(0, "\nNo Associations could be found. Trying to create an association");
-                eResponseCode = CreateAssociation(uMaxStorageCapability, 0, out uNewAssociation);
+                eResponseCode = CreateAssociation(uWritableStorageID, 0, out uNewAssociation);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nUnable to create an association. Push scenario2 test is abandoned");
@@ -903,7 +903,7 @@ namespace MTPTestMod
                 IMtpObjectInfo oTempInfo = null;
                 byte[] oTempData = null;
 
-                eResponseCode = NewObject(uMaxStorageCapability, uParentHandle, oSupportedFormats[0], uCounti.ToString(), out oTempInfo, out oTempData);
+                eResponseCode = NewObject(uWritableStorageID, uParentHandle, oSupportedFormats[0], uCounti.ToString(), out oTempInfo, out oTempData);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode
                     || null == oTempInfo || null == oTempData)
                 {
@@ -914,7 +914,7 @@ namespace MTPTestMod
                 // SendObjectInfo has to be answered OK before SendObject. The device takes the
                 // data phase as belonging to the info just announced, so the two calls must stay
                 // paired and in this order.
-                eResponseCode = SendObjectInfo(uMaxStorageCapability, uNewAssociation, oTempInfo, out dummy1, out dummy2, out dummy3);
+                eResponseCode = SendObjectInfo(uWritableStorageID, uNewAssociation, oTempInfo, out dummy1, out dummy2, out dummy3);
                 if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != eResponseCode)
                 {
                     Shell.Log(0, "\nSendObjectInfoOperation failed with specified object params. Push Scenario 2 test" +

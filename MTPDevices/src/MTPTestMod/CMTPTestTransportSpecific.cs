@@ -277,7 +277,7 @@ namespace MTPTestMod
         public int RunTestCase(string szDeviceFileName, string szDeviceFriendlyName, string szTestName)
         {
             int iResult = FAIL;
-            uint uLoopCount = 0;
+            uint uObjectSize = 0;
             uint uRecoveryTime = 0, uTotalbytesRead;
             uint uExpectedRecoveryTime = 5; // Minutes
             byte[] byObjectBuffer = null;
@@ -471,9 +471,9 @@ namespace MTPTestMod
                     try
                     {
                         // If this throws, the error is logged and the test continues with
-                        // uLoopCount unchanged. That is 0 on the first use, so every chunk below
+                        // uObjectSize unchanged. That is 0 on the first use, so every chunk below
                         // becomes a zero-length read.
-                        uLoopCount = pOI.GetCompressedSize();
+                        uObjectSize = pOI.GetCompressedSize();
                     }
                     catch (Exception ex)
                     {
@@ -483,16 +483,16 @@ namespace MTPTestMod
 
                     // This value is replaced later by the length of the new object before any
                     // write uses it.
-                    uWriteDataSize = uLoopCount / 3;
-                    // uLoopCount is passed by ref and may be updated, so the buffer below is sized
+                    uWriteDataSize = uObjectSize / 3;
+                    // uObjectSize is an out parameter and may be updated, so the buffer below is sized
                     // after this call returns.
-                    mResponseCode = base.BeginGetObject(uObjectHandles[0], out uLoopCount);
+                    mResponseCode = base.BeginGetObject(uObjectHandles[0], out uObjectSize);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
 
                     try
                     {
-                        byObjectBuffer = new byte[uLoopCount];
+                        byObjectBuffer = new byte[uObjectSize];
                     }
                     catch (Exception ex)
                     {
@@ -503,13 +503,13 @@ namespace MTPTestMod
 
                     // Each read asks for a third of the object. For a 9,000-byte object that is
                     // 3,000 bytes per call.
-                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[0], uLoopCount / 3, out uTotalbytesRead); //First attempt to read just 1/3rd data. 
+                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[0], uObjectSize / 3, out uTotalbytesRead); //First attempt to read just 1/3rd data. 
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
 
                     // The write position comes from uTotalbytesRead, which the previous call
                     // updated by ref, so the second chunk follows the first.
-                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[uTotalbytesRead], uLoopCount / 3, out uTotalbytesRead);
+                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[uTotalbytesRead], uObjectSize / 3, out uTotalbytesRead);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
                     // The transfer is cancelled after two thirds, leaving the final third unread.
@@ -518,7 +518,7 @@ namespace MTPTestMod
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
 
-                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[uTotalbytesRead], uLoopCount / 3, out uTotalbytesRead);
+                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[uTotalbytesRead], uObjectSize / 3, out uTotalbytesRead);
                     // Success of the read after the cancel means the cancel had no effect. That is
                     // treated as failure, and any non-OK response counts as the expected refusal.
                     if (mResponseCode == MTP_RESPONSECODE.MTP_RESPONSECODE_OK)
@@ -692,7 +692,7 @@ namespace MTPTestMod
 
                     try
                     {
-                        uLoopCount = pOI.GetCompressedSize();
+                        uObjectSize = pOI.GetCompressedSize();
                     }
                     catch (Exception ex)
                     {
@@ -700,14 +700,14 @@ namespace MTPTestMod
                     }
 
 
-                    uWriteDataSize = uLoopCount / 3;
-                    mResponseCode = base.BeginGetObject(uObjectHandles[0], out uLoopCount);
+                    uWriteDataSize = uObjectSize / 3;
+                    mResponseCode = base.BeginGetObject(uObjectHandles[0], out uObjectSize);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
 
                     try
                     {
-                        byObjectBuffer = new byte[uLoopCount];
+                        byObjectBuffer = new byte[uObjectSize];
                     }
                     catch (Exception ex)
                     {
@@ -716,10 +716,10 @@ namespace MTPTestMod
                     }
 
 
-                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[0], uLoopCount / 3, out uTotalbytesRead);
+                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[0], uObjectSize / 3, out uTotalbytesRead);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
-                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[uTotalbytesRead], uLoopCount / 3, out uTotalbytesRead);
+                    mResponseCode = base.ReadDataChunk(out byObjectBuffer[uTotalbytesRead], uObjectSize / 3, out uTotalbytesRead);
                     if (mResponseCode != MTP_RESPONSECODE.MTP_RESPONSECODE_OK) goto ENUMERATE_OFC_FAILED;
 
                     mResponseCode = base.CancelTransfer();
