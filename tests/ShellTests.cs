@@ -171,6 +171,26 @@ namespace MTPTest.Tests
             Assert.Equal(expected, text);
         }
 
+        // Trimming a long log removes its first lines and leaves the user's clipboard as it was.
+        [Fact]
+        public void WindowTrimsItsLogWithoutTouchingTheClipboard()
+        {
+            Form window = RunWindow(() => new ShellWindow());
+            window.Invoke(new Action(() => Clipboard.SetText("kept")));
+            for (int i = 0; i < 1200; i++)
+                ((ILogging)window).Log(0, "\nline " + i, LogStyle.Normal);
+            string text = "";
+            while (!text.EndsWith("line 1199"))
+            {
+                Thread.Sleep(100);
+                text = ((string)window.Invoke(new Func<string>(() => window.Controls[0].Text))).Replace("\r\n", "\n");
+            }
+            string clip = (string)window.Invoke(new Func<string>(Clipboard.GetText));
+            window.Invoke(new Action(window.Close));
+            Assert.DoesNotContain("\nline 1\n", text);
+            Assert.Equal("kept", clip);
+        }
+
         // A test's thread that logs while the window's thread is busy is held back once the queue is
         // full, and the window's thread, let go with a backlog, answers before it has written it all.
         [Fact]
