@@ -820,7 +820,6 @@ namespace MTPHelperLibrary
                 if (ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                 {
                     Shell.Log(m_uShellLogLevel, "\nInitiateCapture failed with response " + ResponseCode.ToString());
-                    goto EXIT;
                 }
                 goto EXIT;
             }
