@@ -1216,14 +1216,10 @@ namespace CSShell
 				SelTests.SelectedNode.Text = Test.Name;
 			Test.Desc = NodeDesc.Text;
 
-			// Int32.Parse throws when the text is empty or not a number, and the previous value is
-			// then kept.
-			try
-			{
-				Test.Iterations = Int32.Parse(Iterations.Text);
-			}
-			catch (FormatException) { }
-			catch (OverflowException) { }
+			// Empty text or text that is not a number keeps the previous value.
+			int iIterations;
+			if (Int32.TryParse(Iterations.Text, out iIterations))
+				Test.Iterations = iIterations;
 			Test.RandomOrder = RandomOrder.Checked;
 			Test.ReverseResult = ReverseResult.Checked;
 			Test.ExitParOnFail = ExitOnFail.Checked;
