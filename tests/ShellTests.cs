@@ -148,6 +148,12 @@ namespace MTPTest.Tests
             return window;
         }
 
+        // The window's log, read by the window's thread, with Mono's line breaks as "\n".
+        static string LogText(Form window)
+        {
+            return ((string)window.Invoke(new Func<string>(() => window.Controls[0].Text))).Replace("\r\n", "\n");
+        }
+
         // Texts logged from a test's thread reach the window in the order they were logged, the
         // closing NUL of a device's string left out.
         [Fact]
@@ -165,7 +171,7 @@ namespace MTPTest.Tests
             while (text.Length < expected.Length)
             {
                 Thread.Sleep(100);
-                text = ((string)window.Invoke(new Func<string>(() => window.Controls[0].Text))).Replace("\r\n", "\n");
+                text = LogText(window);
             }
             window.Invoke(new Action(window.Close));
             Assert.Equal(expected, text);
@@ -183,7 +189,7 @@ namespace MTPTest.Tests
             while (!text.EndsWith("line 1199"))
             {
                 Thread.Sleep(100);
-                text = ((string)window.Invoke(new Func<string>(() => window.Controls[0].Text))).Replace("\r\n", "\n");
+                text = LogText(window);
             }
             string clip = (string)window.Invoke(new Func<string>(Clipboard.GetText));
             window.Invoke(new Action(window.Close));
