@@ -120,6 +120,14 @@ namespace MTPTest.Tests
             }
         }
 
+        // STORAGEINFOCHANGED is raised by a larger image size, which fits fewer images in the store.
+        [Fact]
+        public void StorageInfoChangedEventComesWhenTheImageSizeChanges()
+        {
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Event Tests", "Automated", "StorageInfoChangedEventAutomatedTest"));
+            Assert.Contains("Test and Verification of the StorageInfoChanged event succeeded", m_Log.m_Text.ToString());
+        }
+
         // The manual ObjectInfoChanged test asks the tester; the tester protects an image on the
         // device and answers OK, and the device's event passes the test.
         [Fact]

@@ -872,7 +872,7 @@ EXIT:
         }//end of ObjectInfoChangedAutomatedTest
 
         /// <summary>
-        /// The test changes a settable property and waits for the event. It then passes if the free
+        /// The test changes the image size property and waits for the event. It then passes if the free
         /// space counted in objects of the first store differs from the count taken before the
         /// change.
         /// </summary>
@@ -914,8 +914,8 @@ EXIT:
                 goto STORAGEINFOCHANGEDAUTOMATEDTESTEXIT;
             }
 
-            // m_TestProperty is used here as it was left by earlier setup or an earlier test. This
-            // method does not assign it.
+            // The image size changes how many images fit in the store.
+            m_TestProperty = MTP_DEVICEPROPCODE.IMAGESIZE;
             m_ResponseCode = IsSetSupported(m_TestProperty);
             if (MTP_RESPONSECODE.INVALIDPARAMETER == m_ResponseCode)
             {
