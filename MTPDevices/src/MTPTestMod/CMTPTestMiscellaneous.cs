@@ -89,6 +89,7 @@ namespace MTPTestMod
                             if (SeqNo != uPrevSeqNo + 1)
                             {
                                 Shell.Log(m_uShellLogLevel, "\nSequence Number convention is not as per Spec.");
+                                RetCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
                                 goto END;
                             }
                             uPrevSeqNo = SeqNo;
@@ -123,6 +124,7 @@ namespace MTPTestMod
                             if (SeqNo != uPrevSeqNo + 1)
                             {
                                 Shell.Log(m_uShellLogLevel, "\nSequence Number convention is not as per Spec.");
+                                RetCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
                                 goto END;
                             }
                             uPrevSeqNo = SeqNo;
@@ -136,6 +138,7 @@ namespace MTPTestMod
                         if (0 != AssocDescVal)
                         {
                             Shell.Log(m_uShellLogLevel, "\nAs per Spec Association Desc field should be Zero. But in this association it is Non-Zero");
+                            RetCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
                             goto END;
                         }
                     }
@@ -162,6 +165,7 @@ namespace MTPTestMod
                             if (SeqNo != uPrevSeqNo - 1)
                             {
                                 Shell.Log(m_uShellLogLevel, "\nSequence Number convention is not as per Spec.");
+                                RetCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
                                 goto END;
                             }
                             uPrevSeqNo = SeqNo;
@@ -175,6 +179,7 @@ namespace MTPTestMod
                         if (0 != AssocDescVal)
                         {
                             Shell.Log(m_uShellLogLevel,"\nAs per Spec Association Desc field should be Zero. But in this association it is Non-Zero");
+                            RetCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
                             goto END;
                         }
                     }
@@ -206,6 +211,13 @@ namespace MTPTestMod
                         uint SeqNo = Info.GetSequenceNumber();
                         if (uint.MaxValue != uPrevSeqNo)
                         {
+                            // Rows of no images cannot hold a second child.
+                            if (0 == ImagesPerRow)
+                            {
+                                Shell.Log(m_uShellLogLevel,"\nNumber of Images in Each Row is zero.");
+                                RetCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
+                                goto END;
+                            }
                             // At the first child of each new row, the expected predecessor is
                             // moved back by two row widths. Example with ImagesPerRow 3: after 7,
                             // 8, 9 the value 9 becomes 3, so the next child must be 4.
@@ -216,6 +228,7 @@ namespace MTPTestMod
                                 if ((ImagesPerRow * 2) > uPrevSeqNo)
                                 {
                                     Shell.Log(m_uShellLogLevel,"\nToo many objects with improper Sequence numbers.");
+                                    RetCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
                                     goto END;
                                 }
                                     uPrevSeqNo = uPrevSeqNo - (ImagesPerRow * 2);
@@ -223,6 +236,7 @@ namespace MTPTestMod
                             if (SeqNo != uPrevSeqNo + 1)
                             {
                                 Shell.Log(m_uShellLogLevel,"\nSequence Number convention is not as per Spec.");
+                                RetCode = MTP_RESPONSECODE.MTP_RESPONSE_UNDEFINED;
                                 goto END;
                             }
                             uPrevSeqNo = SeqNo;
@@ -643,6 +657,8 @@ namespace MTPTestMod
                                     16383 >= (uint)CurFormat)
                                 {
                                     Shell.Log(m_uShellLogLevel, "\nChecking the thumbnail generation convention for the image format " + CurFormat.ToString());
+                                    // An earlier format's PASS does not stand for this one.
+                                    uTestResult = FAIL;
 
                                     // Store, format and parent 0 list all objects of this format
                                     // in the store.
@@ -683,6 +699,8 @@ namespace MTPTestMod
 
                                     foreach (uint dwHandle in pdwHandles)
                                     {
+                                        // Nor does an earlier object's PASS stand for this one.
+                                        uTestResult = FAIL;
                                         ResponseCode = GetObjectInfo(dwHandle, out Info);
                                         if (ResponseCode != MTP_RESPONSECODE.MTP_RESPONSE_OK)
                                             goto ENDSESSION;
