@@ -157,25 +157,27 @@ namespace MTPTest.Tests
         }
 
         // The undefined object property code is a parameter not supported, a code below the
-        // object property range a device property's code.
+        // object property range an invalid object property code.
         [Fact]
-        public void NegativeObjectPropDescTellsTheUndefinedFromADevicePropertyCode()
+        public void NegativeObjectPropDescTellsTheUndefinedFromAnInvalidCode()
         {
             Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 4, "Negative Tests", "Operations Tests", "Automated", "GetObjectPropDescNegAutoOperationTest"));
             string szLog = m_Log.m_Text.ToString();
             Assert.Contains("Test for MTP_RESPONSE_PARAMETER_NOT_SUPPORTED succeeded.", szLog);
-            Assert.Contains("Test for MTP_RESPONSECODE_INVALID_DEVICE_PROP_CODE succeeded.", szLog);
+            Assert.Contains("Test for MTP_RESPONSECODE_INVALID_OBJECT_PROP_CODE succeeded.", szLog);
         }
 
         // A file name without an extension is no valid value, and a property that the object's
-        // format lacks is set on an object of the wrong format.
+        // format lacks is an invalid object property code.
         [Fact]
         public void NegativeObjectPropValueRejectsBadValuesAndProperties()
         {
             Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 3, "Negative Tests", "Operations Tests", "Automated", "SetObjectPropValueNegAutoOperationTest"));
             string szLog = m_Log.m_Text.ToString();
             Assert.Contains("Test for _RESPONSE_INVALID_PROPERTY_VALUE succeeded.", szLog);
-            Assert.Contains("Test for _RESPONSE_INVALID_OBJECT_FORMAT_CODE succeeded.", szLog);
+            // Both the code outside the object property range and the property unsupported for
+            // the object are invalid object property codes.
+            Assert.Equal(2, szLog.Split(new[] { "Test for MTP_RESPONSECODE_INVALID_OBJECT_PROP_CODE succeeded." }, StringSplitOptions.None).Length - 1);
         }
 
         // The invalid transaction probe ends the open capture it started, so the next probe can

@@ -882,6 +882,7 @@ namespace MtpLib
         MTP_RESPONSECODE_OPERATION_FAILED = 0x2F04,   // not an MTP code
         MTP_RESPONSECODE_STORE_RESERVED = 0x2F05,   // not an MTP code
         MTP_RESPONSECODE_UNKNOWNERROR = 0x2F06,   // not an MTP code
+        MTP_RESPONSECODE_INVALID_OBJECT_PROP_CODE = 0xA801,
         MTP_RESPONSECODE_Object_Prop_Not_Supported = 0xA80A,
     }
 

@@ -1052,13 +1052,13 @@ namespace MtpLib
         }
 
         // A code that names no object property: the undefined code is a parameter the device does
-        // not take, a code below the object property range (0xDC00) a device property's code.
+        // not take, a code below the object property range (0xDC00) an invalid object property code.
         private static MTP_RESPONSECODE CheckObjectPropCode(int iPropCode)
         {
             if ((int)MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_UNDEFINED == iPropCode)
                 return MTP_RESPONSECODE.MTP_RESPONSECODE_PARAMETER_NOT_SUPPORTED;
             if ((int)MTP_OBJECTPROPCODE.MTP_OBJECTPROPCODE_UNDEFINED > iPropCode)
-                return MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_DEVICE_PROP_CODE;
+                return MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_OBJECT_PROP_CODE;
             return MTP_RESPONSECODE.MTP_RESPONSECODE_OK;
         }
 
@@ -1121,10 +1121,10 @@ namespace MtpLib
                 Response = CheckObjectPropCode(iPropCode);
             if (MTP_RESPONSECODE.MTP_RESPONSECODE_OK != Response)
                 return Response;
-            // A property that the object's format does not have is set on an object of the wrong format.
+            // A property that the object's format does not have is an invalid code for it.
             SimProp Prop = FindObjectProp(Object.m_Format, iPropCode);
             if (null == Prop)
-                return MTP_RESPONSECODE._RESPONSE_INVALID_OBJECT_FORMAT_CODE;
+                return MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_OBJECT_PROP_CODE;
             // A list written back as it was read changes nothing, read-only properties included.
             if (MTP_OPCODE.MTP_OPCODE_SETOBJECTPROPLIST == OpCode && Equals(ObjectPropValue(Object, Prop), Value))
                 return Response;

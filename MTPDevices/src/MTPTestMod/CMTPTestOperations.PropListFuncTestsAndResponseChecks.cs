@@ -1055,14 +1055,14 @@ namespace MTPTestMod
         }
         /***********************************************************************/
         // This function test the device to send and verify whether response code
-        // MTP_RESPONSECODE._RESPONSE_INVALID_OBJECT_FORMAT_CODE(200Bh) is sent when the device receives an unsupported object property code
+        // MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_OBJECT_PROP_CODE(A801h) is sent when the device receives an unsupported object property code
         // as one of the parameter to SetObjectPropValue operation
         // return value: response code sent by the device
         /***********************************************************************/
         public MTP_RESPONSECODE TestInvalidObjectPropCode(MTP_OPCODE TestOperationCode)
         {
             m_ResponseCode = MTP_RESPONSECODE._RESPONSE_UNDEFINED;
-            m_ExpResponseCode = MTP_RESPONSECODE._RESPONSE_INVALID_OBJECT_FORMAT_CODE;
+            m_ExpResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_OBJECT_PROP_CODE;
             Shell.Log(0, "\nTesting for response: " + m_ExpResponseCode.ToString());
 
             MTP_OBJECTPROPCODE ObjectPropCode = MTP_OBJECTPROPCODE._OBJECT_UNDEFINED;

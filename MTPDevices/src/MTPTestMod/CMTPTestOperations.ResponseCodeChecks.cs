@@ -233,9 +233,7 @@ EndTestInvalidStorageID:
 			MTP_OBJECTPROPCODE ObjPropCode = (MTP_OBJECTPROPCODE)0xD000;
 
             m_ResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_UNDEFINED;
-			// The expected code is INVALID_DEVICE_PROP_CODE even though object property codes are
-			// being tested; a change here changes what counts as a pass.
-			m_ExpResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_DEVICE_PROP_CODE;
+			m_ExpResponseCode = MTP_RESPONSECODE.MTP_RESPONSECODE_INVALID_OBJECT_PROP_CODE;
 			m_PropertyDesc = null;
 
 
