@@ -74,6 +74,12 @@ namespace MTPTest.Tests
         {
             Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Performances Tests", "GetObjectInfoPerfOperationTest"));
             Assert.Contains("AverageTime: ", m_Log.m_Text.ToString());
+
+            // The camera's first object is a folder: each of the 5 property lists sent makes one,
+            // which the test deletes.
+            m_Log.m_Text.Clear();
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Performances Tests", "SendObjectPropListPerfOperationTest"));
+            Assert.Equal(5, m_Log.m_Text.ToString().Split(new[] { "DeleteObject succeeded." }, StringSplitOptions.None).Length - 1);
         }
 
         // The test name reaches the transport helper as it is matched: the data rate is measured

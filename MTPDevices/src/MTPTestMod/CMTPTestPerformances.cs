@@ -3331,13 +3331,14 @@ namespace MTPTestMod
 		double min_time_response = 0.0;
 		double total_time_response = 0.0;
 		uint uNumTestIterations = 5;
-		// The list is fetched once and written back on each pass with SetObjectPropList.
+		// The list is fetched once and sent on each pass with SendObjectPropList, for a new object
+		// of the format and size of the list's first object, in the store the device picks.
 		ResponseCode = GetObjectPropList(0xFFFFFFFF, MTP_FORMATCODE.MTP_FORMATCODE_NOTUSED, MTP_OBJECTPROPCODE._OBJECT_ALL,
 			MTP_PROPERTYGROUP._GROUP_NOTUSED, 0, out apObjPropList);
 		if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 		{
 			Shell.Log(m_uShellLogLevel,"\nGet Object Prop List Failed ");
-			Shell.Log(m_uShellLogLevel,"\nSet Object Prop List Performance Test Abandoned");
+			Shell.Log(m_uShellLogLevel,"\nSend Object Prop List Performance Test Abandoned");
 		}
 		else if((null == apObjPropList) || 0 == apObjPropList.Length)
 		{
@@ -3345,24 +3346,30 @@ namespace MTPTestMod
 			iReturn = PASS;
 		} else
 		{
+			IMtpObjectInfo pObjectInfo = null;
+			ResponseCode = GetObjectInfo(apObjPropList[0].ObjectHandle, out pObjectInfo);
+			if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
+				goto FAIL_EXIT;
 			for(int j = 0; j < uNumTestIterations; j++)
 			{
 				RefTime = DateTime.Now;
 
 				uint MTP_PROPLIST_ITEMCount = (uint) apObjPropList.Length;
 			uint puNumErrors = 0;
+			uint uResultStorageID, uResultParentHandle, uObjectHandle;
 	
 			// Download the object property set
-			ResponseCode = SetObjectPropList(MTP_PROPLIST_ITEMCount, out puNumErrors, apObjPropList[0]);
+			ResponseCode = SendObjectPropList(0, 0, pObjectInfo.GetFormatCode(), pObjectInfo.GetCompressedSize(), MTP_PROPLIST_ITEMCount,
+				out puNumErrors, ref apObjPropList[0], out uResultStorageID, out uResultParentHandle, out uObjectHandle);
 			if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
-				Shell.Log(m_uShellLogLevel,"\nSet Object PropList Failed ");
+				Shell.Log(m_uShellLogLevel,"\nSend Object PropList Failed ");
 				goto FAIL_EXIT;
 			}
 			// Item errors reported by the device count as a failure even when the call responded.
 			if (0 < puNumErrors)
 			{
-				Shell.Log(m_uShellLogLevel,"\nSet Object PropList Failed ");
+				Shell.Log(m_uShellLogLevel,"\nSend Object PropList Failed ");
 				goto FAIL_EXIT;
 			}
 				TimeSpan diff = DateTime.Now-RefTime;
@@ -3375,6 +3382,13 @@ namespace MTPTestMod
 				else if (RefTimeResponse < min_time_response)
 					min_time_response = RefTimeResponse;		
 				total_time_response += RefTimeResponse;
+				// A folder has no data to wait for, so the device made it at once: it is deleted.
+				if (MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION == pObjectInfo.GetFormatCode())
+				{
+					ResponseCode = DeleteObject(uObjectHandle, (MTP_FORMATCODE)0);
+					if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
+						goto FAIL_EXIT;
+				}
 			}
 			double avg_time_response=0;
 			if( 0 != uNumTestIterations)
