@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -73,7 +74,11 @@ namespace MTPTest.Tests
         [Fact]
         public void ProfileKeepsSeedStressAndLogDevices()
         {
-            TestShell shell = ShellWith();
+            TestCaseInfo parent = Test("Parent", new TestCase(Pass));
+            parent.Add(Test("Child", new TestCase(Pass)));
+            TestShell shell = ShellWith(parent, Test("Gone", new TestCase(Pass)));
+            // The shown seed is the one that a new shell's random order uses.
+            Assert.Equal(new Random(shell.RandSeed).Next(), shell.Rand.Next());
             string file = Path.GetTempFileName();
             shell.Quiet = true; // a failed load shows no message box
             shell.Stress = true;
@@ -81,21 +86,33 @@ namespace MTPTest.Tests
             Helper.InstallLogDevice(shell.LogDevices, new EmptyLogTemplate());
             Assert.True(shell.SaveToFile(file));
             // Two empty elements of one name load as a list, as two full ones do.
-            File.WriteAllText(file, File.ReadAllText(file).Replace("</CSSHELL>", "<Note /><Note /></CSSHELL>"));
+            // Tests that the module no longer has are left out, at the top and below it.
+            File.WriteAllText(file, File.ReadAllText(file).Replace("</CSSHELL>", "<Note /><Note /></CSSHELL>")
+                .Replace("{Child}", "{NoChild}").Replace("{Gone}", "{NoGone}"));
             shell.RandSeed = 99;
-            Assert.True(shell.LoadFromFile(file));
+            // A culture that writes a decimal comma reads the profile's version as written.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try { Assert.True(shell.LoadFromFile(file)); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
             File.Delete(file);
+            Assert.Equal("{Parent}", ((TestCaseInfo)Assert.Single(shell.Tests)).GUID);
+            Assert.Empty(((TestCaseInfo)shell.Tests[0]).Children);
             Assert.Equal(new Random(1234).Next(), shell.Rand.Next());
             Assert.Contains(shell.LogDevices.Cast<object>(), d => d is EmptyLogTemplate);
 
-            // Run Options, opened and accepted, keeps what was loaded.
+            // Run Options, opened and accepted, keeps what was loaded, and keeps the seed and
+            // the run count when their boxes hold no number.
             RunOpts opts = new RunOpts();
             ((ITestShellAccess)opts).AccessShell = shell;
             opts.Show();
+            opts.Controls.Find("Seed", true)[0].Text = "";
+            opts.Controls.Find("RunCount", true)[0].Text = "-1";
             ((Button)opts.Controls.Find("OK", true)[0]).PerformClick();
             opts.Close();
             Assert.True(shell.Stress);
             Assert.Equal(1234, shell.RandSeed);
+            Assert.Equal(1u, shell.RunIterations);
         }
 
         [Fact]

@@ -373,10 +373,9 @@ namespace CSShell
       // Without a shell, OK closes the dialog and applies nothing.
       if (m_Shell != null)
       {
-        // Parsing throws on empty or non-numeric text. Because the seed is set first, a bad run
-        // count at the later parse leaves the seed and filters already applied while the rest stay
-        // unchanged.
-        m_Shell.RandSeed = Int32.Parse(Seed.Text);
+        // Empty or non-numeric text leaves the seed or the run count as it was.
+        int iSeed;
+        if (Int32.TryParse(Seed.Text, out iSeed)) m_Shell.RandSeed = iSeed;
 
         if (Both.Checked)
         {
@@ -402,8 +401,9 @@ namespace CSShell
         m_Shell.RunRandom = Random.Checked;
         m_Shell.Stress = Stress.Checked;
         m_Shell.ExitAfterRun = CloseAfterExec.Checked;
-        // UInt32.Parse also rejects negative counts, such as "-1".
-        m_Shell.RunIterations = UInt32.Parse(RunCount.Text);
+        // UInt32.TryParse also rejects negative counts, such as "-1".
+        uint uIterations;
+        if (UInt32.TryParse(RunCount.Text, out uIterations)) m_Shell.RunIterations = uIterations;
         m_Shell.Quiet = Quiet.Checked;
       }
     }

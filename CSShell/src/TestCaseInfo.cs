@@ -492,7 +492,7 @@ namespace CSShell
         public static TestCaseInfo LoadAndCreateTest(StorageNode TestNode)
         {
             // Throws if the header has no "GUID" entry. Returns null when no base test matches,
-            // and callers add that null as it is.
+            // and callers leave that test out.
             TestCaseInfo baseTest = FindBaseTest(TestNode.Header["GUID"].ToString());
             if(baseTest == null) return null;
             // Children are not cloned here; LoadFrom clears them and rebuilds them from the stored
@@ -513,11 +513,15 @@ namespace CSShell
             StorageNode current = Node as StorageNode;
             IList list = Node as IList;
 
+            TestCaseInfo test;
             // if it is a single node, load it
-            if(current != null) List.Add(LoadAndCreateTest(current));
+            if(current != null)
+            {
+                if((test = LoadAndCreateTest(current)) != null) List.Add(test);
+            }
             // if it's a list (of things to go in a list)
             else if(list != null) foreach(StorageNode node in list)
-                    List.Add(LoadAndCreateTest(node));
+                    if((test = LoadAndCreateTest(node)) != null) List.Add(test);
         }
 
         bool ITextStorage.SaveTo(IDictionary Data)
@@ -567,10 +571,13 @@ namespace CSShell
                 // clusters, this code should be OK.
                 StorageNode currentNode = kids["TC"] as StorageNode;
                 IList currentList = kids["TC"] as IList;
+                TestCaseInfo child;
                 if(currentNode != null)
-                    Add(LoadAndCreateTest(currentNode));
+                {
+                    if((child = LoadAndCreateTest(currentNode)) != null) Add(child);
+                }
                 else if(currentList != null) foreach(StorageNode node in currentList)
-                            Add(LoadAndCreateTest(node));
+                            if((child = LoadAndCreateTest(node)) != null) Add(child);
             }
             return true;
         }

@@ -47,7 +47,7 @@ namespace CSShell
             m_Tests.Clear();
             m_DisableScreenSaver = true;
             m_ExitAfterRun = false;
-            m_RandSeed = (int)DateTime.Now.Ticks;
+            RandSeed = (int)DateTime.Now.Ticks;
             m_RunAutomated = true;
             m_RunManual = true;
             m_RunRandom = false;
@@ -374,7 +374,7 @@ namespace CSShell
                 throw new SystemException("Profile does not contain version!");
 
             Logi("Checking version compatibility (" + v + " <> 1.1?)\n");
-            if (float.Parse(v.ToString()) != 1.1f)
+            if (float.Parse(v.ToString(), System.Globalization.CultureInfo.InvariantCulture) != 1.1f)
                 throw new SystemException("Cannot parse this version of profile!");
 
             Logi("Reading primitive root attributes\n"); In();
