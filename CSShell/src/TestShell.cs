@@ -26,7 +26,6 @@ namespace CSShell
             m_Module = Module;
             m_Window = new ShellWindow();
             Helper.Associate(m_Window, this, m_Module);
-            m_Rand = new Random(m_RandSeed);
             Clear();
         }
         #endregion
