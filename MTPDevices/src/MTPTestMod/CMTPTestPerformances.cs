@@ -3350,6 +3350,8 @@ namespace MTPTestMod
 			ResponseCode = GetObjectInfo(apObjPropList[0].ObjectHandle, out pObjectInfo);
 			if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 				goto FAIL_EXIT;
+			MTP_FORMATCODE FormatCode = pObjectInfo.GetFormatCode();
+			ulong ulObjectSize = pObjectInfo.GetCompressedSize();
 			for(int j = 0; j < uNumTestIterations; j++)
 			{
 				RefTime = DateTime.Now;
@@ -3359,7 +3361,7 @@ namespace MTPTestMod
 			uint uResultStorageID, uResultParentHandle, uObjectHandle;
 	
 			// Download the object property set
-			ResponseCode = SendObjectPropList(0, 0, pObjectInfo.GetFormatCode(), pObjectInfo.GetCompressedSize(), MTP_PROPLIST_ITEMCount,
+			ResponseCode = SendObjectPropList(0, 0, FormatCode, ulObjectSize, MTP_PROPLIST_ITEMCount,
 				out puNumErrors, ref apObjPropList[0], out uResultStorageID, out uResultParentHandle, out uObjectHandle);
 			if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
 			{
@@ -3383,7 +3385,7 @@ namespace MTPTestMod
 					min_time_response = RefTimeResponse;		
 				total_time_response += RefTimeResponse;
 				// A folder has no data to wait for, so the device made it at once: it is deleted.
-				if (MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION == pObjectInfo.GetFormatCode())
+				if (MTP_FORMATCODE.MTP_FORMATCODE_ASSOCIATION == FormatCode)
 				{
 					ResponseCode = DeleteObject(uObjectHandle, (MTP_FORMATCODE)0);
 					if (MTP_RESPONSECODE.OperationResponded != ResponseCode)
