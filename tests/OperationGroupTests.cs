@@ -20,6 +20,11 @@ namespace MTPTest.Tests
         TestShell m_Shell = new TestShell(new TestModule());
         TextLog m_Log = new TextLog();
 
+        static int Occurrences(string szText, string szPart)
+        {
+            return szText.Split(new[] { szPart }, StringSplitOptions.None).Length - 1;
+        }
+
         public OperationGroupTests()
         {
             StubRegistry.Use();
@@ -79,7 +84,7 @@ namespace MTPTest.Tests
             // which the test deletes.
             m_Log.m_Text.Clear();
             Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Functional Tests", "Performances Tests", "SendObjectPropListPerfOperationTest"));
-            Assert.Equal(5, m_Log.m_Text.ToString().Split(new[] { "DeleteObject succeeded." }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(5, Occurrences(m_Log.m_Text.ToString(), "DeleteObject succeeded."));
         }
 
         // The test name reaches the transport helper as it is matched: the data rate is measured
@@ -183,7 +188,7 @@ namespace MTPTest.Tests
             Assert.Contains("Test for _RESPONSE_INVALID_PROPERTY_VALUE succeeded.", szLog);
             // Both the code outside the object property range and the property unsupported for
             // the object are invalid object property codes.
-            Assert.Equal(2, szLog.Split(new[] { "Test for MTP_RESPONSECODE_INVALID_OBJECT_PROP_CODE succeeded." }, StringSplitOptions.None).Length - 1);
+            Assert.Equal(2, Occurrences(szLog, "Test for MTP_RESPONSECODE_INVALID_OBJECT_PROP_CODE succeeded."));
         }
 
         // The invalid transaction probe ends the open capture it started, so the next probe can
