@@ -208,6 +208,24 @@ namespace MTPTest.Tests
             Assert.Contains("Device does not support multiple sessions.", m_Log.m_Text.ToString());
         }
 
+        // The write-protected check deletes an object that the device protects; an object whose
+        // protection the device refuses (on the read-only store) is no such object.
+        [Fact]
+        public void NegativeDeleteObjectNeedsAProtectedObject()
+        {
+            Assert.Equal(TestResult.Passed, SimSuites.Run(m_Shell, 2, "Negative Tests", "Operations Tests", "Automated", "DeleteObjectNegAutoOperationTest"));
+            Assert.Contains("Test for " + MTP_RESPONSECODE.MTP_RESPONSECODE_OBJECT_WRITE_PROTECTED + " succeeded.", m_Log.m_Text.ToString());
+            Assert.True(StartMTPDevice(SimSuites.Device(2).szFileName));
+            BeginSession(DEFSESSIONID);
+            uint[] uStorageIDs;
+            uint uObjectHandle;
+            GetStorageIDs(out uStorageIDs);
+            MTP_RESPONSECODE Response = GetWriteProtectedObjectHandle(uStorageIDs[1], MTP_FORMATCODE.MTP_FORMATCODE_UNKNOWN, out uObjectHandle);
+            EndSession();
+            EndMTP();
+            Assert.Equal(MTP_RESPONSECODE.MTP_RESPONSECODE_STORE_READ_ONLY, Response);
+        }
+
         [Fact]
         public void NegativeDevicePropDescNeedsASession()
         {

@@ -1694,11 +1694,10 @@ namespace MTPHelperLibrary
                     else
                     {
                         bFoundWriteProtectedHandle = true;
-                        // The protection response is replaced by OK below, so the handle is
-                        // returned whether or not the device accepted the change.
                         ResponseCode = SetObjectProtection(ObjectHandles[i], MTP_PROTECTIONSTATUS.MTP_PROTECTION_READONLY);
+                        if (MTP_RESPONSECODE.MTP_RESPONSE_OK != ResponseCode)
+                            goto EXIT;
                         uObjectHandle = ObjectHandles[i];
-                        ResponseCode = MTP_RESPONSECODE.MTP_RESPONSE_OK;
                         Shell.Log(m_uShellLogLevel, "\nRetrieved write protected object handle from the store " + uStorageID.ToString());
                         break;
                     }
